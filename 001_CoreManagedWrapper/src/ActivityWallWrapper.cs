@@ -1,0 +1,100 @@
+namespace CoreManagedWrapper
+{
+	using System;
+	using System.Runtime.ExceptionServices;
+	using System.Runtime.InteropServices;
+	using DotNetApiInterface;
+	using Garrimex.Util;
+
+	public partial class ActivityWallWrapper : IDisposable
+	{
+		protected unsafe NativeActivityWall* nativeObject;
+		protected long objNum;
+
+		protected unsafe void AllocateNative(NativeActivityWall* createFrom)
+		{
+			var newObject = (NativeActivityWall*)Module1.@new(40u);
+			NativeActivityWall* retVal;
+			try
+			{
+				if (newObject != null)
+				{
+					retVal = Module1.nfv(newObject, createFrom);
+				}
+				else
+				{
+					retVal = null;
+				}
+			}
+			catch
+			{
+				Module1.delete(newObject, 40u);
+				throw;
+			}
+
+			nativeObject = retVal;
+		}
+
+		public unsafe ActivityWallWrapper(NativeActivityWall* createFrom)
+		{
+			nativeObject = null;
+			objNum = 0;
+			AllocateNative(createFrom);
+			objNum = Converters.IncrementUnmanagedCount(this, Converters.nst());
+		}
+
+		[return: MarshalAs(UnmanagedType.U1)]
+		public unsafe bool IsNativeNull()
+		{
+			return nativeObject == null;
+		}
+
+		public unsafe NativeActivityWall* GetNative()
+		{
+			var tempRet1 = nativeObject;
+			if (tempRet1 == null) throw new System.NullReferenceException();
+			return tempRet1;
+		}
+
+		~ActivityWallWrapper()
+		{
+			Dispose(false);
+		}
+
+		private void ReleaseFromFinalizer()
+		{
+			if (Converters.nst() && Converters.saveStackTrace.HasFlag(StackTraceInterest.Find))
+			{
+				Converters.SaveStackTraceToFile(objNum);
+			}
+
+			forceDispose();
+		}
+
+		private void ReleaseFromDispose()
+		{
+			if (Converters.nst() && Converters.saveStackTrace.HasFlag(StackTraceInterest.Find))
+			{
+				Converters.SaveStackTraceToFile(objNum);
+			}
+
+			forceDispose();
+		}
+
+		[HandleProcessCorruptedStateExceptions]
+		protected virtual void Dispose(
+			[MarshalAs(UnmanagedType.U1)] bool dispose)
+		{
+			if (dispose)
+				ReleaseFromDispose();
+			else
+				ReleaseFromFinalizer();
+		}
+
+		public void Dispose()
+		{
+			Dispose(true);
+			GC.SuppressFinalize(this);
+		}
+	}
+}

@@ -1,0 +1,18 @@
+#pragma warning disable 1591
+
+using System.Runtime.ExceptionServices;
+using System.Security;
+using DotNetApiInterface;
+namespace CoreManagedWrapper
+{
+internal unsafe class AuthStateRecordLock : AuthStateRecordWrapper, ILockedObject<IStateRecord<Enums.AuthState, AAuthHandlerData>>
+{
+  private IConstSharedOwner<IStateRecord<Enums.AuthState, AAuthHandlerData>> owner;
+  public override void forceDispose ()
+   {
+    Converters.DecrementReadLockCount();
+    base.forceDispose();
+   }
+  
+}
+}

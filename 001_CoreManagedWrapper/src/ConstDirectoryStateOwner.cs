@@ -1,0 +1,15 @@
+using Garrimex.Util;
+using DotNetApiInterface;
+using DotNetApiInterface.Enums;
+
+namespace CoreManagedWrapper {
+    public unsafe class ConstDirectoryStateOwner:
+        DirectoryStateHandle,
+        IConstSharedOwner<IStateRecord<DirectoryState,ADirectoryData>> {
+        public ConstDirectoryStateOwner(NativeDirectoryStateRef* p)
+            :
+            base(p) {
+        }
+    }
+
+}

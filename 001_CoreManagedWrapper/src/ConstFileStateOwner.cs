@@ -1,0 +1,14 @@
+using Garrimex.Util;
+using DotNetApiInterface;
+using DotNetApiInterface.Enums;
+
+namespace CoreManagedWrapper {
+    public unsafe class ConstFileStateOwner:
+        FileStateHandle,
+        IConstSharedOwner<IStateRecord<FileState,AFileData>> {
+        public ConstFileStateOwner(NativeFileStateRef* p)
+            :
+            base(p) {
+        }
+    }
+}

@@ -1,0 +1,15 @@
+using Garrimex.Util;
+using DotNetApiInterface;
+using DotNetApiInterface.Enums;
+
+namespace CoreManagedWrapper {
+    public unsafe class ConstSessionStateOwner:
+        SessionStateHandle,
+        IConstSharedOwner<IStateRecord<SessionState,ASessionSentinelData>> {
+        public ConstSessionStateOwner(NativeSessionStateRef* p)
+            :
+            base(p) {
+        }
+    }
+
+}

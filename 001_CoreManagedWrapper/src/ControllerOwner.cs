@@ -1,0 +1,11 @@
+using DotNetApiInterface;
+using DotNetApiInterface.Enums;
+using Garrimex.Util;
+
+namespace CoreManagedWrapper
+{
+    public class ControllerOwner : ControllerWrapperBase, ISharedOwner<IConstController, IController>
+    {
+        unsafe public ControllerOwner(NativeController* p) : base(p) { }
+    }
+}

@@ -1,0 +1,25 @@
+using System;
+using System.Runtime.CompilerServices;
+
+using System.Runtime.ExceptionServices;
+using System.Security;
+
+
+using DotNetApiInterface;
+using DotNetApiInterface.Enums;
+using size_t = System.UIntPtr;
+namespace CoreManagedWrapper
+{
+	class EncryptedLinkStateLock: NativeEncryptedLinkHandle, ILockedObject<DotNetApiInterface.IStateRecord<DotNetApiInterface.Enums.LinkState, DotNetApiInterface.AEncryptedLinkData>>
+	{
+		
+        public override void forceDispose()
+		{
+			Converters.DecrementReadLockCount();
+			base.forceDispose();
+		}
+		private IConstSharedOwner<DotNetApiInterface.IStateRecord<DotNetApiInterface.Enums.LinkState, DotNetApiInterface.AEncryptedLinkData>> owner;
+		
+	}
+	
+}

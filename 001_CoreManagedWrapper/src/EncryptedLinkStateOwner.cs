@@ -1,0 +1,11 @@
+using DotNetApiInterface;
+using DotNetApiInterface.Enums;
+using Garrimex.Util;
+
+namespace CoreManagedWrapper
+{
+    public class EncryptedLinkStateOwner : EncryptedLinkWrapperBase, IConstSharedOwner<IStateRecord<LinkState, AEncryptedLinkData>>
+    {
+        unsafe public EncryptedLinkStateOwner(NativeEncryptedLink* p) : base(p) { }
+    }
+}

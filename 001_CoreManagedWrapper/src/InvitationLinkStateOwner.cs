@@ -1,0 +1,11 @@
+using DotNetApiInterface;
+using DotNetApiInterface.Enums;
+using Garrimex.Util;
+
+namespace CoreManagedWrapper
+{
+    public class InvitationLinkStateOwner : InvitationLinkWrapperBase, IConstSharedOwner<IStateRecord<LinkState, AInvitationLinkData>>
+    {
+        unsafe public InvitationLinkStateOwner(NativeInvitationLink* p) : base(p) { }
+    }
+}

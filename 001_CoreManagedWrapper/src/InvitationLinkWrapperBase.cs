@@ -1,0 +1,74 @@
+using System;
+using DotNetApiInterface;
+using DotNetApiInterface.Enums;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+using Garrimex.Util;
+
+namespace CoreManagedWrapper
+{
+    public partial class InvitationLinkWrapperBase : System.IDisposable
+    {
+        protected unsafe NativeInvitationLink* nativeObject;
+        protected long objNum = 0;
+        unsafe protected void InitializeNative(NativeInvitationLink* createFrom) {
+            NativeInvitationLink* allocated = (NativeInvitationLink*)Module1.@new(28u);
+            bool constructed = false;
+            NativeInvitationLink* createdObject;
+            try
+            {
+                createdObject = allocated != null ? Module1.mit(allocated, createFrom) : null;
+                constructed = true;
+            }
+            finally
+            {
+                if (!constructed) { Module1.delete(allocated, 28u); }
+            }
+            nativeObject = createdObject;
+        }
+        unsafe public InvitationLinkWrapperBase(NativeInvitationLink* createFrom) {
+            nativeObject = null;
+            InitializeNative(createFrom);
+            objNum = Converters.IncrementUnmanagedCount(this, Converters.isSharedOwnerCheck4());
+        }
+        ~InvitationLinkWrapperBase()
+        {
+            Dispose(false);
+        }
+        [return: MarshalAs(UnmanagedType.U1)]
+        unsafe public bool IsNativeNull() {
+            return nativeObject == null;
+        }
+
+        unsafe public NativeInvitationLink* GetNativePointer() {
+            NativeInvitationLink* result = nativeObject;
+            if (result == null) { throw new NullReferenceException(); }
+            return result;
+        }
+        private void finalizerMethod() {
+            if (Converters.isSharedOwnerCheck4() && Converters.saveStackTrace.HasFlag(StackTraceInterest.Disposals)) { Converters.SaveStackTraceToFile(objNum); }
+            forceDispose();
+        }
+        private void standardMethod() {
+            if (Converters.isSharedOwnerCheck4() && Converters.saveStackTrace.HasFlag(StackTraceInterest.Disposals)) { Converters.SaveStackTraceToFile(objNum); }
+            forceDispose();
+        }
+        [HandleProcessCorruptedStateExceptions]
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+        {
+            if (disposing)
+            {
+                standardMethod();
+            }
+            else
+            {
+                finalizerMethod();
+            }
+        }
+        public void Dispose()
+        {
+            Dispose(true);
+            System.GC.SuppressFinalize(this);
+        }
+    }
+}

@@ -1,0 +1,10 @@
+using System;
+using Garrimex.API;
+
+namespace CoreManagedWrapper.ManagedCallback
+{
+	internal class NoParam : CallbackHandler
+	{
+		private WeakReference handlerweak;
+	}
+}

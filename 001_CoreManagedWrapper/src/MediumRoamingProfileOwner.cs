@@ -1,0 +1,9 @@
+namespace CoreManagedWrapper
+{
+    public unsafe class MediumRoamingProfileOwner : MediumRoamingProfileHandle, DotNetApiInterface.ISharedOwner<DotNetApiInterface.IConstRoamingProfile, DotNetApiInterface.IRoamingProfile>
+    {
+        public MediumRoamingProfileOwner(Garrimex.Util.brk* p) : base(p)
+        {
+        }
+    }
+}

@@ -1,0 +1,10 @@
+using Garrimex.Util;
+using DotNetApiInterface;
+
+namespace CoreManagedWrapper
+{
+    public unsafe class MediumStateRecordOwner : MediumNativeHandle, IConstSharedOwner<IStateRecord<DotNetApiInterface.Enums.UpdaterState, AUpdaterData>>
+    {
+        public MediumStateRecordOwner(bri* p) : base(p) { }
+    }
+}

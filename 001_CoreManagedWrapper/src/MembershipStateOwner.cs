@@ -1,0 +1,11 @@
+using DotNetApiInterface;
+using DotNetApiInterface.Enums;
+using Garrimex.Util;
+
+namespace CoreManagedWrapper
+{
+    public class MembershipStateOwner : MembershipWrapperBase, IConstSharedOwner<IStateRecord<TresorMembershipState, AMemberData>>
+    {
+        unsafe public MembershipStateOwner(NativeMembershipState* p) : base(p) { }
+    }
+}

@@ -1,0 +1,17 @@
+#pragma warning disable 1591
+
+using System.Runtime.ExceptionServices;
+using System.Security;
+using DotNetApiInterface;
+namespace CoreManagedWrapper
+{
+/// <summary>
+/// C++: Garrimex::WConstRoamingProfileHandler_OwnerWrapper
+/// </summary>
+public unsafe class RoamingProfileSharedOwner : RoamingProfileWrapper, IConstSharedOwner<IStateRecord<Enums.RoamingProfileState, ARoamingProfileData>>
+{
+  public	RoamingProfileSharedOwner (Garrimex.Util.NativeRoamingProfile* p) : base(p)
+  {
+  }
+}
+}

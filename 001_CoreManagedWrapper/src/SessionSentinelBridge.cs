@@ -1,0 +1,13 @@
+using Garrimex.Util;
+using DotNetApiInterface;
+
+namespace CoreManagedWrapper {
+    internal unsafe class SessionSentinelBridge:
+        NativeHandleBase3, ITransactionBridge<IConstSessionSentinel,ISessionSentinel> {
+        public SessionSentinelBridge(NativeHandleRef* p)
+            :
+            base(p) {
+        }
+    }
+
+}

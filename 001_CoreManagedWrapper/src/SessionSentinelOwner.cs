@@ -1,0 +1,15 @@
+using Garrimex.Util;
+using DotNetApiInterface;
+using DotNetApiInterface.Enums;
+
+namespace CoreManagedWrapper {
+    public unsafe class SessionSentinelOwner:
+        SessionSentinelHandle,
+        ISharedOwner<IConstSessionSentinel,ISessionSentinel> {
+        public SessionSentinelOwner(NativeSessionSentinelRef* p)
+            :
+            base(p) {
+        }
+    }
+
+}

@@ -1,0 +1,31 @@
+using System.Runtime.ExceptionServices;
+
+
+using DotNetApiInterface;
+using DotNetApiInterface.Enums;
+using DotNetApiInterface.Exceptions;
+using DotNetApiInterface.TresorClasses;
+using DotNetApiInterface.TresorClasses.SessionSentinel;
+
+using CoreNativeWrapper;
+using Garrimex;
+using Garrimex.API;
+using Util;
+using API;
+using NotificationSystems;
+using unbounded_allocator_interface;
+using std;
+using uint128_lib;
+
+namespace CoreManagedWrapper
+{
+	/// <summary>
+	/// C++ counterpart: SharedOwner&lt;const  ITresorHandler, ITresorHandler&gt;
+	/// </summary>
+    public class TresorHandleSharedOwner : NativeHandleBase2, ISharedOwner<IConstTresorHandler, ITresorHandler>
+	{
+		unsafe public TresorHandleSharedOwner(Garrimex.Util.HandlerSharedOwner * p) : base(p)
+		{
+		}
+	}
+}

@@ -1,0 +1,31 @@
+using System.Runtime.ExceptionServices;
+
+
+using DotNetApiInterface;
+using DotNetApiInterface.Enums;
+using DotNetApiInterface.Exceptions;
+using DotNetApiInterface.TresorClasses;
+using DotNetApiInterface.TresorClasses.SessionSentinel;
+
+using CoreNativeWrapper;
+using Garrimex;
+using Garrimex.API;
+using Util;
+using API;
+using NotificationSystems;
+using unbounded_allocator_interface;
+using std;
+using uint128_lib;
+
+namespace CoreManagedWrapper
+{
+	/// <summary>
+	/// C++ counterpart: SharedOwner&lt;const  ITresor, ITresor&gt;
+	/// </summary>
+    public class TresorSharedOwner : NativeResourceBase, ISharedOwner<IConstTresor, ITresor>
+	{
+		unsafe public TresorSharedOwner(Garrimex.Util.SharedOwner * p) : base(p)
+		{
+		}
+	}
+}

@@ -1,0 +1,21 @@
+#pragma warning disable 1591
+
+using System.Runtime.ExceptionServices;
+using System.Security;
+using DotNetApiInterface;
+namespace CoreManagedWrapper
+{
+/// <summary>
+/// C++: Garrimex::WConstUserHandlerReadLock_ObjectCounted
+/// </summary>
+internal unsafe class UserHandleReadLock : ReadOnlyUserHandleWrapper, ILockedObject<IConstUserHandler>
+{
+  private IConstSharedOwner<IConstUserHandler> owner;
+  public override void forceDispose ()
+   {
+    Converters.DecrementReadLockCount();
+    base.forceDispose();
+   }
+  
+}
+}

@@ -1,0 +1,15 @@
+namespace CoreManagedWrapper
+{
+	using DotNetApiInterface;
+
+	internal class VersionSentinelLock : VersionSentinelLockWrapper, DotNetApiInterface.ILockedObject<IStateRecord<DotNetApiInterface.Enums.VersionState, AVersionSentinelData>>
+	{
+		private DotNetApiInterface.IConstSharedOwner<IStateRecord<DotNetApiInterface.Enums.VersionState, AVersionSentinelData>> owner;
+
+		public override void forceDispose()
+		{
+			Converters.DecrementReadLockCount();
+			base.forceDispose();
+		}
+	}
+}

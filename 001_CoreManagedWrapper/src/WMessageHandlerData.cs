@@ -1,0 +1,12 @@
+using DotNetApiInterface;
+using Garrimex.API;
+
+namespace CoreManagedWrapper
+{
+    unsafe class WMessageHandlerData : AMessageHandlerData
+    {
+        public WMessageHandlerData(MessageHandlerStates.Data* data)
+        {
+        }
+    }
+}

@@ -1,0 +1,17 @@
+using DotNetApiInterface.Enums;
+using System;
+
+namespace DotNetApiInterface
+{
+    public abstract class AGarrimexError : IGarrimexError
+    {
+        public GarrimexErrorCode ErrorCode { get; protected set; }
+        public Boolean TryCondition { get; protected set; }
+
+        public AGarrimexError(GarrimexErrorCode errorCode, Boolean tryCondition = false)
+        {
+            ErrorCode = errorCode;
+            TryCondition = tryCondition;
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace DotNetApiInterface
+{
+    public abstract class AMessageHandlerData
+    {
+
+        protected AMessageHandlerData()
+        {
+        }
+    }
+}

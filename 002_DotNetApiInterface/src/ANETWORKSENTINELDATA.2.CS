@@ -1,0 +1,7 @@
+namespace DotNetApiInterface
+{
+    public abstract class ANetworkSentinelData
+    {
+        public int AttemptToEstablishConnection { get; protected set; }
+    }
+}

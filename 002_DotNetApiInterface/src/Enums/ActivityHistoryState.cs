@@ -1,0 +1,11 @@
+namespace DotNetApiInterface.Enums
+{
+    public enum ActivityHistoryState : byte
+    {
+        Default = 1,      // defaultState,
+        HistoryQuotaReached = 2,  // historyQuotaReachedState,
+        EndOfHistory = 3, // endOfHistoryState,
+        NoActivityAdded = 4 // noActivityAdded
+    };
+
+}

@@ -1,0 +1,9 @@
+namespace DotNetApiInterface.Enums
+{
+    // Archive file formats
+    public enum ActivityWallExportFormat : byte
+    {
+        JSON = 0,
+        CSV = 1,
+    };
+}

@@ -1,0 +1,8 @@
+namespace DotNetApiInterface.Enums
+{
+    public enum CloudInfoRefreshMode : byte
+    {
+        LastKnownOrRefresh = 0,     // RETRIEVE_LAST_KNOWN_OR_REFRESH
+        ForceRefresh = 1,           // FORCE_REFRESH
+    };
+}

@@ -1,0 +1,8 @@
+namespace DotNetApiInterface.Enums
+{
+    public enum DiskState : byte
+    {
+        Normal = 0
+    };
+
+}

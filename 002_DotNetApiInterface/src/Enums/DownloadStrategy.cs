@@ -1,0 +1,11 @@
+namespace DotNetApiInterface.Enums
+{
+    public enum DownloadStrategy : byte
+    {
+        Inherit,
+        Normal,
+        OnlyNew,
+        OnlyConflict,
+        Never
+    }
+}

@@ -1,0 +1,10 @@
+namespace DotNetApiInterface.Enums
+{
+    public enum GamificationCampaign : uint
+    {
+        Tutorial,
+        BasicTutorial,
+        SingleSeatBusinessTutorial,
+        MultiSeatBusinessTutorial
+    }
+}

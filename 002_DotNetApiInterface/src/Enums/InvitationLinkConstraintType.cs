@@ -1,0 +1,9 @@
+namespace DotNetApiInterface.Enums
+{
+    public enum InvitationLinkConstraintType : uint
+    {
+        User,
+        Domain,
+        Anonymous
+    }
+}

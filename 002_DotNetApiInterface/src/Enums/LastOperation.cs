@@ -1,0 +1,10 @@
+namespace DotNetApiInterface.Enums
+{
+    public enum LastOperation : byte
+    {
+        Unknown,
+        Create,
+        Update,
+        Delete
+    }
+}

@@ -1,0 +1,8 @@
+namespace DotNetApiInterface.Enums
+{
+    public enum LinkState : uint
+    {
+        Creating,
+        Normal
+    }
+}

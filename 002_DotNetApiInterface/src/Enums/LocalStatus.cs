@@ -1,0 +1,9 @@
+namespace DotNetApiInterface.Enums
+{
+    public enum LocalStatus : byte
+    {
+        NotExists,
+        Modified,
+        NotModified
+    }
+}

@@ -1,0 +1,11 @@
+namespace DotNetApiInterface.Enums
+{
+    public enum LogSeverity : byte
+    {
+        Debug,
+        Info,
+        Warning,
+        Error,
+        Critical
+    }
+}

@@ -1,0 +1,11 @@
+namespace DotNetApiInterface.Enums
+{
+    public enum LogoutMode : byte
+    {
+        KeepAll,
+        DeleteLoginSecret,
+        DeleteLoginToken,
+        DeleteUserProfile,
+        DeleteUserData
+    }
+}

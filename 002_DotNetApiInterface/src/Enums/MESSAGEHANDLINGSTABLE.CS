@@ -1,0 +1,7 @@
+namespace DotNetApiInterface.Enums
+{
+    public enum MessageHandlingStable
+    {
+        MHS_Idle = 1 // displayed as: Idle
+    }
+}

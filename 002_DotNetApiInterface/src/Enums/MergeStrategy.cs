@@ -1,0 +1,12 @@
+namespace DotNetApiInterface.Enums
+{
+    public enum MergeStrategy : byte
+    {
+        Inherit,
+        Conflict,
+        Local,
+        Remote,
+        MergeableMap,
+        Text
+    }
+}

@@ -1,0 +1,12 @@
+namespace DotNetApiInterface.Enums
+{
+    public enum ModifiedCause : byte
+    {
+        Nothing,
+        NotFile,
+        DifferentFileSize,
+        DifferentFileHash,
+        DifferentModDate,
+        LocalFileIsNotInLocalLog
+    }
+}

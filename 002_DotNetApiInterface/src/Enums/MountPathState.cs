@@ -1,0 +1,13 @@
+namespace DotNetApiInterface.Enums
+{
+    public enum MountPathState : byte
+    {
+        NoError,
+        MountPathIsParentOfExisting,
+        MountPathIsChildOfExisting,
+        MountPathIsSameAsExisting,
+        MountPathIsParentOfDrive,
+        MountPathIsChildOfDrive,
+        MountPathIsSameAsDrive
+    }
+}

@@ -1,0 +1,9 @@
+namespace DotNetApiInterface.Enums
+{
+    public enum NetworkState : uint
+    {
+        Good,
+        Degraded,
+        Lost
+    }
+}

@@ -1,0 +1,9 @@
+namespace DotNetApiInterface.Enums
+{
+    public enum NpsStatus : uint
+    {
+        NotAvailable,
+        Available,
+        Pending
+    }
+}

@@ -1,0 +1,17 @@
+using System.Collections.Generic;
+
+namespace DotNetApiInterface.Enums
+{
+    public enum PasswordPattern : byte
+    {
+        Dictionary,
+        Leet,
+        Spatial,
+        Repeat,
+        Sequence,
+        Digits,
+        Year,
+        Date,
+        Bruteforce
+    }
+}

@@ -1,0 +1,11 @@
+namespace DotNetApiInterface.Enums
+{
+    public enum PasswordStrength : byte
+    {
+        Bad,
+        Weak,
+        Fair,
+        Good,
+        Great
+    }
+}

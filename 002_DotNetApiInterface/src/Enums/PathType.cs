@@ -1,0 +1,9 @@
+namespace DotNetApiInterface.Enums
+{
+    public enum PathType : byte
+    {
+        Unspecified,
+        File,
+        Directory
+    }
+}

@@ -1,0 +1,10 @@
+namespace DotNetApiInterface.Enums
+{
+    public enum RecentsWallLoadState : byte
+    {
+        NotLoaded,
+        LocallyLoaded,
+        Loaded,
+        ActivityFilterChanged
+    }
+}

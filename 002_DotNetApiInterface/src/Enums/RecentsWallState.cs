@@ -1,0 +1,8 @@
+namespace DotNetApiInterface.Enums
+{
+    public enum RecentsWallState : byte
+    {
+        Idle,
+        Busy
+    }
+}

@@ -1,0 +1,9 @@
+namespace DotNetApiInterface.Enums
+{
+    public enum SelectiveSyncStrategy : byte
+    {
+        Inherit,
+        Include,
+        Exclude
+    }
+}

@@ -1,0 +1,13 @@
+namespace DotNetApiInterface.Enums
+{
+    public enum ServerRole : byte
+    {
+        StorageServer,
+        LogServer,
+        ShareServer,
+        LoginServer,
+        RmsServer,
+        AccountServer,
+        ThirdPartyServer
+    }
+}

@@ -1,0 +1,7 @@
+namespace DotNetApiInterface.Enums
+{
+    public enum SessionState : uint
+    {
+        Normal
+    }
+}

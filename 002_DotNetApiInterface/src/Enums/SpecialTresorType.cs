@@ -1,0 +1,10 @@
+namespace DotNetApiInterface.Enums
+{
+    public enum SpecialTresorType : byte
+    {
+        NotSpecial = 0,
+        CameraUpload,
+        EncryptedLinks,
+        Default
+    }
+}

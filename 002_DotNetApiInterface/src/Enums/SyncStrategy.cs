@@ -1,0 +1,10 @@
+namespace DotNetApiInterface.Enums
+{
+    public enum SyncStrategy : byte
+    {
+        Inherit,
+        Sync,
+        Ignore,
+        Junk
+    }
+}

@@ -1,0 +1,9 @@
+namespace DotNetApiInterface.Enums
+{
+    public enum ThreadingStrategy : byte
+    {
+        Inherit,
+        Normal,
+        Priority
+    }
+}

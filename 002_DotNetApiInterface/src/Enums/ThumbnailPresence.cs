@@ -1,0 +1,9 @@
+namespace DotNetApiInterface.Enums
+{
+    public enum ThumbnailPresence : uint
+    {
+        No,
+        Yes,
+        Unknown
+    }
+}

@@ -1,0 +1,10 @@
+namespace DotNetApiInterface.Enums
+{
+    public enum TraceCategory : uint
+    {
+        Network,
+        Task,
+        SQL,
+        FileSystem
+    }
+}

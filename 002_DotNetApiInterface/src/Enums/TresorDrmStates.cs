@@ -1,0 +1,9 @@
+namespace DotNetApiInterface.Enums
+{
+    public enum TresorDrmStates : byte
+    {
+        NotDrm,
+        NotInitedDrm,
+        InitedDrm
+    }
+}

@@ -1,0 +1,14 @@
+namespace DotNetApiInterface.Enums
+{
+    public enum TresorMembershipState : uint
+    {
+        None = 0,
+        Invited,
+        TresorDeleted,
+        Member,
+        KickedOut,
+        InviteRevoked,
+        UserDeleted,
+        Unknown
+    }
+}

@@ -1,0 +1,10 @@
+namespace DotNetApiInterface.Enums
+{
+    public enum TresorRecentChangeType : byte
+    {
+        UserInvited,
+        UserAdded,
+        UserPermissionChanged,
+        UserRemoved
+    }
+}

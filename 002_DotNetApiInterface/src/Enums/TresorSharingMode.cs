@@ -1,0 +1,9 @@
+namespace DotNetApiInterface.Enums
+{
+    public enum TresorSharingMode : byte
+    {
+        FreeShare,
+        DomainOnly,
+        NoShare
+    }
+}

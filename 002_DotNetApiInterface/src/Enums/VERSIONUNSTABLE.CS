@@ -1,0 +1,9 @@
+namespace DotNetApiInterface.Enums
+{
+    public enum VersionUnstable : uint
+    {
+        Checking = 1, // displayed as: Checking...
+        Loading, // displayed as: Loading...
+        Saving // displayed as: Saving...
+    }
+}

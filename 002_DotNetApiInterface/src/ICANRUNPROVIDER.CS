@@ -1,0 +1,7 @@
+namespace DotNetApiInterface
+{
+    public interface ICanRunProvider
+    {
+        bool CanRun();
+    }
+}

@@ -1,0 +1,11 @@
+using System;
+
+namespace DotNetApiInterface
+{
+    public interface IDiskSentinelWriteLock : IDiskSentinelReadLock
+    {
+        bool IsDiskNearlyFull();
+        bool IsAssocDirDeleted();
+        String GetAssocDirPath();
+    }
+}

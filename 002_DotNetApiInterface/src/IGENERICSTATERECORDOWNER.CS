@@ -1,0 +1,7 @@
+namespace DotNetApiInterface
+{
+    public interface IGenericStateRecordOwner<StateRecordT>
+    {
+        StateRecordT ReadLock();
+    }
+}

@@ -1,0 +1,10 @@
+using System;
+
+namespace DotNetApiInterface
+{
+       public interface IITresorTransactionsProviderKeyCodeResyncNeeded : IGarrimexError
+    {
+        Int32 ResyncStatusCode { get; }
+        Int32 ResyncSubStatusCode { get; }
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace DotNetApiInterface
+{
+    public interface ILockedObject<ILockedT> : ICoreObject, IDisposable
+    {
+        ILockedT GetObject();
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace DotNetApiInterface
+{
+    public interface INetworkSentinelWriteLock : INetworkSentinelReadLock, IDisposable
+    {
+        bool AckNetworkError(ulong errorID);
+    }
+}

@@ -1,0 +1,7 @@
+namespace DotNetApiInterface
+{
+    public interface IRecentChanges : IConstRecentChanges, ICoreObjectReference
+    {
+        void ResetAggregatedChanges();
+    }
+}

@@ -1,0 +1,17 @@
+using System;
+
+namespace DotNetApiInterface
+{
+    public interface IRuntimeId : IComparable
+    {
+        UInt64 Id
+        {
+            get;
+        }
+
+        bool IsInvalid
+        {
+            get;
+        }
+    }
+}

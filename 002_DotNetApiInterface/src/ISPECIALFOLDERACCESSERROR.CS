@@ -1,0 +1,10 @@
+using DotNetApiInterface.Enums;
+using System;
+
+namespace DotNetApiInterface
+{
+    public interface ISpecialFolderAccessError : IGarrimexError
+    {
+        String RootPath { get; }
+    }
+}

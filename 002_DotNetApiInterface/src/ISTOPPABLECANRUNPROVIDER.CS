@@ -1,0 +1,9 @@
+namespace DotNetApiInterface
+{
+    public interface IStoppableCanRunProvider : ICanRunProvider
+    {
+        void Stop();
+
+        void Enable();
+    }
+}

@@ -1,0 +1,7 @@
+namespace DotNetApiInterface
+{
+    public interface IStateRecordedObject<StateT, DataT>
+    {
+        IConstSharedOwner<IStateRecord<StateT, DataT>> GetStateRecord();
+    }
+}

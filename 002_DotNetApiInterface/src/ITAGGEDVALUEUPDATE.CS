@@ -1,0 +1,7 @@
+namespace DotNetApiInterface
+{
+    public interface ITaggedValueUpdate<T>
+    {
+        T UpdateValue(T orig);
+    }
+}

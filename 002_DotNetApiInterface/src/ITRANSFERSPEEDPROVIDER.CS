@@ -1,0 +1,9 @@
+using System;
+
+namespace DotNetApiInterface
+{
+    public interface ITransferSpeedProvider
+    {
+        TimeSpan EstimatedRemainingTransferTime { get; }
+    }
+}

@@ -1,0 +1,9 @@
+using DotNetApiInterface.Enums;
+
+namespace DotNetApiInterface
+{
+    public interface ITresorCannotMoveSubdirectoryError : IGarrimexError
+    {
+        IRuntimeId TresorID { get; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace DotNetApiInterface
+{
+    public interface IUnknownTresorIssuerError : IGarrimexError
+    {
+        byte[] IssuerId { get; }
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace DotNetApiInterface
+{
+    public interface IVersionSentinelReadLock : IDisposable
+    {
+        IGenericStateInfo<Enums.VersionStable, Enums.VersionUnstable, AVersionSentinelData> GetStateRecord();
+    }
+}

@@ -1,0 +1,9 @@
+using DotNetApiInterface.Enums;
+
+namespace DotNetApiInterface
+{
+    public interface IVersionSentinelTransactions : IStateRecordedTransactionBridge<IConstVersionSentinel, IVersionSentinel, VersionState, AVersionSentinelData>
+    {
+        void Save();
+    }
+}

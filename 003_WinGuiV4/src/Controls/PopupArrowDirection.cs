@@ -1,0 +1,11 @@
+namespace WinGuiV4.Controls
+{
+    using System.Windows;
+
+    public enum PopupArrowDirection
+    {
+        Left,
+        Bottom,
+        Top
+    }
+}

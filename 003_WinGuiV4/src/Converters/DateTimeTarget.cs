@@ -1,0 +1,15 @@
+namespace WinGuiV4.Converters
+{
+    using Resources;
+    using WinGuiV4.Utilities;
+
+    public enum DateTimeTarget
+    {
+        CloudBrowser,
+        FileVersion,
+        EncryptedLinkPast,
+        EncryptedLinkFuture,
+        PastInterval,
+        CreditCardExpiration
+    }
+}

@@ -1,0 +1,11 @@
+namespace WinGuiV4.GuiModel
+{
+    public enum CreateFailReason
+    {
+        NoReason,
+        Permission,
+        Subscription,
+        Policy,
+        DrmTresor
+    }
+}

@@ -1,0 +1,14 @@
+using DotNetApiInterface;
+using DotNetApiInterface.Enums;
+
+namespace WinGuiV4.GuiModel
+{
+    public class HoodedDirectoryChildrenData : IDirectoryChildrenData
+    {
+		public HoodedDirectoryChildrenData(FileType fileType, string name)
+		{
+			this.Name = name;
+			this.FileType = fileType;
+		}
+    }
+}

@@ -1,0 +1,442 @@
+using DotNetApiInterface;
+using DotNetApiInterface.Enums;
+using SmartFormat;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+using Utility;
+using WinGuiV4.Properties;
+using WinGuiV4.ZenlavoModel;
+using WinGuiV4.Utilities;
+using WinGuiV4.ViewModel;
+using WinGuiV4.Windows;
+
+namespace WinGuiV4.GuiModel
+{
+    public partial class TresorsModel : DestroyableTaskGuard, ISelectedContentHost
+    {
+        #region TresorActions
+
+        #region sync changes
+
+        private void iin(Object sender)
+        {
+            TresorViewModel tvm = sender as TresorViewModel;
+            if (tvm == null)
+                return;
+
+            if (!CurrentUser.PolicyRestrictions[PolicyRestrictionType.Sync]) /////!!!! DONT USE canSync!!!! unless you change it!!!!!
+            {
+                if (CurrentUser.Global.CloudInfo.GetSubscription() == Subscription.Freebasic)
+                {
+                    MessageBoxShows.ShowUnknownErrorDialog(Resources.SyncPolicy_CannotSyncBasicHeader, Resources.MessageBox_OK, MessageBoxIconTypes.Error,
+                        true, Resources.SyncPolicy_CannotSyncBasicBody);
+                }
+                else
+                {
+                    MessageBoxShows.ShowUnknownErrorDialog(Resources.SyncPolicy_CannotSyncHeader, Resources.MessageBox_OK, MessageBoxIconTypes.Warning,
+                        true, Resources.SyncPolicy_CannotSyncBody);
+                }
+                return;
+            }
+
+            if (tvm.IsSyncOn && HostModel.SyncModel.TresorControllers[tvm.Id].SelectiveSyncConfiguration == null)
+            {
+                MessageBoxShows.ShowUnknownErrorDialog(Resources.SelectiveSync_TresorIsNotSelectiveSynced, Resources.MessageBox_OK, MessageBoxIconTypes.Error,
+                    true, "");
+                return;
+            }
+
+            try
+            {
+                IGarrimexError resetError = CurrentUser.TresorHolder.TresorDict[tvm.Id].ResetSelectiveSync(CurrentUser.GlobalCanRunProvider);
+
+                if (resetError.IsError)
+                {
+                    MessageBoxShows.ShowUnknownErrorDialog(Resources.SelectiveSync_RemoveFailed, Resources.MessageBox_OK, MessageBoxIconTypes.Error,
+                        true, "");
+                    CurrentUser.Global.Log(true, "Failed to reset selective sync. " + resetError.ErrorString,
+                        WinguiErrorCodes.SelectiveSyncError, LogSeverity.RuntimeError, resetError);
+                }
+                else
+                {
+                    ToastManager.Instance.ShowToastNotification(Smart.Format(Resources.Toast_SelectiveSyncTurnedOff, tvm.Name), MessageBoxIconTypes.Success);
+                }
+            }
+            catch (IGarrimexError e)
+            {
+                MessageBoxShows.ShowUnknownErrorDialog(Resources.SelectiveSync_RemoveFailed, Resources.MessageBox_OK, MessageBoxIconTypes.Error,
+                    true, "");
+                CurrentUser.Global.Log(true, "Failed to reset selective sync. " + e.ErrorString,
+                    WinguiErrorCodes.SelectiveSyncError, LogSeverity.RuntimeError, e);
+            }
+            catch (Exception e)
+            {
+                MessageBoxShows.ShowUnknownErrorDialog(Resources.SelectiveSync_RemoveFailed, Resources.MessageBox_OK, MessageBoxIconTypes.Error,
+                    true, "");
+                CurrentUser.Global.Log(true, "Failed to reset selective sync.", e,
+                    WinguiErrorCodes.SelectiveSyncError, LogSeverity.RuntimeError);
+            }
+
+            try
+            {
+                HostModel.SyncModel.TresorControllers[tvm.Id].SelectiveSyncConfiguration = null;
+                HostModel.SyncModel.TresorControllers[tvm.Id].MustPushAll = true;
+                HostModel.SyncModel.TresorControllers[tvm.Id].SyncNow();
+
+                tvm.IsSelectivelySynced = false;
+            }
+            catch (Exception)
+            {
+                MessageBoxShows.ShowUnknownErrorDialog(Resources.SelectiveSync_RemoveFailed, Resources.MessageBox_OK, MessageBoxIconTypes.Error,
+                    true, "");
+            }
+        }
+        private async Task iip(Object sender)
+        {
+            UserSessionLogger.Instance.LogMetricAlways(ExtendedMetricsType.ExtendedMetrics_Tresor_CloudBrowserScreen);
+            var tvm = sender as TresorViewModel;
+            if (tvm != null && !tvm.IsRmsEnabledButBroken)
+            {
+                await ShowCloudBrowserForTresor(tvm.Name, tvm.Id, tvm.IsRmsEnabledButBroken, tvm.IsRmsEnabledButSettingPermission, false, false);
+            }
+            else if (tvm != null && tvm.IsRmsEnabledButBroken)
+            {
+                await ShowCloudBrowserForTresor(tvm.Name, tvm.Id, tvm.IsRmsEnabledButBroken, tvm.IsRmsEnabledButSettingPermission, false, false);
+                HostModel.RmsModel.CheckAndInitRms(forceInitIfRuleIsOn: true);
+            }
+        }
+        private async Task iiq(Object sender)
+        {
+            var tvm = sender as TresorViewModel;
+            if (tvm == null)
+            {
+                UserSessionLogger.Instance.LogMetricAlways(ExtendedMetricsType.ExtendedMetrics_Tresor_SyncOff);
+                return;
+            }
+
+            bool deleteLocalFiles = false;
+
+            if (tvm.IsSelectivelySynced)
+            {
+                TresorsVM.SelectiveSyncCommand.Execute(new Tuple<bool, object>(true, sender));
+                return;
+            }
+
+            if (!tvm.IsSelectivelySynced)
+            {
+                var nwnd = new StopSyncWindow()
+                {
+                    HostWindow = App.Current.MainWindow as IDialogHostWindow,
+                    TresorName = tvm.Name,
+                };
+                var mm = await (App.Current.MainWindow as IDialogHostWindow).ShowModalDialogQuestionAsync(nwnd);
+                if (!mm.IsTrue())
+                {
+                    return;
+                }
+
+                deleteLocalFiles = nwnd.deleteCheck.IsChecked == true;
+            }
+
+            UserSessionLogger.Instance.LogMetricAlways(ExtendedMetricsType.ExtendedMetrics_Tresor_SyncOff, new Dictionary<string, string>() { { "deleteLocalFiles", deleteLocalFiles ? "y" : "n" } });
+
+            turnSyncOffAsync(tvm, deleteLocalFiles, true);
+        }
+        private async void iir(object sender)
+        {
+            UserSessionLogger.Instance.LogMetricAlways(ExtendedMetricsType.ExtendedMetrics_Tresor_SyncOn);
+
+            if (sender is TresorViewModel)
+            {
+                TresorViewModel tvm = sender as TresorViewModel;
+                //connect not synced tresor
+                
+                if (!checkIfCanSyncPolicy(false)) return;
+
+                if (tvm.IsRmsEnabled || tvm.IsRmsEnabledButBroken)
+                {
+                    UserSessionLogger.Instance.LogMetricAlways(ExtendedMetricsType.ExtendedMetrics_DRM_TresorSyncOn);
+                }
+
+                if (HostModel.SyncModel.TresorControllers.ContainsKey(tvm.Id))
+                {
+                    //seems to be disconnected
+                    MessageBoxShows.ShowUnknownErrorDialog(Resources.Tresor_SyncOnFailed, Resources.MessageBox_OK, MessageBoxIconTypes.Error, true,
+                        Resources.Tresor_SyncOnFailedDescription);
+
+                    await AsyncExtension.CallALongRunningProcess(() =>
+                    {
+                        tvm.TurningSyncOnOff = true;
+
+                        DisconnectTresorLong(tvm.Id, false);
+
+                    }, () =>
+                    {
+                        tvm.TurningSyncOnOff = false;
+                    }, () =>
+                    {
+                        tvm.TurningSyncOnOff = false;
+                    });
+                    return;
+                }
+
+                await ConnectTresorWithNewTresorDialog(tvm, IsMountedPath, false);
+            }
+        }
+        #endregion
+
+        #region pin/unpin
+
+        private void iis(Object sender)
+        {
+            if (sender is TresorViewModel)
+            {
+                TresorViewModel tvm = sender as TresorViewModel;
+                pinTresor(tvm);
+            }
+        }
+        private void iit(Object sender)
+        {
+            if (sender is TresorViewModel)
+            {
+                TresorViewModel tvm = sender as TresorViewModel;
+                unpinTresor(tvm);
+            }
+        }
+        #endregion
+
+        #region sync now
+        private void iiu(Object sender)
+        {
+            UserSessionLogger.Instance.LogMetricAlways(ExtendedMetricsType.ExtendedMetrics_Tresor_SyncNow);
+            if (sender is TresorViewModel)
+            {
+                HostModel.SyncModel.TresorControllers[(sender as TresorViewModel).Id].MustPushAll = true;
+                HostModel.SyncModel.SyncOneTresorNow((sender as TresorViewModel).Id);
+            }
+        }
+
+        private void iiv(Object sender)
+        {
+            UserSessionLogger.Instance.LogMetricAlways(ExtendedMetricsType.ExtendedMetrics_Tresor_ActivityScreen);
+            if (sender is TresorViewModel)
+            {
+                ShowActivitiesForTresor((sender as TresorViewModel).Name, (sender as TresorViewModel).Id);
+            }
+        }
+        #endregion
+        #endregion
+
+        #region leave tresor
+        private async Task iiw(Object sender)
+        {       
+            UserSessionLogger.Instance.LogMetricAlways(ExtendedMetricsType.ExtendedMetrics_Tresor_LeaveFiredOrDeletedTresor);
+            if (sender is CommonTresorViewModel && !(sender is InvitationTresorViewModel))
+            {
+                bool ok = await MessageBoxShows.ShowSomeQuestionDialogAsync(Smart.Format(Resources.Tresor_FiredOrDeleted_LeaveConfirm, (sender as CommonTresorViewModel).Name),
+                        Resources.Tresor_FiredOrDeleted_LeaveConfirmButton, Resources.MessageBox_Cancel, MessageBoxIconTypes.Warning, "");
+
+                if (ok)
+                {
+                    leaveTresor(sender as CommonTresorViewModel);
+                }
+            }
+        }
+        #endregion
+
+        #region invitation
+        private void iix(Object sender)
+        {
+            if (sender is InvitationTresorViewModel)
+            {
+                UserSessionLogger.Instance.LogMetricAlways(ExtendedMetricsType.ExtendedMetrics_Invitation_Accept);
+                AcceptTheInvitation((sender as InvitationTresorViewModel).Id);
+            }
+        }
+        private void iiy(Object sender)
+        {
+            UserSessionLogger.Instance.LogMetricAlways(ExtendedMetricsType.ExtendedMetrics_Invitation_Decline);
+            if (sender is InvitationTresorViewModel)
+            {
+                declinePendingInvitation(sender as InvitationTresorViewModel);
+            }
+        }
+        private void iiz(Object sender)
+        {
+            UserSessionLogger.Instance.LogMetricAlways(ExtendedMetricsType.ExtendedMetrics_Invitation_Info);
+            if (sender is InvitationTresorViewModel)
+            { 
+                var id = (sender as InvitationTresorViewModel).Id;
+                var pending = CurrentUser.GetPendingTresorFromId(id);
+                if ((sender as InvitationTresorViewModel).IsExpired || (sender as InvitationTresorViewModel).IsRevoked)
+                {
+                    bool isExpired = (sender as InvitationTresorViewModel).IsExpired && !(sender as InvitationTresorViewModel).IsRevoked;
+                    expiredRevokedInvitationError(sender as InvitationTresorViewModel, isExpired);
+                }
+                else
+                {
+                    MoreInvitationInfoViewModel vm = new MoreInvitationInfoViewModel(pending.TresorName, pending.InviterName, pending.InviterEmail,
+                        ShareModel.RoleFromPermission(pending.Permission), pending.ShareMessage, !(sender as InvitationTresorViewModel).IsExpired, pending.MembershipState);
+                    var md = new MoreInvitationInfoWindow() { DataContext = vm, HostWindow = App.Current.MainWindow as WindowHost };
+                    showMoreInvInner(md, sender as InvitationTresorViewModel);
+                }
+            }
+        }
+        #endregion
+        #region share
+        private void ija(Object sender)
+        {
+            UserSessionLogger.Instance.LogMetricAlways(ExtendedMetricsType.ExtendedMetrics_Tresor_ShareScreen);
+            if (sender is CommonTresorViewModel)
+            {
+                IRuntimeId id = (sender as CommonTresorViewModel).Id;
+                ShowMembersWindowForTresor(id);
+            }
+        }
+        private void ijb(Object sender)
+        {
+            UserSessionLogger.Instance.LogMetricAlways(ExtendedMetricsType.ExtendedMetrics_Tresor_ShareScreen);
+            if (sender is CommonTresorViewModel)
+            {
+                IRuntimeId id = (sender as CommonTresorViewModel).Id;
+                ShowShareForTresor(id, false);
+            }
+        }
+        private void ijc(Object sender)
+        {
+            UserSessionLogger.Instance.LogMetricAlways(ExtendedMetricsType.ExtendedMetrics_Tresor_ShareScreen);
+            if (sender is CommonTresorViewModel)
+            {
+                IRuntimeId id = (sender as CommonTresorViewModel).Id;
+                ShowShareForTresor(id, true);
+            }
+        }
+        private async void ijd(Object sender)
+        {
+            if (sender is CommonTresorViewModel)
+            {
+                IRuntimeId id = (sender as CommonTresorViewModel).Id;
+                await CopyTresorPathLink(id);
+            }
+        }
+
+        #endregion
+
+        private void ije()
+        {
+           TresorsVM.FileSearchCommand.Execute(null);
+        }
+        private void ijf(Object arg)
+        {
+            if (FileSearcher.oldFileSearcher != null)
+            {
+                FileSearcher.oldFileSearcher.DestroyAsync();
+                FileSearcher.oldFileSearcher = null;
+            }
+
+            var st = TresorsVM.TresorNameFilter;
+            bool invertSelection = false;
+            if (!string.IsNullOrEmpty(TresorsVM.TresorNameFilter) && TresorsVM.TresorNameFilter.First() == '!')
+            {
+                st = TresorsVM.TresorNameFilter.Substring(1);
+                invertSelection = true;
+            }
+            else if (string.IsNullOrEmpty(TresorsVM.TresorNameFilter))
+            {
+                return;
+            }
+
+            FileSearcher fs = FileSearcher.oldFileSearcher = new FileSearcher(this, CurrentUser);
+            fs.LazySearchFragment(st, invertSelection);
+        }
+        
+        private void ijm()
+        {
+            App.Current.MainWindow.ShowWindow();
+            App.Current.MainWindow.Activate();
+            HostModel.RmsModel.CheckAndInitRms(forceInitIfRuleIsOn: true);
+        }
+        private void ijn()
+        {
+            HostModel.ComputerStatusChecker_SuspendStateChanged(isResumed: true);
+            CurrentUser.Global.Log(true, "Sync had to be force-started because system was not resumed from sleep properly.",
+                WinguiErrorCodes.LocalError, LogSeverity.Critical, null);
+        }
+
+        /// <summary>
+        /// Refreshes only the current user's domain state
+        /// </summary>
+        private void ijw()
+        {
+            try
+            {
+                var m = CurrentUser.DomainHandler.RefreshMyStatus(GlobalCanRunProvider);
+                if (m.IsError)
+                    throw m;
+            }
+            catch (IGarrimexError e)
+            {
+                CurrentUser.Global.Log(true, "Failed to refresh domain status. " + e.Message,
+                    WinguiErrorCodes.DomainError, LogSeverity.RuntimeError, e);
+            }
+            catch (Exception e)
+            {
+                CurrentUser.Global.Log(true, "Failed to refresh domain status.", e,
+                    WinguiErrorCodes.DomainError, LogSeverity.RuntimeError);
+            }
+        }
+
+        private void ijx()
+        {
+            int ac = 0;
+            do
+            {
+                HostModel.GetCloudInfo(forceRefresh: true, onCloudCommand: "accepteddomaininvitation", directReturn: true);
+                if (++ac > 60) break;
+
+                System.Threading.Thread.Sleep(10000);
+            } while (App.Current.Global.CloudInfo.DomainStatus == DomainStatus.AcceptedJoinRequested);
+        }
+
+        private async Task<IDictionary<IRuntimeId, IConstSharedOwner<IStateRecord<ContactState, AUserInfo>>>> ijy()
+        {
+            IGarrimexError ermess = null;
+            try
+            {
+                ermess = CurrentUser.ExecuteRefreshContacts();
+            }
+            catch (IGarrimexError e)
+            {
+                ermess = e;
+            }
+            catch (Exception e)
+            {
+                CurrentUser.Global.Log(true, "Failed to refresh contacts!" , e,
+                    WinguiErrorCodes.UserListError, LogSeverity.RuntimeError);
+            }
+
+            if (ermess != null && ermess.IsError)
+            {
+                CurrentUser.Global.Log(true, "Failed to refresh contacts: " + ermess.ErrorString,
+                    WinguiErrorCodes.UserListError, LogSeverity.RuntimeError);
+            }
+
+            var m = await CurrentUser.UserHandler.ReadLockActionAsync(rl =>
+            {
+                return rl.GetContacts();
+            });
+
+            return m.Items;
+        }
+
+        struct TresorCreateHint
+        {
+            public String Name { get; set; }
+            public String FullPath { get; set; }
+            public List<String> Invites { get; set; }
+            public Roles InvitingRole { get; set; }
+        }
+    }
+}

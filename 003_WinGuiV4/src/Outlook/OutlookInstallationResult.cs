@@ -1,0 +1,10 @@
+namespace WinGuiV4.Outlook
+{
+    public enum OutlookInstallationResult {
+        Installed,
+        InstalledButInactive,
+        InstalledButDisabled,
+        InstalledButNotAdded,
+        NotInstalled    
+    }
+}

@@ -1,0 +1,6 @@
+namespace WinGuiV4.Utilities {
+    public interface IListItem<in T> where T : class {
+        void RefreshDataFrom(T newData);
+        bool Equals(T data);
+    }
+}

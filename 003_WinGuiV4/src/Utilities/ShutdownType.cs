@@ -1,0 +1,8 @@
+namespace WinGuiV4.Utilities {
+    public enum ShutdownType : int {
+        None = 0,
+        ShutdownOnlyUserSpecific = 1,
+        ShutdownGlobal = 2,
+        ShutdownApplication = 3,
+    }
+}

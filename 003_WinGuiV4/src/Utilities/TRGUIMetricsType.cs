@@ -1,0 +1,27 @@
+namespace WinGuiV4.Utilities {
+    internal enum TRGUIMetricsType : int {
+        TR_GUI_METRICS_RegistrationAppeared = 0,
+        TR_GUI_METRICS_RegScreen_LoginButton = 1,
+        TR_GUI_METRICS_RegScreen_RegButton = 2,
+        TR_GUI_METRICS_VerificationAppeared = 3,
+        TR_GUI_METRICS_VerifScreenEditEmailButton = 4,
+        TR_GUI_METRICS_VerifScreenResendEmailButton = 5,
+        TR_GUI_METRICS_VerifScreenSupportButton = 6,
+        TR_GUI_METRICS_VerificationSuccessfull = 7,
+        TR_GUI_METRICS_TutorialAppeared = 8,
+        TR_GUI_METRICS_WizardAppeared = 9,
+        TR_GUI_METRICS_WizardButton = 10,
+        TR_GUI_METRICS_WizardClosed = 11,
+        TR_GUI_METRICS_Time_RegToWizardFinish = 12,
+        TR_GUI_METRICS_Time_Tutorial = 13,
+        TR_GUI_METRICS_Count_WizardTresorCreated = 14,
+        TR_GUI_METRICS_CoachmarksTutorial_BubiIndexPressed = 15,
+        TR_GUI_METRICS_CoachmarksTutorial_BackPressed = 16,
+        TR_GUI_METRICS_CoachmarksTutorial_TresorsScreenTime = 17,
+        TR_GUI_METRICS_CoachmarksTutorial_TresorOperationsScreenTime = 18,
+        TR_GUI_METRICS_CoachmarksTutorial_NewTresorScreenTime = 19,
+        TR_GUI_METRICS_CoachmarksTutorial_CloudBrowserScreenTime = 20,
+        TR_GUI_METRICS_CoachmarksTutorial_SelectedFileScreenTime = 21,
+        TR_GUI_METRICS_CoachmarksTutorial_GamificationScreenTime = 22,
+    }
+}

@@ -1,0 +1,5 @@
+namespace WinGuiV4.ViewModel {
+    public enum FeatureLimitType : int {
+        TresorLimit = 0,
+    }
+}

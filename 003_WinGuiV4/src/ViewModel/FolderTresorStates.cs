@@ -1,0 +1,11 @@
+namespace WinGuiV4.ViewModel {
+    public enum FolderTresorStates : int {
+        Correct = 0,
+        ExistingTresor = 1,
+        ChildIsTresor = 2,
+        ParentIsTresor = 3,
+        InaccessiblePath = 4,
+        NetworkPath = 5,
+        ZenlavoDrivePath = 6,
+    }
+}

@@ -1,0 +1,5 @@
+namespace WinGuiV4.ViewModel {
+    public interface ISelectedContentOperator {
+        SelectedContentType GetContentType();
+    }
+}

@@ -1,0 +1,27 @@
+namespace WinGuiV4.ViewModel {
+    public enum KnownFileTypes : int {
+        Bitmap = 0,
+        Tiff = 1,
+        Jpeg = 2,
+        Image = 3,
+        Pdf = 4,
+        Ppdf = 5,
+        Excel = 6,
+        Word = 7,
+        Presentation = 8,
+        Textfile = 9,
+        Zipped = 10,
+        Video = 11,
+        Music = 12,
+        Runnable = 13,
+        Code = 14,
+        Unknown = 15,
+        More = 16,
+        Bat = 17,
+        Dmg = 18,
+        Directory = 19,
+        Keynote = 20,
+        Numbers = 21,
+        Pages = 22,
+    }
+}

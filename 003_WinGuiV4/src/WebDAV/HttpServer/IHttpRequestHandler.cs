@@ -1,0 +1,7 @@
+namespace WinGuiV4.WebDAV.HttpServer
+{
+    public interface IHttpRequestHandler
+    {
+        HttpResponse ProcessRequest(HttpRequest request);
+    }
+}

@@ -1,0 +1,90 @@
+using System;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Input;
+using WinGuiV4.Utilities;
+using WinGuiV4.ViewModel;
+
+namespace WinGuiV4.Windows
+{
+  /// <summary>
+  /// Interaction logic for FolderCreator.xaml
+  /// </summary>
+  public partial class FolderCreator : UserControl, IDialogUserControl
+  {
+    public FolderCreator()
+    {
+      InitializeComponent();
+      this.Loaded += FolderCreator_Loaded;
+    }
+
+    private void FolderCreator_Loaded(object sender, RoutedEventArgs e)
+    {
+      Keyboard.Focus(newFolderBox);
+    }
+
+    private async void Button_Click_1(object sender, RoutedEventArgs e)
+    {
+      if (string.IsNullOrEmpty(newFolderBox.Text))
+      {
+        await MessageBoxShows.ShowUnknownErrorDialogAsync(Properties.Resources.FolderCreator_FolderNameCanNotBeEmpty, Properties.Resources.MessageBox_OK, MessageBoxIconTypes.Error,false);
+        return;
+      }
+      CloseTheDialog(ModalDialogResult.Yes);
+    }
+
+    public void CloseTheDialog(ModalDialogResult res)
+    {
+      HostWindow.ReportBlockingDialogResultAndClose(res);
+      Closed?.Invoke(false);
+    }
+
+    public IDialogHostWindow HostWindow { get; set; }
+
+    public void Close(bool blocking)
+    {
+      HostWindow.CloseWithoutReportingNonblockingDialogResult();
+      Closed?.Invoke(blocking);
+    }
+
+    public bool CanClose()
+    {
+      return false;
+    }
+
+    public event Action<bool> Closed;
+
+    private void Button_Click(object sender, RoutedEventArgs e)
+    {
+      CloseTheDialog(ModalDialogResult.Exit);
+    }
+
+    private void _this_KeyDown(object sender, KeyEventArgs e)
+    {
+      if (e.Key == Key.Escape)
+      {
+        e.Handled = true;
+        CloseTheDialog(ModalDialogResult.Exit);
+      }
+      else
+      {
+        if (e.Key == Key.Return)
+        {
+          var rex = newFolderBox.GetBindingExpression(TextBox.TextProperty);
+          if (rex != null)
+          {
+            rex.UpdateSource();
+          }
+
+          e.Handled = true;
+          CloseTheDialog(ModalDialogResult.Yes);
+        }
+      }
+    }
+
+    public int IsTopAligned()
+    {
+      return 30;
+    }
+  }
+}

@@ -1,0 +1,6 @@
+using Common.Model;
+
+namespace WinGuiV4.Windows
+{
+    public enum SelectiveSyncMode { SyncAll, SelectiveSync, SyncNone }
+}
