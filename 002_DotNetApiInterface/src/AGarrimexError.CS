@@ -5,7 +5,6 @@ namespace DotNetApiInterface
 {
     public abstract class AGarrimexError : IGarrimexError
     {
-        public GarrimexErrorCode ErrorCode { get; protected set; }
         public Boolean TryCondition { get; protected set; }
 
         public AGarrimexError(GarrimexErrorCode errorCode, Boolean tryCondition = false)

@@ -3,9 +3,9 @@ using System;
 
 namespace DotNetApiInterface
 {
-    public interface ICacheFullError : IGarrimexError
+    public abstract class ICacheFullError : IGarrimexError
     {
-        String CachePath { get; }
-        UInt64 CacheQuota { get; }
+        public abstract String CachePath { get; }
+        public abstract UInt64 CacheQuota { get; }
     }
 }

@@ -3,8 +3,8 @@ using System;
 
 namespace DotNetApiInterface
 {
-    public interface ICloudPathNotExistsError : IGarrimexError
+    public abstract class ICloudPathNotExistsError : IGarrimexError
     {
-        String CloudPath { get; }
+        public abstract String CloudPath { get; }
     }
 }

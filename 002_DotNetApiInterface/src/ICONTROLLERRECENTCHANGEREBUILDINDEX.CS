@@ -3,8 +3,8 @@ using DotNetApiInterface.Enums;
 
 namespace DotNetApiInterface
 {
-    public interface IControllerRecentChangeRebuildIndex : IGarrimexError
+    public abstract class IControllerRecentChangeRebuildIndex : IGarrimexError
     {
-        String Text { get; }
+        public abstract String Text { get; }
     }
 }

@@ -2,7 +2,7 @@ using System;
 
 namespace DotNetApiInterface
 {
-    public interface IDiskSentinelWriteLock : IDiskSentinelReadLock
+    public interface IDiskSentinelWriteLock : IConstDiskSentinel
     {
         bool IsDiskNearlyFull();
         bool IsAssocDirDeleted();

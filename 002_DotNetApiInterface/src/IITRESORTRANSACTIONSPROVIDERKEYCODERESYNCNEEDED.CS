@@ -2,9 +2,9 @@ using System;
 
 namespace DotNetApiInterface
 {
-       public interface IITresorTransactionsProviderKeyCodeResyncNeeded : IGarrimexError
+       public abstract class IITresorTransactionsProviderKeyCodeResyncNeeded : IGarrimexError
     {
-        Int32 ResyncStatusCode { get; }
-        Int32 ResyncSubStatusCode { get; }
+        public abstract Int32 ResyncStatusCode { get; }
+        public abstract Int32 ResyncSubStatusCode { get; }
     }
 }

@@ -2,9 +2,9 @@ using System;
 
 namespace DotNetApiInterface
 {
-        public interface IITresorTransactionsRemoteOperationTimedOut : IGarrimexError
+        public abstract class IITresorTransactionsRemoteOperationTimedOut : IGarrimexError
     {
-        Int32 RemoteOperationTimedOutStatusCode { get; }
-        Int32 RemoteOperationTimedOutSubStatusCode { get; }
+        public abstract Int32 RemoteOperationTimedOutStatusCode { get; }
+        public abstract Int32 RemoteOperationTimedOutSubStatusCode { get; }
     }
 }

@@ -2,9 +2,9 @@ using System;
 
 namespace DotNetApiInterface
 {
-    public interface IITresorTransactionsProviderKeyCodeFailedAuthentication : IGarrimexError
+    public abstract class IITresorTransactionsProviderKeyCodeFailedAuthentication : IGarrimexError
     {
-        Int32 FailedAuthStatusCode { get; }
-        Int32 FailedAuthSubStatusCode { get; }
+        public abstract Int32 FailedAuthStatusCode { get; }
+        public abstract Int32 FailedAuthSubStatusCode { get; }
     }
 }

@@ -2,9 +2,9 @@ using System;
 
 namespace DotNetApiInterface
 {
-        public interface IITresorTransactionsPushAccessDenied : IGarrimexError
+        public abstract class IITresorTransactionsPushAccessDenied : IGarrimexError
     {
-        Int32 PushAccessDeniedStatusCode { get; }
-        Int32 PushAccessDeniedSubStatusCode { get; }
+        public abstract Int32 PushAccessDeniedStatusCode { get; }
+        public abstract Int32 PushAccessDeniedSubStatusCode { get; }
     }
 }

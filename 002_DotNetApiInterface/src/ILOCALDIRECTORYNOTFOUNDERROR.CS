@@ -3,8 +3,8 @@ using System;
 
 namespace DotNetApiInterface
 {
-    public interface ILocalDirectoryNotFoundError : IGarrimexError
+    public abstract class ILocalDirectoryNotFoundError : IGarrimexError
     {
-        String DirectoryPath { get; }
+        public abstract String DirectoryPath { get; }
     }
 }

@@ -3,8 +3,8 @@ using System;
 
 namespace DotNetApiInterface
 {
-    public interface IPathLengthLimitError : IGarrimexError
+    public abstract class IPathLengthLimitError : IGarrimexError
     {
-        Int32 LimitingLength { get; }
+        public abstract Int32 LimitingLength { get; }
     }
 }

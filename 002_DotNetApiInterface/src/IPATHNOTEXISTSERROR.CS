@@ -4,8 +4,8 @@ using System;
 namespace DotNetApiInterface
 {
     // Controller
-    public interface IPathNotExistsError : IGarrimexError
+    public abstract class IPathNotExistsError : IGarrimexError
     {
-        String RootPath { get; }
+        public abstract String RootPath { get; }
     }
 }

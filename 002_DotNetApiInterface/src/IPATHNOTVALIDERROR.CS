@@ -3,8 +3,8 @@ using System;
 
 namespace DotNetApiInterface
 {
-    public interface IPathNotValidError : IGarrimexError
+    public abstract class IPathNotValidError : IGarrimexError
     {
-        String RootPath { get; }
+        public abstract String RootPath { get; }
     }
 }

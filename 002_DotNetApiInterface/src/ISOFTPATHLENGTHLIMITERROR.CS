@@ -3,8 +3,8 @@ using System;
 
 namespace DotNetApiInterface
 {
-    public interface ISoftPathLengthLimitError : IPathLengthLimitError
+    public abstract class ISoftPathLengthLimitError : IPathLengthLimitError
     {
-        Int32 OffendingLength { get; }
+        public abstract Int32 OffendingLength { get; }
     }
 }

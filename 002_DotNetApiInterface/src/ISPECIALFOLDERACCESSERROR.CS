@@ -3,8 +3,8 @@ using System;
 
 namespace DotNetApiInterface
 {
-    public interface ISpecialFolderAccessError : IGarrimexError
+    public abstract class ISpecialFolderAccessError : IGarrimexError
     {
-        String RootPath { get; }
+        public abstract String RootPath { get; }
     }
 }

@@ -2,8 +2,8 @@ using DotNetApiInterface.Enums;
 
 namespace DotNetApiInterface
 {
-    public interface ITresorCannotMoveSubdirectoryError : IGarrimexError
+    public abstract class ITresorCannotMoveSubdirectoryError : IGarrimexError
     {
-        IRuntimeId TresorID { get; }
+        public abstract IRuntimeId TresorID { get; }
     }
 }

@@ -1,7 +1,7 @@
 namespace DotNetApiInterface
 {
-    public interface IUnknownTresorIssuerError : IGarrimexError
+    public abstract class IUnknownTresorIssuerError : IGarrimexError
     {
-        byte[] IssuerId { get; }
+        public abstract byte[] IssuerId { get; }
     }
 }

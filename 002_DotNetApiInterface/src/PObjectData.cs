@@ -203,7 +203,7 @@ namespace DotNetApiInterface {
         }
     }
 
-    public abstract class ATresor2Data {
+    public abstract partial class ATresorData {
         public IRuntimeId ID {
             get; protected set;
         }

@@ -2,6 +2,7 @@ namespace DotNetApiInterface.Enums
 {
     public enum GarrimexErrorCode : uint
     {
+        NoError = 0,
         PossibleDeadlockError = 1,
         MutexIncorrectState = 2,
         PointerIncorrectState = 3,

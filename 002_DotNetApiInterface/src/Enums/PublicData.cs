@@ -8,6 +8,7 @@ namespace DotNetApiInterface.Enums {
         File,
         Directory,
         Tresor = 3,
+        NonExisting,
     }
 
     public enum PermissionType : byte {
@@ -78,7 +79,7 @@ namespace DotNetApiInterface {
         IGarrimexError IsAssocDirDeleted(out Boolean result);
     }
 
-    public interface IConstTresor2 : ICoreObjectReference {
+    public partial interface IConstTresor : ICoreObjectReference {
         bool CanRenameTresor();
         SecureString GetAdditionalData(String key);
         IConstStateRecordMapWithEvent<IRuntimeId, IStateRecord<TresorMembershipState, AMemberData>> GetMembers();
@@ -107,11 +108,11 @@ namespace DotNetApiInterface {
         String[] CompleteCommand(String line);
     }
 
-    public interface ITresor2 : IConstTresor2, ICoreObjectReference {
+    public interface ITresor2 : IConstTresor, ICoreObjectReference {
         void SetAdditionalData(String key, SecureString data);
     }
 
-    public interface ITresor2Transactions : ITransactionBridge<IConstTresor2,ITresor2>, ICoreObject, IDisposable, IStateRecordedObject<Tresor2State,ATresor2Data>{
+    public interface ITresor2Transactions : ITransactionBridge<IConstTresor,ITresor2>, ICoreObject, IDisposable, IStateRecordedObject<Tresor2State,ATresorData>{
         IGarrimexError Save();
         IGarrimexError RenameTresor(IProgressProvider pp, String newName);
         IGarrimexError AliasTresor(IProgressProvider pp, String newAlias);

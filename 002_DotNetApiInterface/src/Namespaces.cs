@@ -1,0 +1,37 @@
+// Namespaces the first commit imports (using-directives) that hold nothing of their own yet.
+
+namespace DotNetApiInterface
+{
+    /// SHA-256 hash value (target of the SHA_256 using-alias).
+    public struct Struct256
+    {
+    }
+}
+
+namespace DotNetApiInterface.Exceptions
+{
+    public static class NamespacePlaceholder
+    {
+    }
+}
+
+namespace DotNetApiInterface.Interfaces
+{
+    public static class NamespacePlaceholder
+    {
+    }
+}
+
+namespace DotNetApiInterface.Native
+{
+    public static class NamespacePlaceholder
+    {
+    }
+}
+
+namespace DotNetApiInterface.Structs
+{
+    public static class NamespacePlaceholder
+    {
+    }
+}

@@ -1,0 +1,11 @@
+namespace DotNetApiInterface
+{
+	/// One hit of IRelPathSearcher.
+	public abstract class SearchResult
+	{
+	}
+
+	public abstract class ATresorHandlerData
+	{
+	}
+}
