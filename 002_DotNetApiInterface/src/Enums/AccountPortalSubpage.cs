@@ -11,5 +11,7 @@ namespace DotNetApiInterface.Enums
         AdminUsers = 5,     // TresorIoAccountPortalAdminUsersPage
         AdminGroups = 6,    // TresorIoAccountPortalAdminGroupsPage
         AdminBilling = 7,   // TresorIoAccountPortalAdminBillingPage
+        // Names the GUI uses
+        Devices,
     };
 }

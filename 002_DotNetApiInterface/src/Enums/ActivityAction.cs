@@ -29,5 +29,17 @@ namespace DotNetApiInterface.Enums
         LiveLinkDownload = 26,  // aLiveLinkDownload,
         LiveLinkModify = 27,    // aLiveLinkModify,
         LiveLinkRevoke = 28,    // aLiveLinkRevoke,
+        // Names the GUI uses
+        Added = FileCreate,
+        Edited = FileUpdate,
+        Modified = FileUpdate,
+        Deleted = FileDelete,
+        OwnerCreated = PermissionCreate,
+        InvitationSent = PermissionInvite,
+        InvitationAccepted = PermissionJoin,
+        InvitationRejected = PermissionReject,
+        InvitationCanceled = PermissionDelete,
+        LinkCreated = InvitationLinkCreate,
+        LinkDeleted = InvitationLinkRevoke,
     };
 }

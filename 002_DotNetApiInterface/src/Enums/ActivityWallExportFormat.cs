@@ -5,5 +5,7 @@ namespace DotNetApiInterface.Enums
     {
         JSON = 0,
         CSV = 1,
+        // Names the GUI uses
+        Csv = CSV,
     };
 }

@@ -4,6 +4,9 @@ namespace DotNetApiInterface.Enums
     {
         ErrorOnCollision = 0, // kError,
         Overwrite = 1,        // kOverwrite,
-        AutoRename = 2        // kAutoRename,
+        AutoRename = 2,        // kAutoRename,
+        // Names the GUI uses
+        KeepBoth = AutoRename,
+        Skip,
     };
 }

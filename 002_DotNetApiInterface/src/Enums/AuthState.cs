@@ -31,5 +31,7 @@ namespace DotNetApiInterface.Enums
         ForgettingAuthSession = 23, //ioForgettingAuthSession,
         GettingLoginUrl = 24, // ioGettingLoginUrl
         SettingUpTOTP = 25, //ioSettingUpTOTP,
+        // Names the GUI uses
+        ExpectCredentials,
     }
 }

@@ -9,6 +9,8 @@ namespace DotNetApiInterface.Enums
         Rejected,
         Expired,
         Pending,
-        Deleted
+        Deleted,
+        // Names the GUI uses
+        AcceptedJoinRequested,
     }
 }

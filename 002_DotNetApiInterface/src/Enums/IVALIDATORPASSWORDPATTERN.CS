@@ -37,6 +37,16 @@ namespace DotNetApiInterface.Enums
         /// <summary>
         /// Bruteforce
         /// </summary>
-        Bruteforce
+        Bruteforce,
+        // Names the GUI uses
+        DictionaryWordViolation = Dictionary,
+        DictionaryTransformViolation = Leet,
+        KeyboardViolation = Spatial,
+        RepeatsViolation = Repeat,
+        SequenceViolation = Sequence,
+        DigitsOnlyViolation = Digits,
+        YearViolation = Year,
+        DateViolation = Date,
+        PasswordTooShort = Bruteforce,
     }
 }

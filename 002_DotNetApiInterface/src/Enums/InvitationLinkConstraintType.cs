@@ -4,6 +4,8 @@ namespace DotNetApiInterface.Enums
     {
         User,
         Domain,
-        Anonymous
+        Anonymous,
+        // Names the GUI uses
+        Email = User,
     }
 }

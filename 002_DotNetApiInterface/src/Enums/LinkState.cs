@@ -3,6 +3,8 @@ namespace DotNetApiInterface.Enums
     public enum LinkState : uint
     {
         Creating,
-        Normal
+        Normal,
+        // Names the GUI uses
+        Ready = Normal,
     }
 }

@@ -6,6 +6,12 @@ namespace DotNetApiInterface.Enums
         DeleteLoginSecret,
         DeleteLoginToken,
         DeleteUserProfile,
-        DeleteUserData
+        DeleteUserData,
+        // Names the GUI uses
+        Default = KeepAll,
+        LogoutCurrent = KeepAll,
+        NO_NETWORK_CALL = KeepAll,
+        DeleteLocalData = DeleteUserData,
+        LogoutCompleteMachine = DeleteUserProfile,
     }
 }

@@ -8,6 +8,15 @@ namespace DotNetApiInterface.Enums
         MountPathIsSameAsExisting,
         MountPathIsParentOfDrive,
         MountPathIsChildOfDrive,
-        MountPathIsSameAsDrive
+        MountPathIsSameAsDrive,
+        // Names the GUI uses
+        MountPathReadyForMount = NoError,
+        TPR_MountPath_CorrectPath = NoError,
+        TPR_MountPath_ChildIsTresor = MountPathIsChildOfExisting,
+        TPR_MountPath_ParentIsTresor = MountPathIsParentOfExisting,
+        TPR_MountPath_ExistingTresor = MountPathIsSameAsExisting,
+        TPR_MountPath_RestrictedPath = MountPathIsChildOfDrive,
+        TPR_MountPath_DriveIsAlreadyMounted = MountPathIsSameAsDrive,
+        TPR_MountPath_DriveIsReserved = MountPathIsParentOfDrive,
     }
 }

@@ -4,6 +4,8 @@ namespace DotNetApiInterface.Enums
     {
         Good,
         Degraded,
-        Lost
+        Lost,
+        // Names the GUI uses
+        Up = Good,
     }
 }

@@ -12,6 +12,8 @@ namespace DotNetApiInterface.Enums
         Digits,
         Year,
         Date,
-        Bruteforce
+        Bruteforce,
+        // Names the GUI uses
+        Digit = Digits,
     }
 }

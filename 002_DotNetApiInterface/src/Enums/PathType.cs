@@ -4,6 +4,10 @@ namespace DotNetApiInterface.Enums
     {
         Unspecified,
         File,
-        Directory
+        Directory,
+        // Names the GUI uses
+        FILE = File,
+        DIRECTORY = Directory,
+        Folder = Directory,
     }
 }

@@ -7,6 +7,10 @@ namespace DotNetApiInterface.Enums
         Socks4,
         Socks4a,
         Socks5,
-        Socks5h
+        Socks5h,
+        // Names the GUI uses
+        Unknown,
+        CustomHttp,
+        HttpOnly = Http,
     }
 }

@@ -18,6 +18,8 @@ namespace DotNetApiInterface.Enums {
         Editor,
         Manager,
         Owner,
+        // Names the GUI uses
+        Viewer = Reader,
     }
 
     public enum SearchMode : byte {

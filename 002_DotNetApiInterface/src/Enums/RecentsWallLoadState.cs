@@ -5,6 +5,10 @@ namespace DotNetApiInterface.Enums
         NotLoaded,
         LocallyLoaded,
         Loaded,
-        ActivityFilterChanged
+        ActivityFilterChanged,
+        // Names the GUI uses
+        None = NotLoaded,
+        LatestsOnly = LocallyLoaded,
+        Full = Loaded,
     }
 }

@@ -5,6 +5,8 @@ namespace DotNetApiInterface.Enums
         NotSpecial = 0,
         CameraUpload,
         EncryptedLinks,
-        Default
+        Default,
+        // Names the GUI uses
+        legacy,
     }
 }

@@ -4,6 +4,8 @@ namespace DotNetApiInterface.Enums
     {
         No,
         Yes,
-        Unknown
+        Unknown,
+        // Names the GUI uses
+        NoThumbnail = No,
     }
 }

@@ -4,6 +4,11 @@ namespace DotNetApiInterface.Enums
     {
         NotDrm,
         NotInitedDrm,
-        InitedDrm
+        InitedDrm,
+        // Names the GUI uses
+        NotRMS = NotDrm,
+        Ready = InitedDrm,
+        StartReinitDrm,
+        Started,
     }
 }

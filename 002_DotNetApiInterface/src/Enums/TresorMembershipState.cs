@@ -9,6 +9,23 @@ namespace DotNetApiInterface.Enums
         KickedOut,
         InviteRevoked,
         UserDeleted,
-        Unknown
+        Unknown,
+        // Names the GUI uses
+        NeverSet = None,
+        InvitationPending = Invited,
+        Pending = Invited,
+        InviterRevoked = InviteRevoked,
+        InvitationAccepted = Member,
+        Removed = KickedOut,
+        InviterDeleted = UserDeleted,
+        Error = Unknown,
+        InvitationDeclined,
+        Requested,
+        RemovedNotInTresor,
+        PendingLink,
+        RejectedLink,
+        RejectedPending,
+        RejectedRemoved,
+        OwnershipTransferStarted,
     }
 }

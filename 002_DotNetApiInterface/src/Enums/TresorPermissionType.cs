@@ -6,6 +6,16 @@ namespace DotNetApiInterface.Enums
         Reader,
         Writer,
         Manager,
-        Owner
+        Owner,
+        // Names the GUI uses
+        AdminType,
+        UserType,
+        Unknown = None,
+        Viewer = Reader,
+        Editor = Writer,
+        Admin = Owner,
+        READ_WRITE = Reader,
+        READ_WRITE_REMOVE = Writer,
+        READ_WRITE_REMOVE_MANAGE = Manager,
     }
 }

@@ -42,6 +42,11 @@ namespace DotNetApiInterface.Enums
         CleaningGroupKeyFile,
         LoadingRootDirectory,
         SettingSelectiveSync,
-        FetchingChanges
+        FetchingChanges,
+        // Names the GUI uses
+        ContentReady,
+        RMS_Denied,
+        RMS_Pending,
+        READY = Loaded,
     }
 }
