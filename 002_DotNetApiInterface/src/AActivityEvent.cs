@@ -90,7 +90,7 @@ namespace DotNetApiInterface
 		public bool HasPasswordChanged { get; protected set; }
 	}
 
-	public abstract class AActivityGroup
+	public abstract partial class AActivityGroup
 	{
 		public ActivityAction Action { get; protected set; }
 		public uint DifferentObjectCount { get; protected set; }

@@ -164,6 +164,19 @@ namespace DotNetApiInterface
     {
     }
 
+    public interface IConstPolicySentinel : ICoreObjectReference
+    {
+    }
+
+    public interface IPolicySentinel : IConstPolicySentinel, ICoreObjectReference
+    {
+    }
+
+    public interface IPolicySentinelTransactions : IStateRecordedObject<PolicyState, APolicySentinelData>,
+        ITransactionBridge<IConstPolicySentinel, IPolicySentinel>
+    {
+    }
+
     public interface IConstRoamingProfile : ICoreObjectReference
     {
         bool CanLeaveTresor(IRuntimeId tresorId);

@@ -7,7 +7,7 @@ namespace DotNetApiInterface
 {
     /// Wrapper around ApiTresorTransactions. On one hand it allows showing Tresor specific information and on the other it allows the
     /// initaiting of syncing, account management etc on the specified Tresor.
-    public interface ITresorTransactions : ITransactionBridge<IConstTresor, ITresor>, IStateRecordedObject<TresorState, ATresorData>
+    public partial interface ITresorTransactions : ITransactionBridge<IConstTresor, ITresor>, IStateRecordedObject<TresorState, ATresorData>
     {
         /// Save the Tresor information to the persisted location
         IGarrimexError Save();

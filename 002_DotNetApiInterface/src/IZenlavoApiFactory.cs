@@ -4,7 +4,7 @@ using System;
 
 namespace DotNetApiInterface
 {
-    public interface IZenlavoApiFactory
+    public partial interface IZenlavoApiFactory
     {
         ABaseVersionNumber CreateBaseVersionNumber(uint major, uint minor, uint build);
         ABaseVersionNumber CreateBaseVersionNumber(Version version);

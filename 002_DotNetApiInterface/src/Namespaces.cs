@@ -35,3 +35,38 @@ namespace DotNetApiInterface.Structs
     {
     }
 }
+
+namespace DotNetApiInterface.Path
+{
+    public static class NamespacePlaceholder
+    {
+    }
+}
+
+namespace DotNetApiInterface.TresorClasses
+{
+    public static class NamespacePlaceholder
+    {
+    }
+}
+
+namespace DotNetApiInterface.TresorClasses.SessionSentinel
+{
+    public static class NamespacePlaceholder
+    {
+    }
+}
+
+namespace DotNetApiInterface.Connections
+{
+    public static class NamespacePlaceholder
+    {
+    }
+}
+
+namespace DotNetApiInterface.Connections.ConnFileV1x0
+{
+    public static class NamespacePlaceholder
+    {
+    }
+}

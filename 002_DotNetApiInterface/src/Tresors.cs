@@ -13,6 +13,14 @@ namespace DotNetApiInterface
         IConnection OnReadyUserListChanged(TEventDelegate<IConstTresor> deleg);
     }
 
+    /// Transactions of the old (legacy) tresor that the GUI migrates.
+    public partial interface ITresorTransactions
+    {
+        IGarrimexError Refresh(IProgressProvider icp);
+        IGarrimexError RefreshTresorMetadata(IProgressProvider pp);
+        IGarrimexError StartMigration(IProgressProvider icp, IUserHandlerTransactions userHandler);
+    }
+
     /// Tresor data under the names the GUI's old tresor model uses; the same values as ID, Type and SizeInBytes.
     public abstract partial class ATresorData
     {

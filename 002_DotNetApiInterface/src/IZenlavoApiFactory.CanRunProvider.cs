@@ -1,0 +1,7 @@
+namespace DotNetApiInterface
+{
+    public partial interface IZenlavoApiFactory
+    {
+        IStoppableCanRunProvider CreateStoppableCanRunProvider();
+    }
+}
