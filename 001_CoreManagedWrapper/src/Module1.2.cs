@@ -2,7 +2,6 @@ using CoreManagedWrapper;
 using DotNetApiInterface;
 using Garrimex.Util;
 using Enums = DotNetApiInterface.Enums;
-using Util = Garrimex.Util;
 
 internal partial class Module1
 {
@@ -28,49 +27,49 @@ internal partial class Module1
         return result;
     }
     internal static unsafe ISharedOwner<IConstDomainHandler, IDomainHandler>
-        WrapDomainHandler(Util.NativeDomainHandle* data)
+        WrapDomainHandler(Garrimex.Util.NativeDomainHandle* data)
     {
         DomainHandleOwner result = new DomainHandleOwner(data);
         return result;
     }
     internal static unsafe ISharedOwner<IConstDomainMemberHandler, IDomainMemberHandler>
-        WrapDomainMemberHandler(Util.NativeDomainMemberHandle* data)
+        WrapDomainMemberHandler(Garrimex.Util.NativeDomainMemberHandle* data)
     {
         DomainMemberHandleOwner result = new DomainMemberHandleOwner(data);
         return result;
     }
     internal static unsafe IConstSharedOwner<IStateRecord<Enums.DomainGroupState, ADomainGroupData>>
-        WrapDomainGroupStateRecord(Util.NativeDomainGroup* data)
+        WrapDomainGroupStateRecord(Garrimex.Util.NativeDomainGroup* data)
     {
         DomainGroupOwner result = new DomainGroupOwner(data);
         return result;
     }
     internal static unsafe IConstSharedOwner<IStateRecord<Enums.DomainDeviceState, ADomainDeviceData>>
-        WrapDomainDeviceStateRecord(Util.NativeDomainDevice* data)
+        WrapDomainDeviceStateRecord(Garrimex.Util.NativeDomainDevice* data)
     {
         DomainDeviceOwner result = new DomainDeviceOwner(data);
         return result;
     }
     internal static unsafe IStateRecord<Enums.DomainDeviceState, ADomainDeviceData>
-        WrapDomainDeviceRecord(Util.uq* item)
+        WrapDomainDeviceRecord(Garrimex.Util.uq* item)
     {
         DomainDeviceStateRecord result = new DomainDeviceStateRecord(item);
         return result;
     }
     internal static unsafe IStateRecord<Enums.DomainGroupState, ADomainGroupData>
-        WrapDomainGroupRecord(Util.NativeGroupStateRecord* item)
+        WrapDomainGroupRecord(Garrimex.Util.NativeGroupStateRecord* item)
     {
         DomainGroupStateRecord result = new DomainGroupStateRecord(item);
         return result;
     }
     internal static unsafe IStateRecord<Enums.DomainMemberState, ADomainMemberHandlerData>
-        WrapDomainMemberRecord(Util.NativeMemberStateRecord* item)
+        WrapDomainMemberRecord(Garrimex.Util.NativeMemberStateRecord* item)
     {
         DomainMemberStateRecord result = new DomainMemberStateRecord(item);
         return result;
     }
     internal static unsafe IStateRecord<Enums.DomainHandlerState, ADomainHandlerData>
-        WrapDomainHandlerRecord(Util.NativeDomainHandlerStateRecord* item)
+        WrapDomainHandlerRecord(Garrimex.Util.NativeDomainHandlerStateRecord* item)
     {
         DomainHandlerStateRecord result = new DomainHandlerStateRecord(item);
         return result;
@@ -78,7 +77,7 @@ internal partial class Module1
     internal static unsafe IDomainMemberHandlerTransactions
         OpenDomainMemberHandlerTransactions(uk* unmanagedObject)
     {
-        if (kyh((Util.wg*)unmanagedObject, 0))
+        if (kyh((Garrimex.Util.wg*)unmanagedObject, 0))
         {
             return null;
         }
@@ -86,19 +85,19 @@ internal partial class Module1
         return result;
     }
     internal static unsafe IConstSharedOwner<IStateRecord<Enums.DriveHandlerState, ADriveHandlerData>>
-        WrapDriveHandlerStateRecord(Util.NativeDriveStateOwnerHandle* data)
+        WrapDriveHandlerStateRecord(Garrimex.Util.NativeDriveStateOwnerHandle* data)
     {
         DriveHandlerConstSharedOwner result = new DriveHandlerConstSharedOwner(data);
         return result;
     }
     internal static unsafe ISharedOwner<IConstDriveHandler, IDriveHandler>
-        WrapDriveHandler(Util.NativeDriveSharedHandle* data)
+        WrapDriveHandler(Garrimex.Util.NativeDriveSharedHandle* data)
     {
         DriveHandlerSharedOwner result = new DriveHandlerSharedOwner(data);
         return result;
     }
     internal static unsafe IStateRecord<Enums.DriveHandlerState, ADriveHandlerData>
-        WrapDriveHandlerRecord(Util.NativeStateRecordHandle* item)
+        WrapDriveHandlerRecord(Garrimex.Util.NativeStateRecordHandle* item)
     {
         DriveHandlerStateRecord result = new DriveHandlerStateRecord(item);
         return result;

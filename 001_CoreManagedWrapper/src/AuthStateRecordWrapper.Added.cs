@@ -1,0 +1,23 @@
+using System;
+using System.Runtime.InteropServices;
+using System.Runtime.ExceptionServices;
+using System.Security;
+using DotNetApiInterface;
+
+// Members that the classes of AuthStateRecordWrapper.cs use and do not hold.
+namespace CoreManagedWrapper
+{
+	partial class AuthStateRecordWrapper
+	{
+		public virtual unsafe void forceDispose()
+		{
+			Garrimex.Util.NativeAuthStateRecord* p = this.nativeObject;
+			this.nativeObject = null;
+			if (p != null)
+			{
+				Module1.delete(p, 40);
+			}
+			Converters.DecrementUnmanagedCount(this.objNum);
+		}
+	}
+}

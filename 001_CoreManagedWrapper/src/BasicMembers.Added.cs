@@ -1,0 +1,131 @@
+using System;
+using System.Collections.Generic;
+using DotNetApiInterface;
+using DotNetApiInterface.Enums;
+
+// Members that the classes of BasicMembers.cs use and do not hold.
+namespace CoreManagedWrapper
+{
+	using static Converters;
+	partial class NativeConnection
+	{
+		public virtual unsafe void forceDispose()
+		{
+			Garrimex.Util.Connection* p = this.nativeObject;
+			this.nativeObject = null;
+			if (p != null)
+			{
+				Module1.delete(p, 4);
+			}
+			Converters.DecrementUnmanagedCount(this.objNum);
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
+	using static Converters;
+	partial class NativeProgressProvider
+	{
+		public virtual unsafe void forceDispose()
+		{
+			Garrimex.Util.ProgressProvider* p = this.nativeObject;
+			this.nativeObject = null;
+			if (p != null)
+			{
+				Module1.delete(p, 28);
+			}
+			Converters.DecrementUnmanagedCount(this.objNum);
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
+	using static Converters;
+	partial class NativeCloudBrowser
+	{
+		public virtual unsafe void forceDispose()
+		{
+			Garrimex.Util.ee* p = this.nativeObject;
+			this.nativeObject = null;
+			if (p != null)
+			{
+				Module1.delete(p, 8);
+			}
+			Converters.DecrementUnmanagedCount(this.objNum);
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
+	using static Converters;
+	partial class NativeTaskBatch
+	{
+		public virtual unsafe void forceDispose()
+		{
+			Garrimex.Util.ef* p = this.nativeObject;
+			this.nativeObject = null;
+			if (p != null)
+			{
+				Module1.delete(p, 8);
+			}
+			Converters.DecrementUnmanagedCount(this.objNum);
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
+	using static Converters;
+	partial class NativeFile
+	{
+		public virtual unsafe void forceDispose()
+		{
+			Garrimex.Util.eg* p = this.nativeObject;
+			this.nativeObject = null;
+			if (p != null)
+			{
+				Module1.delete(p, 8);
+			}
+			Converters.DecrementUnmanagedCount(this.objNum);
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
+	using static Converters;
+	partial class NativeDirectory
+	{
+		public virtual unsafe void forceDispose()
+		{
+			Garrimex.Util.eh* p = this.nativeObject;
+			this.nativeObject = null;
+			if (p != null)
+			{
+				Module1.delete(p, 8);
+			}
+			Converters.DecrementUnmanagedCount(this.objNum);
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
+	using static Converters;
+	partial class NativeDrm
+	{
+		public virtual unsafe void forceDispose()
+		{
+			Garrimex.Util.ei* p = this.nativeObject;
+			this.nativeObject = null;
+			if (p != null)
+			{
+				Module1.delete(p, 8);
+			}
+			Converters.DecrementUnmanagedCount(this.objNum);
+		}
+	}
+}

@@ -1,0 +1,23 @@
+using System;
+using System.Runtime.InteropServices;
+using Garrimex.API;
+using Garrimex.Util;
+using DotNetApiInterface;
+
+// Members that the classes of C-Bindings_Controller.cs use and do not hold.
+namespace CoreManagedWrapper
+{
+	partial class TransactionBridgeBase
+	{
+		public virtual unsafe void forceDispose()
+		{
+			TransactionBridgeNative* p = this.nativeObject;
+			this.nativeObject = null;
+			if (p != null)
+			{
+				Module1.delete((void*)p, 8u);
+			}
+			Converters.DecrementUnmanagedCount(this.objNum);
+		}
+	}
+}

@@ -1,0 +1,40 @@
+using System;
+using System.Runtime.InteropServices;
+using Garrimex.Util;
+using DotNetApiInterface;
+using DotNetApiInterface.Enums;
+
+// Members that the classes of C-Bindings_SmartPointers.cs use and do not hold.
+namespace CoreManagedWrapper
+{
+	partial class ScopeGuardHandle
+	{
+		public virtual unsafe void forceDispose()
+		{
+			Garrimex.Util.ScopeGuard* p = this.nativeObject;
+			this.nativeObject = null;
+			if (p != null)
+			{
+				Module1.delete((void*)p, 16u);
+			}
+			Converters.DecrementUnmanagedCount(this.objNum);
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
+	partial class LiveLinkHandle
+	{
+		public virtual unsafe void forceDispose()
+		{
+			LiveLinkOwnerNative* p = this.nativeObject;
+			this.nativeObject = null;
+			if (p != null)
+			{
+				Module1.delete((void*)p, 28u);
+			}
+			Converters.DecrementUnmanagedCount(this.objNum);
+		}
+	}
+}

@@ -1,0 +1,105 @@
+using System;
+using System.Runtime.InteropServices;
+
+// Members that the classes of CoreManagedWrapper.2.cs use and do not hold.
+namespace CoreManagedWrapper
+{
+	partial class NativeObjectBase5
+	{
+		public virtual unsafe void forceDispose()
+		{
+			Garrimex.Util.btz* p = this.nativeObject;
+			this.nativeObject = null;
+			if (p != null)
+			{
+				Module1.DestroyBtzAndFree(p, 1u);
+			}
+			Converters.DecrementUnmanagedCount(this.objNum);
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
+	partial class NativeRecordBase2
+	{
+		public virtual unsafe void forceDispose()
+		{
+			Garrimex.Util.bua* p = this.nativeObject;
+			this.nativeObject = null;
+			if (p != null)
+			{
+				Module1.delete((void*)p, 28u);
+			}
+			Converters.DecrementUnmanagedCount(this.objNum);
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
+	partial class NativeLargeObjectBase
+	{
+		public virtual unsafe void forceDispose()
+		{
+			Garrimex.Util.bub* p = this.nativeObject;
+			this.nativeObject = null;
+			if (p != null)
+			{
+				Module1.delete((void*)p, 40u);
+			}
+			Converters.DecrementUnmanagedCount(this.objNum);
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
+	partial class NativeHandleBase4
+	{
+		public virtual unsafe void forceDispose()
+		{
+			Garrimex.Util.bwt* p = this.nativeObject;
+			this.nativeObject = null;
+			if (p != null)
+			{
+				Module1.DestroyBwtAndFree(p, 1u);
+			}
+			Converters.DecrementUnmanagedCount(this.objNum);
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
+	partial class UserHandleBase
+	{
+		public virtual unsafe void forceDispose()
+		{
+			Garrimex.Util.bwu* p = this.nativeObject;
+			this.nativeObject = null;
+			if (p != null)
+			{
+				Module1.DestroyBwuAndFree(p, 1u);
+			}
+			Converters.DecrementUnmanagedCount(this.objNum);
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
+	partial class NativeAuthHandleBase
+	{
+		public virtual unsafe void forceDispose()
+		{
+			Garrimex.Util.bwv* p = this.nativeObject;
+			this.nativeObject = null;
+			if (p != null)
+			{
+				Module1.delete((void*)p, 28u);
+			}
+			Converters.DecrementUnmanagedCount(this.objNum);
+		}
+	}
+}

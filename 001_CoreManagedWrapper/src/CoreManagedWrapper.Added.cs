@@ -1,0 +1,145 @@
+
+// Members that the classes of CoreManagedWrapper.cs use and do not hold.
+namespace CoreManagedWrapper
+{
+	using System;
+	partial class NativeObjectBase
+	{
+		public virtual unsafe void forceDispose()
+		{
+			Garrimex.Util.ajk* p = this.nativeObject;
+			this.nativeObject = null;
+			if (p != null)
+			{
+				Module1.delete((void*)p, 8u);
+			}
+			Converters.DecrementUnmanagedCount(this.objNum);
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
+	using System;
+	partial class LogSystemBase
+	{
+		public virtual unsafe void forceDispose()
+		{
+			Garrimex.Util.ajl* p = this.nativeObject;
+			this.nativeObject = null;
+			if (p != null)
+			{
+				Module1.delete((void*)p, 8u);
+			}
+			Converters.DecrementUnmanagedCount(this.objNum);
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
+	using System;
+	partial class VersionSentinelBase
+	{
+		public virtual unsafe void forceDispose()
+		{
+			Garrimex.Util.ajm* p = this.nativeObject;
+			this.nativeObject = null;
+			if (p != null)
+			{
+				Module1.delete((void*)p, 8u);
+			}
+			Converters.DecrementUnmanagedCount(this.objNum);
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
+	using System;
+	partial class NativeSettingsBase
+	{
+		public virtual unsafe void forceDispose()
+		{
+			Garrimex.Util.ajn* p = this.nativeObject;
+			this.nativeObject = null;
+			if (p != null)
+			{
+				Module1.delete((void*)p, 8u);
+			}
+			Converters.DecrementUnmanagedCount(this.objNum);
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
+	using System;
+	partial class ReadLockableBase
+	{
+		public virtual unsafe void forceDispose()
+		{
+			Garrimex.Util.ajo* p = this.nativeObject;
+			this.nativeObject = null;
+			if (p != null)
+			{
+				Module1.delete((void*)p, 40u);
+			}
+			Converters.DecrementUnmanagedCount(this.objNum);
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
+	using System;
+	partial class WriteLockableBase
+	{
+		public virtual unsafe void forceDispose()
+		{
+			Garrimex.Util.ajp* p = this.nativeObject;
+			this.nativeObject = null;
+			if (p != null)
+			{
+				Module1.delete((void*)p, 40u);
+			}
+			Converters.DecrementUnmanagedCount(this.objNum);
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
+	using System;
+	partial class SharedGlobalProfileBase
+	{
+		public virtual unsafe void forceDispose()
+		{
+			Garrimex.Util.ajq* p = this.nativeObject;
+			this.nativeObject = null;
+			if (p != null)
+			{
+				Module1.delete((void*)p, 0x1cu);
+			}
+			Converters.DecrementUnmanagedCount(this.objNum);
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
+	using System;
+	partial class SharedVersionSentinelBase
+	{
+		public virtual unsafe void forceDispose()
+		{
+			Garrimex.Util.ajr* p = this.nativeObject;
+			this.nativeObject = null;
+			if (p != null)
+			{
+				Module1.delete((void*)p, 0x1cu);
+			}
+			Converters.DecrementUnmanagedCount(this.objNum);
+		}
+	}
+}

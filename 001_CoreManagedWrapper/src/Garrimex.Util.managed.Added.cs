@@ -1,0 +1,162 @@
+
+// Members that the classes of Garrimex.Util.managed.cs use and do not hold.
+namespace CoreManagedWrapper
+{
+	using System;
+	using System.Collections.Generic;
+	using System.Runtime.ExceptionServices;
+	using System.Runtime.InteropServices;
+	using std;
+	using Garrimex.Util;
+	partial class SharedOwnerBase
+	{
+		public virtual unsafe void forceDispose()
+		{
+			NativeDriveStateOwnerHandle* p = this.nativeObject;
+			this.nativeObject = null;
+			if (p != null)
+			{
+				Module1.delete((void*)p, 0x1cu);
+			}
+			Converters.DecrementUnmanagedCount(this.objNum);
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
+	using System;
+	using System.Collections.Generic;
+	using System.Runtime.ExceptionServices;
+	using System.Runtime.InteropServices;
+	using std;
+	using Garrimex.Util;
+	partial class SharedHandleBase
+	{
+		public virtual unsafe void forceDispose()
+		{
+			NativeDriveSharedHandle* p = this.nativeObject;
+			this.nativeObject = null;
+			if (p != null)
+			{
+				Module1.delete((void*)p, 0x1cu);
+			}
+			Converters.DecrementUnmanagedCount(this.objNum);
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
+	using System;
+	using System.Collections.Generic;
+	using System.Runtime.ExceptionServices;
+	using System.Runtime.InteropServices;
+	using std;
+	using Garrimex.Util;
+	partial class LockedObjectBase
+	{
+		public virtual unsafe void forceDispose()
+		{
+			NativeDriveStateLockHandle* p = this.nativeObject;
+			this.nativeObject = null;
+			if (p != null)
+			{
+				Module1.delete((void*)p, 40u);
+			}
+			Converters.DecrementUnmanagedCount(this.objNum);
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
+	using System;
+	using System.Collections.Generic;
+	using System.Runtime.ExceptionServices;
+	using System.Runtime.InteropServices;
+	using std;
+	using Garrimex.Util;
+	partial class WriteLockedObjectBase
+	{
+		public virtual unsafe void forceDispose()
+		{
+			NativeDriveWriteLockHandle* p = this.nativeObject;
+			this.nativeObject = null;
+			if (p != null)
+			{
+				Module1.delete((void*)p, 40u);
+			}
+			Converters.DecrementUnmanagedCount(this.objNum);
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
+	using System;
+	using System.Collections.Generic;
+	using System.Runtime.ExceptionServices;
+	using System.Runtime.InteropServices;
+	using std;
+	using Garrimex.Util;
+	partial class ReadLockedObjectBase
+	{
+		public virtual unsafe void forceDispose()
+		{
+			NativeDriveReadLockHandle* p = this.nativeObject;
+			this.nativeObject = null;
+			if (p != null)
+			{
+				Module1.delete((void*)p, 40u);
+			}
+			Converters.DecrementUnmanagedCount(this.objNum);
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
+	using System;
+	using System.Collections.Generic;
+	using System.Runtime.ExceptionServices;
+	using System.Runtime.InteropServices;
+	using std;
+	using Garrimex.Util;
+	partial class DrmSharedOwnerBase
+	{
+		public virtual unsafe void forceDispose()
+		{
+			NativeDrmSharedHandle* p = this.nativeObject;
+			this.nativeObject = null;
+			if (p != null)
+			{
+				Module1.delete((void*)p, 0x1cu);
+			}
+			Converters.DecrementUnmanagedCount(this.objNum);
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
+	using System;
+	using System.Collections.Generic;
+	using System.Runtime.ExceptionServices;
+	using System.Runtime.InteropServices;
+	using std;
+	using Garrimex.Util;
+	partial class DrmLockedObjectBase
+	{
+		public virtual unsafe void forceDispose()
+		{
+			NativeDrmStateLockHandle* p = this.nativeObject;
+			this.nativeObject = null;
+			if (p != null)
+			{
+				Module1.delete((void*)p, 40u);
+			}
+			Converters.DecrementUnmanagedCount(this.objNum);
+		}
+	}
+}

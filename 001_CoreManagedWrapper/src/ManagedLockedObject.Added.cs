@@ -1,0 +1,23 @@
+using System;
+using System.Runtime.InteropServices;
+using System.Runtime.ExceptionServices;
+using Garrimex.Util;
+using DotNetApiInterface;
+
+// Members that the classes of ManagedLockedObject.cs use and do not hold.
+namespace CoreManagedWrapper
+{
+	partial class NativeStateObject
+	{
+		public virtual unsafe void forceDispose()
+		{
+			NativeStateData* p = this.nativeObject;
+			this.nativeObject = null;
+			if (p != null)
+			{
+				Module1.delete((void*)p, 40u);
+			}
+			Converters.DecrementUnmanagedCount(this.objNum);
+		}
+	}
+}
