@@ -2,7 +2,7 @@ namespace CoreManagedWrapper
 {
 	using DotNetApiInterface;
 
-	internal class ActivityWallLock : ActivityWallWrapper, DotNetApiInterface.ILockedObject<IStateRecord<DotNetApiInterface.Enums.ActivityWallState, AActivityWallData>>
+	internal partial class ActivityWallLock : ActivityWallWrapper, DotNetApiInterface.ILockedObject<IStateRecord<DotNetApiInterface.Enums.ActivityWallState, AActivityWallData>>
 	{
 		private DotNetApiInterface.IConstSharedOwner<IStateRecord<DotNetApiInterface.Enums.ActivityWallState, AActivityWallData>> owner;
 

@@ -4,7 +4,7 @@ namespace CoreManagedWrapper
 	using DotNetApiInterface;
 	using Garrimex.Util;
 
-	internal class ActivityWallStateRecord : ActivityWallStateHolder, IStateRecord<DotNetApiInterface.Enums.ActivityWallState, AActivityWallData>
+	internal partial class ActivityWallStateRecord : ActivityWallStateHolder, IStateRecord<DotNetApiInterface.Enums.ActivityWallState, AActivityWallData>
 	{
 		public virtual unsafe AActivityWallData Data
 		{

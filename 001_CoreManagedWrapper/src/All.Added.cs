@@ -23,6 +23,20 @@ namespace CoreManagedWrapper
 {
 	using System;
 	using Garrimex.Util;
+	partial class ReadLockedDomainGroupRecord
+	{
+		public unsafe ReadLockedDomainGroupRecord(Garrimex.Util.vf* p, DotNetApiInterface.IConstSharedOwner<DotNetApiInterface.IStateRecord<DotNetApiInterface.Enums.DomainGroupState, DotNetApiInterface.ADomainGroupData>> owner) : base(p)
+		{
+			this.owner = owner;
+			Converters.IncrementReadLockCount();
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
+	using System;
+	using Garrimex.Util;
 	partial class NativeVgWrapper
 	{
 		public virtual unsafe void forceDispose()
@@ -34,6 +48,20 @@ namespace CoreManagedWrapper
 				Garrimex.Util.Module1.delete((void*)p, ((uint)(((long)(40)))&0xffffffff));
 			}
 			Converters.DecrementUnmanagedCount(this.objNum);
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
+	using System;
+	using Garrimex.Util;
+	partial class WriteLockedDomainMemberHandler
+	{
+		public unsafe WriteLockedDomainMemberHandler(Garrimex.Util.vg* p, DotNetApiInterface.ISharedOwner<DotNetApiInterface.IConstDomainMemberHandler, DotNetApiInterface.IDomainMemberHandler> owner) : base(p)
+		{
+			this.owner = owner;
+			Converters.IncrementWriteLockCount();
 		}
 	}
 }
@@ -61,6 +89,20 @@ namespace CoreManagedWrapper
 {
 	using System;
 	using Garrimex.Util;
+	partial class ReadLockedConstDomainMemberHandler
+	{
+		public unsafe ReadLockedConstDomainMemberHandler(Garrimex.Util.vh* p, DotNetApiInterface.IConstSharedOwner<DotNetApiInterface.IConstDomainMemberHandler> owner) : base(p)
+		{
+			this.owner = owner;
+			Converters.IncrementReadLockCount();
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
+	using System;
+	using Garrimex.Util;
 	partial class NativeViWrapper
 	{
 		public virtual unsafe void forceDispose()
@@ -72,6 +114,20 @@ namespace CoreManagedWrapper
 				Garrimex.Util.Module1.delete((void*)p, ((uint)(((long)(40)))&0xffffffff));
 			}
 			Converters.DecrementUnmanagedCount(this.objNum);
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
+	using System;
+	using Garrimex.Util;
+	partial class WriteLockedDomainHandler
+	{
+		public unsafe WriteLockedDomainHandler(Garrimex.Util.vi* p, DotNetApiInterface.ISharedOwner<DotNetApiInterface.IConstDomainHandler, DotNetApiInterface.IDomainHandler> owner) : base(p)
+		{
+			this.owner = owner;
+			Converters.IncrementWriteLockCount();
 		}
 	}
 }
@@ -97,6 +153,44 @@ namespace CoreManagedWrapper
 
 namespace CoreManagedWrapper
 {
+	using System;
+	using Garrimex.Util;
+	partial class ReadLockedConstDomainHandler
+	{
+		public unsafe ReadLockedConstDomainHandler(Garrimex.Util.vj* p, DotNetApiInterface.IConstSharedOwner<DotNetApiInterface.IConstDomainHandler> owner) : base(p)
+		{
+			this.owner = owner;
+			Converters.IncrementReadLockCount();
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
+	using System;
+	using Garrimex.Util;
+	partial class DomainGroupStateRecord
+	{
+		public unsafe DomainGroupStateRecord(Garrimex.Util.NativeGroupStateRecord* obj) : base(obj)
+		{
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
+	using System;
+	using Garrimex.Util;
+	partial class DomainDeviceStateRecord
+	{
+		public unsafe DomainDeviceStateRecord(Garrimex.Util.uq* obj) : base(obj)
+		{
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
 	partial class NativeAdxWrapper
 	{
 		public virtual unsafe void forceDispose()
@@ -108,6 +202,16 @@ namespace CoreManagedWrapper
 				Garrimex.Util.Module1.delete((void*)p, ((uint)(((long)(8)))&0xffffffff));
 			}
 			Converters.DecrementUnmanagedCount(this.objNum);
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
+	partial class AdhocStateRecordMap
+	{
+		public unsafe AdhocStateRecordMap(Garrimex.Util.ady* obj) : base(obj)
+		{
 		}
 	}
 }

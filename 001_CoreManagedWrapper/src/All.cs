@@ -66,7 +66,7 @@ namespace CoreManagedWrapper {
 			System.GC.SuppressFinalize((object)this);
 		}
 	}
-	internal class ReadLockedDomainGroupRecord:NativeVfWrapper, DotNetApiInterface.ILockedObject<DotNetApiInterface.IStateRecord<DotNetApiInterface.Enums.DomainGroupState, DotNetApiInterface.ADomainGroupData>> {
+	internal partial class ReadLockedDomainGroupRecord:NativeVfWrapper, DotNetApiInterface.ILockedObject<DotNetApiInterface.IStateRecord<DotNetApiInterface.Enums.DomainGroupState, DotNetApiInterface.ADomainGroupData>> {
 		private DotNetApiInterface.IConstSharedOwner<DotNetApiInterface.IStateRecord<DotNetApiInterface.Enums.DomainGroupState, DotNetApiInterface.ADomainGroupData>> owner;
 		public override void forceDispose () {
 			Converters.DecrementReadLockCount();
@@ -138,7 +138,7 @@ namespace CoreManagedWrapper {
 			System.GC.SuppressFinalize((object)this);
 		}
 	}
-	internal class WriteLockedDomainMemberHandler:NativeVgWrapper, DotNetApiInterface.ILockedObject<DotNetApiInterface.IDomainMemberHandler> {
+	internal partial class WriteLockedDomainMemberHandler:NativeVgWrapper, DotNetApiInterface.ILockedObject<DotNetApiInterface.IDomainMemberHandler> {
 		private DotNetApiInterface.ISharedOwner<DotNetApiInterface.IConstDomainMemberHandler, DotNetApiInterface.IDomainMemberHandler> owner;
 		public override void forceDispose () {
 			Converters.DecrementWriteLockCount();
@@ -210,7 +210,7 @@ namespace CoreManagedWrapper {
 			System.GC.SuppressFinalize((object)this);
 		}
 	}
-	internal class ReadLockedConstDomainMemberHandler:NativeVhWrapper, DotNetApiInterface.ILockedObject<DotNetApiInterface.IConstDomainMemberHandler> {
+	internal partial class ReadLockedConstDomainMemberHandler:NativeVhWrapper, DotNetApiInterface.ILockedObject<DotNetApiInterface.IConstDomainMemberHandler> {
 		private DotNetApiInterface.IConstSharedOwner<DotNetApiInterface.IConstDomainMemberHandler> owner;
 		public override void forceDispose () {
 			Converters.DecrementReadLockCount();
@@ -282,7 +282,7 @@ namespace CoreManagedWrapper {
 			System.GC.SuppressFinalize((object)this);
 		}
 	}
-	internal class WriteLockedDomainHandler:NativeViWrapper, DotNetApiInterface.ILockedObject<DotNetApiInterface.IDomainHandler> {
+	internal partial class WriteLockedDomainHandler:NativeViWrapper, DotNetApiInterface.ILockedObject<DotNetApiInterface.IDomainHandler> {
 		private DotNetApiInterface.ISharedOwner<DotNetApiInterface.IConstDomainHandler, DotNetApiInterface.IDomainHandler> owner;
 		public override void forceDispose () {
 			Converters.DecrementWriteLockCount();
@@ -354,7 +354,7 @@ namespace CoreManagedWrapper {
 			System.GC.SuppressFinalize((object)this);
 		}
 	}
-	internal class ReadLockedConstDomainHandler:NativeVjWrapper, DotNetApiInterface.ILockedObject<DotNetApiInterface.IConstDomainHandler> {
+	internal partial class ReadLockedConstDomainHandler:NativeVjWrapper, DotNetApiInterface.ILockedObject<DotNetApiInterface.IConstDomainHandler> {
 		private DotNetApiInterface.IConstSharedOwner<DotNetApiInterface.IConstDomainHandler> owner;
 		public override void forceDispose () {
 			Converters.DecrementReadLockCount();
@@ -367,7 +367,7 @@ namespace CoreManagedWrapper {
 			nativeReference=obj;
 		}
 	}
-	internal class DomainGroupStateRecord:GroupStateRecordHandle, DotNetApiInterface.IStateRecord<DotNetApiInterface.Enums.DomainGroupState, DotNetApiInterface.ADomainGroupData> {
+	internal partial class DomainGroupStateRecord:GroupStateRecordHandle, DotNetApiInterface.IStateRecord<DotNetApiInterface.Enums.DomainGroupState, DotNetApiInterface.ADomainGroupData> {
 		public virtual unsafe DotNetApiInterface.ADomainGroupData Data {
 			get {
 				unsafe {
@@ -444,7 +444,7 @@ namespace CoreManagedWrapper {
 			nativeReference=obj;
 		}
 	}
-	internal class DomainDeviceStateRecord:DeviceStateRecordHandle, DotNetApiInterface.IStateRecord<DotNetApiInterface.Enums.DomainDeviceState, DotNetApiInterface.ADomainDeviceData> {
+	internal partial class DomainDeviceStateRecord:DeviceStateRecordHandle, DotNetApiInterface.IStateRecord<DotNetApiInterface.Enums.DomainDeviceState, DotNetApiInterface.ADomainDeviceData> {
 		public virtual unsafe DotNetApiInterface.ADomainDeviceData Data {
 			get {
 				unsafe {
@@ -703,7 +703,7 @@ namespace CoreManagedWrapper {
 			nativeReference=obj;
 		}
 	}
-	internal class AdhocStateRecordMap:NativeAdhocRecordMapRef, DotNetApiInterface.IConstStateRecordMapWithEvent<System.Collections.Generic.KeyValuePair<DotNetApiInterface.IRuntimeId, System.String>, DotNetApiInterface.IStateRecord<DotNetApiInterface.Enums.AdhocState, DotNetApiInterface.AAdhocData>> {
+	internal partial class AdhocStateRecordMap:NativeAdhocRecordMapRef, DotNetApiInterface.IConstStateRecordMapWithEvent<System.Collections.Generic.KeyValuePair<DotNetApiInterface.IRuntimeId, System.String>, DotNetApiInterface.IStateRecord<DotNetApiInterface.Enums.AdhocState, DotNetApiInterface.AAdhocData>> {
 		public virtual System.UInt32 Count {
 			get;
 		}

@@ -8,7 +8,7 @@ namespace CoreManagedWrapper
 /// <summary>
 /// C++: Garrimex::WConstAuthHandlerReadLock_ObjectCounted
 /// </summary>
-internal unsafe class AuthHandleReadLock : ReadOnlyAuthHandleWrapper, ILockedObject<IConstAuthHandler>
+internal unsafe partial class AuthHandleReadLock : ReadOnlyAuthHandleWrapper, ILockedObject<IConstAuthHandler>
 {
   private IConstSharedOwner<IConstAuthHandler> owner;
   public override void forceDispose ()

@@ -8,7 +8,7 @@ namespace CoreManagedWrapper
 /// <summary>
 /// C++: Garrimex::WAuthHandlerWriteLock_ObjectCounted
 /// </summary>
-internal unsafe class AuthHandleWriteLock : WritableAuthHandleWrapper, ILockedObject<IAuthHandler>
+internal unsafe partial class AuthHandleWriteLock : WritableAuthHandleWrapper, ILockedObject<IAuthHandler>
 {
   private ISharedOwner<IConstAuthHandler, IAuthHandler> owner;
   public override void forceDispose ()

@@ -3,7 +3,7 @@ namespace CoreManagedWrapper
 	using System.Collections.Generic;
 	using DotNetApiInterface;
 
-	internal class AuthStateMap : AuthStateMapHolder, DotNetApiInterface.IConstStateRecordMapWithEvent<IRuntimeId, IStateRecord<DotNetApiInterface.Enums.AuthState, AAuthHandlerData>>
+	internal partial class AuthStateMap : AuthStateMapHolder, DotNetApiInterface.IConstStateRecordMapWithEvent<IRuntimeId, IStateRecord<DotNetApiInterface.Enums.AuthState, AAuthHandlerData>>
 	{
 		public virtual uint Count
 		{

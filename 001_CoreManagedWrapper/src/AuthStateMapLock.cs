@@ -2,7 +2,7 @@ namespace CoreManagedWrapper
 {
 	using DotNetApiInterface;
 
-	internal class AuthStateMapLock : AuthStateMapWrapper, DotNetApiInterface.ILockedObject<IConstStateRecordMapWithEvent<IRuntimeId, IStateRecord<DotNetApiInterface.Enums.AuthState, AAuthHandlerData>>>
+	internal partial class AuthStateMapLock : AuthStateMapWrapper, DotNetApiInterface.ILockedObject<IConstStateRecordMapWithEvent<IRuntimeId, IStateRecord<DotNetApiInterface.Enums.AuthState, AAuthHandlerData>>>
 	{
 		private DotNetApiInterface.IConstSharedOwner<IConstStateRecordMapWithEvent<IRuntimeId, IStateRecord<DotNetApiInterface.Enums.AuthState, AAuthHandlerData>>> owner;
 

@@ -10,7 +10,7 @@ namespace CoreManagedWrapper
 /// <summary>
 /// C++: Util::StateRecord<Enums::AuthState, AAuthHandlerData, Util::Unique<AAuthHandler> >_Wrapper
 /// </summary>
-internal unsafe class AuthStateRecord : StateRecordHolder2, IStateRecord<Enums.AuthState, AAuthHandlerData>
+internal unsafe partial class AuthStateRecord : StateRecordHolder2, IStateRecord<Enums.AuthState, AAuthHandlerData>
 {
   /// <summary>
   /// The data object belongeging to the current state<br></br>

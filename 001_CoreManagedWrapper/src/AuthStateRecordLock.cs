@@ -5,7 +5,7 @@ using System.Security;
 using DotNetApiInterface;
 namespace CoreManagedWrapper
 {
-internal unsafe class AuthStateRecordLock : AuthStateRecordWrapper, ILockedObject<IStateRecord<Enums.AuthState, AAuthHandlerData>>
+internal unsafe partial class AuthStateRecordLock : AuthStateRecordWrapper, ILockedObject<IStateRecord<Enums.AuthState, AAuthHandlerData>>
 {
   private IConstSharedOwner<IStateRecord<Enums.AuthState, AAuthHandlerData>> owner;
   public override void forceDispose ()

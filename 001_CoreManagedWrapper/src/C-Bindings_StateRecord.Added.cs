@@ -25,6 +25,18 @@ namespace CoreManagedWrapper
 
 namespace CoreManagedWrapper
 {
+	partial class LockedDirectoryHandle
+	{
+		public unsafe LockedDirectoryHandle(DirectoryNativeStruct* p, IConstSharedOwner<IStateRecord<DirectoryState, ADirectoryData> > owner) : base(p)
+		{
+			this.owner = owner;
+			Converters.IncrementReadLockCount();
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
 	partial class FileNativeHandle
 	{
 		public virtual unsafe void forceDispose()
@@ -36,6 +48,78 @@ namespace CoreManagedWrapper
 				Module1.delete((void*)p, 40u);
 			}
 			Converters.DecrementUnmanagedCount(this.objNum);
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
+	partial class LockedFileHandle
+	{
+		public unsafe LockedFileHandle(FileNativeStruct* p, IConstSharedOwner<IStateRecord<FileState, AFileData> > owner) : base(p)
+		{
+			this.owner = owner;
+			Converters.IncrementReadLockCount();
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
+	partial class FileStateRecord
+	{
+		public unsafe FileStateRecord(FileChangeArgs* obj) : base(obj)
+		{
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
+	partial class DirectoryStateRecord
+	{
+		public unsafe DirectoryStateRecord(DirectoryChangeArgs* obj) : base(obj)
+		{
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
+	partial class MembershipStateMap
+	{
+		public unsafe MembershipStateMap(MembershipStateMapNative* obj) : base(obj)
+		{
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
+	partial class InvitationLinkStateMap
+	{
+		public unsafe InvitationLinkStateMap(InvitationLinkMapNative* obj) : base(obj)
+		{
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
+	partial class EncryptedLinkStateMap
+	{
+		public unsafe EncryptedLinkStateMap(EncryptedLinkMapNative* obj) : base(obj)
+		{
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
+	partial class LiveLinkStateMap
+	{
+		public unsafe LiveLinkStateMap(LiveLinkMapNative* obj) : base(obj)
+		{
 		}
 	}
 }

@@ -10,7 +10,7 @@ using DotNetApiInterface.Enums;
 using size_t = System.UIntPtr;
 namespace CoreManagedWrapper
 {
-	class ConstControllerReadLock: NativeConstControllerHandle, ILockedObject<DotNetApiInterface.IConstController>
+	partial class ConstControllerReadLock: NativeConstControllerHandle, ILockedObject<DotNetApiInterface.IConstController>
 	{
 		
         public override void forceDispose()

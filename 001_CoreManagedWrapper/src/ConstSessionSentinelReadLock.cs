@@ -3,7 +3,7 @@ using DotNetApiInterface;
 using DotNetApiInterface.Enums;
 
 namespace CoreManagedWrapper {
-    internal unsafe class ConstSessionSentinelReadLock:
+    internal unsafe partial class ConstSessionSentinelReadLock:
         ConstSessionSentinelHandle,ILockedObject<IConstSessionSentinel> {
         private IConstSharedOwner<IConstSessionSentinel> owner;
         public override void forceDispose() {

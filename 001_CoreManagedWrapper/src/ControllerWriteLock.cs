@@ -10,7 +10,7 @@ using DotNetApiInterface.Enums;
 using size_t = System.UIntPtr;
 namespace CoreManagedWrapper
 {
-	class ControllerWriteLock: NativeControllerHandle, ILockedObject<DotNetApiInterface.IController>
+	partial class ControllerWriteLock: NativeControllerHandle, ILockedObject<DotNetApiInterface.IController>
 	{
 		
         public override void forceDispose()

@@ -26,6 +26,18 @@ namespace CoreManagedWrapper
 
 namespace CoreManagedWrapper
 {
+	partial class LockedFragmentWrapper
+	{
+		public unsafe LockedFragmentWrapper(Garrimex.Util.rk* p, object owner) : base(p)
+		{
+			this.owner = owner;
+			Converters.IncrementWriteLockCount();
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
 	partial class NativeOwnerWrapper
 	{
 		public virtual unsafe void forceDispose()
@@ -60,6 +72,18 @@ namespace CoreManagedWrapper
 
 namespace CoreManagedWrapper
 {
+	partial class LockedDeviceProfileWrapper
+	{
+		public unsafe LockedDeviceProfileWrapper(Garrimex.Util.rm* p, ISharedOwner<IConstDeviceProfile, IDeviceProfile> owner) : base(p)
+		{
+			this.owner = owner;
+			Converters.IncrementWriteLockCount();
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
 	partial class NativeProfileWrapper
 	{
 		public virtual unsafe void forceDispose()
@@ -71,6 +95,18 @@ namespace CoreManagedWrapper
 				Module1.delete(p, (uint)sizeof(Garrimex.Util.rn));
 			}
 			Converters.DecrementUnmanagedCount(this.objNum);
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
+	partial class ReadLockedProfileWrapper
+	{
+		public unsafe ReadLockedProfileWrapper(Garrimex.Util.rn* p, IConstSharedOwner<IConstDeviceProfile> owner) : base(p)
+		{
+			this.owner = owner;
+			Converters.IncrementReadLockCount();
 		}
 	}
 }
@@ -105,6 +141,36 @@ namespace CoreManagedWrapper
 				Module1.delete(p, (uint)sizeof(Garrimex.Util.uk));
 			}
 			Converters.DecrementUnmanagedCount(this.objNum);
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
+	partial class DomainGroupStateMap
+	{
+		public unsafe DomainGroupStateMap(Garrimex.Util.ul* obj) : base(obj)
+		{
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
+	partial class DomainMemberStateMap
+	{
+		public unsafe DomainMemberStateMap(Garrimex.Util.um* obj) : base(obj)
+		{
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
+	partial class DomainDeviceStateMap
+	{
+		public unsafe DomainDeviceStateMap(Garrimex.Util.un* obj) : base(obj)
+		{
 		}
 	}
 }

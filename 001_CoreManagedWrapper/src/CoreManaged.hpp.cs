@@ -79,7 +79,7 @@ namespace CoreManagedWrapper
     /// <summary>
     /// Wrapper for WriteLock to the data object.
     /// </summary>
-    class LockedFragmentWrapper : NativeDisposableWrapper, ILockedObject<IAdditionalDataFragment>
+    partial class LockedFragmentWrapper : NativeDisposableWrapper, ILockedObject<IAdditionalDataFragment>
     {
         object owner;
 
@@ -242,7 +242,7 @@ namespace CoreManagedWrapper
     /// <summary>
     /// Wrapper for LockBase to the data object.
     /// </summary>
-    class LockedDeviceProfileWrapper : NativeFragmentWrapper, ILockedObject<IDeviceProfile>
+    partial class LockedDeviceProfileWrapper : NativeFragmentWrapper, ILockedObject<IDeviceProfile>
     {
         ISharedOwner<IConstDeviceProfile, IDeviceProfile> owner;
 
@@ -329,7 +329,7 @@ namespace CoreManagedWrapper
     /// <summary>
     /// Wrapper for ReadLock to the data object.
     /// </summary>
-    class ReadLockedProfileWrapper : NativeProfileWrapper, ILockedObject<IConstDeviceProfile>
+    partial class ReadLockedProfileWrapper : NativeProfileWrapper, ILockedObject<IConstDeviceProfile>
     {
         IConstSharedOwner<IConstDeviceProfile> owner;
 
@@ -621,7 +621,7 @@ namespace CoreManagedWrapper
     }
 
 
-    class DomainGroupStateMap : NativeStateMapReference,
+    partial class DomainGroupStateMap : NativeStateMapReference,
 		IConstStateRecordMapWithEvent<IRuntimeId, IStateRecord<Enums.DomainGroupState, ADomainGroupData>>
 	{
 		public virtual uint Count { get; }
@@ -636,7 +636,7 @@ namespace CoreManagedWrapper
     }
 
 
-    class DomainMemberStateMap : DomainMemberMapReference,
+    partial class DomainMemberStateMap : DomainMemberMapReference,
 		IConstStateRecordMapWithEvent<IRuntimeId, IStateRecord<Enums.DomainMemberState, ADomainMemberHandlerData>>
 	{
 		public virtual uint Count { get; }
@@ -651,7 +651,7 @@ namespace CoreManagedWrapper
     }
 
 
-    class DomainDeviceStateMap : DomainDeviceMapReference,
+    partial class DomainDeviceStateMap : DomainDeviceMapReference,
 		IConstStateRecordMapWithEvent<IRuntimeId, IStateRecord<Enums.DomainDeviceState, ADomainDeviceData>>
 	{
 		public virtual uint Count { get; }

@@ -55,6 +55,18 @@ namespace CoreManagedWrapper
 
 namespace CoreManagedWrapper
 {
+	partial class LockedStateRecord
+	{
+		public unsafe LockedStateRecord(Garrimex.Util.bub* p, DotNetApiInterface.IConstSharedOwner<DotNetApiInterface.IStateRecord<DotNetApiInterface.Enums.DiskState,DotNetApiInterface.ADiskSentinelData>> owner) : base(p)
+		{
+			this.owner = owner;
+			Converters.IncrementReadLockCount();
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
 	partial class NativeHandleBase4
 	{
 		public virtual unsafe void forceDispose()

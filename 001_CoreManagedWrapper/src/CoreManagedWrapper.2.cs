@@ -285,7 +285,7 @@ namespace CoreManagedWrapper
             GC.SuppressFinalize(this);
         }
     }
-    class LockedStateRecord: NativeLargeObjectBase, DotNetApiInterface.ILockedObject<DotNetApiInterface.IStateRecord<DotNetApiInterface.Enums.DiskState,DotNetApiInterface.ADiskSentinelData>>
+    partial class LockedStateRecord: NativeLargeObjectBase, DotNetApiInterface.ILockedObject<DotNetApiInterface.IStateRecord<DotNetApiInterface.Enums.DiskState,DotNetApiInterface.ADiskSentinelData>>
     {
         private DotNetApiInterface.IConstSharedOwner<DotNetApiInterface.IStateRecord<DotNetApiInterface.Enums.DiskState,DotNetApiInterface.ADiskSentinelData>> owner;
         public unsafe LockedStateRecord(Garrimex.Util.bub* p) : base(p)

@@ -93,6 +93,19 @@ namespace CoreManagedWrapper
 namespace CoreManagedWrapper
 {
 	using System;
+	partial class ReadLockedGlobalProfile
+	{
+		public unsafe ReadLockedGlobalProfile(Garrimex.Util.ajo* p, object owner) : base(p)
+		{
+			this.owner = owner;
+			Converters.IncrementReadLockCount();
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
+	using System;
 	partial class WriteLockableBase
 	{
 		public virtual unsafe void forceDispose()
@@ -104,6 +117,19 @@ namespace CoreManagedWrapper
 				Module1.delete((void*)p, 40u);
 			}
 			Converters.DecrementUnmanagedCount(this.objNum);
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
+	using System;
+	partial class WriteLockedGlobalProfile
+	{
+		public unsafe WriteLockedGlobalProfile(Garrimex.Util.ajp* p, object owner) : base(p)
+		{
+			this.owner = owner;
+			Converters.IncrementWriteLockCount();
 		}
 	}
 }

@@ -693,7 +693,7 @@ namespace CoreManagedWrapper
         }
     }
 
-    internal class ReadLockedGlobalProfile : ReadLockableBase, DotNetApiInterface.ILockedObject<DotNetApiInterface.IConstGlobalProfile>
+    internal partial class ReadLockedGlobalProfile : ReadLockableBase, DotNetApiInterface.ILockedObject<DotNetApiInterface.IConstGlobalProfile>
     {
         private object owner;
 
@@ -799,7 +799,7 @@ namespace CoreManagedWrapper
         }
     }
 
-    internal class WriteLockedGlobalProfile : WriteLockableBase, DotNetApiInterface.ILockedObject<DotNetApiInterface.IGlobalProfile>
+    internal partial class WriteLockedGlobalProfile : WriteLockableBase, DotNetApiInterface.ILockedObject<DotNetApiInterface.IGlobalProfile>
     {
         private object owner;
 

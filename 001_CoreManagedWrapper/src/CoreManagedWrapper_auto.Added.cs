@@ -25,6 +25,18 @@ namespace CoreManagedWrapper
 
 namespace CoreManagedWrapper
 {
+	partial class WriteLockedVersionSentinel
+	{
+		public unsafe WriteLockedVersionSentinel(Garrimex.Util.VersionSentinelWriteLock* p, ISharedOwner<IConstVersionSentinel, IVersionSentinel> owner) : base(p)
+		{
+			this.owner = owner;
+			Converters.IncrementWriteLockCount();
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
 	partial class ConstNativeObjectWrapper
 	{
 		public virtual unsafe void forceDispose()
@@ -36,6 +48,42 @@ namespace CoreManagedWrapper
 				CoreManagedWrapper_manual.MemoryManagerDelegatesHolder.UnmanagedDeleteDel(p, 40);
 			}
 			Converters.DecrementUnmanagedCount(this.objNum);
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
+	partial class ReadLockedVersionSentinel
+	{
+		public unsafe ReadLockedVersionSentinel(Garrimex.Util.VersionSentinelReadLock* p, IConstSharedOwner<IConstVersionSentinel> owner) : base(p)
+		{
+			this.owner = owner;
+			Converters.IncrementReadLockCount();
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
+	partial class WriteLockedGlobalProfile2
+	{
+		public unsafe WriteLockedGlobalProfile2(Garrimex.Util.ajp* p, ISharedOwner<IConstGlobalProfile, IGlobalProfile> owner) : base(p)
+		{
+			this.owner = owner;
+			Converters.IncrementWriteLockCount();
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
+	partial class ReadLockedGlobalProfile2
+	{
+		public unsafe ReadLockedGlobalProfile2(Garrimex.Util.ajo* p, IConstSharedOwner<IConstGlobalProfile> owner) : base(p)
+		{
+			this.owner = owner;
+			Converters.IncrementReadLockCount();
 		}
 	}
 }
@@ -110,6 +158,28 @@ namespace CoreManagedWrapper
 
 namespace CoreManagedWrapper
 {
+	partial class ReadLockedStateRecord
+	{
+		public unsafe ReadLockedStateRecord(Garrimex.Util.NetworkStatesReadLock* p, IConstSharedOwner<IStateRecord<NetworkState, ANetworkSentinelData>> owner) : base(p)
+		{
+			this.owner = owner;
+			Converters.IncrementReadLockCount();
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
+	partial class StateRecordAdapter
+	{
+		public unsafe StateRecordAdapter(Garrimex.Util.NetworkStatesRecord* obj) : base(obj)
+		{
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
 	partial class NativeLockedSentinelWrapper
 	{
 		public virtual unsafe void forceDispose()
@@ -127,6 +197,18 @@ namespace CoreManagedWrapper
 
 namespace CoreManagedWrapper
 {
+	partial class WriteLockedNetworkSentinel
+	{
+		public unsafe WriteLockedNetworkSentinel(Garrimex.Util.NetworkSentinelWriteLock* p, ISharedOwner<IConstNetworkSentinel, INetworkSentinel> owner) : base(p)
+		{
+			this.owner = owner;
+			Converters.IncrementWriteLockCount();
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
 	partial class NativeConstOwnerWrapper
 	{
 		public virtual unsafe void forceDispose()
@@ -138,6 +220,18 @@ namespace CoreManagedWrapper
 				CoreManagedWrapper_manual.MemoryManagerDelegatesHolder.UnmanagedDeleteDel(p, 40);
 			}
 			Converters.DecrementUnmanagedCount(this.objNum);
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
+	partial class ReadLockedNetworkSentinel
+	{
+		public unsafe ReadLockedNetworkSentinel(Garrimex.Util.NetworkSentinelReadLock* p, IConstSharedOwner<IConstNetworkSentinel> owner) : base(p)
+		{
+			this.owner = owner;
+			Converters.IncrementReadLockCount();
 		}
 	}
 }

@@ -97,7 +97,7 @@ namespace CoreManagedWrapper
         #endregion
     }
 
-    class WriteLockedVersionSentinel : NativeObjectWrapper, DotNetApiInterface.ILockedObject<DotNetApiInterface.IVersionSentinel>
+    partial class WriteLockedVersionSentinel : NativeObjectWrapper, DotNetApiInterface.ILockedObject<DotNetApiInterface.IVersionSentinel>
     {
         ISharedOwner<IConstVersionSentinel, IVersionSentinel> owner;
 
@@ -198,7 +198,7 @@ namespace CoreManagedWrapper
         #endregion
     }
 
-    class ReadLockedVersionSentinel : ConstNativeObjectWrapper, DotNetApiInterface.ILockedObject<DotNetApiInterface.IConstVersionSentinel>
+    partial class ReadLockedVersionSentinel : ConstNativeObjectWrapper, DotNetApiInterface.ILockedObject<DotNetApiInterface.IConstVersionSentinel>
     {
         IConstSharedOwner<IConstVersionSentinel> owner;
 
@@ -209,7 +209,7 @@ namespace CoreManagedWrapper
         }
     }
 
-    class WriteLockedGlobalProfile2 : WriteLockableBase, DotNetApiInterface.ILockedObject<DotNetApiInterface.IGlobalProfile>
+    partial class WriteLockedGlobalProfile2 : WriteLockableBase, DotNetApiInterface.ILockedObject<DotNetApiInterface.IGlobalProfile>
     {
         ISharedOwner<IConstGlobalProfile, IGlobalProfile> owner;
 
@@ -220,7 +220,7 @@ namespace CoreManagedWrapper
         }
     }
 
-    class ReadLockedGlobalProfile2 : ReadLockableBase, DotNetApiInterface.ILockedObject<DotNetApiInterface.IConstGlobalProfile>
+    partial class ReadLockedGlobalProfile2 : ReadLockableBase, DotNetApiInterface.ILockedObject<DotNetApiInterface.IConstGlobalProfile>
     {
         IConstSharedOwner<IConstGlobalProfile> owner;
 
@@ -641,7 +641,7 @@ namespace CoreManagedWrapper
         #endregion
     }
 
-    class ReadLockedStateRecord : NativeLockedObjectWrapper, DotNetApiInterface.ILockedObject<DotNetApiInterface.IStateRecord<NetworkState, ANetworkSentinelData>>
+    partial class ReadLockedStateRecord : NativeLockedObjectWrapper, DotNetApiInterface.ILockedObject<DotNetApiInterface.IStateRecord<NetworkState, ANetworkSentinelData>>
     {
         IConstSharedOwner<IStateRecord<NetworkState, ANetworkSentinelData>> owner;
 
@@ -662,7 +662,7 @@ namespace CoreManagedWrapper
         }
     }
 
-    class StateRecordAdapter : StateRecordReference2, IStateRecord<NetworkState, ANetworkSentinelData>
+    partial class StateRecordAdapter : StateRecordReference2, IStateRecord<NetworkState, ANetworkSentinelData>
     {
         public virtual unsafe ANetworkSentinelData Data
         {
@@ -851,7 +851,7 @@ namespace CoreManagedWrapper
         #endregion
     }
 
-    class WriteLockedNetworkSentinel : NativeLockedSentinelWrapper, DotNetApiInterface.ILockedObject<DotNetApiInterface.INetworkSentinel>
+    partial class WriteLockedNetworkSentinel : NativeLockedSentinelWrapper, DotNetApiInterface.ILockedObject<DotNetApiInterface.INetworkSentinel>
     {
         ISharedOwner<IConstNetworkSentinel, INetworkSentinel> owner;
 
@@ -952,7 +952,7 @@ namespace CoreManagedWrapper
         #endregion
     }
 
-    class ReadLockedNetworkSentinel : NativeConstOwnerWrapper, DotNetApiInterface.ILockedObject<DotNetApiInterface.IConstNetworkSentinel>
+    partial class ReadLockedNetworkSentinel : NativeConstOwnerWrapper, DotNetApiInterface.ILockedObject<DotNetApiInterface.IConstNetworkSentinel>
     {
         IConstSharedOwner<IConstNetworkSentinel> owner;
 

@@ -111,6 +111,18 @@ namespace CoreManagedWrapper
 
 namespace CoreManagedWrapper
 {
+	partial class LockedAdhocObject
+	{
+		public unsafe LockedAdhocObject(Garrimex.Util.NativeLockedObject* p, IConstSharedOwner<IStateRecord<AdhocState, AAdhocData>> owner) : base(p)
+		{
+			this.owner = owner;
+			Converters.IncrementReadLockCount();
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
 	partial class LockedBatchObjectWrapper
 	{
 		public virtual unsafe void forceDispose()
@@ -122,6 +134,38 @@ namespace CoreManagedWrapper
 				Module1.delete((void*)p, 40u);
 			}
 			Converters.DecrementUnmanagedCount(this.objNum);
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
+	partial class LockedBatchObject
+	{
+		public unsafe LockedBatchObject(Garrimex.Util.NativeLockedBatchObject* p, IConstSharedOwner<IStateRecord<AdhocState, ABatchAdhocData>> owner) : base(p)
+		{
+			this.owner = owner;
+			Converters.IncrementReadLockCount();
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
+	partial class BatchStateRecord
+	{
+		public unsafe BatchStateRecord(Garrimex.Util.NativeBatchStateRecord* obj) : base(obj)
+		{
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
+	partial class AdhocStateRecord
+	{
+		public unsafe AdhocStateRecord(Garrimex.Util.NativeAdhocStateRecord* obj) : base(obj)
+		{
 		}
 	}
 }

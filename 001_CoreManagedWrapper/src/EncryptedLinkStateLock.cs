@@ -10,7 +10,7 @@ using DotNetApiInterface.Enums;
 using size_t = System.UIntPtr;
 namespace CoreManagedWrapper
 {
-	class EncryptedLinkStateLock: NativeEncryptedLinkHandle, ILockedObject<DotNetApiInterface.IStateRecord<DotNetApiInterface.Enums.LinkState, DotNetApiInterface.AEncryptedLinkData>>
+	partial class EncryptedLinkStateLock: NativeEncryptedLinkHandle, ILockedObject<DotNetApiInterface.IStateRecord<DotNetApiInterface.Enums.LinkState, DotNetApiInterface.AEncryptedLinkData>>
 	{
 		
         public override void forceDispose()

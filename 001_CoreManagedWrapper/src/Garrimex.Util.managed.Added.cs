@@ -77,6 +77,40 @@ namespace CoreManagedWrapper
 	using System.Runtime.InteropServices;
 	using std;
 	using Garrimex.Util;
+	partial class DriveHandlerReadLock
+	{
+		public unsafe DriveHandlerReadLock(NativeDriveStateLockHandle* p, DotNetApiInterface.IConstSharedOwner<DotNetApiInterface.IStateRecord<DotNetApiInterface.Enums.DriveHandlerState, DotNetApiInterface.ADriveHandlerData>> owner) : base(p)
+		{
+			this.owner = owner;
+			Converters.IncrementReadLockCount();
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
+	using System;
+	using System.Collections.Generic;
+	using System.Runtime.ExceptionServices;
+	using System.Runtime.InteropServices;
+	using std;
+	using Garrimex.Util;
+	partial class DriveHandlerStateRecord
+	{
+		public unsafe DriveHandlerStateRecord(NativeStateRecordHandle* obj) : base(obj)
+		{
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
+	using System;
+	using System.Collections.Generic;
+	using System.Runtime.ExceptionServices;
+	using System.Runtime.InteropServices;
+	using std;
+	using Garrimex.Util;
 	partial class WriteLockedObjectBase
 	{
 		public virtual unsafe void forceDispose()
@@ -100,6 +134,24 @@ namespace CoreManagedWrapper
 	using System.Runtime.InteropServices;
 	using std;
 	using Garrimex.Util;
+	partial class DriveHandlerWriteLock
+	{
+		public unsafe DriveHandlerWriteLock(NativeDriveWriteLockHandle* p, DotNetApiInterface.ISharedOwner<DotNetApiInterface.IConstDriveHandler, DotNetApiInterface.IDriveHandler> owner) : base(p)
+		{
+			this.owner = owner;
+			Converters.IncrementWriteLockCount();
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
+	using System;
+	using System.Collections.Generic;
+	using System.Runtime.ExceptionServices;
+	using System.Runtime.InteropServices;
+	using std;
+	using Garrimex.Util;
 	partial class ReadLockedObjectBase
 	{
 		public virtual unsafe void forceDispose()
@@ -111,6 +163,24 @@ namespace CoreManagedWrapper
 				Module1.delete((void*)p, 40u);
 			}
 			Converters.DecrementUnmanagedCount(this.objNum);
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
+	using System;
+	using System.Collections.Generic;
+	using System.Runtime.ExceptionServices;
+	using System.Runtime.InteropServices;
+	using std;
+	using Garrimex.Util;
+	partial class DriveHandlerReadOnlyLock
+	{
+		public unsafe DriveHandlerReadOnlyLock(NativeDriveReadLockHandle* p, DotNetApiInterface.IConstSharedOwner<DotNetApiInterface.IConstDriveHandler> owner) : base(p)
+		{
+			this.owner = owner;
+			Converters.IncrementReadLockCount();
 		}
 	}
 }
@@ -157,6 +227,40 @@ namespace CoreManagedWrapper
 				Module1.delete((void*)p, 40u);
 			}
 			Converters.DecrementUnmanagedCount(this.objNum);
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
+	using System;
+	using System.Collections.Generic;
+	using System.Runtime.ExceptionServices;
+	using System.Runtime.InteropServices;
+	using std;
+	using Garrimex.Util;
+	partial class DrmReadLock
+	{
+		public unsafe DrmReadLock(NativeDrmStateLockHandle* p, DotNetApiInterface.IConstSharedOwner<DotNetApiInterface.IStateRecord<DotNetApiInterface.Enums.DrmState, DotNetApiInterface.ADrmData>> owner) : base(p)
+		{
+			this.owner = owner;
+			Converters.IncrementReadLockCount();
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
+	using System;
+	using System.Collections.Generic;
+	using System.Runtime.ExceptionServices;
+	using System.Runtime.InteropServices;
+	using std;
+	using Garrimex.Util;
+	partial class DrmStateRecord
+	{
+		public unsafe DrmStateRecord(NativeDrmStateRecordHandle* obj) : base(obj)
+		{
 		}
 	}
 }

@@ -415,7 +415,7 @@ namespace CoreManagedWrapper
         }
     }
 
-    internal class DriveHandlerStateRecord : StateRecordReference, DotNetApiInterface.IStateRecord<DotNetApiInterface.Enums.DriveHandlerState, DotNetApiInterface.ADriveHandlerData>
+    internal partial class DriveHandlerStateRecord : StateRecordReference, DotNetApiInterface.IStateRecord<DotNetApiInterface.Enums.DriveHandlerState, DotNetApiInterface.ADriveHandlerData>
     {
         public virtual unsafe DotNetApiInterface.ADriveHandlerData Data
         {
@@ -1042,7 +1042,7 @@ namespace CoreManagedWrapper
         }
     }
 
-    internal class DrmStateRecord : DrmStateRecordReference, DotNetApiInterface.IStateRecord<DotNetApiInterface.Enums.DrmState, DotNetApiInterface.ADrmData>
+    internal partial class DrmStateRecord : DrmStateRecordReference, DotNetApiInterface.IStateRecord<DotNetApiInterface.Enums.DrmState, DotNetApiInterface.ADrmData>
     {
         public virtual unsafe DotNetApiInterface.ADrmData Data
         {

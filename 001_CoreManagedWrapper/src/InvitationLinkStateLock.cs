@@ -10,7 +10,7 @@ using DotNetApiInterface.Enums;
 using size_t = System.UIntPtr;
 namespace CoreManagedWrapper
 {
-	class InvitationLinkStateLock: NativeInvitationLinkHandle, ILockedObject<DotNetApiInterface.IStateRecord<DotNetApiInterface.Enums.LinkState, DotNetApiInterface.AInvitationLinkData>>
+	partial class InvitationLinkStateLock: NativeInvitationLinkHandle, ILockedObject<DotNetApiInterface.IStateRecord<DotNetApiInterface.Enums.LinkState, DotNetApiInterface.AInvitationLinkData>>
 	{
 		
         public override void forceDispose()

@@ -6,7 +6,7 @@ using Garrimex.Util;
 
 namespace CoreManagedWrapper
 {
-    class LiveLinkStateRecord : StateRecordHolder, IStateRecord<LinkState, ALiveLinkData>
+    partial class LiveLinkStateRecord : StateRecordHolder, IStateRecord<LinkState, ALiveLinkData>
     {
         public virtual unsafe ALiveLinkData Data
         {

@@ -21,3 +21,15 @@ namespace CoreManagedWrapper
 		}
 	}
 }
+
+namespace CoreManagedWrapper
+{
+	partial class LockedStateObject
+	{
+		public unsafe LockedStateObject(NativeStateData* p, IConstSharedOwner<IConstSyncStateMap> owner) : base(p)
+		{
+			this.owner = owner;
+			Converters.IncrementReadLockCount();
+		}
+	}
+}

@@ -10,7 +10,7 @@ using DotNetApiInterface.Enums;
 using size_t = System.UIntPtr;
 namespace CoreManagedWrapper
 {
-	class MemberStateLock: NativeMemberHandle, ILockedObject<DotNetApiInterface.IStateRecord<DotNetApiInterface.Enums.TresorMembershipState, DotNetApiInterface.AMemberData>>
+	partial class MemberStateLock: NativeMemberHandle, ILockedObject<DotNetApiInterface.IStateRecord<DotNetApiInterface.Enums.TresorMembershipState, DotNetApiInterface.AMemberData>>
 	{
 		
         public override void forceDispose()

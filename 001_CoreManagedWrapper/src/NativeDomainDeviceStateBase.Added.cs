@@ -25,3 +25,15 @@ namespace CoreManagedWrapper
 		}
 	}
 }
+
+namespace CoreManagedWrapper
+{
+	partial class DomainDeviceStateLock
+	{
+		public unsafe DomainDeviceStateLock(NativeDomainDeviceState* p, IConstSharedOwner<IStateRecord<DomainDeviceState, ADomainDeviceData>> owner) : base(p)
+		{
+			this.owner = owner;
+			Converters.IncrementReadLockCount();
+		}
+	}
+}

@@ -25,3 +25,15 @@ namespace CoreManagedWrapper
 		}
 	}
 }
+
+namespace CoreManagedWrapper
+{
+	partial class DomainHandlerStateLock
+	{
+		public unsafe DomainHandlerStateLock(NativeDomainHandlerState* p, IConstSharedOwner<IStateRecord<DomainHandlerState, ADomainHandlerData>> owner) : base(p)
+		{
+			this.owner = owner;
+			Converters.IncrementReadLockCount();
+		}
+	}
+}

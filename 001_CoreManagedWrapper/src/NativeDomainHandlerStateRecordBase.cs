@@ -17,7 +17,7 @@ namespace CoreManagedWrapper
             nativeReference = obj;
         }
     }
-    internal class DomainHandlerStateRecord : NativeDomainHandlerStateRecordBase, IStateRecord<DomainHandlerState, ADomainHandlerData>
+    internal partial class DomainHandlerStateRecord : NativeDomainHandlerStateRecordBase, IStateRecord<DomainHandlerState, ADomainHandlerData>
     {
         public unsafe virtual ADomainHandlerData Data{
             get

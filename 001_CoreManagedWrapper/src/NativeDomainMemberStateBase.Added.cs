@@ -25,3 +25,15 @@ namespace CoreManagedWrapper
 		}
 	}
 }
+
+namespace CoreManagedWrapper
+{
+	partial class DomainMemberStateLock
+	{
+		public unsafe DomainMemberStateLock(NativeDomainMemberState* p, IConstSharedOwner<IStateRecord<DomainMemberState, ADomainMemberHandlerData>> owner) : base(p)
+		{
+			this.owner = owner;
+			Converters.IncrementReadLockCount();
+		}
+	}
+}

@@ -17,7 +17,7 @@ namespace CoreManagedWrapper
             nativeReference = obj;
         }
     }
-    internal class DomainMemberStateRecord : NativeMemberStateRecordBase, IStateRecord<DomainMemberState, ADomainMemberHandlerData>
+    internal partial class DomainMemberStateRecord : NativeMemberStateRecordBase, IStateRecord<DomainMemberState, ADomainMemberHandlerData>
     {
         public unsafe virtual ADomainMemberHandlerData Data
         {

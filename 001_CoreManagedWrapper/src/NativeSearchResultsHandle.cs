@@ -37,7 +37,7 @@ namespace CoreManagedWrapper
 	/// <summary>
 	/// C++ counterpart: const SetWithEvent&lt;const Garrimex::API::SearchResult&gt;
 	/// </summary>
-    internal class SearchResultSet : NativeSearchResultsHandle, IConstSetWithEvent<DotNetApiInterface.SearchResult>
+    internal partial class SearchResultSet : NativeSearchResultsHandle, IConstSetWithEvent<DotNetApiInterface.SearchResult>
 	{
 		public virtual uint Count {get;}
 

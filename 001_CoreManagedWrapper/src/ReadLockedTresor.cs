@@ -22,7 +22,7 @@ namespace CoreManagedWrapper
 	/// <summary>
 	/// C++ counterpart: ConstLock&lt;ITresor&gt;
 	/// </summary>
-    internal class ReadLockedTresor : NativeReadLockBase, ILockedObject<IConstTresor>
+    internal partial class ReadLockedTresor : NativeReadLockBase, ILockedObject<IConstTresor>
 	{
 		public override void forceDispose()
 		{

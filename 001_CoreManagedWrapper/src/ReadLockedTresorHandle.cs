@@ -22,7 +22,7 @@ namespace CoreManagedWrapper
 	/// <summary>
 	/// C++ counterpart: ConstLock&lt;ITresorHandler&gt;
 	/// </summary>
-    internal class ReadLockedTresorHandle : NativeReadLockHandleBase, ILockedObject<IConstTresorHandler>
+    internal partial class ReadLockedTresorHandle : NativeReadLockHandleBase, ILockedObject<IConstTresorHandler>
 	{
 		public override void forceDispose()
 		{

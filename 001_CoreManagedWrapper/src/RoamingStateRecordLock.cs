@@ -8,7 +8,7 @@ namespace CoreManagedWrapper
 /// <summary>
 /// C++: Garrimex::WConstRoamingProfileHandlerReadLock_ObjectCounted
 /// </summary>
-internal unsafe class RoamingStateRecordLock : RoamingStateRecordWrapper, ILockedObject<IStateRecord<Enums.RoamingProfileState, ARoamingProfileData>>
+internal unsafe partial class RoamingStateRecordLock : RoamingStateRecordWrapper, ILockedObject<IStateRecord<Enums.RoamingProfileState, ARoamingProfileData>>
 {
   private IConstSharedOwner<IStateRecord<Enums.RoamingProfileState, ARoamingProfileData>> owner;
   public override void forceDispose ()

@@ -3,7 +3,7 @@ using DotNetApiInterface;
 using DotNetApiInterface.Enums;
 
 namespace CoreManagedWrapper {
-    internal unsafe class SessionSentinelWriteLock:
+    internal unsafe partial class SessionSentinelWriteLock:
         SessionSentinelWriteHandle,ILockedObject<ISessionSentinel> {
         private ISharedOwner<IConstSessionSentinel,ISessionSentinel> owner;
         public override void forceDispose() {

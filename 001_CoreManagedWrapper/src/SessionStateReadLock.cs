@@ -3,7 +3,7 @@ using DotNetApiInterface;
 using DotNetApiInterface.Enums;
 
 namespace CoreManagedWrapper {
-    internal unsafe class SessionStateReadLock:
+    internal unsafe partial class SessionStateReadLock:
         SessionStateLockHandle,ILockedObject<IStateRecord<SessionState,ASessionSentinelData>> {
         private IConstSharedOwner<IStateRecord<SessionState,ASessionSentinelData>> owner;
         public override void forceDispose() {

@@ -11,7 +11,7 @@ using DotNetApiInterface.Enums;
 using size_t = System.UIntPtr;
 namespace CoreManagedWrapper
 {
-	class TresorStateRecord: NativeReferenceHolder, IStateRecord<DotNetApiInterface.Enums.TresorState, DotNetApiInterface.ATresorData>
+	partial class TresorStateRecord: NativeReferenceHolder, IStateRecord<DotNetApiInterface.Enums.TresorState, DotNetApiInterface.ATresorData>
 	{
 		
 		

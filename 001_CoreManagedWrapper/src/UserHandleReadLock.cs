@@ -8,7 +8,7 @@ namespace CoreManagedWrapper
 /// <summary>
 /// C++: Garrimex::WConstUserHandlerReadLock_ObjectCounted
 /// </summary>
-internal unsafe class UserHandleReadLock : ReadOnlyUserHandleWrapper, ILockedObject<IConstUserHandler>
+internal unsafe partial class UserHandleReadLock : ReadOnlyUserHandleWrapper, ILockedObject<IConstUserHandler>
 {
   private IConstSharedOwner<IConstUserHandler> owner;
   public override void forceDispose ()

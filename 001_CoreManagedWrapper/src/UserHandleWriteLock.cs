@@ -8,7 +8,7 @@ namespace CoreManagedWrapper
 /// <summary>
 /// C++: Garrimex::WUserHandlerWriteLock_ObjectCounted
 /// </summary>
-internal unsafe class UserHandleWriteLock : WritableUserHandleWrapper, ILockedObject<IUserHandler>
+internal unsafe partial class UserHandleWriteLock : WritableUserHandleWrapper, ILockedObject<IUserHandler>
 {
   private ISharedOwner<IConstUserHandler, IUserHandler> owner;
   public override void forceDispose ()

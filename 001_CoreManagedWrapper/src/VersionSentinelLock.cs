@@ -2,7 +2,7 @@ namespace CoreManagedWrapper
 {
 	using DotNetApiInterface;
 
-	internal class VersionSentinelLock : VersionSentinelLockWrapper, DotNetApiInterface.ILockedObject<IStateRecord<DotNetApiInterface.Enums.VersionState, AVersionSentinelData>>
+	internal partial class VersionSentinelLock : VersionSentinelLockWrapper, DotNetApiInterface.ILockedObject<IStateRecord<DotNetApiInterface.Enums.VersionState, AVersionSentinelData>>
 	{
 		private DotNetApiInterface.IConstSharedOwner<IStateRecord<DotNetApiInterface.Enums.VersionState, AVersionSentinelData>> owner;
 

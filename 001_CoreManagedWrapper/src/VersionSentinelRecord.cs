@@ -4,7 +4,7 @@ namespace CoreManagedWrapper
 	using DotNetApiInterface;
 	using Garrimex.Util;
 
-	internal class VersionSentinelRecord : VersionSentinelHolder, IStateRecord<DotNetApiInterface.Enums.VersionState, AVersionSentinelData>
+	internal partial class VersionSentinelRecord : VersionSentinelHolder, IStateRecord<DotNetApiInterface.Enums.VersionState, AVersionSentinelData>
 	{
 		public virtual unsafe AVersionSentinelData Data
 		{

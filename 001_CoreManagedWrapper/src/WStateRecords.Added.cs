@@ -8,6 +8,16 @@ using DotNetApiInterface.Enums;
 // Members that the classes of WStateRecords.cs use and do not hold.
 namespace CoreManagedWrapper
 {
+	partial class ContactStateRecordMap
+	{
+		public unsafe ContactStateRecordMap(RoamingProfileNativeRecord* obj) : base(obj)
+		{
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
 	partial class SmallNativeObjectBase
 	{
 		public virtual unsafe void forceDispose()
@@ -42,6 +52,18 @@ namespace CoreManagedWrapper
 
 namespace CoreManagedWrapper
 {
+	partial class UserHandlerLockedObject
+	{
+		public unsafe UserHandlerLockedObject(LargeNativeObject* p, IConstSharedOwner<IStateRecord<UserHandlerState, AUserHandlerData>> owner) : base(p)
+		{
+			this.owner = owner;
+			Converters.IncrementReadLockCount();
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
 	partial class SmallContactNativeObjectBase
 	{
 		public virtual unsafe void forceDispose()
@@ -70,6 +92,18 @@ namespace CoreManagedWrapper
 				NativeMethods.Delete(p, 40u);
 			}
 			Converters.DecrementUnmanagedCount(this.objNum);
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
+	partial class ContactLockedObject
+	{
+		public unsafe ContactLockedObject(LargeContactNativeObject* p, IConstSharedOwner<IStateRecord<ContactState, AUserInfo>> owner) : base(p)
+		{
+			this.owner = owner;
+			Converters.IncrementReadLockCount();
 		}
 	}
 }

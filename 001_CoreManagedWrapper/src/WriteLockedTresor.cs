@@ -22,7 +22,7 @@ namespace CoreManagedWrapper
 	/// <summary>
 	/// C++ counterpart: Lock&lt;ITresor&gt;
 	/// </summary>
-    internal class WriteLockedTresor : NativeWriteLockBase, ILockedObject<ITresor>
+    internal partial class WriteLockedTresor : NativeWriteLockBase, ILockedObject<ITresor>
 	{
 		public override void forceDispose()
 		{

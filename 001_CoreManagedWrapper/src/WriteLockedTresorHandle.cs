@@ -22,7 +22,7 @@ namespace CoreManagedWrapper
 	/// <summary>
 	/// C++ counterpart: Lock&lt;ITresorHandler&gt;
 	/// </summary>
-    internal class WriteLockedTresorHandle : NativeWriteLockHandleBase, ILockedObject<ITresorHandler>
+    internal partial class WriteLockedTresorHandle : NativeWriteLockHandleBase, ILockedObject<ITresorHandler>
 	{
 		public override void forceDispose()
 		{

@@ -75,6 +75,28 @@ namespace CoreManagedWrapper
 
 namespace CoreManagedWrapper
 {
+	partial class LockedStateRecordWrapper
+	{
+		public unsafe LockedStateRecordWrapper(Garrimex.Util.ans* p, IConstSharedOwner<IStateRecord<Enums.PolicyState, APolicySentinelData>> owner) : base(p)
+		{
+			this.owner = owner;
+			Converters.IncrementReadLockCount();
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
+	partial class StateRecordWrapper
+	{
+		public unsafe StateRecordWrapper(Garrimex.Util.ant* obj) : base(obj)
+		{
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
 	partial class NativeWriteLockHandle
 	{
 		public virtual unsafe void forceDispose()
@@ -92,6 +114,18 @@ namespace CoreManagedWrapper
 
 namespace CoreManagedWrapper
 {
+	partial class LockedPolicySentinelWrapper
+	{
+		public unsafe LockedPolicySentinelWrapper(Garrimex.Util.anu* p, ISharedOwner<IConstPolicySentinel, IPolicySentinel> owner) : base(p)
+		{
+			this.owner = owner;
+			Converters.IncrementWriteLockCount();
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
 	partial class NativeReadLockHandle
 	{
 		public virtual unsafe void forceDispose()
@@ -103,6 +137,18 @@ namespace CoreManagedWrapper
 				Module1.delete(p, 40u);
 			}
 			Converters.DecrementUnmanagedCount(this.objNum);
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
+	partial class LockedConstPolicySentinelWrapper
+	{
+		public unsafe LockedConstPolicySentinelWrapper(Garrimex.Util.anv* p, IConstSharedOwner<IConstPolicySentinel> owner) : base(p)
+		{
+			this.owner = owner;
+			Converters.IncrementReadLockCount();
 		}
 	}
 }
@@ -137,6 +183,16 @@ namespace CoreManagedWrapper
 				Module1.delete(p, 8u);
 			}
 			Converters.DecrementUnmanagedCount(this.objNum);
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
+	partial class ActivityGroupSet
+	{
+		public unsafe ActivityGroupSet(Garrimex.Util.aqo* obj) : base(obj)
+		{
 		}
 	}
 }

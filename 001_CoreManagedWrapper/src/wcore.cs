@@ -23,7 +23,7 @@ namespace CoreManagedWrapper
 		
 	}
 	
-	class MemberStateRecord: MemberStateReference, IStateRecord<DotNetApiInterface.Enums.TresorMembershipState, DotNetApiInterface.AMemberData>
+	partial class MemberStateRecord: MemberStateReference, IStateRecord<DotNetApiInterface.Enums.TresorMembershipState, DotNetApiInterface.AMemberData>
 	{
 		
 		unsafe public virtual DotNetApiInterface.AMemberData Data

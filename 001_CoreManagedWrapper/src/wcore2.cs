@@ -23,7 +23,7 @@ namespace CoreManagedWrapper
 		
 	}
 	
-	class InvitationLinkStateRecord: InvitationLinkStateReference, IStateRecord<DotNetApiInterface.Enums.LinkState, DotNetApiInterface.AInvitationLinkData>
+	partial class InvitationLinkStateRecord: InvitationLinkStateReference, IStateRecord<DotNetApiInterface.Enums.LinkState, DotNetApiInterface.AInvitationLinkData>
 	{
 		
 		unsafe public virtual DotNetApiInterface.AInvitationLinkData Data

@@ -23,7 +23,7 @@ namespace CoreManagedWrapper
 		
 	}
 	
-	class EncryptedLinkStateRecord: EncryptedLinkStateReference, IStateRecord<DotNetApiInterface.Enums.LinkState, DotNetApiInterface.AEncryptedLinkData>
+	partial class EncryptedLinkStateRecord: EncryptedLinkStateReference, IStateRecord<DotNetApiInterface.Enums.LinkState, DotNetApiInterface.AEncryptedLinkData>
 	{
 		
 		unsafe public virtual DotNetApiInterface.AEncryptedLinkData Data

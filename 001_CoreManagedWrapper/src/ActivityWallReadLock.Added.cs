@@ -1,0 +1,18 @@
+using DotNetApiInterface;
+
+// Members that the classes of ActivityWallReadLock.cs use and do not hold.
+namespace CoreManagedWrapper
+{
+	using global::System;
+	using System.Security;
+	using System.Runtime.ExceptionServices;
+	using System.Runtime.CompilerServices;
+	partial class ActivityWallReadLock
+	{
+		public unsafe ActivityWallReadLock(Garrimex.Util.aqw* p, DotNetApiInterface.IConstSharedOwner<DotNetApiInterface.IConstActivityWall> owner) : base(p)
+		{
+			this.owner = owner;
+			Converters.IncrementReadLockCount();
+		}
+	}
+}

@@ -1,0 +1,18 @@
+using DotNetApiInterface;
+
+// Members that the classes of ActivityWallWriteLock.cs use and do not hold.
+namespace CoreManagedWrapper
+{
+	using global::System;
+	using System.Security;
+	using System.Runtime.ExceptionServices;
+	using System.Runtime.CompilerServices;
+	partial class ActivityWallWriteLock
+	{
+		public unsafe ActivityWallWriteLock(Garrimex.Util.aqv* p, DotNetApiInterface.ISharedOwner<DotNetApiInterface.IConstActivityWall, DotNetApiInterface.IActivityWall> owner) : base(p)
+		{
+			this.owner = owner;
+			Converters.IncrementWriteLockCount();
+		}
+	}
+}

@@ -1,0 +1,16 @@
+using System.Runtime.ExceptionServices;
+using System.Security;
+using DotNetApiInterface;
+
+// Members that the classes of AuthHandleReadLock.cs use and do not hold.
+namespace CoreManagedWrapper
+{
+	partial class AuthHandleReadLock
+	{
+		public unsafe AuthHandleReadLock(Garrimex.Util.NativeReadOnlyAuthHandle* p, IConstSharedOwner<IConstAuthHandler> owner) : base(p)
+		{
+			this.owner = owner;
+			Converters.IncrementReadLockCount();
+		}
+	}
+}

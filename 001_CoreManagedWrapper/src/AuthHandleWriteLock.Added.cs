@@ -1,0 +1,16 @@
+using System.Runtime.ExceptionServices;
+using System.Security;
+using DotNetApiInterface;
+
+// Members that the classes of AuthHandleWriteLock.cs use and do not hold.
+namespace CoreManagedWrapper
+{
+	partial class AuthHandleWriteLock
+	{
+		public unsafe AuthHandleWriteLock(Garrimex.Util.NativeWritableAuthHandle* p, ISharedOwner<IConstAuthHandler, IAuthHandler> owner) : base(p)
+		{
+			this.owner = owner;
+			Converters.IncrementWriteLockCount();
+		}
+	}
+}

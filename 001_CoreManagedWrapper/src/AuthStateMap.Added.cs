@@ -1,0 +1,13 @@
+
+// Members that the classes of AuthStateMap.cs use and do not hold.
+namespace CoreManagedWrapper
+{
+	using System.Collections.Generic;
+	using DotNetApiInterface;
+	partial class AuthStateMap
+	{
+		public unsafe AuthStateMap(NativeAuthStateMap *obj) : base(*obj)
+		{
+		}
+	}
+}

@@ -1,0 +1,20 @@
+using System;
+using System.Runtime.CompilerServices;
+using System.Runtime.ExceptionServices;
+using System.Security;
+using DotNetApiInterface;
+using DotNetApiInterface.Enums;
+using size_t = System.UIntPtr;
+
+// Members that the classes of InvitationLinkStateLock.cs use and do not hold.
+namespace CoreManagedWrapper
+{
+	partial class InvitationLinkStateLock
+	{
+		public unsafe InvitationLinkStateLock(Garrimex.Util.NativeInvitationLinkLock* p, IConstSharedOwner<DotNetApiInterface.IStateRecord<DotNetApiInterface.Enums.LinkState, DotNetApiInterface.AInvitationLinkData>> owner) : base(p)
+		{
+			this.owner = owner;
+			Converters.IncrementReadLockCount();
+		}
+	}
+}

@@ -1,0 +1,19 @@
+using System;
+using System.Runtime.InteropServices;
+using DotNetApiInterface;
+using DotNetApiInterface.Enums;
+using DotNetApiInterface.Path;
+using Garrimex.Util;
+using Microsoft.CSharp;
+using System.Runtime.CompilerServices;
+
+// Members that the classes of NativeMemberStateRecordBase.cs use and do not hold.
+namespace CoreManagedWrapper
+{
+	partial class DomainMemberStateRecord
+	{
+		public unsafe DomainMemberStateRecord(NativeMemberStateRecord* obj) : base(obj)
+		{
+		}
+	}
+}

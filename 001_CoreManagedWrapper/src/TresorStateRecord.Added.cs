@@ -1,0 +1,19 @@
+using System;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using System.Runtime.ExceptionServices;
+using System.Security;
+using DotNetApiInterface;
+using DotNetApiInterface.Enums;
+using size_t = System.UIntPtr;
+
+// Members that the classes of TresorStateRecord.cs use and do not hold.
+namespace CoreManagedWrapper
+{
+	partial class TresorStateRecord
+	{
+		public unsafe TresorStateRecord(NativeStateRecord* obj) : base(obj)
+		{
+		}
+	}
+}

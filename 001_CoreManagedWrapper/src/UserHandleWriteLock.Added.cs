@@ -1,0 +1,16 @@
+using System.Runtime.ExceptionServices;
+using System.Security;
+using DotNetApiInterface;
+
+// Members that the classes of UserHandleWriteLock.cs use and do not hold.
+namespace CoreManagedWrapper
+{
+	partial class UserHandleWriteLock
+	{
+		public unsafe UserHandleWriteLock(Garrimex.Util.NativeWritableUserHandle* p, ISharedOwner<IConstUserHandler, IUserHandler> owner) : base(p)
+		{
+			this.owner = owner;
+			Converters.IncrementWriteLockCount();
+		}
+	}
+}

@@ -1,0 +1,28 @@
+using System.Runtime.ExceptionServices;
+using DotNetApiInterface;
+using DotNetApiInterface.Enums;
+using DotNetApiInterface.Exceptions;
+using DotNetApiInterface.TresorClasses;
+using DotNetApiInterface.TresorClasses.SessionSentinel;
+using CoreNativeWrapper;
+using Garrimex;
+using Garrimex.API;
+using Util;
+using API;
+using NotificationSystems;
+using unbounded_allocator_interface;
+using std;
+using uint128_lib;
+
+// Members that the classes of WriteLockedTresor.cs use and do not hold.
+namespace CoreManagedWrapper
+{
+	partial class WriteLockedTresor
+	{
+		public unsafe WriteLockedTresor(Garrimex.Util.Lock* p, ISharedOwner<IConstTresor, ITresor> owner) : base(p)
+		{
+			this.owner = owner;
+			Converters.IncrementWriteLockCount();
+		}
+	}
+}
