@@ -1,5 +1,6 @@
 #pragma warning disable 1591
 
+using Enums = DotNetApiInterface.Enums;
 using System;
 using System.Runtime.InteropServices;
 using System.Runtime.ExceptionServices;

@@ -1,3 +1,4 @@
+using Enums = DotNetApiInterface.Enums;
 using System;
 using Garrimex.API;
 using DotNetApiInterface;

@@ -1,3 +1,4 @@
+using Enums = DotNetApiInterface.Enums;
 using DotNetApiInterface;
 using System;
 using System.Collections.Generic;
