@@ -5,7 +5,7 @@ namespace CoreManagedWrapper
     using System.Security;
     using System.Runtime.ExceptionServices;
     using System.Runtime.CompilerServices;
-    public unsafe class ActivityWallSharedOwner : ActivityWallHandleBase, DotNetApiInterface.ISharedOwner<DotNetApiInterface.IConstActivityWall, DotNetApiInterface.IActivityWall>
+    public unsafe partial class ActivityWallSharedOwner : ActivityWallHandleBase, DotNetApiInterface.ISharedOwner<DotNetApiInterface.IConstActivityWall, DotNetApiInterface.IActivityWall>
     {
         public unsafe ActivityWallSharedOwner(Garrimex.Util.aqs* p) : base(p)
         {

@@ -30,6 +30,11 @@ namespace CoreManagedWrapper
 			this.owner = owner;
 			Converters.IncrementReadLockCount();
 		}
+
+		public virtual DotNetApiInterface.IStateRecord<DotNetApiInterface.Enums.DomainGroupState, DotNetApiInterface.ADomainGroupData> GetObject()
+		{
+			throw new System.NotSupportedException("ReadLockedDomainGroupRecord.GetObject: the native core gives no accessor for it");
+		}
 	}
 }
 
@@ -62,6 +67,11 @@ namespace CoreManagedWrapper
 		{
 			this.owner = owner;
 			Converters.IncrementWriteLockCount();
+		}
+
+		public virtual DotNetApiInterface.IDomainMemberHandler GetObject()
+		{
+			throw new System.NotSupportedException("WriteLockedDomainMemberHandler.GetObject: the native core gives no accessor for it");
 		}
 	}
 }
@@ -96,6 +106,11 @@ namespace CoreManagedWrapper
 			this.owner = owner;
 			Converters.IncrementReadLockCount();
 		}
+
+		public virtual DotNetApiInterface.IConstDomainMemberHandler GetObject()
+		{
+			throw new System.NotSupportedException("ReadLockedConstDomainMemberHandler.GetObject: the native core gives no accessor for it");
+		}
 	}
 }
 
@@ -128,6 +143,11 @@ namespace CoreManagedWrapper
 		{
 			this.owner = owner;
 			Converters.IncrementWriteLockCount();
+		}
+
+		public virtual DotNetApiInterface.IDomainHandler GetObject()
+		{
+			throw new System.NotSupportedException("WriteLockedDomainHandler.GetObject: the native core gives no accessor for it");
 		}
 	}
 }
@@ -162,6 +182,11 @@ namespace CoreManagedWrapper
 			this.owner = owner;
 			Converters.IncrementReadLockCount();
 		}
+
+		public virtual DotNetApiInterface.IConstDomainHandler GetObject()
+		{
+			throw new System.NotSupportedException("ReadLockedConstDomainHandler.GetObject: the native core gives no accessor for it");
+		}
 	}
 }
 
@@ -174,6 +199,16 @@ namespace CoreManagedWrapper
 		public unsafe DomainGroupStateRecord(Garrimex.Util.NativeGroupStateRecord* obj) : base(obj)
 		{
 		}
+
+		public virtual DotNetApiInterface.IConnection OnChanged(DotNetApiInterface.TEventDelegate<DotNetApiInterface.IStateRecord<DotNetApiInterface.Enums.DomainGroupState, DotNetApiInterface.ADomainGroupData>> deleg)
+		{
+			throw new System.NotSupportedException("DomainGroupStateRecord.OnChanged: the native core gives no accessor for it");
+		}
+
+		public virtual DotNetApiInterface.IConnection OnProgressChanged(DotNetApiInterface.TEventDelegate<double> deleg)
+		{
+			throw new System.NotSupportedException("DomainGroupStateRecord.OnProgressChanged: the native core gives no accessor for it");
+		}
 	}
 }
 
@@ -185,6 +220,16 @@ namespace CoreManagedWrapper
 	{
 		public unsafe DomainDeviceStateRecord(Garrimex.Util.uq* obj) : base(obj)
 		{
+		}
+
+		public virtual DotNetApiInterface.IConnection OnChanged(DotNetApiInterface.TEventDelegate<DotNetApiInterface.IStateRecord<DotNetApiInterface.Enums.DomainDeviceState, DotNetApiInterface.ADomainDeviceData>> deleg)
+		{
+			throw new System.NotSupportedException("DomainDeviceStateRecord.OnChanged: the native core gives no accessor for it");
+		}
+
+		public virtual DotNetApiInterface.IConnection OnProgressChanged(DotNetApiInterface.TEventDelegate<double> deleg)
+		{
+			throw new System.NotSupportedException("DomainDeviceStateRecord.OnProgressChanged: the native core gives no accessor for it");
 		}
 	}
 }
@@ -202,6 +247,17 @@ namespace CoreManagedWrapper
 				Garrimex.Util.Module1.delete((void*)p, ((uint)(((long)(8)))&0xffffffff));
 			}
 			Converters.DecrementUnmanagedCount(this.objNum);
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
+	partial class DriveHandlerTransactionBridge
+	{
+		public virtual DotNetApiInterface.ISharedOwner<DotNetApiInterface.IConstDriveHandler, DotNetApiInterface.IDriveHandler> GetOwnedData()
+		{
+			throw new System.NotSupportedException("DriveHandlerTransactionBridge.GetOwnedData: the native core gives no accessor for it");
 		}
 	}
 }

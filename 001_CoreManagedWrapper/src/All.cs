@@ -693,7 +693,7 @@ namespace CoreManagedWrapper {
 			this.objNum=Converters.IncrementUnmanagedCount(this,Converters.nol());
 		}
 	}
-	internal class DriveHandlerTransactionBridge:NativeAdxWrapper, DotNetApiInterface.ITransactionBridge<DotNetApiInterface.IConstDriveHandler, DotNetApiInterface.IDriveHandler> {
+	internal partial class DriveHandlerTransactionBridge:NativeAdxWrapper, DotNetApiInterface.ITransactionBridge<DotNetApiInterface.IConstDriveHandler, DotNetApiInterface.IDriveHandler> {
 		public unsafe DriveHandlerTransactionBridge(Garrimex.Util.adx* p):base(p){
 		}
 	}

@@ -8,7 +8,7 @@ namespace CoreManagedWrapper
 /// <summary>
 /// C++: Garrimex::WConstAuthHandler_OwnerWrapper
 /// </summary>
-public unsafe class AuthHandleSharedOwner : AuthHandleWrapper, ISharedOwner<IConstAuthHandler, IAuthHandler>
+public unsafe partial class AuthHandleSharedOwner : AuthHandleWrapper, ISharedOwner<IConstAuthHandler, IAuthHandler>
 {
   public	AuthHandleSharedOwner (Garrimex.Util.NativeAuthHandle* p) : base(p)
   {

@@ -1,3 +1,4 @@
+using Garrimex.Util;
 
 // Members that the classes of AuthStateMap.cs use and do not hold.
 namespace CoreManagedWrapper

@@ -1,3 +1,8 @@
+using System;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+using DotNetApiInterface;
+using Garrimex.Util;
 
 // Members that the classes of AuthStateMapLock.cs use and do not hold.
 namespace CoreManagedWrapper
@@ -9,6 +14,11 @@ namespace CoreManagedWrapper
 		{
 			this.owner = owner;
 			Converters.IncrementReadLockCount();
+		}
+
+		public virtual IConstStateRecordMapWithEvent<IRuntimeId, IStateRecord<DotNetApiInterface.Enums.AuthState, AAuthHandlerData>> GetObject()
+		{
+			throw new System.NotSupportedException("AuthStateMapLock.GetObject: the native core gives no accessor for it");
 		}
 	}
 }

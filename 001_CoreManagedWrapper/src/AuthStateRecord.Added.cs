@@ -1,3 +1,4 @@
+using Enums = DotNetApiInterface.Enums;
 using System;
 using System.Runtime.InteropServices;
 using System.Runtime.ExceptionServices;
@@ -11,6 +12,16 @@ namespace CoreManagedWrapper
 	{
 		public unsafe AuthStateRecord(Garrimex.Util.NativeEventArgs* obj) : base(obj)
 		{
+		}
+
+		public virtual DotNetApiInterface.IConnection OnChanged(DotNetApiInterface.TEventDelegate<DotNetApiInterface.IStateRecord<Enums.AuthState, AAuthHandlerData>> deleg)
+		{
+			throw new System.NotSupportedException("AuthStateRecord.OnChanged: the native core gives no accessor for it");
+		}
+
+		public virtual DotNetApiInterface.IConnection OnProgressChanged(DotNetApiInterface.TEventDelegate<double> deleg)
+		{
+			throw new System.NotSupportedException("AuthStateRecord.OnProgressChanged: the native core gives no accessor for it");
 		}
 	}
 }

@@ -1,6 +1,9 @@
+using Enums = DotNetApiInterface.Enums;
 using System.Runtime.ExceptionServices;
 using System.Security;
 using DotNetApiInterface;
+using System;
+using System.Runtime.InteropServices;
 
 // Members that the classes of AuthStateRecordLock.cs use and do not hold.
 namespace CoreManagedWrapper
@@ -11,6 +14,11 @@ namespace CoreManagedWrapper
 		{
 			this.owner = owner;
 			Converters.IncrementReadLockCount();
+		}
+
+		public virtual IStateRecord<Enums.AuthState, AAuthHandlerData> GetObject()
+		{
+			throw new System.NotSupportedException("AuthStateRecordLock.GetObject: the native core gives no accessor for it");
 		}
 	}
 }

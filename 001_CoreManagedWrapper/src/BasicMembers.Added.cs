@@ -97,6 +97,18 @@ namespace CoreManagedWrapper
 namespace CoreManagedWrapper
 {
 	using static Converters;
+	partial class FileTransactionBridge
+	{
+		public virtual DotNetApiInterface.ISharedOwner<IConstFile, IFile> GetOwnedData()
+		{
+			throw new System.NotSupportedException("FileTransactionBridge.GetOwnedData: the native core gives no accessor for it");
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
+	using static Converters;
 	partial class NativeDirectory
 	{
 		public virtual unsafe void forceDispose()
@@ -115,6 +127,18 @@ namespace CoreManagedWrapper
 namespace CoreManagedWrapper
 {
 	using static Converters;
+	partial class DirectoryTransactionBridge
+	{
+		public virtual DotNetApiInterface.ISharedOwner<IConstDirectory, IDirectory> GetOwnedData()
+		{
+			throw new System.NotSupportedException("DirectoryTransactionBridge.GetOwnedData: the native core gives no accessor for it");
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
+	using static Converters;
 	partial class NativeDrm
 	{
 		public virtual unsafe void forceDispose()
@@ -126,6 +150,35 @@ namespace CoreManagedWrapper
 				Module1.delete(p, 8);
 			}
 			Converters.DecrementUnmanagedCount(this.objNum);
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
+	using static Converters;
+	partial class DrmTransactionBridge
+	{
+		public virtual DotNetApiInterface.ISharedOwner<IConstDrm, IDrm> GetOwnedData()
+		{
+			throw new System.NotSupportedException("DrmTransactionBridge.GetOwnedData: the native core gives no accessor for it");
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
+	using static Converters;
+	partial class InvalidRelPathSet
+	{
+		public virtual DotNetApiInterface.IConnection BeforeElementDeleted(DotNetApiInterface.TEventDelegate<InvalidRelPath> deleg)
+		{
+			throw new System.NotSupportedException("InvalidRelPathSet.BeforeElementDeleted: the native core gives no accessor for it");
+		}
+
+		public virtual DotNetApiInterface.IConnection OnElementInserted(DotNetApiInterface.TEventDelegate<InvalidRelPath> deleg)
+		{
+			throw new System.NotSupportedException("InvalidRelPathSet.OnElementInserted: the native core gives no accessor for it");
 		}
 	}
 }

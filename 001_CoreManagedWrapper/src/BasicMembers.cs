@@ -634,7 +634,7 @@ namespace CoreManagedWrapper
 
     }
 
-    internal unsafe class FileTransactionBridge : NativeFile, ITransactionBridge<IConstFile, IFile>
+    internal unsafe partial class FileTransactionBridge : NativeFile, ITransactionBridge<IConstFile, IFile>
     {
         public unsafe FileTransactionBridge(Garrimex.Util.eg* p) : base(p)
         {
@@ -774,7 +774,7 @@ namespace CoreManagedWrapper
 
     }
 
-    internal unsafe class DirectoryTransactionBridge : NativeDirectory, ITransactionBridge<IConstDirectory, IDirectory>
+    internal unsafe partial class DirectoryTransactionBridge : NativeDirectory, ITransactionBridge<IConstDirectory, IDirectory>
     {
         public unsafe DirectoryTransactionBridge(Garrimex.Util.eh* p) : base(p)
         {
@@ -960,7 +960,7 @@ namespace CoreManagedWrapper
             objNum = IncrementUnmanagedCount(this, nmv());
         }
     }
-    internal unsafe class DrmTransactionBridge : NativeDrm, ITransactionBridge<IConstDrm, IDrm>
+    internal unsafe partial class DrmTransactionBridge : NativeDrm, ITransactionBridge<IConstDrm, IDrm>
     {
         public unsafe DrmTransactionBridge(Garrimex.Util.ei* p) : base(p)
         {
@@ -996,7 +996,7 @@ namespace CoreManagedWrapper
             nativeReference = obj;
         }
     }
-    internal unsafe class InvalidRelPathSet : InvalidRelPathSetReference, IConstSetWithEvent<InvalidRelPath>
+    internal unsafe partial class InvalidRelPathSet : InvalidRelPathSetReference, IConstSetWithEvent<InvalidRelPath>
     {
         public unsafe InvalidRelPathSet(Garrimex.Util.ek* obj) : base(obj)
         {

@@ -21,3 +21,14 @@ namespace CoreManagedWrapper
 		}
 	}
 }
+
+namespace CoreManagedWrapper
+{
+	partial class TransactionBridge
+	{
+		public virtual DotNetApiInterface.ISharedOwner<IConstController, IController> GetOwnedData()
+		{
+			throw new System.NotSupportedException("TransactionBridge.GetOwnedData: the native core gives no accessor for it");
+		}
+	}
+}

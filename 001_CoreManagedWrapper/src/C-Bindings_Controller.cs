@@ -115,7 +115,7 @@ public partial class TransactionBridgeBase : IDisposable
 
 }
 
-internal class TransactionBridge :
+internal partial class TransactionBridge :
     TransactionBridgeBase,
     ITransactionBridge<IConstController, IController>
 {

@@ -38,3 +38,14 @@ namespace CoreManagedWrapper
 		}
 	}
 }
+
+namespace CoreManagedWrapper
+{
+	partial class LiveLinkSharedOwner
+	{
+		public virtual DotNetApiInterface.ILockedObject<IStateRecord<LinkState, ALiveLinkData>> GetReadLock()
+		{
+			throw new System.NotSupportedException("LiveLinkSharedOwner.GetReadLock: the native core gives no accessor for it");
+		}
+	}
+}

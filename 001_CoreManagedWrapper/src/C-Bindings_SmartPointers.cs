@@ -228,7 +228,7 @@ public partial class LiveLinkHandle : IDisposable
 
 }
 
-public class LiveLinkSharedOwner :
+public partial class LiveLinkSharedOwner :
     LiveLinkHandle,
     IConstSharedOwner<IStateRecord<LinkState, ALiveLinkData>>
 {

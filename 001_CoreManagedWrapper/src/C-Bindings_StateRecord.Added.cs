@@ -32,6 +32,11 @@ namespace CoreManagedWrapper
 			this.owner = owner;
 			Converters.IncrementReadLockCount();
 		}
+
+		public virtual IStateRecord<DirectoryState, ADirectoryData> GetObject()
+		{
+			throw new System.NotSupportedException("LockedDirectoryHandle.GetObject: the native core gives no accessor for it");
+		}
 	}
 }
 
@@ -61,6 +66,11 @@ namespace CoreManagedWrapper
 			this.owner = owner;
 			Converters.IncrementReadLockCount();
 		}
+
+		public virtual IStateRecord<FileState, AFileData> GetObject()
+		{
+			throw new System.NotSupportedException("LockedFileHandle.GetObject: the native core gives no accessor for it");
+		}
 	}
 }
 
@@ -71,6 +81,16 @@ namespace CoreManagedWrapper
 		public unsafe FileStateRecord(FileChangeArgs* obj) : base(obj)
 		{
 		}
+
+		public virtual DotNetApiInterface.IConnection OnChanged(DotNetApiInterface.TEventDelegate<DotNetApiInterface.IStateRecord<FileState, AFileData>> deleg)
+		{
+			throw new System.NotSupportedException("FileStateRecord.OnChanged: the native core gives no accessor for it");
+		}
+
+		public virtual DotNetApiInterface.IConnection OnProgressChanged(DotNetApiInterface.TEventDelegate<double> deleg)
+		{
+			throw new System.NotSupportedException("FileStateRecord.OnProgressChanged: the native core gives no accessor for it");
+		}
 	}
 }
 
@@ -80,6 +100,16 @@ namespace CoreManagedWrapper
 	{
 		public unsafe DirectoryStateRecord(DirectoryChangeArgs* obj) : base(obj)
 		{
+		}
+
+		public virtual DotNetApiInterface.IConnection OnChanged(DotNetApiInterface.TEventDelegate<DotNetApiInterface.IStateRecord<DirectoryState, ADirectoryData>> deleg)
+		{
+			throw new System.NotSupportedException("DirectoryStateRecord.OnChanged: the native core gives no accessor for it");
+		}
+
+		public virtual DotNetApiInterface.IConnection OnProgressChanged(DotNetApiInterface.TEventDelegate<double> deleg)
+		{
+			throw new System.NotSupportedException("DirectoryStateRecord.OnProgressChanged: the native core gives no accessor for it");
 		}
 	}
 }

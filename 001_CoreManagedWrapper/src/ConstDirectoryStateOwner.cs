@@ -3,7 +3,7 @@ using DotNetApiInterface;
 using DotNetApiInterface.Enums;
 
 namespace CoreManagedWrapper {
-    public unsafe class ConstDirectoryStateOwner:
+    public unsafe partial class ConstDirectoryStateOwner:
         DirectoryStateHandle,
         IConstSharedOwner<IStateRecord<DirectoryState,ADirectoryData>> {
         public ConstDirectoryStateOwner(NativeDirectoryStateRef* p)

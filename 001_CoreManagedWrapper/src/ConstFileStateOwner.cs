@@ -3,7 +3,7 @@ using DotNetApiInterface;
 using DotNetApiInterface.Enums;
 
 namespace CoreManagedWrapper {
-    public unsafe class ConstFileStateOwner:
+    public unsafe partial class ConstFileStateOwner:
         FileStateHandle,
         IConstSharedOwner<IStateRecord<FileState,AFileData>> {
         public ConstFileStateOwner(NativeFileStateRef* p)

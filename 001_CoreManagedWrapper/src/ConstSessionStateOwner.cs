@@ -3,7 +3,7 @@ using DotNetApiInterface;
 using DotNetApiInterface.Enums;
 
 namespace CoreManagedWrapper {
-    public unsafe class ConstSessionStateOwner:
+    public unsafe partial class ConstSessionStateOwner:
         SessionStateHandle,
         IConstSharedOwner<IStateRecord<SessionState,ASessionSentinelData>> {
         public ConstSessionStateOwner(NativeSessionStateRef* p)

@@ -4,7 +4,7 @@ using Garrimex.Util;
 
 namespace CoreManagedWrapper
 {
-    public class ControllerOwner : ControllerWrapperBase, ISharedOwner<IConstController, IController>
+    public partial class ControllerOwner : ControllerWrapperBase, ISharedOwner<IConstController, IController>
     {
         unsafe public ControllerOwner(NativeController* p) : base(p) { }
     }

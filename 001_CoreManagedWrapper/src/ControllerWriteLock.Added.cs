@@ -5,6 +5,7 @@ using System.Security;
 using DotNetApiInterface;
 using DotNetApiInterface.Enums;
 using size_t = System.UIntPtr;
+using System.Runtime.InteropServices;
 
 // Members that the classes of ControllerWriteLock.cs use and do not hold.
 namespace CoreManagedWrapper
@@ -15,6 +16,11 @@ namespace CoreManagedWrapper
 		{
 			this.owner = owner;
 			Converters.IncrementWriteLockCount();
+		}
+
+		public virtual DotNetApiInterface.IController GetObject()
+		{
+			throw new System.NotSupportedException("ControllerWriteLock.GetObject: the native core gives no accessor for it");
 		}
 	}
 }

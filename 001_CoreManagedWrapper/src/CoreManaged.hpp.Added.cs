@@ -1,3 +1,4 @@
+using Enums = DotNetApiInterface.Enums;
 using System;
 using System.Collections.Generic;
 using Garrimex.Util;
@@ -33,6 +34,11 @@ namespace CoreManagedWrapper
 			this.owner = owner;
 			Converters.IncrementWriteLockCount();
 		}
+
+		public virtual IAdditionalDataFragment GetObject()
+		{
+			throw new System.NotSupportedException("LockedFragmentWrapper.GetObject: the native core gives no accessor for it");
+		}
 	}
 }
 
@@ -49,6 +55,22 @@ namespace CoreManagedWrapper
 				Module1.delete(p, (uint)sizeof(Garrimex.Util.rl));
 			}
 			Converters.DecrementUnmanagedCount(this.objNum);
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
+	partial class SharedOwnerWrapper2
+	{
+		public virtual DotNetApiInterface.ILockedObject<IConstDeviceProfile> GetReadLock()
+		{
+			throw new System.NotSupportedException("SharedOwnerWrapper2.GetReadLock: the native core gives no accessor for it");
+		}
+
+		public virtual DotNetApiInterface.ILockedObject<IDeviceProfile> GetWriteLock()
+		{
+			throw new System.NotSupportedException("SharedOwnerWrapper2.GetWriteLock: the native core gives no accessor for it");
 		}
 	}
 }
@@ -79,6 +101,11 @@ namespace CoreManagedWrapper
 			this.owner = owner;
 			Converters.IncrementWriteLockCount();
 		}
+
+		public virtual IDeviceProfile GetObject()
+		{
+			throw new System.NotSupportedException("LockedDeviceProfileWrapper.GetObject: the native core gives no accessor for it");
+		}
 	}
 }
 
@@ -108,6 +135,11 @@ namespace CoreManagedWrapper
 			this.owner = owner;
 			Converters.IncrementReadLockCount();
 		}
+
+		public virtual IConstDeviceProfile GetObject()
+		{
+			throw new System.NotSupportedException("ReadLockedProfileWrapper.GetObject: the native core gives no accessor for it");
+		}
 	}
 }
 
@@ -130,6 +162,17 @@ namespace CoreManagedWrapper
 
 namespace CoreManagedWrapper
 {
+	partial class TransactionBridgeHandle
+	{
+		public virtual DotNetApiInterface.ISharedOwner<IConstDomainHandler, IDomainHandler> GetOwnedData()
+		{
+			throw new System.NotSupportedException("TransactionBridgeHandle.GetOwnedData: the native core gives no accessor for it");
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
 	partial class NativeMemberHandleWrapper
 	{
 		public virtual unsafe void forceDispose()
@@ -141,6 +184,17 @@ namespace CoreManagedWrapper
 				Module1.delete(p, (uint)sizeof(Garrimex.Util.uk));
 			}
 			Converters.DecrementUnmanagedCount(this.objNum);
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
+	partial class MemberTransactionBridge
+	{
+		public virtual DotNetApiInterface.ISharedOwner<IConstDomainMemberHandler, IDomainMemberHandler> GetOwnedData()
+		{
+			throw new System.NotSupportedException("MemberTransactionBridge.GetOwnedData: the native core gives no accessor for it");
 		}
 	}
 }
@@ -194,6 +248,17 @@ namespace CoreManagedWrapper
 
 namespace CoreManagedWrapper
 {
+	partial class SharedStateRecordOwner
+	{
+		public virtual DotNetApiInterface.ILockedObject<IStateRecord<Enums.DomainMemberState, ADomainMemberHandlerData>> GetReadLock()
+		{
+			throw new System.NotSupportedException("SharedStateRecordOwner.GetReadLock: the native core gives no accessor for it");
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
 	partial class NativeHandlerStateWrapper
 	{
 		public virtual unsafe void forceDispose()
@@ -205,6 +270,17 @@ namespace CoreManagedWrapper
 				Module1.delete(p, (uint)sizeof(Garrimex.Util.us));
 			}
 			Converters.DecrementUnmanagedCount(this.objNum);
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
+	partial class HandlerStateOwner
+	{
+		public virtual DotNetApiInterface.ILockedObject<IStateRecord<Enums.DomainHandlerState, ADomainHandlerData>> GetReadLock()
+		{
+			throw new System.NotSupportedException("HandlerStateOwner.GetReadLock: the native core gives no accessor for it");
 		}
 	}
 }

@@ -164,7 +164,7 @@ namespace CoreManagedWrapper
     }
 
 
-    public class SharedOwnerWrapper2 : NativeOwnerWrapper, ISharedOwner<IConstDeviceProfile, IDeviceProfile>
+    public partial class SharedOwnerWrapper2 : NativeOwnerWrapper, ISharedOwner<IConstDeviceProfile, IDeviceProfile>
     {
         public unsafe SharedOwnerWrapper2(Garrimex.Util.rl* p) : base(p) {}
 
@@ -516,7 +516,7 @@ namespace CoreManagedWrapper
         }
     }
 
-    class TransactionBridgeHandle : NativeRuntimeHandleWrapper, ITransactionBridge<IConstDomainHandler, IDomainHandler>
+    partial class TransactionBridgeHandle : NativeRuntimeHandleWrapper, ITransactionBridge<IConstDomainHandler, IDomainHandler>
     {
         public unsafe TransactionBridgeHandle(Garrimex.Util.uj* p) : base(p) { }
 
@@ -608,7 +608,7 @@ namespace CoreManagedWrapper
     }
 
 
-    class MemberTransactionBridge : NativeMemberHandleWrapper, ITransactionBridge<IConstDomainMemberHandler, IDomainMemberHandler>
+    partial class MemberTransactionBridge : NativeMemberHandleWrapper, ITransactionBridge<IConstDomainMemberHandler, IDomainMemberHandler>
     {
         public unsafe MemberTransactionBridge(Garrimex.Util.uk* p) : base(p) { }
 
@@ -728,7 +728,7 @@ namespace CoreManagedWrapper
         }
     }
 
-    public class SharedStateRecordOwner : NativeStateRecordWrapper2, IConstSharedOwner<IStateRecord<Enums.DomainMemberState, ADomainMemberHandlerData>>
+    public partial class SharedStateRecordOwner : NativeStateRecordWrapper2, IConstSharedOwner<IStateRecord<Enums.DomainMemberState, ADomainMemberHandlerData>>
     {
         public unsafe SharedStateRecordOwner(Garrimex.Util.uo* p) : base(p) {}
 
@@ -873,7 +873,7 @@ namespace CoreManagedWrapper
         }
     }
 
-    public class HandlerStateOwner : NativeHandlerStateWrapper, IConstSharedOwner<IStateRecord<Enums.DomainHandlerState, ADomainHandlerData>>
+    public partial class HandlerStateOwner : NativeHandlerStateWrapper, IConstSharedOwner<IStateRecord<Enums.DomainHandlerState, ADomainHandlerData>>
     {
         public unsafe HandlerStateOwner(Garrimex.Util.us* p) : base(p) {}
 

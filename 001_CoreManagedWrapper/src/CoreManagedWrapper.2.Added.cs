@@ -38,6 +38,17 @@ namespace CoreManagedWrapper
 
 namespace CoreManagedWrapper
 {
+	partial class DiskSentinelOwner
+	{
+		public virtual DotNetApiInterface.ILockedObject<DotNetApiInterface.IStateRecord<DotNetApiInterface.Enums.DiskState,DotNetApiInterface.ADiskSentinelData>> GetReadLock()
+		{
+			throw new System.NotSupportedException("DiskSentinelOwner.GetReadLock: the native core gives no accessor for it");
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
 	partial class NativeLargeObjectBase
 	{
 		public virtual unsafe void forceDispose()
@@ -62,6 +73,27 @@ namespace CoreManagedWrapper
 			this.owner = owner;
 			Converters.IncrementReadLockCount();
 		}
+
+		public virtual DotNetApiInterface.IStateRecord<DotNetApiInterface.Enums.DiskState,DotNetApiInterface.ADiskSentinelData> GetObject()
+		{
+			throw new System.NotSupportedException("LockedStateRecord.GetObject: the native core gives no accessor for it");
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
+	partial class StateRecordWrapper3
+	{
+		public virtual DotNetApiInterface.IConnection OnChanged(DotNetApiInterface.TEventDelegate<DotNetApiInterface.IStateRecord<DotNetApiInterface.Enums.DiskState, DotNetApiInterface.ADiskSentinelData>> deleg)
+		{
+			throw new System.NotSupportedException("StateRecordWrapper3.OnChanged: the native core gives no accessor for it");
+		}
+
+		public virtual DotNetApiInterface.IConnection OnProgressChanged(DotNetApiInterface.TEventDelegate<double> deleg)
+		{
+			throw new System.NotSupportedException("StateRecordWrapper3.OnProgressChanged: the native core gives no accessor for it");
+		}
 	}
 }
 
@@ -78,6 +110,17 @@ namespace CoreManagedWrapper
 				Module1.DestroyBwtAndFree(p, 1u);
 			}
 			Converters.DecrementUnmanagedCount(this.objNum);
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
+	partial class AuthHandlerTransactionBridge
+	{
+		public virtual DotNetApiInterface.ISharedOwner<DotNetApiInterface.IConstAuthHandler, DotNetApiInterface.IAuthHandler> GetOwnedData()
+		{
+			throw new System.NotSupportedException("AuthHandlerTransactionBridge.GetOwnedData: the native core gives no accessor for it");
 		}
 	}
 }
@@ -101,6 +144,17 @@ namespace CoreManagedWrapper
 
 namespace CoreManagedWrapper
 {
+	partial class UserTransactionBridge
+	{
+		public virtual DotNetApiInterface.ISharedOwner<DotNetApiInterface.IConstUserHandler, DotNetApiInterface.IUserHandler> GetOwnedData()
+		{
+			throw new System.NotSupportedException("UserTransactionBridge.GetOwnedData: the native core gives no accessor for it");
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
 	partial class NativeAuthHandleBase
 	{
 		public virtual unsafe void forceDispose()
@@ -112,6 +166,17 @@ namespace CoreManagedWrapper
 				Module1.delete((void*)p, 28u);
 			}
 			Converters.DecrementUnmanagedCount(this.objNum);
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
+	partial class AuthStateOwner
+	{
+		public virtual DotNetApiInterface.ILockedObject<DotNetApiInterface.IStateRecord<DotNetApiInterface.Enums.AuthState,DotNetApiInterface.AAuthHandlerData>> GetReadLock()
+		{
+			throw new System.NotSupportedException("AuthStateOwner.GetReadLock: the native core gives no accessor for it");
 		}
 	}
 }

@@ -200,7 +200,7 @@ namespace CoreManagedWrapper
             GC.SuppressFinalize(this);
         }
     }
-    public class DiskSentinelOwner: NativeRecordBase2, DotNetApiInterface.IConstSharedOwner<DotNetApiInterface.IStateRecord<DotNetApiInterface.Enums.DiskState,DotNetApiInterface.ADiskSentinelData>>
+    public partial class DiskSentinelOwner: NativeRecordBase2, DotNetApiInterface.IConstSharedOwner<DotNetApiInterface.IStateRecord<DotNetApiInterface.Enums.DiskState,DotNetApiInterface.ADiskSentinelData>>
     {
         public unsafe DiskSentinelOwner(Garrimex.Util.bua* p) : base(p)
         {
@@ -309,7 +309,7 @@ namespace CoreManagedWrapper
             nativeReference = obj;
         }
     }
-    class StateRecordWrapper3: StateRecordReference3, DotNetApiInterface.IStateRecord<DotNetApiInterface.Enums.DiskState,DotNetApiInterface.ADiskSentinelData>
+    partial class StateRecordWrapper3: StateRecordReference3, DotNetApiInterface.IStateRecord<DotNetApiInterface.Enums.DiskState,DotNetApiInterface.ADiskSentinelData>
     {
         public unsafe StateRecordWrapper3(Garrimex.Util.buc* obj) : base(obj)
         {
@@ -526,7 +526,7 @@ namespace CoreManagedWrapper
             objNum = Converters.IncrementUnmanagedCount(this, Converters.nsd());
         }
     }
-    class AuthHandlerTransactionBridge: NativeHandleBase4, DotNetApiInterface.ITransactionBridge<DotNetApiInterface.IConstAuthHandler,DotNetApiInterface.IAuthHandler>
+    partial class AuthHandlerTransactionBridge: NativeHandleBase4, DotNetApiInterface.ITransactionBridge<DotNetApiInterface.IConstAuthHandler,DotNetApiInterface.IAuthHandler>
     {
         public unsafe AuthHandlerTransactionBridge(Garrimex.Util.bwt* p) : base(p)
         {
@@ -726,7 +726,7 @@ namespace CoreManagedWrapper
             GC.SuppressFinalize(this);
         }
     }
-    class UserTransactionBridge: UserHandleBase, DotNetApiInterface.ITransactionBridge<DotNetApiInterface.IConstUserHandler,DotNetApiInterface.IUserHandler>
+    partial class UserTransactionBridge: UserHandleBase, DotNetApiInterface.ITransactionBridge<DotNetApiInterface.IConstUserHandler,DotNetApiInterface.IUserHandler>
     {
         public unsafe UserTransactionBridge(Garrimex.Util.bwu* p) : base(p)
         {
@@ -811,7 +811,7 @@ namespace CoreManagedWrapper
             GC.SuppressFinalize(this);
         }
     }
-    public class AuthStateOwner: NativeAuthHandleBase, DotNetApiInterface.IConstSharedOwner<DotNetApiInterface.IStateRecord<DotNetApiInterface.Enums.AuthState,DotNetApiInterface.AAuthHandlerData>>
+    public partial class AuthStateOwner: NativeAuthHandleBase, DotNetApiInterface.IConstSharedOwner<DotNetApiInterface.IStateRecord<DotNetApiInterface.Enums.AuthState,DotNetApiInterface.AAuthHandlerData>>
     {
         public unsafe AuthStateOwner(Garrimex.Util.bwv* p) : base(p)
         {

@@ -21,6 +21,18 @@ namespace CoreManagedWrapper
 namespace CoreManagedWrapper
 {
 	using System;
+	partial class GlobalProfileBridge
+	{
+		public virtual DotNetApiInterface.ISharedOwner<DotNetApiInterface.IConstGlobalProfile, DotNetApiInterface.IGlobalProfile> GetOwnedData()
+		{
+			throw new System.NotSupportedException("GlobalProfileBridge.GetOwnedData: the native core gives no accessor for it");
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
+	using System;
 	partial class LogSystemBase
 	{
 		public virtual unsafe void forceDispose()
@@ -50,6 +62,18 @@ namespace CoreManagedWrapper
 				Module1.delete((void*)p, 8u);
 			}
 			Converters.DecrementUnmanagedCount(this.objNum);
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
+	using System;
+	partial class VersionSentinelBridge
+	{
+		public virtual DotNetApiInterface.ISharedOwner<DotNetApiInterface.IConstVersionSentinel, DotNetApiInterface.IVersionSentinel> GetOwnedData()
+		{
+			throw new System.NotSupportedException("VersionSentinelBridge.GetOwnedData: the native core gives no accessor for it");
 		}
 	}
 }
@@ -100,6 +124,11 @@ namespace CoreManagedWrapper
 			this.owner = owner;
 			Converters.IncrementReadLockCount();
 		}
+
+		public virtual DotNetApiInterface.IConstGlobalProfile GetObject()
+		{
+			throw new System.NotSupportedException("ReadLockedGlobalProfile.GetObject: the native core gives no accessor for it");
+		}
 	}
 }
 
@@ -131,6 +160,11 @@ namespace CoreManagedWrapper
 			this.owner = owner;
 			Converters.IncrementWriteLockCount();
 		}
+
+		public virtual DotNetApiInterface.IGlobalProfile GetObject()
+		{
+			throw new System.NotSupportedException("WriteLockedGlobalProfile.GetObject: the native core gives no accessor for it");
+		}
 	}
 }
 
@@ -155,6 +189,23 @@ namespace CoreManagedWrapper
 namespace CoreManagedWrapper
 {
 	using System;
+	partial class SharedGlobalProfileOwner
+	{
+		public virtual DotNetApiInterface.ILockedObject<DotNetApiInterface.IConstGlobalProfile> GetReadLock()
+		{
+			throw new System.NotSupportedException("SharedGlobalProfileOwner.GetReadLock: the native core gives no accessor for it");
+		}
+
+		public virtual DotNetApiInterface.ILockedObject<DotNetApiInterface.IGlobalProfile> GetWriteLock()
+		{
+			throw new System.NotSupportedException("SharedGlobalProfileOwner.GetWriteLock: the native core gives no accessor for it");
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
+	using System;
 	partial class SharedVersionSentinelBase
 	{
 		public virtual unsafe void forceDispose()
@@ -166,6 +217,23 @@ namespace CoreManagedWrapper
 				Module1.delete((void*)p, 0x1cu);
 			}
 			Converters.DecrementUnmanagedCount(this.objNum);
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
+	using System;
+	partial class SharedVersionSentinelOwner
+	{
+		public virtual DotNetApiInterface.ILockedObject<DotNetApiInterface.IConstVersionSentinel> GetReadLock()
+		{
+			throw new System.NotSupportedException("SharedVersionSentinelOwner.GetReadLock: the native core gives no accessor for it");
+		}
+
+		public virtual DotNetApiInterface.ILockedObject<DotNetApiInterface.IVersionSentinel> GetWriteLock()
+		{
+			throw new System.NotSupportedException("SharedVersionSentinelOwner.GetWriteLock: the native core gives no accessor for it");
 		}
 	}
 }

@@ -143,7 +143,7 @@ namespace CoreManagedWrapper
         }
     }
 
-    internal class GlobalProfileBridge : NativeObjectBase, DotNetApiInterface.ITransactionBridge<DotNetApiInterface.IConstGlobalProfile, DotNetApiInterface.IGlobalProfile>
+    internal partial class GlobalProfileBridge : NativeObjectBase, DotNetApiInterface.ITransactionBridge<DotNetApiInterface.IConstGlobalProfile, DotNetApiInterface.IGlobalProfile>
     {
         public unsafe GlobalProfileBridge(Garrimex.Util.ajk* p) : base(p)
         {
@@ -422,7 +422,7 @@ namespace CoreManagedWrapper
         }
     }
 
-    internal class VersionSentinelBridge : VersionSentinelBase, DotNetApiInterface.ITransactionBridge<DotNetApiInterface.IConstVersionSentinel, DotNetApiInterface.IVersionSentinel>
+    internal partial class VersionSentinelBridge : VersionSentinelBase, DotNetApiInterface.ITransactionBridge<DotNetApiInterface.IConstVersionSentinel, DotNetApiInterface.IVersionSentinel>
     {
         public unsafe VersionSentinelBridge(Garrimex.Util.ajm* p) : base(p)
         {
@@ -905,7 +905,7 @@ namespace CoreManagedWrapper
         }
     }
 
-    public class SharedGlobalProfileOwner : SharedGlobalProfileBase, DotNetApiInterface.ISharedOwner<DotNetApiInterface.IConstGlobalProfile, DotNetApiInterface.IGlobalProfile>
+    public partial class SharedGlobalProfileOwner : SharedGlobalProfileBase, DotNetApiInterface.ISharedOwner<DotNetApiInterface.IConstGlobalProfile, DotNetApiInterface.IGlobalProfile>
     {
         public unsafe SharedGlobalProfileOwner(Garrimex.Util.ajq* p) : base(p)
         {
@@ -1007,7 +1007,7 @@ namespace CoreManagedWrapper
         }
     }
 
-    public class SharedVersionSentinelOwner : SharedVersionSentinelBase, DotNetApiInterface.ISharedOwner<DotNetApiInterface.IConstVersionSentinel, DotNetApiInterface.IVersionSentinel>
+    public partial class SharedVersionSentinelOwner : SharedVersionSentinelBase, DotNetApiInterface.ISharedOwner<DotNetApiInterface.IConstVersionSentinel, DotNetApiInterface.IVersionSentinel>
     {
         public unsafe SharedVersionSentinelOwner(Garrimex.Util.ajr* p) : base(p)
         {

@@ -32,6 +32,11 @@ namespace CoreManagedWrapper
 			this.owner = owner;
 			Converters.IncrementWriteLockCount();
 		}
+
+		public virtual DotNetApiInterface.IVersionSentinel GetObject()
+		{
+			throw new System.NotSupportedException("WriteLockedVersionSentinel.GetObject: the native core gives no accessor for it");
+		}
 	}
 }
 
@@ -61,6 +66,11 @@ namespace CoreManagedWrapper
 			this.owner = owner;
 			Converters.IncrementReadLockCount();
 		}
+
+		public virtual DotNetApiInterface.IConstVersionSentinel GetObject()
+		{
+			throw new System.NotSupportedException("ReadLockedVersionSentinel.GetObject: the native core gives no accessor for it");
+		}
 	}
 }
 
@@ -73,6 +83,11 @@ namespace CoreManagedWrapper
 			this.owner = owner;
 			Converters.IncrementWriteLockCount();
 		}
+
+		public virtual DotNetApiInterface.IGlobalProfile GetObject()
+		{
+			throw new System.NotSupportedException("WriteLockedGlobalProfile2.GetObject: the native core gives no accessor for it");
+		}
 	}
 }
 
@@ -84,6 +99,11 @@ namespace CoreManagedWrapper
 		{
 			this.owner = owner;
 			Converters.IncrementReadLockCount();
+		}
+
+		public virtual DotNetApiInterface.IConstGlobalProfile GetObject()
+		{
+			throw new System.NotSupportedException("ReadLockedGlobalProfile2.GetObject: the native core gives no accessor for it");
 		}
 	}
 }
@@ -107,6 +127,17 @@ namespace CoreManagedWrapper
 
 namespace CoreManagedWrapper
 {
+	partial class TransactionBridgeNetworkSentinel
+	{
+		public virtual DotNetApiInterface.ISharedOwner<IConstNetworkSentinel, INetworkSentinel> GetOwnedData()
+		{
+			throw new System.NotSupportedException("TransactionBridgeNetworkSentinel.GetOwnedData: the native core gives no accessor for it");
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
 	partial class NativeStateRecordWrapper
 	{
 		public virtual unsafe void forceDispose()
@@ -124,6 +155,17 @@ namespace CoreManagedWrapper
 
 namespace CoreManagedWrapper
 {
+	partial class ConstSharedOwnerNetworkStates
+	{
+		public virtual DotNetApiInterface.ILockedObject<IStateRecord<NetworkState, ANetworkSentinelData>> GetReadLock()
+		{
+			throw new System.NotSupportedException("ConstSharedOwnerNetworkStates.GetReadLock: the native core gives no accessor for it");
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
 	partial class NativeSharedOwnerHandle
 	{
 		public virtual unsafe void forceDispose()
@@ -135,6 +177,22 @@ namespace CoreManagedWrapper
 				CoreManagedWrapper_manual.MemoryManagerDelegatesHolder.UnmanagedDeleteDel(p, 28);
 			}
 			Converters.DecrementUnmanagedCount(this.objNum);
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
+	partial class SharedOwnerNetworkSentinel
+	{
+		public virtual DotNetApiInterface.ILockedObject<IConstNetworkSentinel> GetReadLock()
+		{
+			throw new System.NotSupportedException("SharedOwnerNetworkSentinel.GetReadLock: the native core gives no accessor for it");
+		}
+
+		public virtual DotNetApiInterface.ILockedObject<INetworkSentinel> GetWriteLock()
+		{
+			throw new System.NotSupportedException("SharedOwnerNetworkSentinel.GetWriteLock: the native core gives no accessor for it");
 		}
 	}
 }
@@ -165,6 +223,11 @@ namespace CoreManagedWrapper
 			this.owner = owner;
 			Converters.IncrementReadLockCount();
 		}
+
+		public virtual DotNetApiInterface.IStateRecord<NetworkState, ANetworkSentinelData> GetObject()
+		{
+			throw new System.NotSupportedException("ReadLockedStateRecord.GetObject: the native core gives no accessor for it");
+		}
 	}
 }
 
@@ -174,6 +237,16 @@ namespace CoreManagedWrapper
 	{
 		public unsafe StateRecordAdapter(Garrimex.Util.NetworkStatesRecord* obj) : base(obj)
 		{
+		}
+
+		public virtual DotNetApiInterface.IConnection OnChanged(DotNetApiInterface.TEventDelegate<DotNetApiInterface.IStateRecord<NetworkState, ANetworkSentinelData>> deleg)
+		{
+			throw new System.NotSupportedException("StateRecordAdapter.OnChanged: the native core gives no accessor for it");
+		}
+
+		public virtual DotNetApiInterface.IConnection OnProgressChanged(DotNetApiInterface.TEventDelegate<double> deleg)
+		{
+			throw new System.NotSupportedException("StateRecordAdapter.OnProgressChanged: the native core gives no accessor for it");
 		}
 	}
 }
@@ -204,6 +277,11 @@ namespace CoreManagedWrapper
 			this.owner = owner;
 			Converters.IncrementWriteLockCount();
 		}
+
+		public virtual DotNetApiInterface.INetworkSentinel GetObject()
+		{
+			throw new System.NotSupportedException("WriteLockedNetworkSentinel.GetObject: the native core gives no accessor for it");
+		}
 	}
 }
 
@@ -232,6 +310,11 @@ namespace CoreManagedWrapper
 		{
 			this.owner = owner;
 			Converters.IncrementReadLockCount();
+		}
+
+		public virtual DotNetApiInterface.IConstNetworkSentinel GetObject()
+		{
+			throw new System.NotSupportedException("ReadLockedNetworkSentinel.GetObject: the native core gives no accessor for it");
 		}
 	}
 }

@@ -344,7 +344,7 @@ namespace CoreManagedWrapper
         }
     }
 
-    class TransactionBridgeNetworkSentinel : NetworkSentinelHandle, ITransactionBridge<IConstNetworkSentinel, INetworkSentinel>
+    partial class TransactionBridgeNetworkSentinel : NetworkSentinelHandle, ITransactionBridge<IConstNetworkSentinel, INetworkSentinel>
     {
         public unsafe TransactionBridgeNetworkSentinel(Garrimex.Util.NetworkSentinelBridge* p)
             : base(p)
@@ -443,7 +443,7 @@ namespace CoreManagedWrapper
         #endregion
     }
 
-    public class ConstSharedOwnerNetworkStates : NativeStateRecordWrapper, IConstSharedOwner<IStateRecord<NetworkState, ANetworkSentinelData>>
+    public partial class ConstSharedOwnerNetworkStates : NativeStateRecordWrapper, IConstSharedOwner<IStateRecord<NetworkState, ANetworkSentinelData>>
     {
         public unsafe ConstSharedOwnerNetworkStates(Garrimex.Util.NetworkStatesConstOwner* p)
             : base(p)
@@ -542,7 +542,7 @@ namespace CoreManagedWrapper
         #endregion
     }
 
-    public class SharedOwnerNetworkSentinel : NativeSharedOwnerHandle, ISharedOwner<IConstNetworkSentinel, INetworkSentinel>
+    public partial class SharedOwnerNetworkSentinel : NativeSharedOwnerHandle, ISharedOwner<IConstNetworkSentinel, INetworkSentinel>
     {
         public unsafe SharedOwnerNetworkSentinel(Garrimex.Util.NetworkSentinelOwner* p)
             : base(p)

@@ -26,6 +26,17 @@ namespace CoreManagedWrapper
 
 namespace CoreManagedWrapper
 {
+	partial class ConstBatchOwner
+	{
+		public virtual DotNetApiInterface.ILockedObject<IStateRecord<AdhocState, ABatchAdhocData>> GetReadLock()
+		{
+			throw new System.NotSupportedException("ConstBatchOwner.GetReadLock: the native core gives no accessor for it");
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
 	partial class AdhocOwnerWrapper
 	{
 		public virtual unsafe void forceDispose()
@@ -37,6 +48,17 @@ namespace CoreManagedWrapper
 				Module1.delete((void*)p, 28u);
 			}
 			Converters.DecrementUnmanagedCount(this.objNum);
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
+	partial class ConstAdhocOwner
+	{
+		public virtual DotNetApiInterface.ILockedObject<IStateRecord<AdhocState, AAdhocData>> GetReadLock()
+		{
+			throw new System.NotSupportedException("ConstAdhocOwner.GetReadLock: the native core gives no accessor for it");
 		}
 	}
 }
@@ -60,6 +82,22 @@ namespace CoreManagedWrapper
 
 namespace CoreManagedWrapper
 {
+	partial class FileOwner
+	{
+		public virtual DotNetApiInterface.ILockedObject<IConstFile> GetReadLock()
+		{
+			throw new System.NotSupportedException("FileOwner.GetReadLock: the native core gives no accessor for it");
+		}
+
+		public virtual DotNetApiInterface.ILockedObject<IFile> GetWriteLock()
+		{
+			throw new System.NotSupportedException("FileOwner.GetWriteLock: the native core gives no accessor for it");
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
 	partial class DirectoryWrapper
 	{
 		public virtual unsafe void forceDispose()
@@ -77,6 +115,22 @@ namespace CoreManagedWrapper
 
 namespace CoreManagedWrapper
 {
+	partial class DirectoryOwner
+	{
+		public virtual DotNetApiInterface.ILockedObject<IConstDirectory> GetReadLock()
+		{
+			throw new System.NotSupportedException("DirectoryOwner.GetReadLock: the native core gives no accessor for it");
+		}
+
+		public virtual DotNetApiInterface.ILockedObject<IDirectory> GetWriteLock()
+		{
+			throw new System.NotSupportedException("DirectoryOwner.GetWriteLock: the native core gives no accessor for it");
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
 	partial class DrmWrapper
 	{
 		public virtual unsafe void forceDispose()
@@ -88,6 +142,22 @@ namespace CoreManagedWrapper
 				Module1.delete((void*)p, 28u);
 			}
 			Converters.DecrementUnmanagedCount(this.objNum);
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
+	partial class DrmOwner
+	{
+		public virtual DotNetApiInterface.ILockedObject<IConstDrm> GetReadLock()
+		{
+			throw new System.NotSupportedException("DrmOwner.GetReadLock: the native core gives no accessor for it");
+		}
+
+		public virtual DotNetApiInterface.ILockedObject<IDrm> GetWriteLock()
+		{
+			throw new System.NotSupportedException("DrmOwner.GetWriteLock: the native core gives no accessor for it");
 		}
 	}
 }
@@ -118,6 +188,11 @@ namespace CoreManagedWrapper
 			this.owner = owner;
 			Converters.IncrementReadLockCount();
 		}
+
+		public virtual IStateRecord<AdhocState, AAdhocData> GetObject()
+		{
+			throw new System.NotSupportedException("LockedAdhocObject.GetObject: the native core gives no accessor for it");
+		}
 	}
 }
 
@@ -147,6 +222,11 @@ namespace CoreManagedWrapper
 			this.owner = owner;
 			Converters.IncrementReadLockCount();
 		}
+
+		public virtual IStateRecord<AdhocState, ABatchAdhocData> GetObject()
+		{
+			throw new System.NotSupportedException("LockedBatchObject.GetObject: the native core gives no accessor for it");
+		}
 	}
 }
 
@@ -157,6 +237,16 @@ namespace CoreManagedWrapper
 		public unsafe BatchStateRecord(Garrimex.Util.NativeBatchStateRecord* obj) : base(obj)
 		{
 		}
+
+		public virtual DotNetApiInterface.IConnection OnChanged(DotNetApiInterface.TEventDelegate<DotNetApiInterface.IStateRecord<AdhocState, ABatchAdhocData>> deleg)
+		{
+			throw new System.NotSupportedException("BatchStateRecord.OnChanged: the native core gives no accessor for it");
+		}
+
+		public virtual DotNetApiInterface.IConnection OnProgressChanged(DotNetApiInterface.TEventDelegate<double> deleg)
+		{
+			throw new System.NotSupportedException("BatchStateRecord.OnProgressChanged: the native core gives no accessor for it");
+		}
 	}
 }
 
@@ -166,6 +256,16 @@ namespace CoreManagedWrapper
 	{
 		public unsafe AdhocStateRecord(Garrimex.Util.NativeAdhocStateRecord* obj) : base(obj)
 		{
+		}
+
+		public virtual DotNetApiInterface.IConnection OnChanged(DotNetApiInterface.TEventDelegate<DotNetApiInterface.IStateRecord<AdhocState, AAdhocData>> deleg)
+		{
+			throw new System.NotSupportedException("AdhocStateRecord.OnChanged: the native core gives no accessor for it");
+		}
+
+		public virtual DotNetApiInterface.IConnection OnProgressChanged(DotNetApiInterface.TEventDelegate<double> deleg)
+		{
+			throw new System.NotSupportedException("AdhocStateRecord.OnProgressChanged: the native core gives no accessor for it");
 		}
 	}
 }

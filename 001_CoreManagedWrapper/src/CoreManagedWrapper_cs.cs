@@ -91,7 +91,7 @@ public partial class ElementWrapper : System.IDisposable
     }
 }
 
-public class ConstBatchOwner : ElementWrapper, IConstSharedOwner<IStateRecord<AdhocState, ABatchAdhocData>>
+public partial class ConstBatchOwner : ElementWrapper, IConstSharedOwner<IStateRecord<AdhocState, ABatchAdhocData>>
 {
     public unsafe ConstBatchOwner(Garrimex.Util.NativeElement* p) : base((Garrimex.Util.NativeElement*)p)
     {
@@ -183,7 +183,7 @@ public partial class AdhocOwnerWrapper : System.IDisposable
     }
 }
 
-public class ConstAdhocOwner : AdhocOwnerWrapper, IConstSharedOwner<IStateRecord<AdhocState, AAdhocData>>
+public partial class ConstAdhocOwner : AdhocOwnerWrapper, IConstSharedOwner<IStateRecord<AdhocState, AAdhocData>>
 {
     public unsafe ConstAdhocOwner(Garrimex.Util.NativeAdhocOwner* p) : base((Garrimex.Util.NativeAdhocOwner*)p)
     {
@@ -365,7 +365,7 @@ public partial class FileWrapper : IDisposable
     }
 }
 
-public class FileOwner : FileWrapper, ISharedOwner<IConstFile, IFile>
+public partial class FileOwner : FileWrapper, ISharedOwner<IConstFile, IFile>
 {
     public unsafe FileOwner(Garrimex.Util.NativeFile* p) : base((Garrimex.Util.NativeFile*)p)
     {
@@ -457,7 +457,7 @@ public partial class DirectoryWrapper : IDisposable
     }
 }
 
-public class DirectoryOwner : DirectoryWrapper, ISharedOwner<IConstDirectory, IDirectory>
+public partial class DirectoryOwner : DirectoryWrapper, ISharedOwner<IConstDirectory, IDirectory>
 {
     public unsafe DirectoryOwner(Garrimex.Util.NativeDirectory* p) : base((Garrimex.Util.NativeDirectory*)p)
     {
@@ -549,7 +549,7 @@ public partial class DrmWrapper : IDisposable
     }
 }
 
-public class DrmOwner : DrmWrapper, ISharedOwner<IConstDrm, IDrm>
+public partial class DrmOwner : DrmWrapper, ISharedOwner<IConstDrm, IDrm>
 {
     public unsafe DrmOwner(Garrimex.Util.NativeDrm* p) : base((Garrimex.Util.NativeDrm*)p)
     {

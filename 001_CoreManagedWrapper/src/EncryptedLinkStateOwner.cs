@@ -4,7 +4,7 @@ using Garrimex.Util;
 
 namespace CoreManagedWrapper
 {
-    public class EncryptedLinkStateOwner : EncryptedLinkWrapperBase, IConstSharedOwner<IStateRecord<LinkState, AEncryptedLinkData>>
+    public partial class EncryptedLinkStateOwner : EncryptedLinkWrapperBase, IConstSharedOwner<IStateRecord<LinkState, AEncryptedLinkData>>
     {
         unsafe public EncryptedLinkStateOwner(NativeEncryptedLink* p) : base(p) { }
     }

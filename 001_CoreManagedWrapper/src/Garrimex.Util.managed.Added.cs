@@ -31,6 +31,23 @@ namespace CoreManagedWrapper
 	using System.Runtime.InteropServices;
 	using std;
 	using Garrimex.Util;
+	partial class DriveHandlerConstSharedOwner
+	{
+		public virtual DotNetApiInterface.ILockedObject<DotNetApiInterface.IStateRecord<DotNetApiInterface.Enums.DriveHandlerState, DotNetApiInterface.ADriveHandlerData>> GetReadLock()
+		{
+			throw new System.NotSupportedException("DriveHandlerConstSharedOwner.GetReadLock: the native core gives no accessor for it");
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
+	using System;
+	using System.Collections.Generic;
+	using System.Runtime.ExceptionServices;
+	using System.Runtime.InteropServices;
+	using std;
+	using Garrimex.Util;
 	partial class SharedHandleBase
 	{
 		public virtual unsafe void forceDispose()
@@ -42,6 +59,28 @@ namespace CoreManagedWrapper
 				Module1.delete((void*)p, 0x1cu);
 			}
 			Converters.DecrementUnmanagedCount(this.objNum);
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
+	using System;
+	using System.Collections.Generic;
+	using System.Runtime.ExceptionServices;
+	using System.Runtime.InteropServices;
+	using std;
+	using Garrimex.Util;
+	partial class DriveHandlerSharedOwner
+	{
+		public virtual DotNetApiInterface.ILockedObject<DotNetApiInterface.IConstDriveHandler> GetReadLock()
+		{
+			throw new System.NotSupportedException("DriveHandlerSharedOwner.GetReadLock: the native core gives no accessor for it");
+		}
+
+		public virtual DotNetApiInterface.ILockedObject<DotNetApiInterface.IDriveHandler> GetWriteLock()
+		{
+			throw new System.NotSupportedException("DriveHandlerSharedOwner.GetWriteLock: the native core gives no accessor for it");
 		}
 	}
 }
@@ -84,6 +123,11 @@ namespace CoreManagedWrapper
 			this.owner = owner;
 			Converters.IncrementReadLockCount();
 		}
+
+		public virtual DotNetApiInterface.IStateRecord<DotNetApiInterface.Enums.DriveHandlerState, DotNetApiInterface.ADriveHandlerData> GetObject()
+		{
+			throw new System.NotSupportedException("DriveHandlerReadLock.GetObject: the native core gives no accessor for it");
+		}
 	}
 }
 
@@ -99,6 +143,16 @@ namespace CoreManagedWrapper
 	{
 		public unsafe DriveHandlerStateRecord(NativeStateRecordHandle* obj) : base(obj)
 		{
+		}
+
+		public virtual DotNetApiInterface.IConnection OnChanged(DotNetApiInterface.TEventDelegate<DotNetApiInterface.IStateRecord<DotNetApiInterface.Enums.DriveHandlerState, DotNetApiInterface.ADriveHandlerData>> deleg)
+		{
+			throw new System.NotSupportedException("DriveHandlerStateRecord.OnChanged: the native core gives no accessor for it");
+		}
+
+		public virtual DotNetApiInterface.IConnection OnProgressChanged(DotNetApiInterface.TEventDelegate<double> deleg)
+		{
+			throw new System.NotSupportedException("DriveHandlerStateRecord.OnProgressChanged: the native core gives no accessor for it");
 		}
 	}
 }
@@ -141,6 +195,11 @@ namespace CoreManagedWrapper
 			this.owner = owner;
 			Converters.IncrementWriteLockCount();
 		}
+
+		public virtual DotNetApiInterface.IDriveHandler GetObject()
+		{
+			throw new System.NotSupportedException("DriveHandlerWriteLock.GetObject: the native core gives no accessor for it");
+		}
 	}
 }
 
@@ -182,6 +241,11 @@ namespace CoreManagedWrapper
 			this.owner = owner;
 			Converters.IncrementReadLockCount();
 		}
+
+		public virtual DotNetApiInterface.IConstDriveHandler GetObject()
+		{
+			throw new System.NotSupportedException("DriveHandlerReadOnlyLock.GetObject: the native core gives no accessor for it");
+		}
 	}
 }
 
@@ -204,6 +268,23 @@ namespace CoreManagedWrapper
 				Module1.delete((void*)p, 0x1cu);
 			}
 			Converters.DecrementUnmanagedCount(this.objNum);
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
+	using System;
+	using System.Collections.Generic;
+	using System.Runtime.ExceptionServices;
+	using System.Runtime.InteropServices;
+	using std;
+	using Garrimex.Util;
+	partial class DrmConstSharedOwner
+	{
+		public virtual DotNetApiInterface.ILockedObject<DotNetApiInterface.IStateRecord<DotNetApiInterface.Enums.DrmState, DotNetApiInterface.ADrmData>> GetReadLock()
+		{
+			throw new System.NotSupportedException("DrmConstSharedOwner.GetReadLock: the native core gives no accessor for it");
 		}
 	}
 }
@@ -246,6 +327,11 @@ namespace CoreManagedWrapper
 			this.owner = owner;
 			Converters.IncrementReadLockCount();
 		}
+
+		public virtual DotNetApiInterface.IStateRecord<DotNetApiInterface.Enums.DrmState, DotNetApiInterface.ADrmData> GetObject()
+		{
+			throw new System.NotSupportedException("DrmReadLock.GetObject: the native core gives no accessor for it");
+		}
 	}
 }
 
@@ -261,6 +347,16 @@ namespace CoreManagedWrapper
 	{
 		public unsafe DrmStateRecord(NativeDrmStateRecordHandle* obj) : base(obj)
 		{
+		}
+
+		public virtual DotNetApiInterface.IConnection OnChanged(DotNetApiInterface.TEventDelegate<DotNetApiInterface.IStateRecord<DotNetApiInterface.Enums.DrmState, DotNetApiInterface.ADrmData>> deleg)
+		{
+			throw new System.NotSupportedException("DrmStateRecord.OnChanged: the native core gives no accessor for it");
+		}
+
+		public virtual DotNetApiInterface.IConnection OnProgressChanged(DotNetApiInterface.TEventDelegate<double> deleg)
+		{
+			throw new System.NotSupportedException("DrmStateRecord.OnProgressChanged: the native core gives no accessor for it");
 		}
 	}
 }

@@ -4,7 +4,7 @@ using Garrimex.Util;
 
 namespace CoreManagedWrapper
 {
-    public class InvitationLinkStateOwner : InvitationLinkWrapperBase, IConstSharedOwner<IStateRecord<LinkState, AInvitationLinkData>>
+    public partial class InvitationLinkStateOwner : InvitationLinkWrapperBase, IConstSharedOwner<IStateRecord<LinkState, AInvitationLinkData>>
     {
         unsafe public InvitationLinkStateOwner(NativeInvitationLink* p) : base(p) { }
     }

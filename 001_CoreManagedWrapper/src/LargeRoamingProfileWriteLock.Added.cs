@@ -1,3 +1,8 @@
+using System;
+using System.Runtime.ExceptionServices;
+using System.Security;
+using DotNetApiInterface;
+using Garrimex.Util;
 
 // Members that the classes of LargeRoamingProfileWriteLock.cs use and do not hold.
 namespace CoreManagedWrapper
@@ -8,6 +13,11 @@ namespace CoreManagedWrapper
 		{
 			this.owner = owner;
 			Converters.IncrementWriteLockCount();
+		}
+
+		public virtual DotNetApiInterface.IRoamingProfile GetObject()
+		{
+			throw new System.NotSupportedException("LargeRoamingProfileWriteLock.GetObject: the native core gives no accessor for it");
 		}
 	}
 }

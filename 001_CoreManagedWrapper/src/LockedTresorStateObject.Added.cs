@@ -1,6 +1,9 @@
 using DotNetApiInterface;
 using DotNetApiInterface.Enums;
 using Garrimex.Util;
+using System;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
 
 // Members that the classes of LockedTresorStateObject.cs use and do not hold.
 namespace CoreManagedWrapper
@@ -11,6 +14,11 @@ namespace CoreManagedWrapper
 		{
 			this.owner = owner;
 			Converters.IncrementReadLockCount();
+		}
+
+		public virtual IStateRecord<TresorState, ATresorData> GetObject()
+		{
+			throw new System.NotSupportedException("LockedTresorStateObject.GetObject: the native core gives no accessor for it");
 		}
 	}
 }

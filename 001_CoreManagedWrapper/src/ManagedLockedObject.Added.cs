@@ -31,5 +31,10 @@ namespace CoreManagedWrapper
 			this.owner = owner;
 			Converters.IncrementReadLockCount();
 		}
+
+		public virtual IConstSyncStateMap GetObject()
+		{
+			throw new System.NotSupportedException("LockedStateObject.GetObject: the native core gives no accessor for it");
+		}
 	}
 }

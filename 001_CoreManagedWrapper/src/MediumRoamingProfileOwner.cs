@@ -1,6 +1,6 @@
 namespace CoreManagedWrapper
 {
-    public unsafe class MediumRoamingProfileOwner : MediumRoamingProfileHandle, DotNetApiInterface.ISharedOwner<DotNetApiInterface.IConstRoamingProfile, DotNetApiInterface.IRoamingProfile>
+    public unsafe partial class MediumRoamingProfileOwner : MediumRoamingProfileHandle, DotNetApiInterface.ISharedOwner<DotNetApiInterface.IConstRoamingProfile, DotNetApiInterface.IRoamingProfile>
     {
         public MediumRoamingProfileOwner(Garrimex.Util.brk* p) : base(p)
         {

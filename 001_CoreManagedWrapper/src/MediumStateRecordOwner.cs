@@ -3,7 +3,7 @@ using DotNetApiInterface;
 
 namespace CoreManagedWrapper
 {
-    public unsafe class MediumStateRecordOwner : MediumNativeHandle, IConstSharedOwner<IStateRecord<DotNetApiInterface.Enums.UpdaterState, AUpdaterData>>
+    public unsafe partial class MediumStateRecordOwner : MediumNativeHandle, IConstSharedOwner<IStateRecord<DotNetApiInterface.Enums.UpdaterState, AUpdaterData>>
     {
         public MediumStateRecordOwner(bri* p) : base(p) { }
     }

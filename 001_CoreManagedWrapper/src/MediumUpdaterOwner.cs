@@ -3,7 +3,7 @@ using DotNetApiInterface;
 
 namespace CoreManagedWrapper
 {
-    public unsafe class MediumUpdaterOwner : MediumUpdaterHandle, ISharedOwner<IConstUpdater, IUpdater>
+    public unsafe partial class MediumUpdaterOwner : MediumUpdaterHandle, ISharedOwner<IConstUpdater, IUpdater>
     {
         public MediumUpdaterOwner(brj* p) : base(p) { }
     }

@@ -4,7 +4,7 @@ using Garrimex.Util;
 
 namespace CoreManagedWrapper
 {
-    public class MembershipStateOwner : MembershipWrapperBase, IConstSharedOwner<IStateRecord<TresorMembershipState, AMemberData>>
+    public partial class MembershipStateOwner : MembershipWrapperBase, IConstSharedOwner<IStateRecord<TresorMembershipState, AMemberData>>
     {
         unsafe public MembershipStateOwner(NativeMembershipState* p) : base(p) { }
     }

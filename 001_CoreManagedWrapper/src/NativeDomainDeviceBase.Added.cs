@@ -25,3 +25,14 @@ namespace CoreManagedWrapper
 		}
 	}
 }
+
+namespace CoreManagedWrapper
+{
+	partial class DomainDeviceOwner
+	{
+		public virtual DotNetApiInterface.ILockedObject<IStateRecord<DomainDeviceState, ADomainDeviceData>> GetReadLock()
+		{
+			throw new System.NotSupportedException("DomainDeviceOwner.GetReadLock: the native core gives no accessor for it");
+		}
+	}
+}

@@ -35,5 +35,10 @@ namespace CoreManagedWrapper
 			this.owner = owner;
 			Converters.IncrementReadLockCount();
 		}
+
+		public virtual IStateRecord<DomainDeviceState, ADomainDeviceData> GetObject()
+		{
+			throw new System.NotSupportedException("DomainDeviceStateLock.GetObject: the native core gives no accessor for it");
+		}
 	}
 }

@@ -35,5 +35,10 @@ namespace CoreManagedWrapper
 			this.owner = owner;
 			Converters.IncrementReadLockCount();
 		}
+
+		public virtual IStateRecord<DomainHandlerState, ADomainHandlerData> GetObject()
+		{
+			throw new System.NotSupportedException("DomainHandlerStateLock.GetObject: the native core gives no accessor for it");
+		}
 	}
 }

@@ -15,5 +15,15 @@ namespace CoreManagedWrapper
 		public unsafe DomainHandlerStateRecord(NativeDomainHandlerStateRecord* obj) : base(obj)
 		{
 		}
+
+		public virtual DotNetApiInterface.IConnection OnChanged(DotNetApiInterface.TEventDelegate<DotNetApiInterface.IStateRecord<DomainHandlerState, ADomainHandlerData>> deleg)
+		{
+			throw new System.NotSupportedException("DomainHandlerStateRecord.OnChanged: the native core gives no accessor for it");
+		}
+
+		public virtual DotNetApiInterface.IConnection OnProgressChanged(DotNetApiInterface.TEventDelegate<double> deleg)
+		{
+			throw new System.NotSupportedException("DomainHandlerStateRecord.OnProgressChanged: the native core gives no accessor for it");
+		}
 	}
 }

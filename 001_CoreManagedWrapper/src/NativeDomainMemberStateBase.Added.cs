@@ -35,5 +35,10 @@ namespace CoreManagedWrapper
 			this.owner = owner;
 			Converters.IncrementReadLockCount();
 		}
+
+		public virtual IStateRecord<DomainMemberState, ADomainMemberHandlerData> GetObject()
+		{
+			throw new System.NotSupportedException("DomainMemberStateLock.GetObject: the native core gives no accessor for it");
+		}
 	}
 }

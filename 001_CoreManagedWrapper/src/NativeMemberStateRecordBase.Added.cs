@@ -15,5 +15,15 @@ namespace CoreManagedWrapper
 		public unsafe DomainMemberStateRecord(NativeMemberStateRecord* obj) : base(obj)
 		{
 		}
+
+		public virtual DotNetApiInterface.IConnection OnChanged(DotNetApiInterface.TEventDelegate<DotNetApiInterface.IStateRecord<DomainMemberState, ADomainMemberHandlerData>> deleg)
+		{
+			throw new System.NotSupportedException("DomainMemberStateRecord.OnChanged: the native core gives no accessor for it");
+		}
+
+		public virtual DotNetApiInterface.IConnection OnProgressChanged(DotNetApiInterface.TEventDelegate<double> deleg)
+		{
+			throw new System.NotSupportedException("DomainMemberStateRecord.OnProgressChanged: the native core gives no accessor for it");
+		}
 	}
 }

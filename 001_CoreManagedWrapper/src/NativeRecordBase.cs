@@ -12,7 +12,7 @@ namespace CoreManagedWrapper {
         }
     }
 
-    internal unsafe class SessionStateRecord:
+    internal unsafe partial class SessionStateRecord:
         NativeRecordBase,
         IStateRecord<SessionState,ASessionSentinelData> {
         public SessionStateRecord(NativeStateRecordRef* obj)

@@ -24,5 +24,15 @@ namespace CoreManagedWrapper
 		public unsafe SearchResultSet(Garrimex.Util.SetWithEvent * obj) : base(obj)
 		{
 		}
+
+		public virtual DotNetApiInterface.IConnection BeforeElementDeleted(DotNetApiInterface.TEventDelegate<DotNetApiInterface.SearchResult> deleg)
+		{
+			throw new System.NotSupportedException("SearchResultSet.BeforeElementDeleted: the native core gives no accessor for it");
+		}
+
+		public virtual DotNetApiInterface.IConnection OnElementInserted(DotNetApiInterface.TEventDelegate<DotNetApiInterface.SearchResult> deleg)
+		{
+			throw new System.NotSupportedException("SearchResultSet.OnElementInserted: the native core gives no accessor for it");
+		}
 	}
 }

@@ -13,6 +13,8 @@ using NotificationSystems;
 using unbounded_allocator_interface;
 using std;
 using uint128_lib;
+using System;
+using System.Runtime.InteropServices;
 
 // Members that the classes of ReadLockedTresor.cs use and do not hold.
 namespace CoreManagedWrapper
@@ -23,6 +25,11 @@ namespace CoreManagedWrapper
 		{
 			this.owner = owner;
 			Converters.IncrementReadLockCount();
+		}
+
+		public virtual IConstTresor GetObject()
+		{
+			throw new System.NotSupportedException("ReadLockedTresor.GetObject: the native core gives no accessor for it");
 		}
 	}
 }

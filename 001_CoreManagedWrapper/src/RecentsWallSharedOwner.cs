@@ -5,7 +5,7 @@ namespace CoreManagedWrapper
     using System.Security;
     using System.Runtime.ExceptionServices;
     using System.Runtime.CompilerServices;
-    public unsafe class RecentsWallSharedOwner : RecentsWallHandleBase, DotNetApiInterface.ISharedOwner<DotNetApiInterface.IConstRecentsWall, DotNetApiInterface.IRecentsWall>
+    public unsafe partial class RecentsWallSharedOwner : RecentsWallHandleBase, DotNetApiInterface.ISharedOwner<DotNetApiInterface.IConstRecentsWall, DotNetApiInterface.IRecentsWall>
     {
         public unsafe RecentsWallSharedOwner(Garrimex.Util.aqr* p) : base(p)
         {

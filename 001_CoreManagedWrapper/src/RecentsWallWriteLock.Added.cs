@@ -1,4 +1,9 @@
 using DotNetApiInterface;
+using global::System;
+using System.Runtime.InteropServices;
+using System.Security;
+using System.Runtime.ExceptionServices;
+using System.Runtime.CompilerServices;
 
 // Members that the classes of RecentsWallWriteLock.cs use and do not hold.
 namespace CoreManagedWrapper
@@ -13,6 +18,11 @@ namespace CoreManagedWrapper
 		{
 			this.owner = owner;
 			Converters.IncrementWriteLockCount();
+		}
+
+		public virtual DotNetApiInterface.IRecentsWall GetObject()
+		{
+			throw new System.NotSupportedException("RecentsWallWriteLock.GetObject: the native core gives no accessor for it");
 		}
 	}
 }

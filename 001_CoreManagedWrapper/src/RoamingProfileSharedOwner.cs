@@ -9,7 +9,7 @@ namespace CoreManagedWrapper
 /// <summary>
 /// C++: Garrimex::WConstRoamingProfileHandler_OwnerWrapper
 /// </summary>
-public unsafe class RoamingProfileSharedOwner : RoamingProfileWrapper, IConstSharedOwner<IStateRecord<Enums.RoamingProfileState, ARoamingProfileData>>
+public unsafe partial class RoamingProfileSharedOwner : RoamingProfileWrapper, IConstSharedOwner<IStateRecord<Enums.RoamingProfileState, ARoamingProfileData>>
 {
   public	RoamingProfileSharedOwner (Garrimex.Util.NativeRoamingProfile* p) : base(p)
   {

@@ -2,7 +2,7 @@ using Garrimex.Util;
 using DotNetApiInterface;
 
 namespace CoreManagedWrapper {
-    internal unsafe class SessionSentinelBridge:
+    internal unsafe partial class SessionSentinelBridge:
         NativeHandleBase3, ITransactionBridge<IConstSessionSentinel,ISessionSentinel> {
         public SessionSentinelBridge(NativeHandleRef* p)
             :

@@ -3,7 +3,7 @@ using DotNetApiInterface;
 using DotNetApiInterface.Enums;
 
 namespace CoreManagedWrapper {
-    public unsafe class SessionSentinelOwner:
+    public unsafe partial class SessionSentinelOwner:
         SessionSentinelHandle,
         ISharedOwner<IConstSessionSentinel,ISessionSentinel> {
         public SessionSentinelOwner(NativeSessionSentinelRef* p)

@@ -1,6 +1,9 @@
 using Garrimex.Util;
 using DotNetApiInterface;
 using DotNetApiInterface.Enums;
+using System;
+using System.Runtime.InteropServices;
+using System.Runtime.ExceptionServices;
 
 // Members that the classes of SessionStateReadLock.cs use and do not hold.
 namespace CoreManagedWrapper
@@ -11,6 +14,11 @@ namespace CoreManagedWrapper
 		{
 			this.owner = owner;
 			Converters.IncrementReadLockCount();
+		}
+
+		public virtual IStateRecord<SessionState,ASessionSentinelData> GetObject()
+		{
+			throw new System.NotSupportedException("SessionStateReadLock.GetObject: the native core gives no accessor for it");
 		}
 	}
 }

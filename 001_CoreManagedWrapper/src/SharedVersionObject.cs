@@ -3,7 +3,7 @@ using DotNetApiInterface;
 
 namespace CoreManagedWrapper
 {
-	public class SharedVersionObject : NativeVersionObject, IConstSharedOwner<IConstSyncStateMap>
+	public partial class SharedVersionObject : NativeVersionObject, IConstSharedOwner<IConstSyncStateMap>
 	{
 		public unsafe SharedVersionObject(NativeVersionData* p) : base(p) {}
 	}

@@ -3,7 +3,7 @@ using Garrimex.Util;
 
 namespace CoreManagedWrapper
 {
-    unsafe class SmallTransactionBridge : SmallNativeHandle, ITransactionBridge<IConstRoamingProfile, IRoamingProfile>
+    unsafe partial class SmallTransactionBridge : SmallNativeHandle, ITransactionBridge<IConstRoamingProfile, IRoamingProfile>
     {
         public SmallTransactionBridge(Garrimex.Util.brh* p) : base(p) { }
     }

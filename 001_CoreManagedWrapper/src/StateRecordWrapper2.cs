@@ -6,7 +6,7 @@ using Garrimex.API.UpdaterStates;
 
 namespace CoreManagedWrapper
 {
-    unsafe class StateRecordWrapper2 : NativeReferenceHolder2, IStateRecord<UpdaterState, AUpdaterData>
+    unsafe partial class StateRecordWrapper2 : NativeReferenceHolder2, IStateRecord<UpdaterState, AUpdaterData>
     {
         public StateRecordWrapper2(brm* obj) : base(obj) { }
 

@@ -22,7 +22,7 @@ namespace CoreManagedWrapper
 	/// <summary>
 	/// C++ counterpart: SharedOwner&lt;const  ITresorHandler, ITresorHandler&gt;
 	/// </summary>
-    public class TresorHandleSharedOwner : NativeHandleBase2, ISharedOwner<IConstTresorHandler, ITresorHandler>
+    public partial class TresorHandleSharedOwner : NativeHandleBase2, ISharedOwner<IConstTresorHandler, ITresorHandler>
 	{
 		unsafe public TresorHandleSharedOwner(Garrimex.Util.HandlerSharedOwner * p) : base(p)
 		{

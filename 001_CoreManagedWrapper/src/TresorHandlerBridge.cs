@@ -5,7 +5,7 @@ namespace CoreManagedWrapper
     using System.Security;
     using System.Runtime.ExceptionServices;
     using System.Runtime.CompilerServices;
-    internal unsafe class TresorHandlerBridge : TresorHandlerBase, DotNetApiInterface.ITransactionBridge<DotNetApiInterface.IConstTresorHandler, DotNetApiInterface.ITresorHandler>
+    internal unsafe partial class TresorHandlerBridge : TresorHandlerBase, DotNetApiInterface.ITransactionBridge<DotNetApiInterface.IConstTresorHandler, DotNetApiInterface.ITresorHandler>
     {
         public unsafe TresorHandlerBridge(Garrimex.Util.ato* p) : base(p)
         {

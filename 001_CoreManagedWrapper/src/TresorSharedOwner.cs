@@ -22,7 +22,7 @@ namespace CoreManagedWrapper
 	/// <summary>
 	/// C++ counterpart: SharedOwner&lt;const  ITresor, ITresor&gt;
 	/// </summary>
-    public class TresorSharedOwner : NativeResourceBase, ISharedOwner<IConstTresor, ITresor>
+    public partial class TresorSharedOwner : NativeResourceBase, ISharedOwner<IConstTresor, ITresor>
 	{
 		unsafe public TresorSharedOwner(Garrimex.Util.SharedOwner * p) : base(p)
 		{

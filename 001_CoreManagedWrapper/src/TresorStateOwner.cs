@@ -4,7 +4,7 @@ using Garrimex.Util;
 
 namespace CoreManagedWrapper
 {
-    public class TresorStateOwner : NativeObjectBase4, IConstSharedOwner<IStateRecord<TresorState, ATresorData>>
+    public partial class TresorStateOwner : NativeObjectBase4, IConstSharedOwner<IStateRecord<TresorState, ATresorData>>
     {
         unsafe public TresorStateOwner(NativeTresor* p) : base(p) { }
     }

@@ -22,7 +22,7 @@ namespace CoreManagedWrapper
 	/// <summary>
 	/// C++ counterpart: TransactionBridge
 	/// </summary>
-    internal class TresorTransactionBridge : NativeTresorBase, ITransactionBridge<IConstTresor, ITresor>
+    internal partial class TresorTransactionBridge : NativeTresorBase, ITransactionBridge<IConstTresor, ITresor>
 	{
 		unsafe public TresorTransactionBridge(Garrimex.Util.TransactionBridge * p) : base(p)
 		{

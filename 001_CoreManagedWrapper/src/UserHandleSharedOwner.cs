@@ -8,7 +8,7 @@ namespace CoreManagedWrapper
 /// <summary>
 /// C++: Garrimex::WConstUserHandler_OwnerWrapper
 /// </summary>
-public unsafe class UserHandleSharedOwner : UserHandleWrapper, ISharedOwner<IConstUserHandler, IUserHandler>
+public unsafe partial class UserHandleSharedOwner : UserHandleWrapper, ISharedOwner<IConstUserHandler, IUserHandler>
 {
   public	UserHandleSharedOwner (Garrimex.Util.NativeUserHandle* p) : base(p)
   {

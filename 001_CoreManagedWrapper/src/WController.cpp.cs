@@ -3,7 +3,7 @@ using DotNetApiInterface.Enums;
 
 namespace CoreManagedWrapper
 {
-	internal class WController : WControllerBase, IController
+	internal partial class WController : WControllerBase, IController
 	{
 
 		protected readonly ManagedCallback.FileStateRecord fileStateRecordChanged;

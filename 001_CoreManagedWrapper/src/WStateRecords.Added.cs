@@ -8,6 +8,54 @@ using DotNetApiInterface.Enums;
 // Members that the classes of WStateRecords.cs use and do not hold.
 namespace CoreManagedWrapper
 {
+	partial class RoamingProfileStateRecord
+	{
+		public virtual DotNetApiInterface.IConnection OnChanged(DotNetApiInterface.TEventDelegate<DotNetApiInterface.IStateRecord<RoamingProfileState, ARoamingProfileData>> deleg)
+		{
+			throw new System.NotSupportedException("RoamingProfileStateRecord.OnChanged: the native core gives no accessor for it");
+		}
+
+		public virtual DotNetApiInterface.IConnection OnProgressChanged(DotNetApiInterface.TEventDelegate<double> deleg)
+		{
+			throw new System.NotSupportedException("RoamingProfileStateRecord.OnProgressChanged: the native core gives no accessor for it");
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
+	partial class UserHandlerStateRecord
+	{
+		public virtual DotNetApiInterface.IConnection OnChanged(DotNetApiInterface.TEventDelegate<DotNetApiInterface.IStateRecord<UserHandlerState, AUserHandlerData>> deleg)
+		{
+			throw new System.NotSupportedException("UserHandlerStateRecord.OnChanged: the native core gives no accessor for it");
+		}
+
+		public virtual DotNetApiInterface.IConnection OnProgressChanged(DotNetApiInterface.TEventDelegate<double> deleg)
+		{
+			throw new System.NotSupportedException("UserHandlerStateRecord.OnProgressChanged: the native core gives no accessor for it");
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
+	partial class ContactStateRecord
+	{
+		public virtual DotNetApiInterface.IConnection OnChanged(DotNetApiInterface.TEventDelegate<DotNetApiInterface.IStateRecord<ContactState, AUserInfo>> deleg)
+		{
+			throw new System.NotSupportedException("ContactStateRecord.OnChanged: the native core gives no accessor for it");
+		}
+
+		public virtual DotNetApiInterface.IConnection OnProgressChanged(DotNetApiInterface.TEventDelegate<double> deleg)
+		{
+			throw new System.NotSupportedException("ContactStateRecord.OnProgressChanged: the native core gives no accessor for it");
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
 	partial class ContactStateRecordMap
 	{
 		public unsafe ContactStateRecordMap(RoamingProfileNativeRecord* obj) : base(obj)
@@ -29,6 +77,17 @@ namespace CoreManagedWrapper
 				NativeMethods.Delete(p, 28u);
 			}
 			Converters.DecrementUnmanagedCount(this.objNum);
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
+	partial class UserHandlerSharedOwner
+	{
+		public virtual DotNetApiInterface.ILockedObject<IStateRecord<UserHandlerState, AUserHandlerData>> GetReadLock()
+		{
+			throw new System.NotSupportedException("UserHandlerSharedOwner.GetReadLock: the native core gives no accessor for it");
 		}
 	}
 }
@@ -59,6 +118,11 @@ namespace CoreManagedWrapper
 			this.owner = owner;
 			Converters.IncrementReadLockCount();
 		}
+
+		public virtual IStateRecord<UserHandlerState, AUserHandlerData> GetObject()
+		{
+			throw new System.NotSupportedException("UserHandlerLockedObject.GetObject: the native core gives no accessor for it");
+		}
 	}
 }
 
@@ -75,6 +139,17 @@ namespace CoreManagedWrapper
 				NativeMethods.Delete(p, 28u);
 			}
 			Converters.DecrementUnmanagedCount(this.objNum);
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
+	partial class ContactSharedOwner
+	{
+		public virtual DotNetApiInterface.ILockedObject<IStateRecord<ContactState, AUserInfo>> GetReadLock()
+		{
+			throw new System.NotSupportedException("ContactSharedOwner.GetReadLock: the native core gives no accessor for it");
 		}
 	}
 }
@@ -105,6 +180,11 @@ namespace CoreManagedWrapper
 			this.owner = owner;
 			Converters.IncrementReadLockCount();
 		}
+
+		public virtual IStateRecord<ContactState, AUserInfo> GetObject()
+		{
+			throw new System.NotSupportedException("ContactLockedObject.GetObject: the native core gives no accessor for it");
+		}
 	}
 }
 
@@ -121,6 +201,17 @@ namespace CoreManagedWrapper
 				NativeMethods.Delete(p, 28u);
 			}
 			Converters.DecrementUnmanagedCount(this.objNum);
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
+	partial class ActivityWallSharedOwner2
+	{
+		public virtual DotNetApiInterface.ILockedObject<IStateRecord<ActivityWallState, AActivityWallData>> GetReadLock()
+		{
+			throw new System.NotSupportedException("ActivityWallSharedOwner2.GetReadLock: the native core gives no accessor for it");
 		}
 	}
 }

@@ -17,7 +17,7 @@ namespace CoreManagedWrapper
 	 */
 
 #region RoamingProfileState
-	class RoamingProfileStateRecord: RoamingStateRecordHolder, IStateRecord<RoamingProfileState, ARoamingProfileData>
+	partial class RoamingProfileStateRecord: RoamingStateRecordHolder, IStateRecord<RoamingProfileState, ARoamingProfileData>
 	{
 		public unsafe RoamingProfileStateRecord(RoamingProfileNativeRecord* obj) : base(obj)
 		{ }
@@ -140,7 +140,7 @@ namespace CoreManagedWrapper
 		}
 	}
 
-	class UserHandlerStateRecord: UserHandlerNativeHolder, IStateRecord<UserHandlerState, AUserHandlerData>
+	partial class UserHandlerStateRecord: UserHandlerNativeHolder, IStateRecord<UserHandlerState, AUserHandlerData>
 	{
 		public unsafe UserHandlerStateRecord(UserHandlerNativeRecord* obj) : base(obj)
 		{ }
@@ -263,7 +263,7 @@ namespace CoreManagedWrapper
 		}
 	}
 
-	class ContactStateRecord: ContactNativeHolder, IStateRecord<ContactState, AUserInfo>
+	partial class ContactStateRecord: ContactNativeHolder, IStateRecord<ContactState, AUserInfo>
 	{
 		public unsafe ContactStateRecord(ContactNativeRecord* obj) : base(obj)
 		{ }

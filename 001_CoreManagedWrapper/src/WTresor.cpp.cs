@@ -3,7 +3,7 @@ using DotNetApiInterface.Enums;
 
 namespace CoreManagedWrapper
 {
-	internal class WTresor : WTresorBase, ITresor
+	internal partial class WTresor : WTresorBase, ITresor
 	{
 
 		private readonly ManagedCallback.TresorState stateRecordChanged;

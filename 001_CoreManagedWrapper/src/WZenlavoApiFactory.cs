@@ -6,6 +6,8 @@ using System.Security.Permissions;
 using Garrimex.Util;
 
 using DotNetApiInterface;
+using ProxySettings = DotNetApiInterface.ProxySettings;
+using BandwidthSettings = DotNetApiInterface.BandwidthSettings;
 
 namespace CoreManagedWrapper
 {

@@ -13,6 +13,8 @@ using NotificationSystems;
 using unbounded_allocator_interface;
 using std;
 using uint128_lib;
+using System;
+using System.Runtime.InteropServices;
 
 // Members that the classes of WriteLockedTresor.cs use and do not hold.
 namespace CoreManagedWrapper
@@ -23,6 +25,11 @@ namespace CoreManagedWrapper
 		{
 			this.owner = owner;
 			Converters.IncrementWriteLockCount();
+		}
+
+		public virtual ITresor GetObject()
+		{
+			throw new System.NotSupportedException("WriteLockedTresor.GetObject: the native core gives no accessor for it");
 		}
 	}
 }

@@ -1,3 +1,4 @@
+using Enums = DotNetApiInterface.Enums;
 using DotNetApiInterface;
 using System;
 using System.Collections.Generic;
@@ -24,6 +25,17 @@ namespace CoreManagedWrapper
 
 namespace CoreManagedWrapper
 {
+	partial class PolicySentinelBridge
+	{
+		public virtual DotNetApiInterface.ISharedOwner<IConstPolicySentinel, IPolicySentinel> GetOwnedData()
+		{
+			throw new System.NotSupportedException("PolicySentinelBridge.GetOwnedData: the native core gives no accessor for it");
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
 	partial class NativeHandleBase
 	{
 		public virtual unsafe void forceDispose()
@@ -41,6 +53,17 @@ namespace CoreManagedWrapper
 
 namespace CoreManagedWrapper
 {
+	partial class ConstSharedOwnerWrapper
+	{
+		public virtual DotNetApiInterface.ILockedObject<IStateRecord<Enums.PolicyState, APolicySentinelData>> GetReadLock()
+		{
+			throw new System.NotSupportedException("ConstSharedOwnerWrapper.GetReadLock: the native core gives no accessor for it");
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
 	partial class NativeSharedHandle
 	{
 		public virtual unsafe void forceDispose()
@@ -52,6 +75,22 @@ namespace CoreManagedWrapper
 				Module1.delete(p, 28u);
 			}
 			Converters.DecrementUnmanagedCount(this.objNum);
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
+	partial class SharedOwnerWrapper
+	{
+		public virtual DotNetApiInterface.ILockedObject<IConstPolicySentinel> GetReadLock()
+		{
+			throw new System.NotSupportedException("SharedOwnerWrapper.GetReadLock: the native core gives no accessor for it");
+		}
+
+		public virtual DotNetApiInterface.ILockedObject<IPolicySentinel> GetWriteLock()
+		{
+			throw new System.NotSupportedException("SharedOwnerWrapper.GetWriteLock: the native core gives no accessor for it");
 		}
 	}
 }
@@ -82,6 +121,11 @@ namespace CoreManagedWrapper
 			this.owner = owner;
 			Converters.IncrementReadLockCount();
 		}
+
+		public virtual IStateRecord<Enums.PolicyState, APolicySentinelData> GetObject()
+		{
+			throw new System.NotSupportedException("LockedStateRecordWrapper.GetObject: the native core gives no accessor for it");
+		}
 	}
 }
 
@@ -91,6 +135,16 @@ namespace CoreManagedWrapper
 	{
 		public unsafe StateRecordWrapper(Garrimex.Util.ant* obj) : base(obj)
 		{
+		}
+
+		public virtual DotNetApiInterface.IConnection OnChanged(DotNetApiInterface.TEventDelegate<DotNetApiInterface.IStateRecord<Enums.PolicyState, APolicySentinelData>> deleg)
+		{
+			throw new System.NotSupportedException("StateRecordWrapper.OnChanged: the native core gives no accessor for it");
+		}
+
+		public virtual DotNetApiInterface.IConnection OnProgressChanged(DotNetApiInterface.TEventDelegate<double> deleg)
+		{
+			throw new System.NotSupportedException("StateRecordWrapper.OnProgressChanged: the native core gives no accessor for it");
 		}
 	}
 }
@@ -121,6 +175,11 @@ namespace CoreManagedWrapper
 			this.owner = owner;
 			Converters.IncrementWriteLockCount();
 		}
+
+		public virtual IPolicySentinel GetObject()
+		{
+			throw new System.NotSupportedException("LockedPolicySentinelWrapper.GetObject: the native core gives no accessor for it");
+		}
 	}
 }
 
@@ -150,6 +209,11 @@ namespace CoreManagedWrapper
 			this.owner = owner;
 			Converters.IncrementReadLockCount();
 		}
+
+		public virtual IConstPolicySentinel GetObject()
+		{
+			throw new System.NotSupportedException("LockedConstPolicySentinelWrapper.GetObject: the native core gives no accessor for it");
+		}
 	}
 }
 
@@ -166,6 +230,17 @@ namespace CoreManagedWrapper
 				Module1.delete(p, 8u);
 			}
 			Converters.DecrementUnmanagedCount(this.objNum);
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
+	partial class RecentsWallTransactionBridge
+	{
+		public virtual DotNetApiInterface.ISharedOwner<IConstRecentsWall, IRecentsWall> GetOwnedData()
+		{
+			throw new System.NotSupportedException("RecentsWallTransactionBridge.GetOwnedData: the native core gives no accessor for it");
 		}
 	}
 }
@@ -189,10 +264,31 @@ namespace CoreManagedWrapper
 
 namespace CoreManagedWrapper
 {
+	partial class ActivityWallTransactionBridge
+	{
+		public virtual DotNetApiInterface.ISharedOwner<IConstActivityWall, IActivityWall> GetOwnedData()
+		{
+			throw new System.NotSupportedException("ActivityWallTransactionBridge.GetOwnedData: the native core gives no accessor for it");
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
 	partial class ActivityGroupSet
 	{
 		public unsafe ActivityGroupSet(Garrimex.Util.aqo* obj) : base(obj)
 		{
+		}
+
+		public virtual DotNetApiInterface.IConnection BeforeElementDeleted(DotNetApiInterface.TEventDelegate<AActivityGroup> deleg)
+		{
+			throw new System.NotSupportedException("ActivityGroupSet.BeforeElementDeleted: the native core gives no accessor for it");
+		}
+
+		public virtual DotNetApiInterface.IConnection OnElementInserted(DotNetApiInterface.TEventDelegate<AActivityGroup> deleg)
+		{
+			throw new System.NotSupportedException("ActivityGroupSet.OnElementInserted: the native core gives no accessor for it");
 		}
 	}
 }

@@ -105,7 +105,7 @@ namespace CoreManagedWrapper
             objNum = Converters.IncrementUnmanagedCount(this, Converters.npk());
         }
     }
-    internal class PolicySentinelBridge : NativeObjectBase2, ITransactionBridge<IConstPolicySentinel, IPolicySentinel>
+    internal partial class PolicySentinelBridge : NativeObjectBase2, ITransactionBridge<IConstPolicySentinel, IPolicySentinel>
     {
         public unsafe PolicySentinelBridge(Garrimex.Util.anp* p)
             : base(p)
@@ -204,7 +204,7 @@ namespace CoreManagedWrapper
             objNum = Converters.IncrementUnmanagedCount(this, Converters.npl());
         }
     }
-    public class ConstSharedOwnerWrapper : NativeHandleBase, IConstSharedOwner<IStateRecord<Enums.PolicyState, APolicySentinelData>>
+    public partial class ConstSharedOwnerWrapper : NativeHandleBase, IConstSharedOwner<IStateRecord<Enums.PolicyState, APolicySentinelData>>
     {
         public unsafe ConstSharedOwnerWrapper(Garrimex.Util.anq* p)
             : base(p)
@@ -303,7 +303,7 @@ namespace CoreManagedWrapper
             objNum = Converters.IncrementUnmanagedCount(this, Converters.npn());
         }
     }
-    public class SharedOwnerWrapper : NativeSharedHandle, ISharedOwner<IConstPolicySentinel, IPolicySentinel>
+    public partial class SharedOwnerWrapper : NativeSharedHandle, ISharedOwner<IConstPolicySentinel, IPolicySentinel>
     {
         public unsafe SharedOwnerWrapper(Garrimex.Util.anr* p)
             : base(p)
@@ -850,7 +850,7 @@ namespace CoreManagedWrapper
             objNum = Converters.IncrementUnmanagedCount(this, Converters.npr());
         }
     }
-    internal class RecentsWallTransactionBridge : NativeAccessHandle, ITransactionBridge<IConstRecentsWall, IRecentsWall>
+    internal partial class RecentsWallTransactionBridge : NativeAccessHandle, ITransactionBridge<IConstRecentsWall, IRecentsWall>
     {
         public unsafe RecentsWallTransactionBridge(Garrimex.Util.aqm* p)
             : base(p)
@@ -995,7 +995,7 @@ namespace CoreManagedWrapper
             objNum = Converters.IncrementUnmanagedCount(this, Converters.npq());
         }
     }
-    internal class ActivityWallTransactionBridge : NativeActivityHandle, ITransactionBridge<IConstActivityWall, IActivityWall>
+    internal partial class ActivityWallTransactionBridge : NativeActivityHandle, ITransactionBridge<IConstActivityWall, IActivityWall>
     {
         public unsafe ActivityWallTransactionBridge(Garrimex.Util.aqn* p)
             : base(p)

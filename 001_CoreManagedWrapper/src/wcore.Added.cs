@@ -15,5 +15,15 @@ namespace CoreManagedWrapper
 		public unsafe MemberStateRecord(Garrimex.Util.NativeMembershipEvent* obj) : base(obj)
 		{
 		}
+
+		public virtual DotNetApiInterface.IConnection OnChanged(DotNetApiInterface.TEventDelegate<DotNetApiInterface.IStateRecord<DotNetApiInterface.Enums.TresorMembershipState, DotNetApiInterface.AMemberData>> deleg)
+		{
+			throw new System.NotSupportedException("MemberStateRecord.OnChanged: the native core gives no accessor for it");
+		}
+
+		public virtual DotNetApiInterface.IConnection OnProgressChanged(DotNetApiInterface.TEventDelegate<double> deleg)
+		{
+			throw new System.NotSupportedException("MemberStateRecord.OnProgressChanged: the native core gives no accessor for it");
+		}
 	}
 }

@@ -15,5 +15,15 @@ namespace CoreManagedWrapper
 		public unsafe InvitationLinkStateRecord(Garrimex.Util.NativeInvitationLinkEvent* obj) : base(obj)
 		{
 		}
+
+		public virtual DotNetApiInterface.IConnection OnChanged(DotNetApiInterface.TEventDelegate<DotNetApiInterface.IStateRecord<DotNetApiInterface.Enums.LinkState, DotNetApiInterface.AInvitationLinkData>> deleg)
+		{
+			throw new System.NotSupportedException("InvitationLinkStateRecord.OnChanged: the native core gives no accessor for it");
+		}
+
+		public virtual DotNetApiInterface.IConnection OnProgressChanged(DotNetApiInterface.TEventDelegate<double> deleg)
+		{
+			throw new System.NotSupportedException("InvitationLinkStateRecord.OnProgressChanged: the native core gives no accessor for it");
+		}
 	}
 }

@@ -15,5 +15,15 @@ namespace CoreManagedWrapper
 		public unsafe EncryptedLinkStateRecord(Garrimex.Util.NativeEncryptedLinkEvent* obj) : base(obj)
 		{
 		}
+
+		public virtual DotNetApiInterface.IConnection OnChanged(DotNetApiInterface.TEventDelegate<DotNetApiInterface.IStateRecord<DotNetApiInterface.Enums.LinkState, DotNetApiInterface.AEncryptedLinkData>> deleg)
+		{
+			throw new System.NotSupportedException("EncryptedLinkStateRecord.OnChanged: the native core gives no accessor for it");
+		}
+
+		public virtual DotNetApiInterface.IConnection OnProgressChanged(DotNetApiInterface.TEventDelegate<double> deleg)
+		{
+			throw new System.NotSupportedException("EncryptedLinkStateRecord.OnProgressChanged: the native core gives no accessor for it");
+		}
 	}
 }
