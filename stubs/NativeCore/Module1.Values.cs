@@ -11,12 +11,14 @@ internal partial class Module1
 {
 	internal static unsafe void* @new(uint size) => Native.New(size);
 	internal static unsafe void delete(void* p) => Native.Delete(p);
+	// placement delete: the memory stays with its owner
+	internal static unsafe void delete(void* p, void* place) { }
 	internal static unsafe void memmove(void* destination, void* source, uint size) => Native.Copy(destination, source, (int)size);
 	internal static void _invalid_parameter_noinfo_noreturn() => throw new ArgumentException("invalid parameter");
 	internal static void kmx() => throw new OutOfMemoryException("array too long");
 
 	// std::string: _Tidy_deallocate (b true) or _Tidy_init after a move
-	internal static unsafe void hcd(std.fp* a, bool b, int c) { if (b) Native.FreeString(a); else Native.Clear(a, 24); a->_Myres = 15; }
+	internal static unsafe void hcd(std.fp* a, bool b, uint c) { if (b) Native.FreeString(a); else Native.Clear(a, 24); a->_Myres = 15; }
 	// std::list: a new head node linked to itself
 	internal static unsafe void* hdt(std.ii* a, void* b, void* c) { var head = (void**)Native.New(12); head[0] = head; head[1] = head; return head; }
 
@@ -43,8 +45,9 @@ internal partial class Module1
 	internal static unsafe Garrimex.Util.GarrimexError* osx(Garrimex.Util.ResultBase* a) => &a->error;
 
 	internal static unsafe void kzl(Garrimex.Util.RunTimeID* a, Garrimex.Util.RunTimeID* b) => Native.Copy(a, b, sizeof(Garrimex.Util.RunTimeID));
-	internal static unsafe uint kzn(Garrimex.Util.RunTimeID* a) => *(uint*)a;
-	internal static unsafe bool kzo(Garrimex.Util.RunTimeID* a) => *(uint*)a == 0;
+	internal static unsafe void kzl(Garrimex.Util.RunTimeID* a, ulong id) => *(ulong*)a = id;
+	internal static unsafe ulong kzn(Garrimex.Util.RunTimeID* a) => *(ulong*)a;
+	internal static unsafe bool kzo(Garrimex.Util.RunTimeID* a) => *(ulong*)a == 0;
 
 	internal static unsafe Garrimex.Util.ej* kfb(void* a) => (Garrimex.Util.ej*)a;
 	internal static unsafe Garrimex.Util.ek* kfa(void* a) => (Garrimex.Util.ek*)a;
