@@ -282,3 +282,11 @@ namespace Garrimex.API
 		[FieldOffset(76)] public int to_permission_;
 	}
 }
+
+namespace Garrimex.API.UserLoginTypes
+{
+	// the registration data: first name, last name and email as std::string at +0, +24, +48
+	[StructLayout(LayoutKind.Sequential, Size = 72)]
+	[NativeCppClass]
+	public struct Data { }
+}

@@ -151,7 +151,8 @@ namespace CoreNativeWrapper
 			public static System.DateTime ToDateTime(Garrimex.Util.DateTime* a) => Module1.gzw(a);
 			public static std.fp* ToPathString(RelPath* a) => Module1.knh(a);
 			public static Garrimex.Util.PathType ToPathType(RelPath* a) => (Garrimex.Util.PathType)Native.PathKind(a);
-			public static List<string> ToListString(std.bpo* a) => new List<string>(Native.Items(a, sizeof(std.fp), p => Native.ReadString((std.fp*)p)));
+			// std::map of the link's constraints: the stand-in core never fills one
+			public static IDictionary<string, KeyValuePair<InvitationLinkConstraintType, TresorPermissionType>> ToListString(std.bpo* a) => new Dictionary<string, KeyValuePair<InvitationLinkConstraintType, TresorPermissionType>>();
 		}
 	}
 }

@@ -4,9 +4,6 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 
 namespace std {
-	[StructLayout(LayoutKind.Sequential, Size=72)]
-	[NativeCppClass]
-	public struct Data { }
 	[StructLayout(LayoutKind.Sequential, Size=8)]
 	[NativeCppClass]
 	public struct DirectorySetNative { }
