@@ -111,7 +111,7 @@ namespace CoreManagedWrapper
             objNum = IncrementUnmanagedCount(this, nnb());
         }
     }
-    internal unsafe class WConnection : NativeConnection, IConnection
+    internal unsafe partial class WConnection : NativeConnection, IConnection
     {
         public unsafe WConnection(Garrimex.Util.Connection* connection) : base(connection)
         {

@@ -21,6 +21,27 @@ namespace CoreManagedWrapper
 
 namespace CoreManagedWrapper
 {
+	partial class WDiskSentinel
+	{
+		global::DotNetApiInterface.IGarrimexError global::DotNetApiInterface.IDiskSentinel.IsAssocDirDeleted(out bool result)
+		{
+			throw new System.NotSupportedException("WDiskSentinel.IsAssocDirDeleted: the native core gives no function for it");
+		}
+
+		global::DotNetApiInterface.IGarrimexError global::DotNetApiInterface.IDiskSentinel.IsDiskNearlyFull(out bool result)
+		{
+			throw new System.NotSupportedException("WDiskSentinel.IsDiskNearlyFull: the native core gives no function for it");
+		}
+
+		global::DotNetApiInterface.IConstSharedOwner<global::DotNetApiInterface.IStateRecord<global::DotNetApiInterface.Enums.DiskState, global::DotNetApiInterface.ADiskSentinelData>> global::DotNetApiInterface.IStateRecordedObject<global::DotNetApiInterface.Enums.DiskState, global::DotNetApiInterface.ADiskSentinelData>.GetStateRecord()
+		{
+			throw new System.NotSupportedException("WDiskSentinel.GetStateRecord: the native core gives no function for it");
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
 	partial class NativeRecordBase2
 	{
 		public virtual unsafe void forceDispose()

@@ -112,7 +112,7 @@ namespace CoreManagedWrapper
             GC.SuppressFinalize(this);
         }
     }
-    class WDiskSentinel: NativeObjectBase5, DotNetApiInterface.IDiskSentinel
+    partial class WDiskSentinel: NativeObjectBase5, DotNetApiInterface.IDiskSentinel
     {
         public unsafe WDiskSentinel(Garrimex.Util.btz* p) : base(p)
         {

@@ -51,6 +51,73 @@ namespace CoreManagedWrapper
 namespace CoreManagedWrapper
 {
 	using System;
+	partial class WLogSystem
+	{
+		global::DotNetApiInterface.ALogSystemConfig global::DotNetApiInterface.ILogSystem.GetConfig()
+		{
+			throw new System.NotSupportedException("WLogSystem.GetConfig: the native core gives no function for it");
+		}
+
+		global::DotNetApiInterface.ALogSystemSettings global::DotNetApiInterface.ILogSystem.GetSettings()
+		{
+			throw new System.NotSupportedException("WLogSystem.GetSettings: the native core gives no function for it");
+		}
+
+		void global::DotNetApiInterface.ILogSystem.Log(global::DotNetApiInterface.Enums.LogSeverity severity, global::DotNetApiInterface.IGarrimexError error)
+		{
+			throw new System.NotSupportedException("WLogSystem.Log: the native core gives no function for it");
+		}
+
+		global::DotNetApiInterface.IGarrimexError global::DotNetApiInterface.ILogSystem.LogEvent(string eventName, global::System.Collections.Generic.IDictionary<string, string> properties)
+		{
+			throw new System.NotSupportedException("WLogSystem.LogEvent: the native core gives no function for it");
+		}
+
+		global::DotNetApiInterface.IGarrimexError global::DotNetApiInterface.ILogSystem.LogMetric(string eventName, double value, global::System.Collections.Generic.IDictionary<string, string> properties)
+		{
+			throw new System.NotSupportedException("WLogSystem.LogMetric: the native core gives no function for it");
+		}
+
+		global::DotNetApiInterface.IGarrimexError global::DotNetApiInterface.ILogSystem.LogMetric(string eventName, global::System.UInt32 count, double avg, double min, double max, global::System.Collections.Generic.IDictionary<string, string> properties)
+		{
+			throw new System.NotSupportedException("WLogSystem.LogMetric: the native core gives no function for it");
+		}
+
+		global::DotNetApiInterface.IGarrimexError global::DotNetApiInterface.ILogSystem.LogPageView(string pageName, global::System.TimeSpan duration, global::System.Collections.Generic.IDictionary<string, string> properties)
+		{
+			throw new System.NotSupportedException("WLogSystem.LogPageView: the native core gives no function for it");
+		}
+
+		global::DotNetApiInterface.IGarrimexError global::DotNetApiInterface.ILogSystem.SendLogs(global::DotNetApiInterface.IProgressProvider icp)
+		{
+			throw new System.NotSupportedException("WLogSystem.SendLogs: the native core gives no function for it");
+		}
+
+		void global::DotNetApiInterface.ILogSystem.SetDeviceModelInfo(string deviceModel, global::System.Collections.Generic.KeyValuePair<global::System.UInt32, global::System.UInt32> deviceScreenResolution)
+		{
+			throw new System.NotSupportedException("WLogSystem.SetDeviceModelInfo: the native core gives no function for it");
+		}
+
+		void global::DotNetApiInterface.ILogSystem.SetDeviceNetworkInfo(string deviceNetwork)
+		{
+			throw new System.NotSupportedException("WLogSystem.SetDeviceNetworkInfo: the native core gives no function for it");
+		}
+
+		void global::DotNetApiInterface.ILogSystem.SetDeviceOsInfo(string deviceOsVersion, string deviceLanguage, string deviceLocale)
+		{
+			throw new System.NotSupportedException("WLogSystem.SetDeviceOsInfo: the native core gives no function for it");
+		}
+
+		void global::DotNetApiInterface.ILogSystem.SetSettings(global::DotNetApiInterface.ALogSystemSettings settings)
+		{
+			throw new System.NotSupportedException("WLogSystem.SetSettings: the native core gives no function for it");
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
+	using System;
 	partial class VersionSentinelBase
 	{
 		public virtual unsafe void forceDispose()

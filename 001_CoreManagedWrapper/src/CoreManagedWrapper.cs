@@ -254,7 +254,7 @@ namespace CoreManagedWrapper
         }
     }
 
-    internal class WLogSystem : LogSystemBase, DotNetApiInterface.ILogSystem
+    internal partial class WLogSystem : LogSystemBase, DotNetApiInterface.ILogSystem
     {
         public unsafe WLogSystem(Garrimex.Util.ajl* p) : base(p)
         {

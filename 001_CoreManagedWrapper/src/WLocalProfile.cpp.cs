@@ -3,7 +3,7 @@ using DotNetApiInterface.Enums;
 
 namespace CoreManagedWrapper
 {
-	internal class WLocalProfile : WLocalProfileBase, ILocalProfile
+	internal partial class WLocalProfile : WLocalProfileBase, ILocalProfile
 	{
 		private readonly ManagedCallback.LocalState recordcallback;
 

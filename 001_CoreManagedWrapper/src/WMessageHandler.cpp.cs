@@ -3,7 +3,7 @@ using DotNetApiInterface.Enums;
 
 namespace CoreManagedWrapper
 {
-	internal class WMessageHandler : WMessageHandlerBase, IMessageHandler
+	internal partial class WMessageHandler : WMessageHandlerBase, IMessageHandler
 	{
 		private readonly ManagedCallback.MessageHandlingState recordcallback;
 

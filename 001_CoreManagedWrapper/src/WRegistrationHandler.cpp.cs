@@ -3,7 +3,7 @@ using DotNetApiInterface.Enums;
 
 namespace CoreManagedWrapper
 {
-	internal class WRegistrationHandler : WRegistrationHandlerBase, IRegistrationHandler
+	internal partial class WRegistrationHandler : WRegistrationHandlerBase, IRegistrationHandler
 	{
 		private readonly ManagedCallback.UserLoginState recordcallback;
 

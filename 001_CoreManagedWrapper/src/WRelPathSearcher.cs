@@ -22,7 +22,7 @@ namespace CoreManagedWrapper
 	/// <summary>
 	/// C++ counterpart: RelPathSearcher
 	/// </summary>
-    internal class WRelPathSearcher : NativeRelPathBase, IRelPathSearcher
+    internal partial class WRelPathSearcher : NativeRelPathBase, IRelPathSearcher
 	{
 		unsafe public WRelPathSearcher(Garrimex.Util.RelPathSearcher * p) : base(p)
 		{

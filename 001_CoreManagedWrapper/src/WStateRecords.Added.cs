@@ -61,6 +61,16 @@ namespace CoreManagedWrapper
 		public unsafe ContactStateRecordMap(RoamingProfileNativeRecord* obj) : base(obj)
 		{
 		}
+
+		uint global::DotNetApiInterface.IConstStateRecordMapWithEvent<global::DotNetApiInterface.IRuntimeId, global::DotNetApiInterface.IStateRecord<global::DotNetApiInterface.Enums.ContactState, global::DotNetApiInterface.AUserInfo>>.Count
+		{
+			get { throw new System.NotSupportedException("ContactStateRecordMap.Count: the native core gives no function for it"); }
+		}
+
+		global::System.Collections.Generic.IDictionary<global::DotNetApiInterface.IRuntimeId, global::DotNetApiInterface.IConstSharedOwner<global::DotNetApiInterface.IStateRecord<global::DotNetApiInterface.Enums.ContactState, global::DotNetApiInterface.AUserInfo>>> global::DotNetApiInterface.IConstStateRecordMapWithEvent<global::DotNetApiInterface.IRuntimeId, global::DotNetApiInterface.IStateRecord<global::DotNetApiInterface.Enums.ContactState, global::DotNetApiInterface.AUserInfo>>.Items
+		{
+			get { throw new System.NotSupportedException("ContactStateRecordMap.Items: the native core gives no function for it"); }
+		}
 	}
 }
 
