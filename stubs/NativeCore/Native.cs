@@ -36,8 +36,10 @@ namespace NativeCore
 				((byte*)p)[i] = 0;
 		}
 
+		// a handle's stored pointer is always copied whole
 		public static void* Copy(void* destination, void* source, int size)
 		{
+			size = Math.Max(size, IntPtr.Size);
 			if (destination != null && source != null && destination != source)
 				Buffer.MemoryCopy(source, destination, size, size);
 			return destination;
@@ -191,6 +193,31 @@ namespace NativeCore
 		public static T* Object<T>() where T : unmanaged => (T*)Native.New((uint)sizeof(T));
 
 		public static void* Object(uint size) => Native.New(size);
+
+		// a smart handle (shared owner, lock, bridge) on a live, empty core object
+		public static T* Handle<T>() where T : unmanaged
+		{
+			T* handle = Object<T>();
+			*(void**)handle = Native.New(CoreObjectSize);
+			return handle;
+		}
+
+		// x86 size of a core object: a state record keeps its data at +128
+		public const uint CoreObjectSize = 512;
+
+		// the core's own error for whatever needs the cloud: GarrimexErrorCode.NetworkConnectionError
+		public const int ConnectionError = 61;
+		public const string ConnectionErrorText = "The Zenlavo cloud can't be reached.";
+
+		public static Garrimex.Util.ResultBase* Error(Garrimex.Util.ResultBase* result)
+		{
+			result->hasError = 1;
+			result->error.code = ConnectionError;
+			Native.WriteString(&result->error.message, ConnectionErrorText);
+			return result;
+		}
+
+		public static Garrimex.Util.GarrimexError* Error() => &Error(Object<Garrimex.Util.ResultBase>())->error;
 
 		// the transaction states of a record: always none
 		public static std.vector<T>* States<T>() where T : unmanaged => (std.vector<T>*)NoStates<T>.Vector;
