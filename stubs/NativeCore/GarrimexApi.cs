@@ -165,9 +165,6 @@ namespace Garrimex.API {
 	[StructLayout(LayoutKind.Sequential, Size=56)]
 	[NativeCppClass]
 	public struct GamificationStep { }
-	[StructLayout(LayoutKind.Sequential, Size=32)]
-	[NativeCppClass]
-	public struct LogSystemSettings { }
 	[StructLayout(LayoutKind.Sequential, Size=8)]
 	[NativeCppClass]
 	public struct MessageHandlerStates {
@@ -265,7 +262,4 @@ namespace Garrimex.API {
 	[StructLayout(LayoutKind.Sequential, Size=8)]
 	[NativeCppClass]
 	public struct WorkspaceConfig { }
-	[StructLayout(LayoutKind.Sequential, Size=96)]
-	[NativeCppClass]
-	public struct WorkspaceSettings { }
 }

@@ -86,6 +86,19 @@ namespace Garrimex.API
 	[NativeCppClass]
 	public struct InvitationLinkData { }
 
+	// logging on at +0, the minimum severities to aggregate and to log at +2 and +3
+	[StructLayout(LayoutKind.Sequential, Size = 4)]
+	[NativeCppClass]
+	public struct LogSystemSettings { }
+
+	[StructLayout(LayoutKind.Explicit, Size = 0x48)]
+	[NativeCppClass]
+	public struct WorkspaceSettings
+	{
+		[FieldOffset(0)] public Garrimex.Util.ProxySettings proxySettings;
+		[FieldOffset(0x44)] public LogSystemSettings logSystemSettings;
+	}
+
 	[NativeCppClass]
 	public struct AdhocStates
 	{

@@ -10,9 +10,6 @@ namespace Garrimex.Util {
 	[StructLayout(LayoutKind.Sequential, Size=8)]
 	[NativeCppClass]
 	public struct ActivityWallNativeObject { }
-	[StructLayout(LayoutKind.Sequential, Size=40)]
-	[NativeCppClass]
-	public struct BandwidthSettings { }
 	[StructLayout(LayoutKind.Sequential, Size=8)]
 	[NativeCppClass]
 	public struct CaseInsensitiveString { }
@@ -382,9 +379,6 @@ namespace Garrimex.Util {
 	[StructLayout(LayoutKind.Sequential, Size=28)]
 	[NativeCppClass]
 	public struct ProgressProvider { }
-	[StructLayout(LayoutKind.Sequential, Size=80)]
-	[NativeCppClass]
-	public struct ProxySettings { }
 	[StructLayout(LayoutKind.Sequential, Size=8)]
 	[NativeCppClass]
 	public struct RoamingProfileNativeRecord { }

@@ -28,6 +28,26 @@ namespace Garrimex.Util
 	[NativeCppClass]
 	public struct RelPath { }
 
+	[StructLayout(LayoutKind.Explicit, Size = 68)]
+	[NativeCppClass]
+	public struct ProxySettings
+	{
+		[FieldOffset(0)] public byte type;
+		[FieldOffset(4)] public std.fp host;
+		[FieldOffset(0x1c)] public ushort port;
+		[FieldOffset(0x1e)] public byte useAuth;
+		[FieldOffset(0x20)] public std.fp user;
+		[FieldOffset(0x38)] public fv password;
+	}
+
+	[StructLayout(LayoutKind.Explicit, Size = 24)]
+	[NativeCppClass]
+	public struct BandwidthSettings
+	{
+		[FieldOffset(0)] public long maxUploadSpeed;
+		[FieldOffset(16)] public long maxDownloadSpeed;
+	}
+
 	[StructLayout(LayoutKind.Explicit, Size = 28)]
 	[NativeCppClass]
 	public struct GarrimexError
