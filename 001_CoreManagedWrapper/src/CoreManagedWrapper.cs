@@ -485,7 +485,7 @@ namespace CoreManagedWrapper
         }
     }
 
-    internal class WWorkspaceSettings : DotNetApiInterface.WorkspaceSettings
+    internal partial class WWorkspaceSettings : DotNetApiInterface.WorkspaceSettings
     {
         public unsafe WWorkspaceSettings(Garrimex.API.WorkspaceSettings* settings)
         {
