@@ -25,23 +25,6 @@ namespace CoreManagedWrapper
 namespace CoreManagedWrapper
 {
 	using static Converters;
-	partial class WConnection
-	{
-		void global::DotNetApiInterface.IConnection.DelayedDisconnect()
-		{
-			throw new System.NotSupportedException("WConnection.DelayedDisconnect: the native core gives no function for it");
-		}
-
-		bool global::DotNetApiInterface.IConnection.IsConnected()
-		{
-			throw new System.NotSupportedException("WConnection.IsConnected: the native core gives no function for it");
-		}
-	}
-}
-
-namespace CoreManagedWrapper
-{
-	using static Converters;
 	partial class NativeProgressProvider
 	{
 		public virtual unsafe void forceDispose()
@@ -53,98 +36,6 @@ namespace CoreManagedWrapper
 				Module1.delete(p, 28);
 			}
 			Converters.DecrementUnmanagedCount(this.objNum);
-		}
-	}
-}
-
-namespace CoreManagedWrapper
-{
-	using static Converters;
-	partial class WProgressProvider
-	{
-		void global::DotNetApiInterface.IProgressProvider.AddChild(global::DotNetApiInterface.IProgressProvider child)
-		{
-			throw new System.NotSupportedException("WProgressProvider.AddChild: the native core gives no function for it");
-		}
-
-		void global::DotNetApiInterface.IProgressProvider.AddChild(global::DotNetApiInterface.IProgressProvider child, double progress)
-		{
-			throw new System.NotSupportedException("WProgressProvider.AddChild: the native core gives no function for it");
-		}
-
-		void global::DotNetApiInterface.IProgressProvider.AddChild(global::DotNetApiInterface.IProgressProvider child, global::System.UInt32 progress, global::System.UInt32 maximum)
-		{
-			throw new System.NotSupportedException("WProgressProvider.AddChild: the native core gives no function for it");
-		}
-
-		bool global::DotNetApiInterface.IProgressProvider.CanRun()
-		{
-			throw new System.NotSupportedException("WProgressProvider.CanRun: the native core gives no function for it");
-		}
-
-		global::DotNetApiInterface.IProgressProvider global::DotNetApiInterface.IProgressProvider.CreateChild()
-		{
-			throw new System.NotSupportedException("WProgressProvider.CreateChild: the native core gives no function for it");
-		}
-
-		global::DotNetApiInterface.IProgressProvider global::DotNetApiInterface.IProgressProvider.CreateChild(double progress)
-		{
-			throw new System.NotSupportedException("WProgressProvider.CreateChild: the native core gives no function for it");
-		}
-
-		global::DotNetApiInterface.IProgressProvider global::DotNetApiInterface.IProgressProvider.CreateChild(global::System.UInt32 progress, global::System.UInt32 maximum)
-		{
-			throw new System.NotSupportedException("WProgressProvider.CreateChild: the native core gives no function for it");
-		}
-
-		double global::DotNetApiInterface.IProgressProvider.GetProgress()
-		{
-			throw new System.NotSupportedException("WProgressProvider.GetProgress: the native core gives no function for it");
-		}
-
-		global::DotNetApiInterface.IConnection global::DotNetApiInterface.IProgressProvider.OnCanRunChanged(global::DotNetApiInterface.TEventDelegate<bool> deleg)
-		{
-			throw new System.NotSupportedException("WProgressProvider.OnCanRunChanged: the native core gives no function for it");
-		}
-
-		global::DotNetApiInterface.IConnection global::DotNetApiInterface.IProgressProvider.OnProgressChanged(global::DotNetApiInterface.TEventDelegate<double> deleg)
-		{
-			throw new System.NotSupportedException("WProgressProvider.OnProgressChanged: the native core gives no function for it");
-		}
-
-		void global::DotNetApiInterface.IProgressProvider.RemoveAllChildren()
-		{
-			throw new System.NotSupportedException("WProgressProvider.RemoveAllChildren: the native core gives no function for it");
-		}
-
-		void global::DotNetApiInterface.IProgressProvider.RemoveChild(global::DotNetApiInterface.IProgressProvider child)
-		{
-			throw new System.NotSupportedException("WProgressProvider.RemoveChild: the native core gives no function for it");
-		}
-
-		bool global::DotNetApiInterface.IProgressProvider.Report()
-		{
-			throw new System.NotSupportedException("WProgressProvider.Report: the native core gives no function for it");
-		}
-
-		bool global::DotNetApiInterface.IProgressProvider.Report(double progress)
-		{
-			throw new System.NotSupportedException("WProgressProvider.Report: the native core gives no function for it");
-		}
-
-		bool global::DotNetApiInterface.IProgressProvider.Report(global::System.UInt32 progress, global::System.UInt32 maximum)
-		{
-			throw new System.NotSupportedException("WProgressProvider.Report: the native core gives no function for it");
-		}
-
-		void global::DotNetApiInterface.IProgressProvider.Start()
-		{
-			throw new System.NotSupportedException("WProgressProvider.Start: the native core gives no function for it");
-		}
-
-		void global::DotNetApiInterface.IProgressProvider.Stop()
-		{
-			throw new System.NotSupportedException("WProgressProvider.Stop: the native core gives no function for it");
 		}
 	}
 }

@@ -21,9 +21,10 @@ namespace CoreManagedWrapper
 	/// <summary>
 	/// The progress and can-run state of an operation, shared down a tree: a child can run only while its
 	/// parent can, and a child made with a share of the parent's range reports its progress into that share.
-	/// WZenlavoApiFactory.CreateProgressProvider makes a new root.
+	/// WZenlavoApiFactory.CreateProgressProvider makes a new root; CreateStoppableCanRunProvider hands one out as
+	/// the GUI's global can-run switch.
 	/// </summary>
-	partial class WProgressProvider
+	partial class WProgressProvider : IStoppableCanRunProvider
 	{
 		private readonly object sync = new object();
 		private double progress;
@@ -93,6 +94,11 @@ namespace CoreManagedWrapper
 		public virtual void Stop()
 		{
 			this.SetRunning(false);
+		}
+
+		public virtual void Enable()
+		{
+			this.Start();
 		}
 
 		public virtual bool CanRun()

@@ -11,7 +11,7 @@ using BandwidthSettings = DotNetApiInterface.BandwidthSettings;
 
 namespace CoreManagedWrapper
 {
-	public class WZenlavoApiFactory : IZenlavoApiFactory
+	public partial class WZenlavoApiFactory : IZenlavoApiFactory
 	{
 		public virtual ABaseVersionNumber CreateBaseVersionNumber(Version version)
 		{
