@@ -22,7 +22,16 @@ namespace NativeCore
 		// a smart handle (shared_ptr, bridge) filled in place with a live, empty core object
 		public static T* Live<T>(T* handle) where T : unmanaged
 		{
+			Native.Clear(handle, sizeof(T));
 			*(void**)handle = Offline.Object(Offline.CoreObjectSize);
+			return handle;
+		}
+
+		// another handle (owner, lock) on the same core object
+		public static T* Share<T>(T* handle, void* source) where T : unmanaged
+		{
+			Native.Clear(handle, sizeof(T));
+			*(void**)handle = *(void**)source;
 			return handle;
 		}
 
