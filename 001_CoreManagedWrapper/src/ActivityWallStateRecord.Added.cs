@@ -8,7 +8,7 @@ namespace CoreManagedWrapper
 	using Garrimex.Util;
 	partial class ActivityWallStateRecord
 	{
-		public unsafe ActivityWallStateRecord(NativeActivityWallState *obj) : base(*obj)
+		public unsafe ActivityWallStateRecord(NativeActivityWallState *obj) : base(obj)
 		{
 		}
 

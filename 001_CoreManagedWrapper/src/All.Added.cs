@@ -236,6 +236,70 @@ namespace CoreManagedWrapper
 
 namespace CoreManagedWrapper
 {
+	using System;
+	using Garrimex.Util;
+	partial class DomainMemberStateEventBridge
+	{
+		private unsafe void call(Garrimex.Util.NativeMemberStateRecord* record)
+		{
+			if (this.realDelegate != null)
+			{
+				this.realDelegate(Module1.WrapDomainMemberRecord(record));
+			}
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
+	using System;
+	using Garrimex.Util;
+	partial class DomainHandlerStateEventBridge
+	{
+		private unsafe void call(Garrimex.Util.NativeDomainHandlerStateRecord* record)
+		{
+			if (this.realDelegate != null)
+			{
+				this.realDelegate(Module1.WrapDomainHandlerRecord(record));
+			}
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
+	using System;
+	using Garrimex.Util;
+	partial class DomainDeviceStateEventBridge
+	{
+		private unsafe void call(Garrimex.Util.uq* record)
+		{
+			if (this.realDelegate != null)
+			{
+				this.realDelegate(Module1.WrapDomainDeviceRecord(record));
+			}
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
+	using System;
+	using Garrimex.Util;
+	partial class DomainGroupStateEventBridge
+	{
+		private unsafe void call(Garrimex.Util.NativeGroupStateRecord* record)
+		{
+			if (this.realDelegate != null)
+			{
+				this.realDelegate(Module1.WrapDomainGroupRecord(record));
+			}
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
 	partial class NativeAdxWrapper
 	{
 		public virtual unsafe void forceDispose()

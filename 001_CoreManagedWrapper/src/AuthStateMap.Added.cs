@@ -7,7 +7,7 @@ namespace CoreManagedWrapper
 	using DotNetApiInterface;
 	partial class AuthStateMap
 	{
-		public unsafe AuthStateMap(NativeAuthStateMap *obj) : base(*obj)
+		public unsafe AuthStateMap(NativeAuthStateMap *obj) : base(obj)
 		{
 		}
 	}

@@ -116,6 +116,34 @@ namespace CoreManagedWrapper
 
 namespace CoreManagedWrapper
 {
+	partial class DirectoryStateEventBridge
+	{
+		private unsafe void call(DirectoryChangeArgs* args)
+		{
+			if (this.realDelegate != null)
+			{
+				this.realDelegate(new DirectoryStateRecord(args));
+			}
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
+	partial class FileStateEventBridge
+	{
+		private unsafe void call(FileChangeArgs* args)
+		{
+			if (this.realDelegate != null)
+			{
+				this.realDelegate(new FileStateRecord(args));
+			}
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
 	partial class MembershipStateMap
 	{
 		public unsafe MembershipStateMap(MembershipStateMapNative* obj) : base(obj)

@@ -558,7 +558,7 @@ internal partial class DirectoryStateRecord :
     }
 }
 
-internal partial class DirectoryStateEventBridge
+internal unsafe partial class DirectoryStateEventBridge
 {
     private TEventDelegate<IStateRecord<DirectoryState, ADirectoryData>> realDelegate;
     private GCHandle thisHandle;
@@ -583,7 +583,7 @@ internal partial class DirectoryStateEventBridge
     public delegate void DestructDelegate ();
 }
 
-internal partial class FileStateEventBridge
+internal unsafe partial class FileStateEventBridge
 {
     private TEventDelegate<IStateRecord<FileState, AFileData>> realDelegate;
     private GCHandle thisHandle;

@@ -154,6 +154,13 @@ namespace CoreManagedWrapper
 		public static bool isSharedOwnerCheck4() { return Traced(); }
 		public static bool isSharedOwnerCheck6() { return Traced(); }
 		public static bool isSharedOwnerCheck7() { return Traced(); }
+		public static bool nmv() { return Traced(); }
+		public static bool nmw() { return Traced(); }
+		public static bool nmx() { return Traced(); }
+		public static bool nmy() { return Traced(); }
+		public static bool nmz() { return Traced(); }
+		public static bool nna() { return Traced(); }
+		public static bool nnb() { return Traced(); }
 		public static bool nnc() { return Traced(); }
 		public static bool nnd() { return Traced(); }
 		public static bool nne() { return Traced(); }

@@ -259,6 +259,34 @@ namespace CoreManagedWrapper
 
 namespace CoreManagedWrapper
 {
+	partial class DeviceStateCallback
+	{
+		private unsafe void call(Garrimex.Util.RunTimeID* A_0, Garrimex.Util.uq* A_1)
+		{
+			if (this.realDelegate != null)
+			{
+				this.realDelegate(new WRuntimeId(A_0), Module1.WrapDomainDeviceRecord(A_1));
+			}
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
+	partial class RuntimeIdDoubleCallback
+	{
+		private unsafe void call(Garrimex.Util.RunTimeID* A_0, double A_1)
+		{
+			if (this.realDelegate != null)
+			{
+				this.realDelegate(new WRuntimeId(A_0), A_1);
+			}
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
 	partial class NativeHandlerStateWrapper
 	{
 		public virtual unsafe void forceDispose()

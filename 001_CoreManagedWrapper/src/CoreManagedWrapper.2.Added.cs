@@ -120,6 +120,20 @@ namespace CoreManagedWrapper
 
 namespace CoreManagedWrapper
 {
+	partial class EventDelegateBridge2
+	{
+		private unsafe void call(Garrimex.Util.buc* A_0)
+		{
+			if (this.realDelegate != null)
+			{
+				this.realDelegate(Module1.WrapDiskStateRecord(A_0));
+			}
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
 	partial class NativeHandleBase4
 	{
 		public virtual unsafe void forceDispose()

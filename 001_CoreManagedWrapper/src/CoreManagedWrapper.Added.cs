@@ -3,6 +3,21 @@
 namespace CoreManagedWrapper
 {
 	using System;
+	partial class NativeCallbackHolder
+	{
+		private unsafe void call(Garrimex.Util.NativeDrmStateRecordHandle* stateRecord)
+		{
+			if (this.realDelegate != null)
+			{
+				this.realDelegate(Module1.WrapDrmStateRecord(stateRecord));
+			}
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
+	using System;
 	partial class NativeObjectBase
 	{
 		public virtual unsafe void forceDispose()

@@ -318,3 +318,17 @@ namespace CoreManagedWrapper
 		}
 	}
 }
+
+namespace CoreManagedWrapper
+{
+	partial class TransactionDelegateBridge
+	{
+		private unsafe void call(Garrimex.Util.NetworkStatesRecord* record)
+		{
+			if (this.realDelegate != null)
+			{
+				this.realDelegate(new StateRecordAdapter(record));
+			}
+		}
+	}
+}

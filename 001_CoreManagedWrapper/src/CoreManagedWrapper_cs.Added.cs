@@ -65,6 +65,48 @@ namespace CoreManagedWrapper
 
 namespace CoreManagedWrapper
 {
+	partial class InvalidRelPathEventBridge
+	{
+		private unsafe void call(Garrimex.API.InvalidRelPath* invalidRelPath)
+		{
+			if (this.realDelegate != null)
+			{
+				this.realDelegate(Module1.WrapInvalidRelPath(invalidRelPath));
+			}
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
+	partial class StringDoubleEventBridge
+	{
+		private unsafe void call(Garrimex.Util.RelPath* path, double progress)
+		{
+			if (this.realDelegate != null)
+			{
+				this.realDelegate(Module1.ReadRelPath(path), progress);
+			}
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
+	partial class StringStateRecordEventBridge
+	{
+		private unsafe void call(Garrimex.Util.RelPath* dataPath, Garrimex.Util.NativeAdhocStateRecord* stateRecord)
+		{
+			if (this.realDelegate != null)
+			{
+				this.realDelegate(Module1.ReadRelPath(dataPath), Module1.WrapAdhocData(stateRecord));
+			}
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
 	partial class FileWrapper
 	{
 		public virtual unsafe void forceDispose()

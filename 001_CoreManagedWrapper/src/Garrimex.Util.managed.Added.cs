@@ -8,6 +8,40 @@ namespace CoreManagedWrapper
 	using System.Runtime.InteropServices;
 	using std;
 	using Garrimex.Util;
+	partial class KeyValueDoubleEventBridge
+	{
+		private unsafe void call(NativeRuntimeEvent* runtimeEvent, double value)
+		{
+			throw new System.NotSupportedException("KeyValueDoubleEventBridge.call: the native core gives no conversion of its arguments");
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
+	using System;
+	using System.Collections.Generic;
+	using System.Runtime.ExceptionServices;
+	using System.Runtime.InteropServices;
+	using std;
+	using Garrimex.Util;
+	partial class AdhocStateEventBridge
+	{
+		private unsafe void call(NativeRuntimeEvent* runtimeEvent, NativeAdhocStateRecord* record)
+		{
+			throw new System.NotSupportedException("AdhocStateEventBridge.call: the native core gives no conversion of its arguments");
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
+	using System;
+	using System.Collections.Generic;
+	using System.Runtime.ExceptionServices;
+	using System.Runtime.InteropServices;
+	using std;
+	using Garrimex.Util;
 	partial class SharedOwnerBase
 	{
 		public virtual unsafe void forceDispose()
@@ -245,6 +279,46 @@ namespace CoreManagedWrapper
 		public virtual DotNetApiInterface.IConstDriveHandler GetObject()
 		{
 			throw new System.NotSupportedException("DriveHandlerReadOnlyLock.GetObject: the native core gives no accessor for it");
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
+	using System;
+	using System.Collections.Generic;
+	using System.Runtime.ExceptionServices;
+	using System.Runtime.InteropServices;
+	using std;
+	using Garrimex.Util;
+	partial class DriveHandlerStateRecordEventBridge
+	{
+		private unsafe void call(NativeStateRecordHandle* record)
+		{
+			if (this.realDelegate != null)
+			{
+				this.realDelegate(Module1.WrapDriveHandlerRecord(record));
+			}
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
+	using System;
+	using System.Collections.Generic;
+	using System.Runtime.ExceptionServices;
+	using System.Runtime.InteropServices;
+	using std;
+	using Garrimex.Util;
+	partial class VoidEventBridge
+	{
+		private unsafe void call()
+		{
+			if (this.realDelegate != null)
+			{
+				this.realDelegate();
+			}
 		}
 	}
 }

@@ -337,7 +337,7 @@ internal partial class Module1
     internal static unsafe DotNetApiInterface.IConstSharedOwner<DotNetApiInterface.IStateRecord<DotNetApiInterface.Enums.RoamingProfileState, DotNetApiInterface.ARoamingProfileData>> WrapConstRoamingProfileOwner(Garrimex.Util.NativeRoamingProfile* data) => new RoamingProfileSharedOwner(data);
     internal static unsafe void ReleaseBzfHandle(CoreManagedWrapper.bzf* p) => mye((Garrimex.Util.bzg*)p);
     internal static unsafe void ReleaseBzeHandle(Garrimex.Util.ae.__l2.bze* p) => mxy((Garrimex.Util.byy*)p);
-    internal static unsafe DotNetApiInterface.IStateRecord<DotNetApiInterface.Enums.RoamingProfileState, DotNetApiInterface.ARoamingProfileData> WrapRoamingStateRecord(Garrimex.Util.NativeRoamingStateBase* item) => new RoamingProfileStateRecord(item);
+    internal static unsafe DotNetApiInterface.IStateRecord<DotNetApiInterface.Enums.RoamingProfileState, DotNetApiInterface.ARoamingProfileData> WrapRoamingStateRecord(Garrimex.Util.NativeRoamingStateBase* item) => new RoamingProfileStateRecord((Garrimex.Util.RoamingProfileNativeRecord*)item);
     internal static unsafe Garrimex.Util.NativeRoamingProfile* PassThroughPointer81(Garrimex.Util.NativeRoamingProfile* _Arg) => _Arg;
     internal static unsafe void* DestroyBzmAndFree(Garrimex.Util.bzm* p, uint flags)
     {

@@ -8,7 +8,7 @@ namespace CoreManagedWrapper
 	using Garrimex.Util;
 	partial class VersionSentinelRecord
 	{
-		public unsafe VersionSentinelRecord(NativeEventArgs2 *obj) : base(*obj)
+		public unsafe VersionSentinelRecord(NativeEventArgs2 *obj) : base(obj)
 		{
 		}
 

@@ -24,6 +24,20 @@ namespace CoreManagedWrapper
 
 namespace CoreManagedWrapper
 {
+	partial class RoamingProfileEventProxy
+	{
+		private unsafe void call(NativeRoamingStateBase* state)
+		{
+			if (this.realDelegate != null)
+			{
+				this.realDelegate(Module1.WrapRoamingStateRecord(state));
+			}
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
 	partial class UserHandlerStateRecord
 	{
 		public virtual DotNetApiInterface.IConnection OnChanged(DotNetApiInterface.TEventDelegate<DotNetApiInterface.IStateRecord<UserHandlerState, AUserHandlerData>> deleg)
@@ -34,6 +48,20 @@ namespace CoreManagedWrapper
 		public virtual DotNetApiInterface.IConnection OnProgressChanged(DotNetApiInterface.TEventDelegate<double> deleg)
 		{
 			throw new System.NotSupportedException("UserHandlerStateRecord.OnProgressChanged: the native core gives no accessor for it");
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
+	partial class UserHandlerEventProxy
+	{
+		private unsafe void call(UserHandlerNativeRecord* record)
+		{
+			if (this.realDelegate != null)
+			{
+				this.realDelegate(Module1.WrapUserHandlerStateRecord(record));
+			}
 		}
 	}
 }
@@ -56,6 +84,20 @@ namespace CoreManagedWrapper
 
 namespace CoreManagedWrapper
 {
+	partial class ContactEventProxy
+	{
+		private unsafe void call(ContactNativeRecord* record)
+		{
+			if (this.realDelegate != null)
+			{
+				this.realDelegate(Module1.WrapContactStateRecord(record));
+			}
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
 	partial class ContactStateRecordMap
 	{
 		public unsafe ContactStateRecordMap(RoamingProfileNativeRecord* obj) : base(obj)
@@ -70,6 +112,20 @@ namespace CoreManagedWrapper
 		global::System.Collections.Generic.IDictionary<global::DotNetApiInterface.IRuntimeId, global::DotNetApiInterface.IConstSharedOwner<global::DotNetApiInterface.IStateRecord<global::DotNetApiInterface.Enums.ContactState, global::DotNetApiInterface.AUserInfo>>> global::DotNetApiInterface.IConstStateRecordMapWithEvent<global::DotNetApiInterface.IRuntimeId, global::DotNetApiInterface.IStateRecord<global::DotNetApiInterface.Enums.ContactState, global::DotNetApiInterface.AUserInfo>>.Items
 		{
 			get { throw new System.NotSupportedException("ContactStateRecordMap.Items: the native core gives no function for it"); }
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
+	partial class ContactStateRecordMapEventProxy
+	{
+		private unsafe void call(RunTimeID* id, ContactNativeRecord* record)
+		{
+			if (this.realDelegate != null)
+			{
+				this.realDelegate(new WRuntimeId(id), Module1.WrapContactStateRecord(record));
+			}
 		}
 	}
 }

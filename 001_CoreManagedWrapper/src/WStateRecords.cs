@@ -19,7 +19,7 @@ namespace CoreManagedWrapper
 #region RoamingProfileState
 	partial class RoamingProfileStateRecord: RoamingStateRecordHolder, IStateRecord<RoamingProfileState, ARoamingProfileData>
 	{
-		public unsafe RoamingProfileStateRecord(RoamingProfileNativeRecord* obj) : base(obj)
+		public unsafe RoamingProfileStateRecord(RoamingProfileNativeRecord* obj) : base((Garrimex.Util.NativeRoamingStateBase*)obj)
 		{ }
 
 		public virtual unsafe ARoamingProfileData Data
@@ -103,7 +103,7 @@ namespace CoreManagedWrapper
 		}
 	}
 
-	partial class RoamingProfileEventProxy
+	unsafe partial class RoamingProfileEventProxy
 	{
 		private TEventDelegate<IStateRecord<RoamingProfileState, ARoamingProfileData>> realDelegate;
 		private GCHandle thisHandle;
@@ -226,7 +226,7 @@ namespace CoreManagedWrapper
 		}
 	}
 
-	partial class UserHandlerEventProxy
+	unsafe partial class UserHandlerEventProxy
 	{
 		private TEventDelegate<IStateRecord<UserHandlerState, AUserHandlerData>> realDelegate;
 		private GCHandle thisHandle;
@@ -349,7 +349,7 @@ namespace CoreManagedWrapper
 		}
 	}
 
-	partial class ContactEventProxy
+	unsafe partial class ContactEventProxy
 	{
 		private TEventDelegate<IStateRecord<ContactState, AUserInfo>> realDelegate;
 		private GCHandle thisHandle;
@@ -390,7 +390,7 @@ namespace CoreManagedWrapper
 	{
 	}
 
-	partial class ContactStateRecordMapEventProxy
+	unsafe partial class ContactStateRecordMapEventProxy
 	{
 		private TEventDelegate<IRuntimeId, IStateRecord<ContactState, AUserInfo>> realDelegate;
 		private GCHandle thisHandle;

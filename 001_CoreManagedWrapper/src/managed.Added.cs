@@ -219,6 +219,20 @@ namespace CoreManagedWrapper
 
 namespace CoreManagedWrapper
 {
+	partial class ProgressCallbackHolder
+	{
+		private unsafe void call(Garrimex.Util.ant* record)
+		{
+			if (this.realDelegate != null)
+			{
+				this.realDelegate(new StateRecordWrapper(record));
+			}
+		}
+	}
+}
+
+namespace CoreManagedWrapper
+{
 	partial class NativeAccessHandle
 	{
 		public virtual unsafe void forceDispose()

@@ -1,0 +1,23 @@
+using DotNetApiInterface;
+using DotNetApiInterface.Enums;
+using System.Runtime.InteropServices;
+using Garrimex.Util;
+using System;
+using System.Runtime.CompilerServices;
+using System.Runtime.ExceptionServices;
+using System.Security;
+
+// Members that the classes of InvitationLinkEventRelay.cs use and do not hold.
+namespace CoreManagedWrapper
+{
+	partial class InvitationLinkEventRelay
+	{
+		private unsafe void call(RunTimeID* runtimeId, NativeInvitationLinkEvent* eventData)
+		{
+			if (this.realDelegate != null)
+			{
+				this.realDelegate(new WRuntimeId(runtimeId), new InvitationLinkStateRecord(eventData));
+			}
+		}
+	}
+}
