@@ -38,7 +38,7 @@ namespace CoreManagedWrapper
 			this.BadPasswordTryLimitExceeded = data->badPasswordTryLimitExceeded != 0;
 			this.FileId = Module1.ReadCppString(&data->fileId);
 			{
-				LiveLinkStates.Data* dataRelPath = &data->relPath;
+				Garrimex.Util.RelPath* dataRelPath = &data->relPath;
 				this.RelPath = Module1.ReadCppString(NativeConverters.NativeToManagedConverter.ToPathString(dataRelPath));
 				this.IsDirectory = NativeConverters.NativeToManagedConverter.ToPathType(dataRelPath) == Garrimex.Util.PathType.PT_Folder;
 			}

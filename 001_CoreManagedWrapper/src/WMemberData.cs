@@ -31,7 +31,7 @@ namespace CoreManagedWrapper
 			this.InvitationDate = NativeConverters.NativeToManagedConverter.ToDateTime(&data->invitationDate);
 			this.ExpirationDate = NativeConverters.NativeToManagedConverter.ToDateTime(&data->expirationDate);
 			{
-				MemberStates.Data* messageData = &data->memberData;
+				std.optional<Garrimex.API.MemberData>* messageData = &data->memberData;
 				if (messageData->hasValue((byte) 0))
 				{
 					Garrimex.API.MemberData* mdata;
@@ -43,7 +43,7 @@ namespace CoreManagedWrapper
 
 			}
 			{
-				MemberStates.Data* messageData = &data->invitationLink;
+				std.optional<Garrimex.API.InvitationLinkData>* messageData = &data->invitationLink;
 				if (messageData->hasValue((byte) 0))
 				{
 					Garrimex.API.InvitationLinkData* ildata;

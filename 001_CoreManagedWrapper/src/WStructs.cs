@@ -28,7 +28,7 @@ internal class WSyncStats: ASyncStats
 {
     public unsafe WSyncStats(Garrimex.API.SyncStats* data)
     {
-        Status = (SyncStatsStatus)*(uint*)data;
+        Status = (SyncStatsStatus)(*(uint*)data);
         IsInFileRushingMode = *((byte*)data + 4) != 0;
         DownloadingFileCount = (uint)*(int*)((byte*)data + 8);
         UploadingFileCount = (uint)*(int*)((byte*)data + 12);
