@@ -42,4 +42,43 @@ internal partial class Module1
 		WriteLogSystemSettings((Garrimex.API.LogSystemSettings*)((byte*)p + 0x44), msettings.LogSettings);
 		return p;
 	}
+
+	// a native array of std::string, freed with FreeCppStrings
+	internal unsafe static std.fp* ToCppStrings(System.Collections.Generic.ICollection<string> values)
+	{
+		var array = (std.fp*)@new((uint)(values.Count * sizeof(std.fp)));
+		int i = 0;
+		foreach (string value in values)
+		{
+			ToCppString(array + i++, value);
+		}
+		return array;
+	}
+
+	internal unsafe static void FreeCppStrings(std.fp* array, int count)
+	{
+		for (int i = 0; i < count; i++)
+		{
+			hcd(array + i, true, 0u);
+		}
+		delete(array);
+	}
+
+	// a native array of Garrimex::Util::RunTimeID, freed with delete
+	internal unsafe static Garrimex.Util.RunTimeID* ToNativeRunTimeIds(System.Collections.Generic.ICollection<IRuntimeId> ids)
+	{
+		var array = (Garrimex.Util.RunTimeID*)@new((uint)(ids.Count * sizeof(Garrimex.Util.RunTimeID)));
+		int i = 0;
+		foreach (IRuntimeId id in ids)
+		{
+			kzl(array + i++, id.Id);
+		}
+		return array;
+	}
+
+	// Garrimex::Util::DateTime: seconds since 1970-01-01 UTC
+	internal static long ToNativeDateTime(System.DateTime time)
+	{
+		return (long)(time.ToUniversalTime() - new System.DateTime(1970, 1, 1, 0, 0, 0, System.DateTimeKind.Utc)).TotalSeconds;
+	}
 }

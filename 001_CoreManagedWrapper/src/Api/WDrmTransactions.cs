@@ -54,8 +54,8 @@ namespace CoreManagedWrapper
 		public virtual IConnection OnCredentialsChanged(VoidDelegate deleg)
 		{
 			var bridge = new VoidEventBridge(deleg);
-			Garrimex.Util.Connection connection;
-			return Module1.WrapConnection(Module1.Drm_OnCredentialsChanged(&connection, real(), bridge.GetCallPointer(), bridge.GetDestructPointer()));
+			long connection;
+			return Module1.WrapConnection(Module1.Drm_OnCredentialsChanged((Garrimex.Util.Connection*)&connection, real(), bridge.GetCallPointer(), bridge.GetDestructPointer()));
 		}
 	}
 }

@@ -103,3 +103,103 @@ internal partial class Module1
 	internal static unsafe BandwidthSettings* GlobalProfile_GetDefaultBandwidthSettings(BandwidthSettings* result, ajk* a) { ConstructDefaultBandwidthSettings(result); return result; }
 	internal static unsafe BandwidthSettings* GlobalProfile_GetMinimumBandwidthSettings(BandwidthSettings* result, ajk* a) { ConstructDefaultBandwidthSettings(result); return result; }
 }
+
+internal partial class Module1
+{
+	// tresor handler (Garrimex::API::TresorHandler): the tresors come from the cloud; the stand-in has none
+	internal static unsafe R* TresorHandler_Initialize(R* result, ato* a, PP* pp) => Offline.Error(result);
+	internal static unsafe R* TresorHandler_Refresh(R* result, ato* a, PP* pp) => Offline.Error(result);
+	internal static unsafe R* TresorHandler_CreateTresor(R* result, ato* a, PP* pp, std.fp* name, std.fp* dataCenterId, bool isDrm, RunTimeID* tresorId) => Offline.Error(result);
+	internal static unsafe R* TresorHandler_CreateOrGetSpecialTresor(R* result, ato* a, PP* pp, int type, RunTimeID* tresorId, bool* isNewTresor) => Offline.Error(result);
+	internal static unsafe R* TresorHandler_JoinTresor(R* result, ato* a, PP* pp, RunTimeID* tresorId) => Offline.Error(result);
+	internal static unsafe R* TresorHandler_RejectTresor(R* result, ato* a, PP* pp, RunTimeID* tresorId, bool deleteSyncPath) => Offline.Error(result);
+	internal static unsafe R* TresorHandler_AcknowledgeMembershipChange(R* result, ato* a, PP* pp, RunTimeID* tresorId, bool deleteSyncPath) => Offline.Error(result);
+	internal static unsafe R* TresorHandler_LeaveTresor(R* result, ato* a, PP* pp, RunTimeID* tresorId, bool deleteSyncPath) => Offline.Error(result);
+	internal static unsafe R* TresorHandler_DeleteTresor(R* result, ato* a, PP* pp, RunTimeID* tresorId, bool deleteSyncPath) => Offline.Error(result);
+	internal static unsafe R* TresorHandler_MountTresors(R* result, ato* a, PP* pp, RunTimeID* tresorIds, std.fp* mountPaths, uint count) => Offline.Error(result);
+	internal static unsafe R* TresorHandler_UnmountTresors(R* result, ato* a, PP* pp, RunTimeID* tresorIds, uint count, bool deleteSyncPath) => Offline.Error(result);
+	// no tresor is mounted anywhere, so no path is taken by one
+	internal static unsafe R* TresorHandler_CanMountPath(R* result, ato* a, std.fp* mountPath, DotNetApiInterface.Enums.MountPathState* state, RunTimeID* tresorId, std.fp* fsPath)
+	{
+		*state = DotNetApiInterface.Enums.MountPathState.NoError;
+		Native.WriteString(fsPath, Native.ReadString(mountPath));
+		return ApiObjects.NoError(result);
+	}
+	internal static unsafe R* TresorHandler_GetRecentsWall(R* result, ato* a, aqm* recentsWall) { ApiObjects.Live(recentsWall); return ApiObjects.NoError(result); }
+	internal static unsafe R* TresorHandler_SetRecentsWallTresorExclusion(R* result, ato* a, RunTimeID* tresorId, bool isExcluded) => ApiObjects.NoError(result);
+	internal static unsafe R* TresorHandler_SetRecentsWallActionExclusion(R* result, ato* a, int* actions, uint count) => ApiObjects.NoError(result);
+	internal static unsafe R* TresorHandler_AddPushHints(R* result, ato* a, std.fp* hints, uint count) => ApiObjects.NoError(result);
+	internal static unsafe R* TresorHandler_PrefetchIfNeeded(R* result, ato* a, PP* pp) => Offline.Error(result);
+	internal static unsafe R* TresorHandler_GetNotFullyPrefetchedTresors(R* result, ato* a, std.vector<RunTimeID>* tresors) { Native.Clear(tresors, sizeof(std.vector<RunTimeID>)); return ApiObjects.NoError(result); }
+	internal static unsafe RelPathSearcher* TresorHandler_CreateRelPathSearcher(RelPathSearcher* result, ato* a, std.fp* pattern, uint resultLimit) => ApiObjects.Live(result);
+}
+
+internal partial class Module1
+{
+	// tresor (Garrimex::API::Tresor): its members, links and metadata are the cloud's; saving is local
+	internal static unsafe NativeTresor* Tresor_GetStateRecord(NativeTresor* result, TransactionBridge* a) => ApiObjects.Live(result);
+	internal static unsafe R* Tresor_Save(R* result, TransactionBridge* a) => ApiObjects.NoError(result);
+	internal static unsafe R* Tresor_Refresh(R* result, TransactionBridge* a, PP* pp) => Offline.Error(result);
+	internal static unsafe R* Tresor_RefreshTresorMetadata(R* result, TransactionBridge* a, PP* pp) => Offline.Error(result);
+	internal static unsafe R* Tresor_StartMigration(R* result, TransactionBridge* a, PP* pp, bwu* userHandler) => Offline.Error(result);
+	internal static unsafe R* Tresor_RenameTresor(R* result, TransactionBridge* a, PP* pp, std.fp* newName) => Offline.Error(result);
+	internal static unsafe R* Tresor_AliasTresor(R* result, TransactionBridge* a, PP* pp, std.fp* newAlias) => Offline.Error(result);
+	internal static unsafe R* Tresor_CanInvite(R* result, TransactionBridge* a, PP* pp, std.fp* invitedUserEmail, int permission) => Offline.Error(result);
+	internal static unsafe R* Tresor_CanChangeMemberPermission(R* result, TransactionBridge* a, PP* pp, RunTimeID* memberId, int toPermission) => Offline.Error(result);
+	internal static unsafe R* Tresor_InviteUsers(R* result, TransactionBridge* a, PP* pp, std.fp* emails, int* permissions, uint count, std.fp* message, bool* noQuickInvite) => Offline.Error(result);
+	internal static unsafe R* Tresor_RemoveMember(R* result, TransactionBridge* a, PP* pp, RunTimeID* memberId) => Offline.Error(result);
+	internal static unsafe R* Tresor_ChangeOwner(R* result, TransactionBridge* a, PP* pp, RunTimeID* memberId) => Offline.Error(result);
+	internal static unsafe R* Tresor_ChangeMemberPermission(R* result, TransactionBridge* a, PP* pp, RunTimeID* memberId, int toPermission) => Offline.Error(result);
+	internal static unsafe R* Tresor_CreateInvitationLink(R* result, TransactionBridge* a, PP* pp, std.fp* constraintKeys, int* constraintPermissions, uint count, std.fp* message, fv* password, long expirationTime, RunTimeID* linkId) => Offline.Error(result);
+	internal static unsafe R* Tresor_ModifyInvitationLink(R* result, TransactionBridge* a, PP* pp, RunTimeID* linkId, long expirationTime, std.fp* constraintKeys, int* constraintPermissions, uint count) => Offline.Error(result);
+	internal static unsafe R* Tresor_RemoveInvitationLink(R* result, TransactionBridge* a, PP* pp, RunTimeID* linkId) => Offline.Error(result);
+	internal static unsafe aqn* Tresor_CreateActivityWall(aqn* result, TransactionBridge* a) => ApiObjects.Live(result);
+	internal static unsafe ee* Tresor_GetCloudBrowser(ee* result, TransactionBridge* a) => ApiObjects.Live(result);
+	internal static unsafe R* Tresor_RefreshCloudBrowser(R* result, TransactionBridge* a, PP* pp) => Offline.Error(result);
+	internal static unsafe R* Tresor_SetPinStatus(R* result, TransactionBridge* a, PP* pp, bool isPinned) => Offline.Error(result);
+	internal static unsafe R* Tresor_RefreshRmsUserStates(R* result, TransactionBridge* a, PP* pp) => Offline.Error(result);
+	internal static unsafe R* Tresor_SetSelectiveSyncMap(R* result, TransactionBridge* a, PP* pp, std.fp* paths, bool* flags, uint count) => Offline.Error(result);
+	internal static unsafe R* Tresor_RemoveEncryptedLink(R* result, TransactionBridge* a, PP* pp, RunTimeID* linkId) => Offline.Error(result);
+	internal static unsafe R* Tresor_ModifyEncryptedLink(R* result, TransactionBridge* a, PP* pp, RunTimeID* linkId, bool hasExpirationTime, long expirationDate, uint downloadLimit) => Offline.Error(result);
+	internal static unsafe R* Tresor_CreateEncryptedLink(R* result, TransactionBridge* a, PP* pp, eg* file, bool hasExpirationTime, long expirationDate, uint downloadLimit, fv* message, fv* password, RunTimeID* linkId, bool* existingShare) => Offline.Error(result);
+	internal static unsafe R* Tresor_CanUploadAndCreateEncryptedLink(R* result, TransactionBridge* a, PP* pp, std.fp* fileFsPath) => Offline.Error(result);
+	internal static unsafe R* Tresor_CanCreateEncryptedLink(R* result, TransactionBridge* a, PP* pp, eg* file, bool* isExistingShare, RunTimeID* linkId) => Offline.Error(result);
+	internal static unsafe R* Tresor_CreateLiveLink(R* result, TransactionBridge* a, PP* pp, std.fp* relPath, bool* alreadyExists, RunTimeID* linkId, LiveLinkOwnerNative* linkData) => Offline.Error(result);
+	internal static unsafe R* Tresor_InitLiveLink(R* result, TransactionBridge* a, PP* pp, RunTimeID* linkId, bool hasExpirationDate, long expirationDate, bool hasUsageLimit, uint usageLimit, fv* password) => Offline.Error(result);
+	internal static unsafe R* Tresor_ModifyLiveLink(R* result, TransactionBridge* a, PP* pp, RunTimeID* linkId, bool changePassword, fv* newPassword, bool hasExpirationDate, long expirationDate, bool hasUsageLimit, uint usageLimit) => Offline.Error(result);
+	internal static unsafe R* Tresor_RemoveLiveLink(R* result, TransactionBridge* a, PP* pp, RunTimeID* linkId) => Offline.Error(result);
+
+	// the files and directories of a tresor: none loaded without the cloud
+	internal static unsafe R* File_GetThumbnail(R* result, eg* a, ThumbnailMetadata* thumbnail) => Offline.Error(result);
+	internal static unsafe R* File_HasThumbnail(R* result, eg* a, DotNetApiInterface.Enums.ThumbnailPresence* presence) => Offline.Error(result);
+	internal static unsafe R* Directory_GetLocalOrUnloadedChildFile(R* result, eh* a, std.fp* name, eg* file) => Offline.Error(result);
+	internal static unsafe R* Directory_GetSyncedChildFile(R* result, eh* a, std.fp* name, eg* file) => Offline.Error(result);
+	internal static unsafe R* Directory_GetChildCachedFileVersion(R* result, eh* a, std.fp* name, ulong* version, bool* isFresh, DotNetApiInterface.Enums.ThumbnailPresence* presence) => Offline.Error(result);
+	internal static unsafe R* Directory_GetChildCachedFileMetadata(R* result, eh* a, std.fp* name, Garrimex.API.FileMetadata* metadata, bool* isFresh) => Offline.Error(result);
+}
+
+internal partial class Module1
+{
+	// Garrimex::Util::RelPath from a managed path (marshal_as)
+	internal static unsafe RelPath* ToNativeRelPath(RelPath* path, string text, DotNetApiInterface.Enums.PathType kind) => Native.WritePath(path, text, (int)kind);
+
+	// sync controller (Garrimex::API::Controller): syncing needs the cloud; filters, hints and stats are local and empty
+	internal static unsafe R* Controller_PushHints(R* result, TransactionBridgeNative* a, PP* pp) => Offline.Error(result);
+	internal static unsafe R* Controller_PushAll(R* result, TransactionBridgeNative* a, PP* pp) => Offline.Error(result);
+	internal static unsafe R* Controller_Pull(R* result, TransactionBridgeNative* a, PP* pp) => Offline.Error(result);
+	internal static unsafe Garrimex.API.SyncStats* Controller_GetSyncStats(Garrimex.API.SyncStats* result, TransactionBridgeNative* a, uint maxInErrorFileCount, uint maxInErrorDirCount) { Native.Clear(result, sizeof(Garrimex.API.SyncStats)); return result; }
+	internal static unsafe ScopeGuard* Controller_CreateTemporarySyncFilter(ScopeGuard* result, TransactionBridgeNative* a, std.fp* paths, Garrimex.API.PathAttributes* attributes, uint count) => ApiObjects.Live(result);
+	internal static unsafe bool Controller_HasHintsInPool(TransactionBridgeNative* a) => Offline.Result<bool>();
+	internal static unsafe R* Controller_IsIgnoredBySyncFilter(R* result, TransactionBridgeNative* a, std.fp* path, bool isFile, bool* isIgnored) => ApiObjects.NoError(result);
+	internal static unsafe R* Controller_GetPathAttributes(R* result, TransactionBridgeNative* a, RelPath* relPath, Garrimex.API.PathAttributes* attributes) { Native.Clear(attributes, sizeof(Garrimex.API.PathAttributes)); return ApiObjects.NoError(result); }
+	internal static unsafe NativeVersionData* Controller_GetSyncStateMap(NativeVersionData* result, TransactionBridgeNative* a) => ApiObjects.Live(result);
+	internal static unsafe btz* Controller_GetDiskSentinel(btz* result, TransactionBridgeNative* a) => ApiObjects.Live(result);
+	internal static unsafe Connection* Controller_OnSyncFilterFileChanged(Connection* result, TransactionBridgeNative* a, IntPtr call, IntPtr destruct) => ApiObjects.Live(result);
+	internal static unsafe Connection* Controller_OnSyncStatsChanged(Connection* result, TransactionBridgeNative* a, IntPtr call, IntPtr destruct) => ApiObjects.Live(result);
+	internal static unsafe void Controller_AddPushHints(TransactionBridgeNative* a, std.fp* hints, uint count) => Offline.Call();
+
+	// recents wall (Garrimex::API::RecentsWall): its activities come from the cloud
+	internal static unsafe NativeRecentsWallStatesHandle* RecentsWall_GetStateRecord(NativeRecentsWallStatesHandle* result, aqm* a) => ApiObjects.Live(result);
+	internal static unsafe R* RecentsWall_Refresh(R* result, aqm* a, PP* pp, bool canUseNetwork) => canUseNetwork ? Offline.Error(result) : ApiObjects.NoError(result);
+	internal static unsafe R* RecentsWall_ClearUnseenGroupCount(R* result, aqm* a, PP* pp) => Offline.Error(result);
+}
