@@ -1,0 +1,87 @@
+using System.Collections.Generic;
+using DotNetApiInterface;
+using DotNetApiInterface.Enums;
+using Xunit;
+
+namespace Zenlavo.Tests
+{
+    // The core API as the GUI's TaskGuard opens it: new WZenlavoApiFactory(), then its workspace and can-run provider.
+    public class CoreApiTests
+    {
+        static IWorkspace CreateWorkspace(IZenlavoApiFactory factory, WorkspaceSettings settings = null)
+        {
+            var config = factory.CreateDefaultWorkspaceConfig("Windows", factory.CreateBaseVersionNumber(4, 0, 1));
+            return factory.CreateWorkspace(config, settings ?? factory.CreateDefaultWorkspaceSettings());
+        }
+
+        [Fact]
+        public void SignInReachesTheCoreAndComesBackAsItsNetworkError()
+        {
+            IZenlavoApiFactory factory = new CoreManagedWrapper.WZenlavoApiFactory();
+            using (var workspace = CreateWorkspace(factory))
+            {
+                IRuntimeId id;
+                using (var authHandler = workspace.CreateAuthHandler(out id))
+                {
+                    Assert.NotNull(authHandler);
+                    Assert.False(id.IsInvalid);
+                }
+                Assert.NotNull(workspace.GetAuthHandler(id));
+
+                IDictionary<string, string> languages;
+                IGarrimexError error = workspace.GetAvailableLanguages(factory.CreateProgressProvider(), true, out languages);
+
+                Assert.True(error.IsError);
+                Assert.Equal(GarrimexErrorCode.NetworkConnectionError, error.ErrorCode);
+                Assert.Empty(languages);
+            }
+        }
+
+        [Fact]
+        public void WorkspaceKnowsOnlyTheAuthHandlersItCreated()
+        {
+            IZenlavoApiFactory factory = new CoreManagedWrapper.WZenlavoApiFactory();
+            using (var workspace = CreateWorkspace(factory))
+            using (var other = CreateWorkspace(factory))
+            {
+                IRuntimeId id;
+                workspace.CreateAuthHandler(out id).Dispose();
+                workspace.CreateAuthHandler(out id).Dispose();
+
+                Assert.NotNull(workspace.GetAuthHandler(id));
+                Assert.Null(other.GetAuthHandler(id));
+            }
+        }
+
+        [Fact]
+        public void WorkspaceKeepsTheProxySettingsItIsGiven()
+        {
+            IZenlavoApiFactory factory = new CoreManagedWrapper.WZenlavoApiFactory();
+            var settings = factory.CreateDefaultWorkspaceSettings();
+            settings.ProxySetting.ProxyHost = "proxy.example.invalid";
+            settings.ProxySetting.ProxyPort = 3128;
+            using (var workspace = CreateWorkspace(factory, settings))
+            {
+                Assert.Equal("proxy.example.invalid", workspace.GetSettings().ProxySetting.ProxyHost);
+
+                var proxy = factory.CreateProxySettings();
+                proxy.ProxyHost = "a-proxy-host-longer-than-sixteen.example.invalid";
+                proxy.ProxyPort = 8080;
+                workspace.SetProxySettings(proxy);
+
+                Assert.Equal("a-proxy-host-longer-than-sixteen.example.invalid", workspace.GetSettings().ProxySetting.ProxyHost);
+                Assert.Equal((ushort)8080, workspace.GetSettings().ProxySetting.ProxyPort);
+            }
+        }
+
+        [Fact]
+        public void CanRunProviderRunsUntilStopped()
+        {
+            IStoppableCanRunProvider provider = new CoreManagedWrapper.WZenlavoApiFactory().CreateStoppableCanRunProvider();
+
+            Assert.True(provider.CanRun());
+            provider.Stop();
+            Assert.False(provider.CanRun());
+        }
+    }
+}
