@@ -75,7 +75,7 @@ namespace CoreManagedWrapper
         public unsafe bool IsNull()
         {
             Garrimex.Util.btz* current = nativeObject;
-            return current == null || ! (Module1.mrt((Garrimex.Util.bug*)current, 0));
+            return current == null || (Module1.mrt((Garrimex.Util.bug*)current, 0));
         }
         public unsafe Garrimex.Util.btz* GetNativePointer()
         {
@@ -459,7 +459,7 @@ namespace CoreManagedWrapper
         public unsafe bool IsNull()
         {
             Garrimex.Util.bwt* current = nativeObject;
-            return current == null || ! (Module1.mxb((Garrimex.Util.bxm*)current, 0));
+            return current == null || (Module1.mxb((Garrimex.Util.bxm*)current, 0));
         }
         public unsafe Garrimex.Util.bwt* real()
         {
@@ -689,7 +689,7 @@ namespace CoreManagedWrapper
         public unsafe bool IsNull()
         {
             Garrimex.Util.bwu* current = nativeObject;
-            return current == null || ! (Module1.mxa((Garrimex.Util.bxr*)current, 0));
+            return current == null || (Module1.mxa((Garrimex.Util.bxr*)current, 0));
         }
         public unsafe Garrimex.Util.bwu* real()
         {
