@@ -17,10 +17,5 @@ namespace CoreManagedWrapper
 			this.owner = owner;
 			Converters.IncrementWriteLockCount();
 		}
-
-		public virtual DotNetApiInterface.IController GetObject()
-		{
-			throw new System.NotSupportedException("ControllerWriteLock.GetObject: the native core gives no accessor for it");
-		}
 	}
 }

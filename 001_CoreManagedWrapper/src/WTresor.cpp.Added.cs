@@ -1,16 +1,11 @@
 using DotNetApiInterface;
 using DotNetApiInterface.Enums;
-using System;
 
 // Members that the classes of WTresor.cpp.cs use and do not hold.
 namespace CoreManagedWrapper
 {
 	partial class WTresor
 	{
-		public unsafe WTresor(Garrimex.Util.Lock* p) : base(p)
-		{
-		}
-
 		global::DotNetApiInterface.IGarrimexError global::DotNetApiInterface.IConstTresor.CanChangeOwner(global::DotNetApiInterface.IRuntimeId memberId)
 		{
 			throw new System.NotSupportedException("WTresor.CanChangeOwner: the native core gives no function for it");

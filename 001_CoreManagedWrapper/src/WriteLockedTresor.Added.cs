@@ -26,10 +26,5 @@ namespace CoreManagedWrapper
 			this.owner = owner;
 			Converters.IncrementWriteLockCount();
 		}
-
-		public virtual ITresor GetObject()
-		{
-			throw new System.NotSupportedException("WriteLockedTresor.GetObject: the native core gives no accessor for it");
-		}
 	}
 }
