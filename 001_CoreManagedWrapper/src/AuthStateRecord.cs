@@ -1,5 +1,6 @@
 #pragma warning disable 1591
 
+using Enums = DotNetApiInterface.Enums;
 using System;
 using System.Runtime.InteropServices;
 using System.Runtime.ExceptionServices;
@@ -10,7 +11,7 @@ namespace CoreManagedWrapper
 /// <summary>
 /// C++: Util::StateRecord<Enums::AuthState, AAuthHandlerData, Util::Unique<AAuthHandler> >_Wrapper
 /// </summary>
-internal unsafe class AuthStateRecord : StateRecordHolder2, IStateRecord<Enums.AuthState, AAuthHandlerData>
+internal unsafe partial class AuthStateRecord : StateRecordHolder2, IStateRecord<Enums.AuthState, AAuthHandlerData>
 {
   /// <summary>
   /// The data object belongeging to the current state<br></br>

@@ -1,3 +1,4 @@
+using Enums = DotNetApiInterface.Enums;
 using System;
 using System.Collections.Generic;
 using Garrimex.Util;
@@ -79,7 +80,7 @@ namespace CoreManagedWrapper
     /// <summary>
     /// Wrapper for WriteLock to the data object.
     /// </summary>
-    class LockedFragmentWrapper : NativeDisposableWrapper, ILockedObject<IAdditionalDataFragment>
+    partial class LockedFragmentWrapper : NativeDisposableWrapper, ILockedObject<IAdditionalDataFragment>
     {
         object owner;
 
@@ -163,7 +164,7 @@ namespace CoreManagedWrapper
     }
 
 
-    public class SharedOwnerWrapper2 : NativeOwnerWrapper, ISharedOwner<IConstDeviceProfile, IDeviceProfile>
+    public partial class SharedOwnerWrapper2 : NativeOwnerWrapper, ISharedOwner<IConstDeviceProfile, IDeviceProfile>
     {
         public unsafe SharedOwnerWrapper2(Garrimex.Util.rl* p) : base(p) {}
 
@@ -242,7 +243,7 @@ namespace CoreManagedWrapper
     /// <summary>
     /// Wrapper for LockBase to the data object.
     /// </summary>
-    class LockedDeviceProfileWrapper : NativeFragmentWrapper, ILockedObject<IDeviceProfile>
+    partial class LockedDeviceProfileWrapper : NativeFragmentWrapper, ILockedObject<IDeviceProfile>
     {
         ISharedOwner<IConstDeviceProfile, IDeviceProfile> owner;
 
@@ -329,7 +330,7 @@ namespace CoreManagedWrapper
     /// <summary>
     /// Wrapper for ReadLock to the data object.
     /// </summary>
-    class ReadLockedProfileWrapper : NativeProfileWrapper, ILockedObject<IConstDeviceProfile>
+    partial class ReadLockedProfileWrapper : NativeProfileWrapper, ILockedObject<IConstDeviceProfile>
     {
         IConstSharedOwner<IConstDeviceProfile> owner;
 
@@ -515,7 +516,7 @@ namespace CoreManagedWrapper
         }
     }
 
-    class TransactionBridgeHandle : NativeRuntimeHandleWrapper, ITransactionBridge<IConstDomainHandler, IDomainHandler>
+    partial class TransactionBridgeHandle : NativeRuntimeHandleWrapper, ITransactionBridge<IConstDomainHandler, IDomainHandler>
     {
         public unsafe TransactionBridgeHandle(Garrimex.Util.uj* p) : base(p) { }
 
@@ -607,7 +608,7 @@ namespace CoreManagedWrapper
     }
 
 
-    class MemberTransactionBridge : NativeMemberHandleWrapper, ITransactionBridge<IConstDomainMemberHandler, IDomainMemberHandler>
+    partial class MemberTransactionBridge : NativeMemberHandleWrapper, ITransactionBridge<IConstDomainMemberHandler, IDomainMemberHandler>
     {
         public unsafe MemberTransactionBridge(Garrimex.Util.uk* p) : base(p) { }
 
@@ -621,7 +622,7 @@ namespace CoreManagedWrapper
     }
 
 
-    class DomainGroupStateMap : NativeStateMapReference,
+    partial class DomainGroupStateMap : NativeStateMapReference,
 		IConstStateRecordMapWithEvent<IRuntimeId, IStateRecord<Enums.DomainGroupState, ADomainGroupData>>
 	{
 		public virtual uint Count { get; }
@@ -636,7 +637,7 @@ namespace CoreManagedWrapper
     }
 
 
-    class DomainMemberStateMap : DomainMemberMapReference,
+    partial class DomainMemberStateMap : DomainMemberMapReference,
 		IConstStateRecordMapWithEvent<IRuntimeId, IStateRecord<Enums.DomainMemberState, ADomainMemberHandlerData>>
 	{
 		public virtual uint Count { get; }
@@ -651,7 +652,7 @@ namespace CoreManagedWrapper
     }
 
 
-    class DomainDeviceStateMap : DomainDeviceMapReference,
+    partial class DomainDeviceStateMap : DomainDeviceMapReference,
 		IConstStateRecordMapWithEvent<IRuntimeId, IStateRecord<Enums.DomainDeviceState, ADomainDeviceData>>
 	{
 		public virtual uint Count { get; }
@@ -727,7 +728,7 @@ namespace CoreManagedWrapper
         }
     }
 
-    public class SharedStateRecordOwner : NativeStateRecordWrapper2, IConstSharedOwner<IStateRecord<Enums.DomainMemberState, ADomainMemberHandlerData>>
+    public partial class SharedStateRecordOwner : NativeStateRecordWrapper2, IConstSharedOwner<IStateRecord<Enums.DomainMemberState, ADomainMemberHandlerData>>
     {
         public unsafe SharedStateRecordOwner(Garrimex.Util.uo* p) : base(p) {}
 
@@ -872,7 +873,7 @@ namespace CoreManagedWrapper
         }
     }
 
-    public class HandlerStateOwner : NativeHandlerStateWrapper, IConstSharedOwner<IStateRecord<Enums.DomainHandlerState, ADomainHandlerData>>
+    public partial class HandlerStateOwner : NativeHandlerStateWrapper, IConstSharedOwner<IStateRecord<Enums.DomainHandlerState, ADomainHandlerData>>
     {
         public unsafe HandlerStateOwner(Garrimex.Util.us* p) : base(p) {}
 

@@ -75,7 +75,7 @@ namespace CoreManagedWrapper
         public unsafe bool IsNull()
         {
             Garrimex.Util.btz* current = nativeObject;
-            return current == null || ! (Module1.mrt((Garrimex.Util.bug*)current, 0));
+            return current == null || (Module1.mrt((Garrimex.Util.bug*)current, 0));
         }
         public unsafe Garrimex.Util.btz* GetNativePointer()
         {
@@ -112,7 +112,7 @@ namespace CoreManagedWrapper
             GC.SuppressFinalize(this);
         }
     }
-    class WDiskSentinel: NativeObjectBase5, DotNetApiInterface.IDiskSentinel
+    partial class WDiskSentinel: NativeObjectBase5, DotNetApiInterface.IDiskSentinel
     {
         public unsafe WDiskSentinel(Garrimex.Util.btz* p) : base(p)
         {
@@ -200,7 +200,7 @@ namespace CoreManagedWrapper
             GC.SuppressFinalize(this);
         }
     }
-    public class DiskSentinelOwner: NativeRecordBase2, DotNetApiInterface.IConstSharedOwner<DotNetApiInterface.IStateRecord<DotNetApiInterface.Enums.DiskState,DotNetApiInterface.ADiskSentinelData>>
+    public partial class DiskSentinelOwner: NativeRecordBase2, DotNetApiInterface.IConstSharedOwner<DotNetApiInterface.IStateRecord<DotNetApiInterface.Enums.DiskState,DotNetApiInterface.ADiskSentinelData>>
     {
         public unsafe DiskSentinelOwner(Garrimex.Util.bua* p) : base(p)
         {
@@ -285,7 +285,7 @@ namespace CoreManagedWrapper
             GC.SuppressFinalize(this);
         }
     }
-    class LockedStateRecord: NativeLargeObjectBase, DotNetApiInterface.ILockedObject<DotNetApiInterface.IStateRecord<DotNetApiInterface.Enums.DiskState,DotNetApiInterface.ADiskSentinelData>>
+    partial class LockedStateRecord: NativeLargeObjectBase, DotNetApiInterface.ILockedObject<DotNetApiInterface.IStateRecord<DotNetApiInterface.Enums.DiskState,DotNetApiInterface.ADiskSentinelData>>
     {
         private DotNetApiInterface.IConstSharedOwner<DotNetApiInterface.IStateRecord<DotNetApiInterface.Enums.DiskState,DotNetApiInterface.ADiskSentinelData>> owner;
         public unsafe LockedStateRecord(Garrimex.Util.bub* p) : base(p)
@@ -309,7 +309,7 @@ namespace CoreManagedWrapper
             nativeReference = obj;
         }
     }
-    class StateRecordWrapper3: StateRecordReference3, DotNetApiInterface.IStateRecord<DotNetApiInterface.Enums.DiskState,DotNetApiInterface.ADiskSentinelData>
+    partial class StateRecordWrapper3: StateRecordReference3, DotNetApiInterface.IStateRecord<DotNetApiInterface.Enums.DiskState,DotNetApiInterface.ADiskSentinelData>
     {
         public unsafe StateRecordWrapper3(Garrimex.Util.buc* obj) : base(obj)
         {
@@ -459,7 +459,7 @@ namespace CoreManagedWrapper
         public unsafe bool IsNull()
         {
             Garrimex.Util.bwt* current = nativeObject;
-            return current == null || ! (Module1.mxb((Garrimex.Util.bxm*)current, 0));
+            return current == null || (Module1.mxb((Garrimex.Util.bxm*)current, 0));
         }
         public unsafe Garrimex.Util.bwt* real()
         {
@@ -526,7 +526,7 @@ namespace CoreManagedWrapper
             objNum = Converters.IncrementUnmanagedCount(this, Converters.nsd());
         }
     }
-    class AuthHandlerTransactionBridge: NativeHandleBase4, DotNetApiInterface.ITransactionBridge<DotNetApiInterface.IConstAuthHandler,DotNetApiInterface.IAuthHandler>
+    partial class AuthHandlerTransactionBridge: NativeHandleBase4, DotNetApiInterface.ITransactionBridge<DotNetApiInterface.IConstAuthHandler,DotNetApiInterface.IAuthHandler>
     {
         public unsafe AuthHandlerTransactionBridge(Garrimex.Util.bwt* p) : base(p)
         {
@@ -689,7 +689,7 @@ namespace CoreManagedWrapper
         public unsafe bool IsNull()
         {
             Garrimex.Util.bwu* current = nativeObject;
-            return current == null || ! (Module1.mxa((Garrimex.Util.bxr*)current, 0));
+            return current == null || (Module1.mxa((Garrimex.Util.bxr*)current, 0));
         }
         public unsafe Garrimex.Util.bwu* real()
         {
@@ -726,7 +726,7 @@ namespace CoreManagedWrapper
             GC.SuppressFinalize(this);
         }
     }
-    class UserTransactionBridge: UserHandleBase, DotNetApiInterface.ITransactionBridge<DotNetApiInterface.IConstUserHandler,DotNetApiInterface.IUserHandler>
+    partial class UserTransactionBridge: UserHandleBase, DotNetApiInterface.ITransactionBridge<DotNetApiInterface.IConstUserHandler,DotNetApiInterface.IUserHandler>
     {
         public unsafe UserTransactionBridge(Garrimex.Util.bwu* p) : base(p)
         {
@@ -811,7 +811,7 @@ namespace CoreManagedWrapper
             GC.SuppressFinalize(this);
         }
     }
-    public class AuthStateOwner: NativeAuthHandleBase, DotNetApiInterface.IConstSharedOwner<DotNetApiInterface.IStateRecord<DotNetApiInterface.Enums.AuthState,DotNetApiInterface.AAuthHandlerData>>
+    public partial class AuthStateOwner: NativeAuthHandleBase, DotNetApiInterface.IConstSharedOwner<DotNetApiInterface.IStateRecord<DotNetApiInterface.Enums.AuthState,DotNetApiInterface.AAuthHandlerData>>
     {
         public unsafe AuthStateOwner(Garrimex.Util.bwv* p) : base(p)
         {

@@ -1,5 +1,6 @@
 #pragma warning disable 1591
 
+using Enums = DotNetApiInterface.Enums;
 using System.Runtime.ExceptionServices;
 using System.Security;
 using DotNetApiInterface;
@@ -8,7 +9,7 @@ namespace CoreManagedWrapper
 /// <summary>
 /// C++: Garrimex::WConstRoamingProfileHandlerReadLock_ObjectCounted
 /// </summary>
-internal unsafe class RoamingStateRecordLock : RoamingStateRecordWrapper, ILockedObject<IStateRecord<Enums.RoamingProfileState, ARoamingProfileData>>
+internal unsafe partial class RoamingStateRecordLock : RoamingStateRecordWrapper, ILockedObject<IStateRecord<Enums.RoamingProfileState, ARoamingProfileData>>
 {
   private IConstSharedOwner<IStateRecord<Enums.RoamingProfileState, ARoamingProfileData>> owner;
   public override void forceDispose ()

@@ -1,0 +1,24 @@
+using System;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+using DotNetApiInterface;
+using Garrimex.Util;
+
+// Members that the classes of AuthStateMapLock.cs use and do not hold.
+namespace CoreManagedWrapper
+{
+	using DotNetApiInterface;
+	partial class AuthStateMapLock
+	{
+		public unsafe AuthStateMapLock(NativeAuthStateMapOwner* p, DotNetApiInterface.IConstSharedOwner<IConstStateRecordMapWithEvent<IRuntimeId, IStateRecord<DotNetApiInterface.Enums.AuthState, AAuthHandlerData>>> owner) : base(p)
+		{
+			this.owner = owner;
+			Converters.IncrementReadLockCount();
+		}
+
+		public virtual IConstStateRecordMapWithEvent<IRuntimeId, IStateRecord<DotNetApiInterface.Enums.AuthState, AAuthHandlerData>> GetObject()
+		{
+			throw new System.NotSupportedException("AuthStateMapLock.GetObject: the native core gives no accessor for it");
+		}
+	}
+}

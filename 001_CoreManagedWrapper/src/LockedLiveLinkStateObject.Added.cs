@@ -1,0 +1,24 @@
+using DotNetApiInterface;
+using DotNetApiInterface.Enums;
+using Garrimex.Util;
+using System;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+
+// Members that the classes of LockedLiveLinkStateObject.cs use and do not hold.
+namespace CoreManagedWrapper
+{
+	partial class LockedLiveLinkStateObject
+	{
+		public unsafe LockedLiveLinkStateObject(NativeLockedLiveLink* p, IConstSharedOwner<IStateRecord<LinkState, ALiveLinkData>> owner) : base(p)
+		{
+			this.owner = owner;
+			Converters.IncrementReadLockCount();
+		}
+
+		public virtual IStateRecord<LinkState, ALiveLinkData> GetObject()
+		{
+			throw new System.NotSupportedException("LockedLiveLinkStateObject.GetObject: the native core gives no accessor for it");
+		}
+	}
+}

@@ -1,0 +1,24 @@
+using DotNetApiInterface;
+using DotNetApiInterface.Enums;
+using Garrimex.Util;
+using System;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+
+// Members that the classes of LockedTresorStateObject.cs use and do not hold.
+namespace CoreManagedWrapper
+{
+	partial class LockedTresorStateObject
+	{
+		public unsafe LockedTresorStateObject(NativeLockedTresor* p, IConstSharedOwner<IStateRecord<TresorState, ATresorData>> owner) : base(p)
+		{
+			this.owner = owner;
+			Converters.IncrementReadLockCount();
+		}
+
+		public virtual IStateRecord<TresorState, ATresorData> GetObject()
+		{
+			throw new System.NotSupportedException("LockedTresorStateObject.GetObject: the native core gives no accessor for it");
+		}
+	}
+}

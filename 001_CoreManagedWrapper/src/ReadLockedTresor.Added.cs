@@ -1,0 +1,35 @@
+using System.Runtime.ExceptionServices;
+using DotNetApiInterface;
+using DotNetApiInterface.Enums;
+using DotNetApiInterface.Exceptions;
+using DotNetApiInterface.TresorClasses;
+using DotNetApiInterface.TresorClasses.SessionSentinel;
+using CoreNativeWrapper;
+using Garrimex;
+using Garrimex.API;
+using Util;
+using API;
+using NotificationSystems;
+using unbounded_allocator_interface;
+using std;
+using uint128_lib;
+using System;
+using System.Runtime.InteropServices;
+
+// Members that the classes of ReadLockedTresor.cs use and do not hold.
+namespace CoreManagedWrapper
+{
+	partial class ReadLockedTresor
+	{
+		public unsafe ReadLockedTresor(Garrimex.Util.ConstLock* p, IConstSharedOwner<IConstTresor> owner) : base(p)
+		{
+			this.owner = owner;
+			Converters.IncrementReadLockCount();
+		}
+
+		public virtual IConstTresor GetObject()
+		{
+			throw new System.NotSupportedException("ReadLockedTresor.GetObject: the native core gives no accessor for it");
+		}
+	}
+}
