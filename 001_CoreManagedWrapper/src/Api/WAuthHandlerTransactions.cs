@@ -12,6 +12,12 @@ namespace CoreManagedWrapper
 		{
 		}
 
+		public override ISharedOwner<IConstAuthHandler, IAuthHandler> GetOwnedData()
+		{
+			Garrimex.Util.NativeAuthHandle owner;
+			return Module1.WrapSharedAuthHandler(Module1.AuthHandler_GetOwnedData(&owner, real()));
+		}
+
 		public virtual IConstSharedOwner<IStateRecord<AuthState, AAuthHandlerData>> GetStateRecord()
 		{
 			Garrimex.Util.bwv record;

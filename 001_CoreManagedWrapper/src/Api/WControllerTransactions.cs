@@ -14,6 +14,12 @@ namespace CoreManagedWrapper
 		{
 		}
 
+		public override ISharedOwner<IConstController, IController> GetOwnedData()
+		{
+			Garrimex.Util.NativeController owner;
+			return new ControllerOwner(Module1.Controller_GetOwnedData(&owner, GetNativePointer()));
+		}
+
 		public virtual IGarrimexError PushHints(IProgressProvider icp)
 		{
 			Garrimex.Util.ResultBase r;
@@ -129,6 +135,12 @@ namespace CoreManagedWrapper
 		public unsafe WActivityWallTransactions(Garrimex.Util.aqn* p) : base(p)
 		{
 		}
+
+		public override ISharedOwner<IConstActivityWall, IActivityWall> GetOwnedData()
+		{
+			Garrimex.Util.NativeActivityWallHandle owner;
+			return Module1.WrapActivityWall(Module1.ActivityWall_GetOwnedData(&owner, GetNative()));
+		}
 	}
 
 	/// <summary>
@@ -138,6 +150,12 @@ namespace CoreManagedWrapper
 	{
 		public unsafe WRecentsWallTransactions(Garrimex.Util.aqm* p) : base(p)
 		{
+		}
+
+		public override ISharedOwner<IConstRecentsWall, IRecentsWall> GetOwnedData()
+		{
+			Garrimex.Util.NativeRecentsWallHandle owner;
+			return Module1.WrapRecentsWall(Module1.RecentsWall_GetOwnedData(&owner, GetNative()));
 		}
 
 		public virtual IConstSharedOwner<IStateRecord<RecentsWallState, ARecentsWallData>> GetStateRecord()

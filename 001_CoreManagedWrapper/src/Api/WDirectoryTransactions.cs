@@ -12,6 +12,12 @@ namespace CoreManagedWrapper
 		{
 		}
 
+		public override ISharedOwner<IConstDirectory, IDirectory> GetOwnedData()
+		{
+			Garrimex.Util.NativeDirectory owner;
+			return Module1.WrapDirectorySharedOwner(Module1.Directory_GetOwnedData(&owner, real()));
+		}
+
 		public virtual IGarrimexError GetLocalOrUnloadedChildFile(string name, out IFileTransactions file)
 		{
 			Garrimex.Util.ResultBase r;

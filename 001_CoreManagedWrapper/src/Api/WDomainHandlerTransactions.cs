@@ -15,6 +15,12 @@ namespace CoreManagedWrapper
 		{
 		}
 
+		public override ISharedOwner<IConstDomainHandler, IDomainHandler> GetOwnedData()
+		{
+			Garrimex.Util.NativeDomainHandle owner;
+			return Module1.WrapDomainHandler(Module1.DomainHandler_GetOwnedData(&owner, RequireNative()));
+		}
+
 		public virtual IConstSharedOwner<IStateRecord<DomainHandlerState, ADomainHandlerData>> GetStateRecord()
 		{
 			Garrimex.Util.us record;
@@ -145,6 +151,12 @@ namespace CoreManagedWrapper
 	{
 		public unsafe WDomainMemberHandlerTransactions(Garrimex.Util.uk* p) : base(p)
 		{
+		}
+
+		public override ISharedOwner<IConstDomainMemberHandler, IDomainMemberHandler> GetOwnedData()
+		{
+			Garrimex.Util.NativeDomainMemberHandle owner;
+			return Module1.WrapDomainMemberHandler(Module1.DomainMember_GetOwnedData(&owner, RequireNative()));
 		}
 
 		public virtual IConstSharedOwner<IStateRecord<DomainMemberState, ADomainMemberHandlerData>> GetStateRecord()

@@ -12,6 +12,12 @@ namespace CoreManagedWrapper
 		{
 		}
 
+		public override ISharedOwner<IConstDriveHandler, IDriveHandler> GetOwnedData()
+		{
+			Garrimex.Util.NativeDriveSharedHandle owner;
+			return Module1.WrapDriveHandler(Module1.DriveHandler_GetOwnedData(&owner, GetNativeAdx()));
+		}
+
 		public virtual IGarrimexError LoadLibrary(IProgressProvider pp)
 		{
 			Garrimex.Util.ResultBase r;

@@ -13,6 +13,12 @@ namespace CoreManagedWrapper
 		{
 		}
 
+		public override ISharedOwner<IConstDrm, IDrm> GetOwnedData()
+		{
+			Garrimex.Util.NativeDrm owner;
+			return Module1.WrapDrmSharedOwner(Module1.Drm_GetOwnedData(&owner, real()));
+		}
+
 		public virtual IGarrimexError CreateCredentials(IProgressProvider pp)
 		{
 			Garrimex.Util.ResultBase r;

@@ -13,6 +13,12 @@ namespace CoreManagedWrapper
 		{
 		}
 
+		public override ISharedOwner<IConstFile, IFile> GetOwnedData()
+		{
+			Garrimex.Util.NativeFile owner;
+			return Module1.WrapFileSharedOwner(Module1.File_GetOwnedData(&owner, real()));
+		}
+
 		public virtual IGarrimexError GetThumbnail(out AThumbnailMetadata thumbnail)
 		{
 			Garrimex.Util.ResultBase r;

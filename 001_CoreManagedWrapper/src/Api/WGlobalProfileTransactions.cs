@@ -12,6 +12,12 @@ namespace CoreManagedWrapper
 		{
 		}
 
+		public override ISharedOwner<IConstGlobalProfile, IGlobalProfile> GetOwnedData()
+		{
+			Garrimex.Util.NativeGlobalProfileHandle owner;
+			return Module1.WrapGlobalProfile(Module1.GlobalProfile_GetOwnedData(&owner, GetNative()));
+		}
+
 		public virtual ILockedObject<IConstGlobalProfile> GetReadLock()
 		{
 			Garrimex.Util.ajo locked;

@@ -10,5 +10,11 @@ namespace CoreManagedWrapper
 		public unsafe WRoamingProfileTransactions(Garrimex.Util.brh* p) : base(p)
 		{
 		}
+
+		public override ISharedOwner<IConstRoamingProfile, IRoamingProfile> GetOwnedData()
+		{
+			Garrimex.Util.brk owner;
+			return Module1.WrapSharedRoamingProfile(Module1.RoamingProfile_GetOwnedData(&owner, GetNativePointer()));
+		}
 	}
 }

@@ -13,6 +13,12 @@ namespace CoreManagedWrapper
 		{
 		}
 
+		public override ISharedOwner<IConstSessionSentinel, ISessionSentinel> GetOwnedData()
+		{
+			Garrimex.Util.NativeSessionSentinelRef owner;
+			return new SessionSentinelOwner(Module1.SessionSentinel_GetOwnedData(&owner, GetNative()));
+		}
+
 		public virtual IConstSharedOwner<IStateRecord<SessionState, ASessionSentinelData>> GetStateRecord()
 		{
 			Garrimex.Util.NativeSessionStateRef record;
@@ -35,6 +41,12 @@ namespace CoreManagedWrapper
 		{
 		}
 
+		public override ISharedOwner<IConstPolicySentinel, IPolicySentinel> GetOwnedData()
+		{
+			Garrimex.Util.NativePolicySentinelHandle owner;
+			return Module1.WrapPolicySentinel(Module1.PolicySentinel_GetOwnedData(&owner, GetNative()));
+		}
+
 		public virtual IConstSharedOwner<IStateRecord<PolicyState, APolicySentinelData>> GetStateRecord()
 		{
 			Garrimex.Util.NativePolicyStatesHandle record;
@@ -51,6 +63,12 @@ namespace CoreManagedWrapper
 		{
 		}
 
+		public override ISharedOwner<IConstVersionSentinel, IVersionSentinel> GetOwnedData()
+		{
+			Garrimex.Util.NativeVersionSentinelHandle owner;
+			return Module1.WrapVersionSentinel(Module1.VersionSentinel_GetOwnedData(&owner, GetNative()));
+		}
+
 		public virtual void Save()
 		{
 			Module1.VersionSentinel_Save(GetNative());
@@ -64,6 +82,12 @@ namespace CoreManagedWrapper
 	{
 		public unsafe WNetworkSentinelTransactions(Garrimex.Util.alm* p) : base((Garrimex.Util.NetworkSentinelBridge*)p)
 		{
+		}
+
+		public override ISharedOwner<IConstNetworkSentinel, INetworkSentinel> GetOwnedData()
+		{
+			Garrimex.Util.NativeNetworkSentinelHandle owner;
+			return Module1.WrapNetworkSentinel(Module1.NetworkSentinel_GetOwnedData(&owner, GetHandlePointer()));
 		}
 
 		public virtual IGarrimexError UpdateServerTimeOffset(IProgressProvider pp, out TimeSpan ServerTimeOffset)

@@ -15,6 +15,12 @@ namespace CoreManagedWrapper
 		{
 		}
 
+		public override ISharedOwner<IConstTresorHandler, ITresorHandler> GetOwnedData()
+		{
+			Garrimex.Util.NativeTresorHandlerHandle owner;
+			return Module1.WrapTresorHandler(Module1.TresorHandler_GetOwnedData(&owner, GetNativePointer()));
+		}
+
 		public virtual IGarrimexError Initialize(IProgressProvider pp)
 		{
 			Garrimex.Util.ResultBase r;

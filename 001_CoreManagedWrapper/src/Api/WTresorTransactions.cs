@@ -16,6 +16,12 @@ namespace CoreManagedWrapper
 		{
 		}
 
+		public override ISharedOwner<IConstTresor, ITresor> GetOwnedData()
+		{
+			Garrimex.Util.NativeTresorHandle owner;
+			return Module1.WrapTresor(Module1.Tresor_GetOwnedData(&owner, GetNative()));
+		}
+
 		public virtual IConstSharedOwner<IStateRecord<TresorState, ATresorData>> GetStateRecord()
 		{
 			Garrimex.Util.NativeTresor record;

@@ -14,6 +14,12 @@ namespace CoreManagedWrapper
 		{
 		}
 
+		public override ISharedOwner<IConstUserHandler, IUserHandler> GetOwnedData()
+		{
+			Garrimex.Util.NativeUserHandle owner;
+			return Module1.WrapSharedUserHandler(Module1.UserHandler_GetOwnedData(&owner, real()));
+		}
+
 		public virtual IConstSharedOwner<IStateRecord<UserHandlerState, AUserHandlerData>> GetStateRecord()
 		{
 			Garrimex.Util.SmallNativeObject record;

@@ -203,3 +203,27 @@ internal partial class Module1
 	internal static unsafe R* RecentsWall_Refresh(R* result, aqm* a, PP* pp, bool canUseNetwork) => canUseNetwork ? Offline.Error(result) : ApiObjects.NoError(result);
 	internal static unsafe R* RecentsWall_ClearUnseenGroupCount(R* result, aqm* a, PP* pp) => Offline.Error(result);
 }
+
+internal partial class Module1
+{
+	// the shared owner of a handler's core object, as its transaction bridge hands it out
+	internal static unsafe NativeAuthHandle* AuthHandler_GetOwnedData(NativeAuthHandle* result, bwt* a) => ApiObjects.Share(result, a);
+	internal static unsafe NativeUserHandle* UserHandler_GetOwnedData(NativeUserHandle* result, bwu* a) => ApiObjects.Share(result, a);
+	internal static unsafe NativeDrm* Drm_GetOwnedData(NativeDrm* result, ei* a) => ApiObjects.Share(result, a);
+	internal static unsafe NativeFile* File_GetOwnedData(NativeFile* result, eg* a) => ApiObjects.Share(result, a);
+	internal static unsafe NativeDirectory* Directory_GetOwnedData(NativeDirectory* result, eh* a) => ApiObjects.Share(result, a);
+	internal static unsafe NativeDomainHandle* DomainHandler_GetOwnedData(NativeDomainHandle* result, uj* a) => ApiObjects.Share(result, a);
+	internal static unsafe NativeDomainMemberHandle* DomainMember_GetOwnedData(NativeDomainMemberHandle* result, uk* a) => ApiObjects.Share(result, a);
+	internal static unsafe NativeDriveSharedHandle* DriveHandler_GetOwnedData(NativeDriveSharedHandle* result, adx* a) => ApiObjects.Share(result, a);
+	internal static unsafe NativeGlobalProfileHandle* GlobalProfile_GetOwnedData(NativeGlobalProfileHandle* result, ajk* a) => ApiObjects.Share(result, a);
+	internal static unsafe NativeVersionSentinelHandle* VersionSentinel_GetOwnedData(NativeVersionSentinelHandle* result, ajm* a) => ApiObjects.Share(result, a);
+	internal static unsafe NativeNetworkSentinelHandle* NetworkSentinel_GetOwnedData(NativeNetworkSentinelHandle* result, NetworkSentinelBridge* a) => ApiObjects.Share(result, a);
+	internal static unsafe NativePolicySentinelHandle* PolicySentinel_GetOwnedData(NativePolicySentinelHandle* result, anp* a) => ApiObjects.Share(result, a);
+	internal static unsafe NativeSessionSentinelRef* SessionSentinel_GetOwnedData(NativeSessionSentinelRef* result, NativeHandleRef* a) => ApiObjects.Share(result, a);
+	internal static unsafe brk* RoamingProfile_GetOwnedData(brk* result, brh* a) => ApiObjects.Share(result, a);
+	internal static unsafe NativeTresorHandlerHandle* TresorHandler_GetOwnedData(NativeTresorHandlerHandle* result, ato* a) => ApiObjects.Share(result, a);
+	internal static unsafe NativeTresorHandle* Tresor_GetOwnedData(NativeTresorHandle* result, TransactionBridge* a) => ApiObjects.Share(result, a);
+	internal static unsafe NativeController* Controller_GetOwnedData(NativeController* result, TransactionBridgeNative* a) => ApiObjects.Share(result, a);
+	internal static unsafe NativeActivityWallHandle* ActivityWall_GetOwnedData(NativeActivityWallHandle* result, aqn* a) => ApiObjects.Share(result, a);
+	internal static unsafe NativeRecentsWallHandle* RecentsWall_GetOwnedData(NativeRecentsWallHandle* result, aqm* a) => ApiObjects.Share(result, a);
+}
