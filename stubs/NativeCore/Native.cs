@@ -45,14 +45,6 @@ namespace NativeCore
 			return destination;
 		}
 
-		public static void* Move(void* destination, void* source, int size)
-		{
-			Copy(destination, source, size);
-			if (destination != source)
-				Clear(source, size);
-			return destination;
-		}
-
 		public static void Destroy(void* p, int size)
 		{
 			if (p != null)
@@ -188,19 +180,7 @@ namespace NativeCore
 
 		public static T Result<T>() => default(T);
 
-		public static T[] Array<T>() => new T[0];
-
-		public static T* Object<T>() where T : unmanaged => (T*)Native.New((uint)sizeof(T));
-
 		public static void* Object(uint size) => Native.New(size);
-
-		// a smart handle (shared owner, lock, bridge) on a live, empty core object
-		public static T* Handle<T>() where T : unmanaged
-		{
-			T* handle = Object<T>();
-			*(void**)handle = Native.New(CoreObjectSize);
-			return handle;
-		}
 
 		// x86 size of a core object: a state record keeps its data at +128
 		public const uint CoreObjectSize = 512;
@@ -216,8 +196,6 @@ namespace NativeCore
 			Native.WriteString(&result->error.message, ConnectionErrorText);
 			return result;
 		}
-
-		public static Garrimex.Util.GarrimexError* Error() => &Error(Object<Garrimex.Util.ResultBase>())->error;
 
 		// the transaction states of a record: always none
 		public static std.vector<T>* States<T>() where T : unmanaged => (std.vector<T>*)NoStates<T>.Vector;
