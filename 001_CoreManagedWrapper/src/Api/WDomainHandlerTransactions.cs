@@ -82,28 +82,25 @@ namespace CoreManagedWrapper
 			return Module1.WrapResult(&r);
 		}
 
-		/// Each address is invited on its own; the result is the first error, the map holds each address's.
 		public virtual IGarrimexError InviteUsers(IProgressProvider pp, SortedSet<string> emailsToInvite, out IDictionary<string, Tuple<IGarrimexError, IRuntimeId>> invitedUsers)
 		{
-			IGarrimexError first = new WGarrimexError();
+			Garrimex.Util.ResultBase r;
+			int count = emailsToInvite.Count;
+			std.fp* emails = Module1.ToCppStrings(emailsToInvite);
+			var results = (Garrimex.Util.ResultBase*)Module1.@new((uint)(count * sizeof(Garrimex.Util.ResultBase)));
+			var ids = (Garrimex.Util.RunTimeID*)Module1.@new((uint)(count * sizeof(Garrimex.Util.RunTimeID)));
+			Module1.DomainHandler_InviteUsers(&r, RequireNative(), Module1.ToNativeProgressProvider(pp), emails, (uint)count, results, ids);
 			invitedUsers = new Dictionary<string, Tuple<IGarrimexError, IRuntimeId>>();
+			int i = 0;
 			foreach (string email in emailsToInvite)
 			{
-				Garrimex.Util.ResultBase r;
-				std.fp nativeEmail;
-				Garrimex.Util.RunTimeID id;
-				Module1.kzl(&id, 0ul);
-				Module1.ToCppString(&nativeEmail, email);
-				Module1.DomainHandler_InviteUser(&r, RequireNative(), Module1.ToNativeProgressProvider(pp), &nativeEmail, &id);
-				Module1.hcd(&nativeEmail, true, 0u);
-				IGarrimexError error = Module1.WrapResult(&r);
-				invitedUsers[email] = Tuple.Create(error, (IRuntimeId)new WRuntimeId(&id));
-				if (error.IsError && !first.IsError)
-				{
-					first = error;
-				}
+				invitedUsers[email] = Tuple.Create(Module1.WrapResult(results + i), (IRuntimeId)new WRuntimeId(ids + i));
+				i++;
 			}
-			return first;
+			Module1.FreeCppStrings(emails, count);
+			Module1.delete(results);
+			Module1.delete(ids);
+			return Module1.WrapResult(&r);
 		}
 
 		public virtual IGarrimexError KickUser(IProgressProvider pp, IRuntimeId userId)

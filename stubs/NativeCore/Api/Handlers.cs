@@ -78,7 +78,12 @@ internal partial class Module1
 	internal static unsafe R* DomainHandler_PromoteRecoveryAdmin(R* result, uj* a, PP* pp, RunTimeID* userId) => Offline.Error(result);
 	internal static unsafe R* DomainHandler_DemoteRecoveryAdmin(R* result, uj* a, PP* pp, RunTimeID* userId) => Offline.Error(result);
 	internal static unsafe R* DomainHandler_CreateGroup(R* result, uj* a, PP* pp, std.fp* name, RunTimeID* groupId) => Offline.Error(result);
-	internal static unsafe R* DomainHandler_InviteUser(R* result, uj* a, PP* pp, std.fp* email, RunTimeID* userId) => Offline.Error(result);
+	internal static unsafe R* DomainHandler_InviteUsers(R* result, uj* a, PP* pp, std.fp* emails, uint count, R* results, RunTimeID* userIds)
+	{
+		for (uint i = 0; i < count; i++)
+			Offline.Error(results + i);
+		return Offline.Error(result);
+	}
 	internal static unsafe R* DomainHandler_KickUser(R* result, uj* a, PP* pp, RunTimeID* userId) => Offline.Error(result);
 	internal static unsafe R* DomainHandler_GetMemberHandler(R* result, uj* a, RunTimeID* userId, uk* memberHandler) => Offline.Error(result);
 	internal static unsafe R* DomainHandler_ReplyToDomainInvitation(R* result, uj* a, PP* pp, std.fp* recoveryCertFingerprint, bool accept) => Offline.Error(result);
