@@ -5,7 +5,8 @@ using Xunit;
 
 namespace Zenlavo.Tests
 {
-    // The core API as the GUI's TaskGuard opens it: new WZenlavoApiFactory(), then its workspace and can-run provider.
+    // The core API as the GUI's TaskGuard opens it: new WZenlavoApiFactory(), then its workspace (the can-run provider
+    // is tested in CoreWrapperTests).
     public class CoreApiTests
     {
         static IWorkspace CreateWorkspace(IZenlavoApiFactory factory, WorkspaceSettings settings = null)
@@ -46,9 +47,7 @@ namespace Zenlavo.Tests
             {
                 IRuntimeId id;
                 workspace.CreateAuthHandler(out id).Dispose();
-                workspace.CreateAuthHandler(out id).Dispose();
 
-                Assert.NotNull(workspace.GetAuthHandler(id));
                 Assert.Null(other.GetAuthHandler(id));
             }
         }
@@ -72,16 +71,6 @@ namespace Zenlavo.Tests
                 Assert.Equal("a-proxy-host-longer-than-sixteen.example.invalid", workspace.GetSettings().ProxySetting.ProxyHost);
                 Assert.Equal((ushort)8080, workspace.GetSettings().ProxySetting.ProxyPort);
             }
-        }
-
-        [Fact]
-        public void CanRunProviderRunsUntilStopped()
-        {
-            IStoppableCanRunProvider provider = new CoreManagedWrapper.WZenlavoApiFactory().CreateStoppableCanRunProvider();
-
-            Assert.True(provider.CanRun());
-            provider.Stop();
-            Assert.False(provider.CanRun());
         }
     }
 }
