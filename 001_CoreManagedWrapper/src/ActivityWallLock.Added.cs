@@ -8,7 +8,7 @@ using Garrimex.Util;
 namespace CoreManagedWrapper
 {
 	using DotNetApiInterface;
-	partial class ActivityWallLock
+	unsafe partial class ActivityWallLock
 	{
 		public unsafe ActivityWallLock(NativeActivityWall* p, DotNetApiInterface.IConstSharedOwner<IStateRecord<DotNetApiInterface.Enums.ActivityWallState, AActivityWallData>> owner) : base(p)
 		{
@@ -16,9 +16,9 @@ namespace CoreManagedWrapper
 			Converters.IncrementReadLockCount();
 		}
 
-		public virtual IStateRecord<DotNetApiInterface.Enums.ActivityWallState, AActivityWallData> GetObject()
+		public unsafe virtual IStateRecord<DotNetApiInterface.Enums.ActivityWallState, AActivityWallData> GetObject()
 		{
-			throw new System.NotSupportedException("ActivityWallLock.GetObject: the native core gives no accessor for it");
+			return new ActivityWallStateRecord((NativeActivityWallState*)Module1.Lock_GetObject(this.nativeObject));
 		}
 	}
 }

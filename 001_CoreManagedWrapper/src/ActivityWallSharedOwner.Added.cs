@@ -7,16 +7,18 @@ namespace CoreManagedWrapper
 	using System.Security;
 	using System.Runtime.ExceptionServices;
 	using System.Runtime.CompilerServices;
-	partial class ActivityWallSharedOwner
+	unsafe partial class ActivityWallSharedOwner
 	{
 		public virtual DotNetApiInterface.ILockedObject<DotNetApiInterface.IConstActivityWall> GetReadLock()
 		{
-			throw new System.NotSupportedException("ActivityWallSharedOwner.GetReadLock: the native core gives no accessor for it");
+			Garrimex.Util.aqw nativeLock;
+			return new ActivityWallReadLock(Module1.SharedOwner_GetReadLock(&nativeLock, this.nativeObject), this);
 		}
 
 		public virtual DotNetApiInterface.ILockedObject<DotNetApiInterface.IActivityWall> GetWriteLock()
 		{
-			throw new System.NotSupportedException("ActivityWallSharedOwner.GetWriteLock: the native core gives no accessor for it");
+			Garrimex.Util.aqv nativeLock;
+			return new ActivityWallWriteLock(Module1.SharedOwner_GetWriteLock(&nativeLock, this.nativeObject), this);
 		}
 	}
 }

@@ -4,7 +4,7 @@ namespace CoreManagedWrapper
 {
 	using System;
 	using Garrimex.Util;
-	partial class NativeVfWrapper
+	unsafe partial class NativeVfWrapper
 	{
 		public virtual unsafe void forceDispose()
 		{
@@ -23,7 +23,7 @@ namespace CoreManagedWrapper
 {
 	using System;
 	using Garrimex.Util;
-	partial class ReadLockedDomainGroupRecord
+	unsafe partial class ReadLockedDomainGroupRecord
 	{
 		public unsafe ReadLockedDomainGroupRecord(Garrimex.Util.vf* p, DotNetApiInterface.IConstSharedOwner<DotNetApiInterface.IStateRecord<DotNetApiInterface.Enums.DomainGroupState, DotNetApiInterface.ADomainGroupData>> owner) : base(p)
 		{
@@ -31,9 +31,9 @@ namespace CoreManagedWrapper
 			Converters.IncrementReadLockCount();
 		}
 
-		public virtual DotNetApiInterface.IStateRecord<DotNetApiInterface.Enums.DomainGroupState, DotNetApiInterface.ADomainGroupData> GetObject()
+		public unsafe virtual DotNetApiInterface.IStateRecord<DotNetApiInterface.Enums.DomainGroupState, DotNetApiInterface.ADomainGroupData> GetObject()
 		{
-			throw new System.NotSupportedException("ReadLockedDomainGroupRecord.GetObject: the native core gives no accessor for it");
+			return new DomainGroupStateRecord((Garrimex.Util.NativeGroupStateRecord*)Module1.Lock_GetObject(this.nativeObject));
 		}
 	}
 }
@@ -42,7 +42,7 @@ namespace CoreManagedWrapper
 {
 	using System;
 	using Garrimex.Util;
-	partial class NativeVgWrapper
+	unsafe partial class NativeVgWrapper
 	{
 		public virtual unsafe void forceDispose()
 		{
@@ -61,7 +61,7 @@ namespace CoreManagedWrapper
 {
 	using System;
 	using Garrimex.Util;
-	partial class WriteLockedDomainMemberHandler
+	unsafe partial class WriteLockedDomainMemberHandler
 	{
 		public unsafe WriteLockedDomainMemberHandler(Garrimex.Util.vg* p, DotNetApiInterface.ISharedOwner<DotNetApiInterface.IConstDomainMemberHandler, DotNetApiInterface.IDomainMemberHandler> owner) : base(p)
 		{
@@ -80,7 +80,7 @@ namespace CoreManagedWrapper
 {
 	using System;
 	using Garrimex.Util;
-	partial class NativeVhWrapper
+	unsafe partial class NativeVhWrapper
 	{
 		public virtual unsafe void forceDispose()
 		{
@@ -99,7 +99,7 @@ namespace CoreManagedWrapper
 {
 	using System;
 	using Garrimex.Util;
-	partial class ReadLockedConstDomainMemberHandler
+	unsafe partial class ReadLockedConstDomainMemberHandler
 	{
 		public unsafe ReadLockedConstDomainMemberHandler(Garrimex.Util.vh* p, DotNetApiInterface.IConstSharedOwner<DotNetApiInterface.IConstDomainMemberHandler> owner) : base(p)
 		{
@@ -118,7 +118,7 @@ namespace CoreManagedWrapper
 {
 	using System;
 	using Garrimex.Util;
-	partial class NativeViWrapper
+	unsafe partial class NativeViWrapper
 	{
 		public virtual unsafe void forceDispose()
 		{
@@ -137,7 +137,7 @@ namespace CoreManagedWrapper
 {
 	using System;
 	using Garrimex.Util;
-	partial class WriteLockedDomainHandler
+	unsafe partial class WriteLockedDomainHandler
 	{
 		public unsafe WriteLockedDomainHandler(Garrimex.Util.vi* p, DotNetApiInterface.ISharedOwner<DotNetApiInterface.IConstDomainHandler, DotNetApiInterface.IDomainHandler> owner) : base(p)
 		{
@@ -156,7 +156,7 @@ namespace CoreManagedWrapper
 {
 	using System;
 	using Garrimex.Util;
-	partial class NativeVjWrapper
+	unsafe partial class NativeVjWrapper
 	{
 		public virtual unsafe void forceDispose()
 		{
@@ -175,7 +175,7 @@ namespace CoreManagedWrapper
 {
 	using System;
 	using Garrimex.Util;
-	partial class ReadLockedConstDomainHandler
+	unsafe partial class ReadLockedConstDomainHandler
 	{
 		public unsafe ReadLockedConstDomainHandler(Garrimex.Util.vj* p, DotNetApiInterface.IConstSharedOwner<DotNetApiInterface.IConstDomainHandler> owner) : base(p)
 		{
@@ -194,20 +194,22 @@ namespace CoreManagedWrapper
 {
 	using System;
 	using Garrimex.Util;
-	partial class DomainGroupStateRecord
+	unsafe partial class DomainGroupStateRecord
 	{
 		public unsafe DomainGroupStateRecord(Garrimex.Util.NativeGroupStateRecord* obj) : base(obj)
 		{
 		}
 
-		public virtual DotNetApiInterface.IConnection OnChanged(DotNetApiInterface.TEventDelegate<DotNetApiInterface.IStateRecord<DotNetApiInterface.Enums.DomainGroupState, DotNetApiInterface.ADomainGroupData>> deleg)
+		public unsafe virtual DotNetApiInterface.IConnection OnChanged(DotNetApiInterface.TEventDelegate<DotNetApiInterface.IStateRecord<DotNetApiInterface.Enums.DomainGroupState, DotNetApiInterface.ADomainGroupData>> deleg)
 		{
-			throw new System.NotSupportedException("DomainGroupStateRecord.OnChanged: the native core gives no accessor for it");
+			long connection;
+			return Module1.WrapConnection(Module1.StateRecord_OnChanged((Garrimex.Util.Connection*)&connection, this.nativeReference, deleg));
 		}
 
-		public virtual DotNetApiInterface.IConnection OnProgressChanged(DotNetApiInterface.TEventDelegate<double> deleg)
+		public unsafe virtual DotNetApiInterface.IConnection OnProgressChanged(DotNetApiInterface.TEventDelegate<double> deleg)
 		{
-			throw new System.NotSupportedException("DomainGroupStateRecord.OnProgressChanged: the native core gives no accessor for it");
+			long connection;
+			return Module1.WrapConnection(Module1.StateRecord_OnProgressChanged((Garrimex.Util.Connection*)&connection, this.nativeReference, deleg));
 		}
 	}
 }
@@ -216,20 +218,22 @@ namespace CoreManagedWrapper
 {
 	using System;
 	using Garrimex.Util;
-	partial class DomainDeviceStateRecord
+	unsafe partial class DomainDeviceStateRecord
 	{
 		public unsafe DomainDeviceStateRecord(Garrimex.Util.uq* obj) : base(obj)
 		{
 		}
 
-		public virtual DotNetApiInterface.IConnection OnChanged(DotNetApiInterface.TEventDelegate<DotNetApiInterface.IStateRecord<DotNetApiInterface.Enums.DomainDeviceState, DotNetApiInterface.ADomainDeviceData>> deleg)
+		public unsafe virtual DotNetApiInterface.IConnection OnChanged(DotNetApiInterface.TEventDelegate<DotNetApiInterface.IStateRecord<DotNetApiInterface.Enums.DomainDeviceState, DotNetApiInterface.ADomainDeviceData>> deleg)
 		{
-			throw new System.NotSupportedException("DomainDeviceStateRecord.OnChanged: the native core gives no accessor for it");
+			long connection;
+			return Module1.WrapConnection(Module1.StateRecord_OnChanged((Garrimex.Util.Connection*)&connection, this.nativeReference, deleg));
 		}
 
-		public virtual DotNetApiInterface.IConnection OnProgressChanged(DotNetApiInterface.TEventDelegate<double> deleg)
+		public unsafe virtual DotNetApiInterface.IConnection OnProgressChanged(DotNetApiInterface.TEventDelegate<double> deleg)
 		{
-			throw new System.NotSupportedException("DomainDeviceStateRecord.OnProgressChanged: the native core gives no accessor for it");
+			long connection;
+			return Module1.WrapConnection(Module1.StateRecord_OnProgressChanged((Garrimex.Util.Connection*)&connection, this.nativeReference, deleg));
 		}
 	}
 }
@@ -238,7 +242,7 @@ namespace CoreManagedWrapper
 {
 	using System;
 	using Garrimex.Util;
-	partial class DomainMemberStateEventBridge
+	unsafe partial class DomainMemberStateEventBridge
 	{
 		private unsafe void call(Garrimex.Util.NativeMemberStateRecord* record)
 		{
@@ -254,7 +258,7 @@ namespace CoreManagedWrapper
 {
 	using System;
 	using Garrimex.Util;
-	partial class DomainHandlerStateEventBridge
+	unsafe partial class DomainHandlerStateEventBridge
 	{
 		private unsafe void call(Garrimex.Util.NativeDomainHandlerStateRecord* record)
 		{
@@ -270,7 +274,7 @@ namespace CoreManagedWrapper
 {
 	using System;
 	using Garrimex.Util;
-	partial class DomainDeviceStateEventBridge
+	unsafe partial class DomainDeviceStateEventBridge
 	{
 		private unsafe void call(Garrimex.Util.uq* record)
 		{
@@ -286,7 +290,7 @@ namespace CoreManagedWrapper
 {
 	using System;
 	using Garrimex.Util;
-	partial class DomainGroupStateEventBridge
+	unsafe partial class DomainGroupStateEventBridge
 	{
 		private unsafe void call(Garrimex.Util.NativeGroupStateRecord* record)
 		{
@@ -300,7 +304,7 @@ namespace CoreManagedWrapper
 
 namespace CoreManagedWrapper
 {
-	partial class NativeAdxWrapper
+	unsafe partial class NativeAdxWrapper
 	{
 		public virtual unsafe void forceDispose()
 		{
@@ -317,18 +321,19 @@ namespace CoreManagedWrapper
 
 namespace CoreManagedWrapper
 {
-	partial class DriveHandlerTransactionBridge
+	unsafe partial class DriveHandlerTransactionBridge
 	{
 		public virtual DotNetApiInterface.ISharedOwner<DotNetApiInterface.IConstDriveHandler, DotNetApiInterface.IDriveHandler> GetOwnedData()
 		{
-			throw new System.NotSupportedException("DriveHandlerTransactionBridge.GetOwnedData: the native core gives no accessor for it");
+			Garrimex.Util.NativeDriveSharedHandle owner;
+			return new DriveHandlerSharedOwner(Module1.Bridge_GetOwnedData(&owner, this.nativeObject));
 		}
 	}
 }
 
 namespace CoreManagedWrapper
 {
-	partial class AdhocStateRecordMap
+	unsafe partial class AdhocStateRecordMap
 	{
 		public unsafe AdhocStateRecordMap(Garrimex.Util.ady* obj) : base(obj)
 		{

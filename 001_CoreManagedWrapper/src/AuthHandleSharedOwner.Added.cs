@@ -5,16 +5,18 @@ using DotNetApiInterface;
 // Members that the classes of AuthHandleSharedOwner.cs use and do not hold.
 namespace CoreManagedWrapper
 {
-	partial class AuthHandleSharedOwner
+	unsafe partial class AuthHandleSharedOwner
 	{
 		public virtual DotNetApiInterface.ILockedObject<IConstAuthHandler> GetReadLock()
 		{
-			throw new System.NotSupportedException("AuthHandleSharedOwner.GetReadLock: the native core gives no accessor for it");
+			Garrimex.Util.NativeReadOnlyAuthHandle nativeLock;
+			return new AuthHandleReadLock(Module1.SharedOwner_GetReadLock(&nativeLock, this.nativeObject), this);
 		}
 
 		public virtual DotNetApiInterface.ILockedObject<IAuthHandler> GetWriteLock()
 		{
-			throw new System.NotSupportedException("AuthHandleSharedOwner.GetWriteLock: the native core gives no accessor for it");
+			Garrimex.Util.NativeWritableAuthHandle nativeLock;
+			return new AuthHandleWriteLock(Module1.SharedOwner_GetWriteLock(&nativeLock, this.nativeObject), this);
 		}
 	}
 }

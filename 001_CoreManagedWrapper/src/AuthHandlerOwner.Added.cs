@@ -4,11 +4,12 @@ namespace CoreManagedWrapper
 {
 	using DotNetApiInterface;
 	using Garrimex.Util;
-	partial class AuthHandlerOwner
+	unsafe partial class AuthHandlerOwner
 	{
 		public virtual DotNetApiInterface.ILockedObject<IConstStateRecordMapWithEvent<IRuntimeId, IStateRecord<DotNetApiInterface.Enums.AuthState, AAuthHandlerData>>> GetReadLock()
 		{
-			throw new System.NotSupportedException("AuthHandlerOwner.GetReadLock: the native core gives no accessor for it");
+			NativeAuthStateMapOwner nativeLock;
+			return new AuthStateMapLock(Module1.SharedOwner_GetReadLock(&nativeLock, this.nativeObject), this);
 		}
 	}
 }

@@ -8,7 +8,7 @@ using Garrimex.Util;
 namespace CoreManagedWrapper
 {
 	using DotNetApiInterface;
-	partial class AuthStateMapLock
+	unsafe partial class AuthStateMapLock
 	{
 		public unsafe AuthStateMapLock(NativeAuthStateMapOwner* p, DotNetApiInterface.IConstSharedOwner<IConstStateRecordMapWithEvent<IRuntimeId, IStateRecord<DotNetApiInterface.Enums.AuthState, AAuthHandlerData>>> owner) : base(p)
 		{
@@ -16,9 +16,9 @@ namespace CoreManagedWrapper
 			Converters.IncrementReadLockCount();
 		}
 
-		public virtual IConstStateRecordMapWithEvent<IRuntimeId, IStateRecord<DotNetApiInterface.Enums.AuthState, AAuthHandlerData>> GetObject()
+		public unsafe virtual IConstStateRecordMapWithEvent<IRuntimeId, IStateRecord<DotNetApiInterface.Enums.AuthState, AAuthHandlerData>> GetObject()
 		{
-			throw new System.NotSupportedException("AuthStateMapLock.GetObject: the native core gives no accessor for it");
+			return new AuthStateMap((NativeAuthStateMap*)Module1.Lock_GetObject(this.nativeObject));
 		}
 	}
 }

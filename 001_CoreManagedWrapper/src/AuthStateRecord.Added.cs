@@ -8,20 +8,22 @@ using DotNetApiInterface;
 // Members that the classes of AuthStateRecord.cs use and do not hold.
 namespace CoreManagedWrapper
 {
-	partial class AuthStateRecord
+	unsafe partial class AuthStateRecord
 	{
 		public unsafe AuthStateRecord(Garrimex.Util.NativeEventArgs* obj) : base(obj)
 		{
 		}
 
-		public virtual DotNetApiInterface.IConnection OnChanged(DotNetApiInterface.TEventDelegate<DotNetApiInterface.IStateRecord<Enums.AuthState, AAuthHandlerData>> deleg)
+		public unsafe virtual DotNetApiInterface.IConnection OnChanged(DotNetApiInterface.TEventDelegate<DotNetApiInterface.IStateRecord<Enums.AuthState, AAuthHandlerData>> deleg)
 		{
-			throw new System.NotSupportedException("AuthStateRecord.OnChanged: the native core gives no accessor for it");
+			long connection;
+			return Module1.WrapConnection(Module1.StateRecord_OnChanged((Garrimex.Util.Connection*)&connection, this.nativeReference, deleg));
 		}
 
-		public virtual DotNetApiInterface.IConnection OnProgressChanged(DotNetApiInterface.TEventDelegate<double> deleg)
+		public unsafe virtual DotNetApiInterface.IConnection OnProgressChanged(DotNetApiInterface.TEventDelegate<double> deleg)
 		{
-			throw new System.NotSupportedException("AuthStateRecord.OnProgressChanged: the native core gives no accessor for it");
+			long connection;
+			return Module1.WrapConnection(Module1.StateRecord_OnProgressChanged((Garrimex.Util.Connection*)&connection, this.nativeReference, deleg));
 		}
 	}
 }

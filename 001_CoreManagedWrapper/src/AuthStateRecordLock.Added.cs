@@ -8,7 +8,7 @@ using System.Runtime.InteropServices;
 // Members that the classes of AuthStateRecordLock.cs use and do not hold.
 namespace CoreManagedWrapper
 {
-	partial class AuthStateRecordLock
+	unsafe partial class AuthStateRecordLock
 	{
 		public unsafe AuthStateRecordLock(Garrimex.Util.NativeAuthStateRecord* p, IConstSharedOwner<IStateRecord<Enums.AuthState, AAuthHandlerData>> owner) : base(p)
 		{
@@ -16,9 +16,9 @@ namespace CoreManagedWrapper
 			Converters.IncrementReadLockCount();
 		}
 
-		public virtual IStateRecord<Enums.AuthState, AAuthHandlerData> GetObject()
+		public unsafe virtual IStateRecord<Enums.AuthState, AAuthHandlerData> GetObject()
 		{
-			throw new System.NotSupportedException("AuthStateRecordLock.GetObject: the native core gives no accessor for it");
+			return new AuthStateRecord((Garrimex.Util.NativeEventArgs*)Module1.Lock_GetObject(this.nativeObject));
 		}
 	}
 }

@@ -7,7 +7,7 @@ using DotNetApiInterface.Enums;
 namespace CoreManagedWrapper
 {
 	using static Converters;
-	partial class NativeConnection
+	unsafe partial class NativeConnection
 	{
 		public virtual unsafe void forceDispose()
 		{
@@ -25,7 +25,7 @@ namespace CoreManagedWrapper
 namespace CoreManagedWrapper
 {
 	using static Converters;
-	partial class NativeProgressProvider
+	unsafe partial class NativeProgressProvider
 	{
 		public virtual unsafe void forceDispose()
 		{
@@ -43,7 +43,7 @@ namespace CoreManagedWrapper
 namespace CoreManagedWrapper
 {
 	using static Converters;
-	partial class NativeCloudBrowser
+	unsafe partial class NativeCloudBrowser
 	{
 		public virtual unsafe void forceDispose()
 		{
@@ -61,7 +61,7 @@ namespace CoreManagedWrapper
 namespace CoreManagedWrapper
 {
 	using static Converters;
-	partial class NativeTaskBatch
+	unsafe partial class NativeTaskBatch
 	{
 		public virtual unsafe void forceDispose()
 		{
@@ -79,7 +79,7 @@ namespace CoreManagedWrapper
 namespace CoreManagedWrapper
 {
 	using static Converters;
-	partial class WTaskBatch
+	unsafe partial class WTaskBatch
 	{
 		void global::DotNetApiInterface.ITaskBatch.Interrupt()
 		{
@@ -111,7 +111,7 @@ namespace CoreManagedWrapper
 namespace CoreManagedWrapper
 {
 	using static Converters;
-	partial class NativeFile
+	unsafe partial class NativeFile
 	{
 		public virtual unsafe void forceDispose()
 		{
@@ -129,11 +129,12 @@ namespace CoreManagedWrapper
 namespace CoreManagedWrapper
 {
 	using static Converters;
-	partial class FileTransactionBridge
+	unsafe partial class FileTransactionBridge
 	{
 		public virtual DotNetApiInterface.ISharedOwner<IConstFile, IFile> GetOwnedData()
 		{
-			throw new System.NotSupportedException("FileTransactionBridge.GetOwnedData: the native core gives no accessor for it");
+			Garrimex.Util.NativeFile owner;
+			return new FileOwner(Module1.Bridge_GetOwnedData(&owner, this.nativeObject));
 		}
 	}
 }
@@ -141,7 +142,7 @@ namespace CoreManagedWrapper
 namespace CoreManagedWrapper
 {
 	using static Converters;
-	partial class NativeDirectory
+	unsafe partial class NativeDirectory
 	{
 		public virtual unsafe void forceDispose()
 		{
@@ -159,11 +160,12 @@ namespace CoreManagedWrapper
 namespace CoreManagedWrapper
 {
 	using static Converters;
-	partial class DirectoryTransactionBridge
+	unsafe partial class DirectoryTransactionBridge
 	{
 		public virtual DotNetApiInterface.ISharedOwner<IConstDirectory, IDirectory> GetOwnedData()
 		{
-			throw new System.NotSupportedException("DirectoryTransactionBridge.GetOwnedData: the native core gives no accessor for it");
+			Garrimex.Util.NativeDirectory owner;
+			return new DirectoryOwner(Module1.Bridge_GetOwnedData(&owner, this.nativeObject));
 		}
 	}
 }
@@ -171,7 +173,7 @@ namespace CoreManagedWrapper
 namespace CoreManagedWrapper
 {
 	using static Converters;
-	partial class NativeDrm
+	unsafe partial class NativeDrm
 	{
 		public virtual unsafe void forceDispose()
 		{
@@ -189,11 +191,12 @@ namespace CoreManagedWrapper
 namespace CoreManagedWrapper
 {
 	using static Converters;
-	partial class DrmTransactionBridge
+	unsafe partial class DrmTransactionBridge
 	{
 		public virtual DotNetApiInterface.ISharedOwner<IConstDrm, IDrm> GetOwnedData()
 		{
-			throw new System.NotSupportedException("DrmTransactionBridge.GetOwnedData: the native core gives no accessor for it");
+			Garrimex.Util.NativeDrm owner;
+			return new DrmOwner(Module1.Bridge_GetOwnedData(&owner, this.nativeObject));
 		}
 	}
 }
@@ -201,16 +204,18 @@ namespace CoreManagedWrapper
 namespace CoreManagedWrapper
 {
 	using static Converters;
-	partial class InvalidRelPathSet
+	unsafe partial class InvalidRelPathSet
 	{
-		public virtual DotNetApiInterface.IConnection BeforeElementDeleted(DotNetApiInterface.TEventDelegate<InvalidRelPath> deleg)
+		public unsafe virtual DotNetApiInterface.IConnection BeforeElementDeleted(DotNetApiInterface.TEventDelegate<InvalidRelPath> deleg)
 		{
-			throw new System.NotSupportedException("InvalidRelPathSet.BeforeElementDeleted: the native core gives no accessor for it");
+			long connection;
+			return Module1.WrapConnection(Module1.Set_BeforeElementDeleted((Garrimex.Util.Connection*)&connection, this.nativeReference, deleg));
 		}
 
-		public virtual DotNetApiInterface.IConnection OnElementInserted(DotNetApiInterface.TEventDelegate<InvalidRelPath> deleg)
+		public unsafe virtual DotNetApiInterface.IConnection OnElementInserted(DotNetApiInterface.TEventDelegate<InvalidRelPath> deleg)
 		{
-			throw new System.NotSupportedException("InvalidRelPathSet.OnElementInserted: the native core gives no accessor for it");
+			long connection;
+			return Module1.WrapConnection(Module1.Set_OnElementInserted((Garrimex.Util.Connection*)&connection, this.nativeReference, deleg));
 		}
 	}
 }

@@ -7,7 +7,7 @@ using DotNetApiInterface;
 // Members that the classes of C-Bindings_Controller.cs use and do not hold.
 namespace CoreManagedWrapper
 {
-	partial class TransactionBridgeBase
+	unsafe partial class TransactionBridgeBase
 	{
 		public virtual unsafe void forceDispose()
 		{
@@ -24,11 +24,12 @@ namespace CoreManagedWrapper
 
 namespace CoreManagedWrapper
 {
-	partial class TransactionBridge
+	unsafe partial class TransactionBridge
 	{
 		public virtual DotNetApiInterface.ISharedOwner<IConstController, IController> GetOwnedData()
 		{
-			throw new System.NotSupportedException("TransactionBridge.GetOwnedData: the native core gives no accessor for it");
+			NativeController owner;
+			return new ControllerOwner(Module1.Bridge_GetOwnedData(&owner, this.nativeObject));
 		}
 	}
 }

@@ -7,7 +7,7 @@ using DotNetApiInterface.Enums;
 // Members that the classes of C-Bindings_SmartPointers.cs use and do not hold.
 namespace CoreManagedWrapper
 {
-	partial class ScopeGuardHandle
+	unsafe partial class ScopeGuardHandle
 	{
 		public virtual unsafe void forceDispose()
 		{
@@ -24,7 +24,7 @@ namespace CoreManagedWrapper
 
 namespace CoreManagedWrapper
 {
-	partial class LiveLinkHandle
+	unsafe partial class LiveLinkHandle
 	{
 		public virtual unsafe void forceDispose()
 		{
@@ -41,11 +41,12 @@ namespace CoreManagedWrapper
 
 namespace CoreManagedWrapper
 {
-	partial class LiveLinkSharedOwner
+	unsafe partial class LiveLinkSharedOwner
 	{
 		public virtual DotNetApiInterface.ILockedObject<IStateRecord<LinkState, ALiveLinkData>> GetReadLock()
 		{
-			throw new System.NotSupportedException("LiveLinkSharedOwner.GetReadLock: the native core gives no accessor for it");
+			NativeLockedLiveLink nativeLock;
+			return new LockedLiveLinkStateObject(Module1.SharedOwner_GetReadLock(&nativeLock, this.nativeObject), this);
 		}
 	}
 }

@@ -8,7 +8,7 @@ using DotNetApiInterface.Enums;
 // Members that the classes of C-Bindings_StateRecord.cs use and do not hold.
 namespace CoreManagedWrapper
 {
-	partial class DirectoryNativeHandle
+	unsafe partial class DirectoryNativeHandle
 	{
 		public virtual unsafe void forceDispose()
 		{
@@ -25,7 +25,7 @@ namespace CoreManagedWrapper
 
 namespace CoreManagedWrapper
 {
-	partial class LockedDirectoryHandle
+	unsafe partial class LockedDirectoryHandle
 	{
 		public unsafe LockedDirectoryHandle(DirectoryNativeStruct* p, IConstSharedOwner<IStateRecord<DirectoryState, ADirectoryData> > owner) : base(p)
 		{
@@ -33,16 +33,16 @@ namespace CoreManagedWrapper
 			Converters.IncrementReadLockCount();
 		}
 
-		public virtual IStateRecord<DirectoryState, ADirectoryData> GetObject()
+		public unsafe virtual IStateRecord<DirectoryState, ADirectoryData> GetObject()
 		{
-			throw new System.NotSupportedException("LockedDirectoryHandle.GetObject: the native core gives no accessor for it");
+			return new DirectoryStateRecord((DirectoryChangeArgs*)Module1.Lock_GetObject(this.nativeObject));
 		}
 	}
 }
 
 namespace CoreManagedWrapper
 {
-	partial class FileNativeHandle
+	unsafe partial class FileNativeHandle
 	{
 		public virtual unsafe void forceDispose()
 		{
@@ -59,7 +59,7 @@ namespace CoreManagedWrapper
 
 namespace CoreManagedWrapper
 {
-	partial class LockedFileHandle
+	unsafe partial class LockedFileHandle
 	{
 		public unsafe LockedFileHandle(FileNativeStruct* p, IConstSharedOwner<IStateRecord<FileState, AFileData> > owner) : base(p)
 		{
@@ -67,56 +67,60 @@ namespace CoreManagedWrapper
 			Converters.IncrementReadLockCount();
 		}
 
-		public virtual IStateRecord<FileState, AFileData> GetObject()
+		public unsafe virtual IStateRecord<FileState, AFileData> GetObject()
 		{
-			throw new System.NotSupportedException("LockedFileHandle.GetObject: the native core gives no accessor for it");
+			return new FileStateRecord((FileChangeArgs*)Module1.Lock_GetObject(this.nativeObject));
 		}
 	}
 }
 
 namespace CoreManagedWrapper
 {
-	partial class FileStateRecord
+	unsafe partial class FileStateRecord
 	{
 		public unsafe FileStateRecord(FileChangeArgs* obj) : base(obj)
 		{
 		}
 
-		public virtual DotNetApiInterface.IConnection OnChanged(DotNetApiInterface.TEventDelegate<DotNetApiInterface.IStateRecord<FileState, AFileData>> deleg)
+		public unsafe virtual DotNetApiInterface.IConnection OnChanged(DotNetApiInterface.TEventDelegate<DotNetApiInterface.IStateRecord<FileState, AFileData>> deleg)
 		{
-			throw new System.NotSupportedException("FileStateRecord.OnChanged: the native core gives no accessor for it");
+			long connection;
+			return Module1.WrapConnection(Module1.StateRecord_OnChanged((Garrimex.Util.Connection*)&connection, this.nativeReference, deleg));
 		}
 
-		public virtual DotNetApiInterface.IConnection OnProgressChanged(DotNetApiInterface.TEventDelegate<double> deleg)
+		public unsafe virtual DotNetApiInterface.IConnection OnProgressChanged(DotNetApiInterface.TEventDelegate<double> deleg)
 		{
-			throw new System.NotSupportedException("FileStateRecord.OnProgressChanged: the native core gives no accessor for it");
+			long connection;
+			return Module1.WrapConnection(Module1.StateRecord_OnProgressChanged((Garrimex.Util.Connection*)&connection, this.nativeReference, deleg));
 		}
 	}
 }
 
 namespace CoreManagedWrapper
 {
-	partial class DirectoryStateRecord
+	unsafe partial class DirectoryStateRecord
 	{
 		public unsafe DirectoryStateRecord(DirectoryChangeArgs* obj) : base(obj)
 		{
 		}
 
-		public virtual DotNetApiInterface.IConnection OnChanged(DotNetApiInterface.TEventDelegate<DotNetApiInterface.IStateRecord<DirectoryState, ADirectoryData>> deleg)
+		public unsafe virtual DotNetApiInterface.IConnection OnChanged(DotNetApiInterface.TEventDelegate<DotNetApiInterface.IStateRecord<DirectoryState, ADirectoryData>> deleg)
 		{
-			throw new System.NotSupportedException("DirectoryStateRecord.OnChanged: the native core gives no accessor for it");
+			long connection;
+			return Module1.WrapConnection(Module1.StateRecord_OnChanged((Garrimex.Util.Connection*)&connection, this.nativeReference, deleg));
 		}
 
-		public virtual DotNetApiInterface.IConnection OnProgressChanged(DotNetApiInterface.TEventDelegate<double> deleg)
+		public unsafe virtual DotNetApiInterface.IConnection OnProgressChanged(DotNetApiInterface.TEventDelegate<double> deleg)
 		{
-			throw new System.NotSupportedException("DirectoryStateRecord.OnProgressChanged: the native core gives no accessor for it");
+			long connection;
+			return Module1.WrapConnection(Module1.StateRecord_OnProgressChanged((Garrimex.Util.Connection*)&connection, this.nativeReference, deleg));
 		}
 	}
 }
 
 namespace CoreManagedWrapper
 {
-	partial class DirectoryStateEventBridge
+	unsafe partial class DirectoryStateEventBridge
 	{
 		private unsafe void call(DirectoryChangeArgs* args)
 		{
@@ -130,7 +134,7 @@ namespace CoreManagedWrapper
 
 namespace CoreManagedWrapper
 {
-	partial class FileStateEventBridge
+	unsafe partial class FileStateEventBridge
 	{
 		private unsafe void call(FileChangeArgs* args)
 		{
@@ -144,7 +148,7 @@ namespace CoreManagedWrapper
 
 namespace CoreManagedWrapper
 {
-	partial class MembershipStateMap
+	unsafe partial class MembershipStateMap
 	{
 		public unsafe MembershipStateMap(MembershipStateMapNative* obj) : base(obj)
 		{
@@ -154,7 +158,7 @@ namespace CoreManagedWrapper
 
 namespace CoreManagedWrapper
 {
-	partial class InvitationLinkStateMap
+	unsafe partial class InvitationLinkStateMap
 	{
 		public unsafe InvitationLinkStateMap(InvitationLinkMapNative* obj) : base(obj)
 		{
@@ -164,7 +168,7 @@ namespace CoreManagedWrapper
 
 namespace CoreManagedWrapper
 {
-	partial class EncryptedLinkStateMap
+	unsafe partial class EncryptedLinkStateMap
 	{
 		public unsafe EncryptedLinkStateMap(EncryptedLinkMapNative* obj) : base(obj)
 		{
@@ -174,7 +178,7 @@ namespace CoreManagedWrapper
 
 namespace CoreManagedWrapper
 {
-	partial class LiveLinkStateMap
+	unsafe partial class LiveLinkStateMap
 	{
 		public unsafe LiveLinkStateMap(LiveLinkMapNative* obj) : base(obj)
 		{

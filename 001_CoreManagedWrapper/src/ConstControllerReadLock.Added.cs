@@ -10,7 +10,7 @@ using System.Runtime.InteropServices;
 // Members that the classes of ConstControllerReadLock.cs use and do not hold.
 namespace CoreManagedWrapper
 {
-	partial class ConstControllerReadLock
+	unsafe partial class ConstControllerReadLock
 	{
 		public unsafe ConstControllerReadLock(Garrimex.Util.NativeConstControllerLock* p, IConstSharedOwner<DotNetApiInterface.IConstController> owner) : base(p)
 		{
@@ -18,9 +18,9 @@ namespace CoreManagedWrapper
 			Converters.IncrementReadLockCount();
 		}
 
-		public virtual DotNetApiInterface.IConstController GetObject()
+		public unsafe virtual DotNetApiInterface.IConstController GetObject()
 		{
-			throw new System.NotSupportedException("ConstControllerReadLock.GetObject: the native core gives no accessor for it");
+			return new WController((Garrimex.Util.NativeControllerLock*)this.nativeObject);
 		}
 	}
 }

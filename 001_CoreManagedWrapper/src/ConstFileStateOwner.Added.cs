@@ -5,11 +5,12 @@ using DotNetApiInterface.Enums;
 // Members that the classes of ConstFileStateOwner.cs use and do not hold.
 namespace CoreManagedWrapper
 {
-	partial class ConstFileStateOwner
+	unsafe partial class ConstFileStateOwner
 	{
 		public virtual DotNetApiInterface.ILockedObject<IStateRecord<FileState,AFileData>> GetReadLock()
 		{
-			throw new System.NotSupportedException("ConstFileStateOwner.GetReadLock: the native core gives no accessor for it");
+			FileNativeStruct nativeLock;
+			return new LockedFileHandle(Module1.SharedOwner_GetReadLock(&nativeLock, this.nativeObject), this);
 		}
 	}
 }

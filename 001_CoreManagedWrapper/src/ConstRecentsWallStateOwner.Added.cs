@@ -7,11 +7,12 @@ namespace CoreManagedWrapper
 	using System.Security;
 	using System.Runtime.ExceptionServices;
 	using System.Runtime.CompilerServices;
-	partial class ConstRecentsWallStateOwner
+	unsafe partial class ConstRecentsWallStateOwner
 	{
 		public virtual DotNetApiInterface.ILockedObject<DotNetApiInterface.IStateRecord<DotNetApiInterface.Enums.RecentsWallState, DotNetApiInterface.ARecentsWallData>> GetReadLock()
 		{
-			throw new System.NotSupportedException("ConstRecentsWallStateOwner.GetReadLock: the native core gives no accessor for it");
+			Garrimex.Util.aqt nativeLock;
+			return new RecentsWallStateReadLock(Module1.SharedOwner_GetReadLock(&nativeLock, this.nativeObject), this);
 		}
 	}
 }

@@ -5,11 +5,12 @@ using DotNetApiInterface.Enums;
 // Members that the classes of ConstSessionStateOwner.cs use and do not hold.
 namespace CoreManagedWrapper
 {
-	partial class ConstSessionStateOwner
+	unsafe partial class ConstSessionStateOwner
 	{
 		public virtual DotNetApiInterface.ILockedObject<IStateRecord<SessionState,ASessionSentinelData>> GetReadLock()
 		{
-			throw new System.NotSupportedException("ConstSessionStateOwner.GetReadLock: the native core gives no accessor for it");
+			NativeSessionStateLockRef nativeLock;
+			return new SessionStateReadLock(Module1.SharedOwner_GetReadLock(&nativeLock, this.nativeObject), this);
 		}
 	}
 }

@@ -5,16 +5,18 @@ using Garrimex.Util;
 // Members that the classes of ControllerOwner.cs use and do not hold.
 namespace CoreManagedWrapper
 {
-	partial class ControllerOwner
+	unsafe partial class ControllerOwner
 	{
 		public virtual DotNetApiInterface.ILockedObject<IConstController> GetReadLock()
 		{
-			throw new System.NotSupportedException("ControllerOwner.GetReadLock: the native core gives no accessor for it");
+			Garrimex.Util.NativeConstControllerLock nativeLock;
+			return new ConstControllerReadLock(Module1.SharedOwner_GetReadLock(&nativeLock, this.nativeObject), this);
 		}
 
 		public virtual DotNetApiInterface.ILockedObject<IController> GetWriteLock()
 		{
-			throw new System.NotSupportedException("ControllerOwner.GetWriteLock: the native core gives no accessor for it");
+			Garrimex.Util.NativeControllerLock nativeLock;
+			return new ControllerWriteLock(Module1.SharedOwner_GetWriteLock(&nativeLock, this.nativeObject), this);
 		}
 	}
 }

@@ -10,7 +10,7 @@ using CoreManagedWrapper;
 // Members that the classes of CoreManaged.hpp.cs use and do not hold.
 namespace CoreManagedWrapper
 {
-	partial class NativeDisposableWrapper
+	unsafe partial class NativeDisposableWrapper
 	{
 		public virtual unsafe void forceDispose()
 		{
@@ -27,7 +27,7 @@ namespace CoreManagedWrapper
 
 namespace CoreManagedWrapper
 {
-	partial class LockedFragmentWrapper
+	unsafe partial class LockedFragmentWrapper
 	{
 		public unsafe LockedFragmentWrapper(Garrimex.Util.rk* p, object owner) : base(p)
 		{
@@ -35,16 +35,16 @@ namespace CoreManagedWrapper
 			Converters.IncrementWriteLockCount();
 		}
 
-		public virtual IAdditionalDataFragment GetObject()
+		public unsafe virtual IAdditionalDataFragment GetObject()
 		{
-			throw new System.NotSupportedException("LockedFragmentWrapper.GetObject: the native core gives no accessor for it");
+			return new WAdditionalDataFragment((Garrimex.Util.rk*)this.nativeObject);
 		}
 	}
 }
 
 namespace CoreManagedWrapper
 {
-	partial class NativeOwnerWrapper
+	unsafe partial class NativeOwnerWrapper
 	{
 		public virtual unsafe void forceDispose()
 		{
@@ -61,23 +61,25 @@ namespace CoreManagedWrapper
 
 namespace CoreManagedWrapper
 {
-	partial class SharedOwnerWrapper2
+	unsafe partial class SharedOwnerWrapper2
 	{
 		public virtual DotNetApiInterface.ILockedObject<IConstDeviceProfile> GetReadLock()
 		{
-			throw new System.NotSupportedException("SharedOwnerWrapper2.GetReadLock: the native core gives no accessor for it");
+			Garrimex.Util.rn nativeLock;
+			return new ReadLockedProfileWrapper(Module1.SharedOwner_GetReadLock(&nativeLock, this.nativeObject), this);
 		}
 
 		public virtual DotNetApiInterface.ILockedObject<IDeviceProfile> GetWriteLock()
 		{
-			throw new System.NotSupportedException("SharedOwnerWrapper2.GetWriteLock: the native core gives no accessor for it");
+			Garrimex.Util.rm nativeLock;
+			return new LockedDeviceProfileWrapper(Module1.SharedOwner_GetWriteLock(&nativeLock, this.nativeObject), this);
 		}
 	}
 }
 
 namespace CoreManagedWrapper
 {
-	partial class NativeFragmentWrapper
+	unsafe partial class NativeFragmentWrapper
 	{
 		public virtual unsafe void forceDispose()
 		{
@@ -94,7 +96,7 @@ namespace CoreManagedWrapper
 
 namespace CoreManagedWrapper
 {
-	partial class LockedDeviceProfileWrapper
+	unsafe partial class LockedDeviceProfileWrapper
 	{
 		public unsafe LockedDeviceProfileWrapper(Garrimex.Util.rm* p, ISharedOwner<IConstDeviceProfile, IDeviceProfile> owner) : base(p)
 		{
@@ -111,7 +113,7 @@ namespace CoreManagedWrapper
 
 namespace CoreManagedWrapper
 {
-	partial class NativeProfileWrapper
+	unsafe partial class NativeProfileWrapper
 	{
 		public virtual unsafe void forceDispose()
 		{
@@ -128,7 +130,7 @@ namespace CoreManagedWrapper
 
 namespace CoreManagedWrapper
 {
-	partial class ReadLockedProfileWrapper
+	unsafe partial class ReadLockedProfileWrapper
 	{
 		public unsafe ReadLockedProfileWrapper(Garrimex.Util.rn* p, IConstSharedOwner<IConstDeviceProfile> owner) : base(p)
 		{
@@ -145,7 +147,7 @@ namespace CoreManagedWrapper
 
 namespace CoreManagedWrapper
 {
-	partial class NativeRuntimeHandleWrapper
+	unsafe partial class NativeRuntimeHandleWrapper
 	{
 		public virtual unsafe void forceDispose()
 		{
@@ -162,18 +164,19 @@ namespace CoreManagedWrapper
 
 namespace CoreManagedWrapper
 {
-	partial class TransactionBridgeHandle
+	unsafe partial class TransactionBridgeHandle
 	{
 		public virtual DotNetApiInterface.ISharedOwner<IConstDomainHandler, IDomainHandler> GetOwnedData()
 		{
-			throw new System.NotSupportedException("TransactionBridgeHandle.GetOwnedData: the native core gives no accessor for it");
+			NativeDomainHandle owner;
+			return new DomainHandleOwner(Module1.Bridge_GetOwnedData(&owner, this.nativeObject));
 		}
 	}
 }
 
 namespace CoreManagedWrapper
 {
-	partial class NativeMemberHandleWrapper
+	unsafe partial class NativeMemberHandleWrapper
 	{
 		public virtual unsafe void forceDispose()
 		{
@@ -190,18 +193,19 @@ namespace CoreManagedWrapper
 
 namespace CoreManagedWrapper
 {
-	partial class MemberTransactionBridge
+	unsafe partial class MemberTransactionBridge
 	{
 		public virtual DotNetApiInterface.ISharedOwner<IConstDomainMemberHandler, IDomainMemberHandler> GetOwnedData()
 		{
-			throw new System.NotSupportedException("MemberTransactionBridge.GetOwnedData: the native core gives no accessor for it");
+			NativeDomainMemberHandle owner;
+			return new DomainMemberHandleOwner(Module1.Bridge_GetOwnedData(&owner, this.nativeObject));
 		}
 	}
 }
 
 namespace CoreManagedWrapper
 {
-	partial class DomainGroupStateMap
+	unsafe partial class DomainGroupStateMap
 	{
 		public unsafe DomainGroupStateMap(Garrimex.Util.ul* obj) : base(obj)
 		{
@@ -211,7 +215,7 @@ namespace CoreManagedWrapper
 
 namespace CoreManagedWrapper
 {
-	partial class DomainMemberStateMap
+	unsafe partial class DomainMemberStateMap
 	{
 		public unsafe DomainMemberStateMap(Garrimex.Util.um* obj) : base(obj)
 		{
@@ -221,7 +225,7 @@ namespace CoreManagedWrapper
 
 namespace CoreManagedWrapper
 {
-	partial class DomainDeviceStateMap
+	unsafe partial class DomainDeviceStateMap
 	{
 		public unsafe DomainDeviceStateMap(Garrimex.Util.un* obj) : base(obj)
 		{
@@ -231,7 +235,7 @@ namespace CoreManagedWrapper
 
 namespace CoreManagedWrapper
 {
-	partial class NativeStateRecordWrapper2
+	unsafe partial class NativeStateRecordWrapper2
 	{
 		public virtual unsafe void forceDispose()
 		{
@@ -248,18 +252,19 @@ namespace CoreManagedWrapper
 
 namespace CoreManagedWrapper
 {
-	partial class SharedStateRecordOwner
+	unsafe partial class SharedStateRecordOwner
 	{
 		public virtual DotNetApiInterface.ILockedObject<IStateRecord<Enums.DomainMemberState, ADomainMemberHandlerData>> GetReadLock()
 		{
-			throw new System.NotSupportedException("SharedStateRecordOwner.GetReadLock: the native core gives no accessor for it");
+			NativeDomainMemberState nativeLock;
+			return new DomainMemberStateLock(Module1.SharedOwner_GetReadLock(&nativeLock, this.nativeObject), this);
 		}
 	}
 }
 
 namespace CoreManagedWrapper
 {
-	partial class DeviceStateCallback
+	unsafe partial class DeviceStateCallback
 	{
 		private unsafe void call(Garrimex.Util.RunTimeID* A_0, Garrimex.Util.uq* A_1)
 		{
@@ -273,7 +278,7 @@ namespace CoreManagedWrapper
 
 namespace CoreManagedWrapper
 {
-	partial class RuntimeIdDoubleCallback
+	unsafe partial class RuntimeIdDoubleCallback
 	{
 		private unsafe void call(Garrimex.Util.RunTimeID* A_0, double A_1)
 		{
@@ -287,7 +292,7 @@ namespace CoreManagedWrapper
 
 namespace CoreManagedWrapper
 {
-	partial class NativeHandlerStateWrapper
+	unsafe partial class NativeHandlerStateWrapper
 	{
 		public virtual unsafe void forceDispose()
 		{
@@ -304,11 +309,12 @@ namespace CoreManagedWrapper
 
 namespace CoreManagedWrapper
 {
-	partial class HandlerStateOwner
+	unsafe partial class HandlerStateOwner
 	{
 		public virtual DotNetApiInterface.ILockedObject<IStateRecord<Enums.DomainHandlerState, ADomainHandlerData>> GetReadLock()
 		{
-			throw new System.NotSupportedException("HandlerStateOwner.GetReadLock: the native core gives no accessor for it");
+			NativeDomainHandlerState nativeLock;
+			return new DomainHandlerStateLock(Module1.SharedOwner_GetReadLock(&nativeLock, this.nativeObject), this);
 		}
 	}
 }

@@ -4,7 +4,7 @@ using System.Runtime.InteropServices;
 // Members that the classes of CoreManagedWrapper.2.cs use and do not hold.
 namespace CoreManagedWrapper
 {
-	partial class NativeObjectBase5
+	unsafe partial class NativeObjectBase5
 	{
 		public virtual unsafe void forceDispose()
 		{
@@ -21,7 +21,7 @@ namespace CoreManagedWrapper
 
 namespace CoreManagedWrapper
 {
-	partial class WDiskSentinel
+	unsafe partial class WDiskSentinel
 	{
 		global::DotNetApiInterface.IGarrimexError global::DotNetApiInterface.IDiskSentinel.IsAssocDirDeleted(out bool result)
 		{
@@ -42,7 +42,7 @@ namespace CoreManagedWrapper
 
 namespace CoreManagedWrapper
 {
-	partial class NativeRecordBase2
+	unsafe partial class NativeRecordBase2
 	{
 		public virtual unsafe void forceDispose()
 		{
@@ -59,18 +59,19 @@ namespace CoreManagedWrapper
 
 namespace CoreManagedWrapper
 {
-	partial class DiskSentinelOwner
+	unsafe partial class DiskSentinelOwner
 	{
 		public virtual DotNetApiInterface.ILockedObject<DotNetApiInterface.IStateRecord<DotNetApiInterface.Enums.DiskState,DotNetApiInterface.ADiskSentinelData>> GetReadLock()
 		{
-			throw new System.NotSupportedException("DiskSentinelOwner.GetReadLock: the native core gives no accessor for it");
+			Garrimex.Util.bub nativeLock;
+			return new LockedStateRecord(Module1.SharedOwner_GetReadLock(&nativeLock, this.nativeObject), this);
 		}
 	}
 }
 
 namespace CoreManagedWrapper
 {
-	partial class NativeLargeObjectBase
+	unsafe partial class NativeLargeObjectBase
 	{
 		public virtual unsafe void forceDispose()
 		{
@@ -87,7 +88,7 @@ namespace CoreManagedWrapper
 
 namespace CoreManagedWrapper
 {
-	partial class LockedStateRecord
+	unsafe partial class LockedStateRecord
 	{
 		public unsafe LockedStateRecord(Garrimex.Util.bub* p, DotNetApiInterface.IConstSharedOwner<DotNetApiInterface.IStateRecord<DotNetApiInterface.Enums.DiskState,DotNetApiInterface.ADiskSentinelData>> owner) : base(p)
 		{
@@ -95,32 +96,34 @@ namespace CoreManagedWrapper
 			Converters.IncrementReadLockCount();
 		}
 
-		public virtual DotNetApiInterface.IStateRecord<DotNetApiInterface.Enums.DiskState,DotNetApiInterface.ADiskSentinelData> GetObject()
+		public unsafe virtual DotNetApiInterface.IStateRecord<DotNetApiInterface.Enums.DiskState,DotNetApiInterface.ADiskSentinelData> GetObject()
 		{
-			throw new System.NotSupportedException("LockedStateRecord.GetObject: the native core gives no accessor for it");
+			return new StateRecordWrapper3((Garrimex.Util.buc*)Module1.Lock_GetObject(this.nativeObject));
 		}
 	}
 }
 
 namespace CoreManagedWrapper
 {
-	partial class StateRecordWrapper3
+	unsafe partial class StateRecordWrapper3
 	{
-		public virtual DotNetApiInterface.IConnection OnChanged(DotNetApiInterface.TEventDelegate<DotNetApiInterface.IStateRecord<DotNetApiInterface.Enums.DiskState, DotNetApiInterface.ADiskSentinelData>> deleg)
+		public unsafe virtual DotNetApiInterface.IConnection OnChanged(DotNetApiInterface.TEventDelegate<DotNetApiInterface.IStateRecord<DotNetApiInterface.Enums.DiskState, DotNetApiInterface.ADiskSentinelData>> deleg)
 		{
-			throw new System.NotSupportedException("StateRecordWrapper3.OnChanged: the native core gives no accessor for it");
+			long connection;
+			return Module1.WrapConnection(Module1.StateRecord_OnChanged((Garrimex.Util.Connection*)&connection, this.nativeReference, deleg));
 		}
 
-		public virtual DotNetApiInterface.IConnection OnProgressChanged(DotNetApiInterface.TEventDelegate<double> deleg)
+		public unsafe virtual DotNetApiInterface.IConnection OnProgressChanged(DotNetApiInterface.TEventDelegate<double> deleg)
 		{
-			throw new System.NotSupportedException("StateRecordWrapper3.OnProgressChanged: the native core gives no accessor for it");
+			long connection;
+			return Module1.WrapConnection(Module1.StateRecord_OnProgressChanged((Garrimex.Util.Connection*)&connection, this.nativeReference, deleg));
 		}
 	}
 }
 
 namespace CoreManagedWrapper
 {
-	partial class EventDelegateBridge2
+	unsafe partial class EventDelegateBridge2
 	{
 		private unsafe void call(Garrimex.Util.buc* A_0)
 		{
@@ -134,7 +137,7 @@ namespace CoreManagedWrapper
 
 namespace CoreManagedWrapper
 {
-	partial class NativeHandleBase4
+	unsafe partial class NativeHandleBase4
 	{
 		public virtual unsafe void forceDispose()
 		{
@@ -151,18 +154,19 @@ namespace CoreManagedWrapper
 
 namespace CoreManagedWrapper
 {
-	partial class AuthHandlerTransactionBridge
+	unsafe partial class AuthHandlerTransactionBridge
 	{
 		public virtual DotNetApiInterface.ISharedOwner<DotNetApiInterface.IConstAuthHandler, DotNetApiInterface.IAuthHandler> GetOwnedData()
 		{
-			throw new System.NotSupportedException("AuthHandlerTransactionBridge.GetOwnedData: the native core gives no accessor for it");
+			Garrimex.Util.NativeAuthHandle owner;
+			return new AuthHandleSharedOwner(Module1.Bridge_GetOwnedData(&owner, this.nativeObject));
 		}
 	}
 }
 
 namespace CoreManagedWrapper
 {
-	partial class UserHandleBase
+	unsafe partial class UserHandleBase
 	{
 		public virtual unsafe void forceDispose()
 		{
@@ -179,18 +183,19 @@ namespace CoreManagedWrapper
 
 namespace CoreManagedWrapper
 {
-	partial class UserTransactionBridge
+	unsafe partial class UserTransactionBridge
 	{
 		public virtual DotNetApiInterface.ISharedOwner<DotNetApiInterface.IConstUserHandler, DotNetApiInterface.IUserHandler> GetOwnedData()
 		{
-			throw new System.NotSupportedException("UserTransactionBridge.GetOwnedData: the native core gives no accessor for it");
+			Garrimex.Util.NativeUserHandle owner;
+			return new UserHandleSharedOwner(Module1.Bridge_GetOwnedData(&owner, this.nativeObject));
 		}
 	}
 }
 
 namespace CoreManagedWrapper
 {
-	partial class NativeAuthHandleBase
+	unsafe partial class NativeAuthHandleBase
 	{
 		public virtual unsafe void forceDispose()
 		{
@@ -207,11 +212,12 @@ namespace CoreManagedWrapper
 
 namespace CoreManagedWrapper
 {
-	partial class AuthStateOwner
+	unsafe partial class AuthStateOwner
 	{
 		public virtual DotNetApiInterface.ILockedObject<DotNetApiInterface.IStateRecord<DotNetApiInterface.Enums.AuthState,DotNetApiInterface.AAuthHandlerData>> GetReadLock()
 		{
-			throw new System.NotSupportedException("AuthStateOwner.GetReadLock: the native core gives no accessor for it");
+			Garrimex.Util.NativeAuthStateRecord nativeLock;
+			return new AuthStateRecordLock(Module1.SharedOwner_GetReadLock(&nativeLock, this.nativeObject), this);
 		}
 	}
 }

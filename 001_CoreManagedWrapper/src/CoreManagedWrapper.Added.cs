@@ -3,7 +3,7 @@
 namespace CoreManagedWrapper
 {
 	using System;
-	partial class NativeCallbackHolder
+	unsafe partial class NativeCallbackHolder
 	{
 		private unsafe void call(Garrimex.Util.NativeDrmStateRecordHandle* stateRecord)
 		{
@@ -18,7 +18,7 @@ namespace CoreManagedWrapper
 namespace CoreManagedWrapper
 {
 	using System;
-	partial class NativeObjectBase
+	unsafe partial class NativeObjectBase
 	{
 		public virtual unsafe void forceDispose()
 		{
@@ -36,11 +36,12 @@ namespace CoreManagedWrapper
 namespace CoreManagedWrapper
 {
 	using System;
-	partial class GlobalProfileBridge
+	unsafe partial class GlobalProfileBridge
 	{
 		public virtual DotNetApiInterface.ISharedOwner<DotNetApiInterface.IConstGlobalProfile, DotNetApiInterface.IGlobalProfile> GetOwnedData()
 		{
-			throw new System.NotSupportedException("GlobalProfileBridge.GetOwnedData: the native core gives no accessor for it");
+			Garrimex.Util.ajq owner;
+			return new SharedGlobalProfileOwner(Module1.Bridge_GetOwnedData(&owner, this.nativeObject));
 		}
 	}
 }
@@ -48,7 +49,7 @@ namespace CoreManagedWrapper
 namespace CoreManagedWrapper
 {
 	using System;
-	partial class LogSystemBase
+	unsafe partial class LogSystemBase
 	{
 		public virtual unsafe void forceDispose()
 		{
@@ -66,7 +67,7 @@ namespace CoreManagedWrapper
 namespace CoreManagedWrapper
 {
 	using System;
-	partial class WLogSystem
+	unsafe partial class WLogSystem
 	{
 		global::DotNetApiInterface.ALogSystemConfig global::DotNetApiInterface.ILogSystem.GetConfig()
 		{
@@ -133,7 +134,7 @@ namespace CoreManagedWrapper
 namespace CoreManagedWrapper
 {
 	using System;
-	partial class VersionSentinelBase
+	unsafe partial class VersionSentinelBase
 	{
 		public virtual unsafe void forceDispose()
 		{
@@ -151,11 +152,12 @@ namespace CoreManagedWrapper
 namespace CoreManagedWrapper
 {
 	using System;
-	partial class VersionSentinelBridge
+	unsafe partial class VersionSentinelBridge
 	{
 		public virtual DotNetApiInterface.ISharedOwner<DotNetApiInterface.IConstVersionSentinel, DotNetApiInterface.IVersionSentinel> GetOwnedData()
 		{
-			throw new System.NotSupportedException("VersionSentinelBridge.GetOwnedData: the native core gives no accessor for it");
+			Garrimex.Util.ajr owner;
+			return new SharedVersionSentinelOwner(Module1.Bridge_GetOwnedData(&owner, this.nativeObject));
 		}
 	}
 }
@@ -163,7 +165,7 @@ namespace CoreManagedWrapper
 namespace CoreManagedWrapper
 {
 	using System;
-	partial class NativeSettingsBase
+	unsafe partial class NativeSettingsBase
 	{
 		public virtual unsafe void forceDispose()
 		{
@@ -181,7 +183,7 @@ namespace CoreManagedWrapper
 namespace CoreManagedWrapper
 {
 	using System;
-	partial class ReadLockableBase
+	unsafe partial class ReadLockableBase
 	{
 		public virtual unsafe void forceDispose()
 		{
@@ -199,7 +201,7 @@ namespace CoreManagedWrapper
 namespace CoreManagedWrapper
 {
 	using System;
-	partial class ReadLockedGlobalProfile
+	unsafe partial class ReadLockedGlobalProfile
 	{
 		public unsafe ReadLockedGlobalProfile(Garrimex.Util.ajo* p, object owner) : base(p)
 		{
@@ -217,7 +219,7 @@ namespace CoreManagedWrapper
 namespace CoreManagedWrapper
 {
 	using System;
-	partial class WriteLockableBase
+	unsafe partial class WriteLockableBase
 	{
 		public virtual unsafe void forceDispose()
 		{
@@ -235,7 +237,7 @@ namespace CoreManagedWrapper
 namespace CoreManagedWrapper
 {
 	using System;
-	partial class WriteLockedGlobalProfile
+	unsafe partial class WriteLockedGlobalProfile
 	{
 		public unsafe WriteLockedGlobalProfile(Garrimex.Util.ajp* p, object owner) : base(p)
 		{
@@ -253,7 +255,7 @@ namespace CoreManagedWrapper
 namespace CoreManagedWrapper
 {
 	using System;
-	partial class SharedGlobalProfileBase
+	unsafe partial class SharedGlobalProfileBase
 	{
 		public virtual unsafe void forceDispose()
 		{
@@ -271,16 +273,18 @@ namespace CoreManagedWrapper
 namespace CoreManagedWrapper
 {
 	using System;
-	partial class SharedGlobalProfileOwner
+	unsafe partial class SharedGlobalProfileOwner
 	{
 		public virtual DotNetApiInterface.ILockedObject<DotNetApiInterface.IConstGlobalProfile> GetReadLock()
 		{
-			throw new System.NotSupportedException("SharedGlobalProfileOwner.GetReadLock: the native core gives no accessor for it");
+			Garrimex.Util.ajo nativeLock;
+			return new ReadLockedGlobalProfile(Module1.SharedOwner_GetReadLock(&nativeLock, this.nativeObject), this);
 		}
 
 		public virtual DotNetApiInterface.ILockedObject<DotNetApiInterface.IGlobalProfile> GetWriteLock()
 		{
-			throw new System.NotSupportedException("SharedGlobalProfileOwner.GetWriteLock: the native core gives no accessor for it");
+			Garrimex.Util.ajp nativeLock;
+			return new WriteLockedGlobalProfile(Module1.SharedOwner_GetWriteLock(&nativeLock, this.nativeObject), this);
 		}
 	}
 }
@@ -288,7 +292,7 @@ namespace CoreManagedWrapper
 namespace CoreManagedWrapper
 {
 	using System;
-	partial class SharedVersionSentinelBase
+	unsafe partial class SharedVersionSentinelBase
 	{
 		public virtual unsafe void forceDispose()
 		{
@@ -306,16 +310,18 @@ namespace CoreManagedWrapper
 namespace CoreManagedWrapper
 {
 	using System;
-	partial class SharedVersionSentinelOwner
+	unsafe partial class SharedVersionSentinelOwner
 	{
 		public virtual DotNetApiInterface.ILockedObject<DotNetApiInterface.IConstVersionSentinel> GetReadLock()
 		{
-			throw new System.NotSupportedException("SharedVersionSentinelOwner.GetReadLock: the native core gives no accessor for it");
+			Garrimex.Util.VersionSentinelReadLock nativeLock;
+			return new ReadLockedVersionSentinel(Module1.SharedOwner_GetReadLock(&nativeLock, this.nativeObject), this);
 		}
 
 		public virtual DotNetApiInterface.ILockedObject<DotNetApiInterface.IVersionSentinel> GetWriteLock()
 		{
-			throw new System.NotSupportedException("SharedVersionSentinelOwner.GetWriteLock: the native core gives no accessor for it");
+			Garrimex.Util.VersionSentinelWriteLock nativeLock;
+			return new WriteLockedVersionSentinel(Module1.SharedOwner_GetWriteLock(&nativeLock, this.nativeObject), this);
 		}
 	}
 }

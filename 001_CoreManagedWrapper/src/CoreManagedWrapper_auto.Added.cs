@@ -8,7 +8,7 @@ using System.Runtime.ExceptionServices;
 // Members that the classes of CoreManagedWrapper_auto.cs use and do not hold.
 namespace CoreManagedWrapper
 {
-	partial class NativeObjectWrapper
+	unsafe partial class NativeObjectWrapper
 	{
 		public virtual unsafe void forceDispose()
 		{
@@ -25,7 +25,7 @@ namespace CoreManagedWrapper
 
 namespace CoreManagedWrapper
 {
-	partial class WriteLockedVersionSentinel
+	unsafe partial class WriteLockedVersionSentinel
 	{
 		public unsafe WriteLockedVersionSentinel(Garrimex.Util.VersionSentinelWriteLock* p, ISharedOwner<IConstVersionSentinel, IVersionSentinel> owner) : base(p)
 		{
@@ -42,7 +42,7 @@ namespace CoreManagedWrapper
 
 namespace CoreManagedWrapper
 {
-	partial class ConstNativeObjectWrapper
+	unsafe partial class ConstNativeObjectWrapper
 	{
 		public virtual unsafe void forceDispose()
 		{
@@ -59,7 +59,7 @@ namespace CoreManagedWrapper
 
 namespace CoreManagedWrapper
 {
-	partial class ReadLockedVersionSentinel
+	unsafe partial class ReadLockedVersionSentinel
 	{
 		public unsafe ReadLockedVersionSentinel(Garrimex.Util.VersionSentinelReadLock* p, IConstSharedOwner<IConstVersionSentinel> owner) : base(p)
 		{
@@ -76,7 +76,7 @@ namespace CoreManagedWrapper
 
 namespace CoreManagedWrapper
 {
-	partial class WriteLockedGlobalProfile2
+	unsafe partial class WriteLockedGlobalProfile2
 	{
 		public unsafe WriteLockedGlobalProfile2(Garrimex.Util.ajp* p, ISharedOwner<IConstGlobalProfile, IGlobalProfile> owner) : base(p)
 		{
@@ -93,7 +93,7 @@ namespace CoreManagedWrapper
 
 namespace CoreManagedWrapper
 {
-	partial class ReadLockedGlobalProfile2
+	unsafe partial class ReadLockedGlobalProfile2
 	{
 		public unsafe ReadLockedGlobalProfile2(Garrimex.Util.ajo* p, IConstSharedOwner<IConstGlobalProfile> owner) : base(p)
 		{
@@ -110,7 +110,7 @@ namespace CoreManagedWrapper
 
 namespace CoreManagedWrapper
 {
-	partial class NetworkSentinelHandle
+	unsafe partial class NetworkSentinelHandle
 	{
 		public virtual unsafe void forceDispose()
 		{
@@ -127,18 +127,19 @@ namespace CoreManagedWrapper
 
 namespace CoreManagedWrapper
 {
-	partial class TransactionBridgeNetworkSentinel
+	unsafe partial class TransactionBridgeNetworkSentinel
 	{
 		public virtual DotNetApiInterface.ISharedOwner<IConstNetworkSentinel, INetworkSentinel> GetOwnedData()
 		{
-			throw new System.NotSupportedException("TransactionBridgeNetworkSentinel.GetOwnedData: the native core gives no accessor for it");
+			Garrimex.Util.NetworkSentinelOwner owner;
+			return new SharedOwnerNetworkSentinel(Module1.Bridge_GetOwnedData(&owner, this.nativeObject));
 		}
 	}
 }
 
 namespace CoreManagedWrapper
 {
-	partial class NativeStateRecordWrapper
+	unsafe partial class NativeStateRecordWrapper
 	{
 		public virtual unsafe void forceDispose()
 		{
@@ -155,18 +156,19 @@ namespace CoreManagedWrapper
 
 namespace CoreManagedWrapper
 {
-	partial class ConstSharedOwnerNetworkStates
+	unsafe partial class ConstSharedOwnerNetworkStates
 	{
 		public virtual DotNetApiInterface.ILockedObject<IStateRecord<NetworkState, ANetworkSentinelData>> GetReadLock()
 		{
-			throw new System.NotSupportedException("ConstSharedOwnerNetworkStates.GetReadLock: the native core gives no accessor for it");
+			Garrimex.Util.NetworkStatesReadLock nativeLock;
+			return new ReadLockedStateRecord(Module1.SharedOwner_GetReadLock(&nativeLock, this.nativeObject), this);
 		}
 	}
 }
 
 namespace CoreManagedWrapper
 {
-	partial class NativeSharedOwnerHandle
+	unsafe partial class NativeSharedOwnerHandle
 	{
 		public virtual unsafe void forceDispose()
 		{
@@ -183,23 +185,25 @@ namespace CoreManagedWrapper
 
 namespace CoreManagedWrapper
 {
-	partial class SharedOwnerNetworkSentinel
+	unsafe partial class SharedOwnerNetworkSentinel
 	{
 		public virtual DotNetApiInterface.ILockedObject<IConstNetworkSentinel> GetReadLock()
 		{
-			throw new System.NotSupportedException("SharedOwnerNetworkSentinel.GetReadLock: the native core gives no accessor for it");
+			Garrimex.Util.NetworkSentinelReadLock nativeLock;
+			return new ReadLockedNetworkSentinel(Module1.SharedOwner_GetReadLock(&nativeLock, this.nativeObject), this);
 		}
 
 		public virtual DotNetApiInterface.ILockedObject<INetworkSentinel> GetWriteLock()
 		{
-			throw new System.NotSupportedException("SharedOwnerNetworkSentinel.GetWriteLock: the native core gives no accessor for it");
+			Garrimex.Util.NetworkSentinelWriteLock nativeLock;
+			return new WriteLockedNetworkSentinel(Module1.SharedOwner_GetWriteLock(&nativeLock, this.nativeObject), this);
 		}
 	}
 }
 
 namespace CoreManagedWrapper
 {
-	partial class NativeLockedObjectWrapper
+	unsafe partial class NativeLockedObjectWrapper
 	{
 		public virtual unsafe void forceDispose()
 		{
@@ -216,7 +220,7 @@ namespace CoreManagedWrapper
 
 namespace CoreManagedWrapper
 {
-	partial class ReadLockedStateRecord
+	unsafe partial class ReadLockedStateRecord
 	{
 		public unsafe ReadLockedStateRecord(Garrimex.Util.NetworkStatesReadLock* p, IConstSharedOwner<IStateRecord<NetworkState, ANetworkSentinelData>> owner) : base(p)
 		{
@@ -224,36 +228,38 @@ namespace CoreManagedWrapper
 			Converters.IncrementReadLockCount();
 		}
 
-		public virtual DotNetApiInterface.IStateRecord<NetworkState, ANetworkSentinelData> GetObject()
+		public unsafe virtual DotNetApiInterface.IStateRecord<NetworkState, ANetworkSentinelData> GetObject()
 		{
-			throw new System.NotSupportedException("ReadLockedStateRecord.GetObject: the native core gives no accessor for it");
+			return new StateRecordAdapter((Garrimex.Util.NetworkStatesRecord*)Module1.Lock_GetObject(this.nativeObject));
 		}
 	}
 }
 
 namespace CoreManagedWrapper
 {
-	partial class StateRecordAdapter
+	unsafe partial class StateRecordAdapter
 	{
 		public unsafe StateRecordAdapter(Garrimex.Util.NetworkStatesRecord* obj) : base(obj)
 		{
 		}
 
-		public virtual DotNetApiInterface.IConnection OnChanged(DotNetApiInterface.TEventDelegate<DotNetApiInterface.IStateRecord<NetworkState, ANetworkSentinelData>> deleg)
+		public unsafe virtual DotNetApiInterface.IConnection OnChanged(DotNetApiInterface.TEventDelegate<DotNetApiInterface.IStateRecord<NetworkState, ANetworkSentinelData>> deleg)
 		{
-			throw new System.NotSupportedException("StateRecordAdapter.OnChanged: the native core gives no accessor for it");
+			long connection;
+			return Module1.WrapConnection(Module1.StateRecord_OnChanged((Garrimex.Util.Connection*)&connection, this.nativeReference, deleg));
 		}
 
-		public virtual DotNetApiInterface.IConnection OnProgressChanged(DotNetApiInterface.TEventDelegate<double> deleg)
+		public unsafe virtual DotNetApiInterface.IConnection OnProgressChanged(DotNetApiInterface.TEventDelegate<double> deleg)
 		{
-			throw new System.NotSupportedException("StateRecordAdapter.OnProgressChanged: the native core gives no accessor for it");
+			long connection;
+			return Module1.WrapConnection(Module1.StateRecord_OnProgressChanged((Garrimex.Util.Connection*)&connection, this.nativeReference, deleg));
 		}
 	}
 }
 
 namespace CoreManagedWrapper
 {
-	partial class NativeLockedSentinelWrapper
+	unsafe partial class NativeLockedSentinelWrapper
 	{
 		public virtual unsafe void forceDispose()
 		{
@@ -270,7 +276,7 @@ namespace CoreManagedWrapper
 
 namespace CoreManagedWrapper
 {
-	partial class WriteLockedNetworkSentinel
+	unsafe partial class WriteLockedNetworkSentinel
 	{
 		public unsafe WriteLockedNetworkSentinel(Garrimex.Util.NetworkSentinelWriteLock* p, ISharedOwner<IConstNetworkSentinel, INetworkSentinel> owner) : base(p)
 		{
@@ -287,7 +293,7 @@ namespace CoreManagedWrapper
 
 namespace CoreManagedWrapper
 {
-	partial class NativeConstOwnerWrapper
+	unsafe partial class NativeConstOwnerWrapper
 	{
 		public virtual unsafe void forceDispose()
 		{
@@ -304,7 +310,7 @@ namespace CoreManagedWrapper
 
 namespace CoreManagedWrapper
 {
-	partial class ReadLockedNetworkSentinel
+	unsafe partial class ReadLockedNetworkSentinel
 	{
 		public unsafe ReadLockedNetworkSentinel(Garrimex.Util.NetworkSentinelReadLock* p, IConstSharedOwner<IConstNetworkSentinel> owner) : base(p)
 		{
@@ -321,7 +327,7 @@ namespace CoreManagedWrapper
 
 namespace CoreManagedWrapper
 {
-	partial class TransactionDelegateBridge
+	unsafe partial class TransactionDelegateBridge
 	{
 		private unsafe void call(Garrimex.Util.NetworkStatesRecord* record)
 		{

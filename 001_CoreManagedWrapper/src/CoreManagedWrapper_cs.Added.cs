@@ -9,7 +9,7 @@ using DotNetApiInterface.Enums;
 // Members that the classes of CoreManagedWrapper_cs.cs use and do not hold.
 namespace CoreManagedWrapper
 {
-	partial class ElementWrapper
+	unsafe partial class ElementWrapper
 	{
 		public virtual unsafe void forceDispose()
 		{
@@ -26,18 +26,19 @@ namespace CoreManagedWrapper
 
 namespace CoreManagedWrapper
 {
-	partial class ConstBatchOwner
+	unsafe partial class ConstBatchOwner
 	{
 		public virtual DotNetApiInterface.ILockedObject<IStateRecord<AdhocState, ABatchAdhocData>> GetReadLock()
 		{
-			throw new System.NotSupportedException("ConstBatchOwner.GetReadLock: the native core gives no accessor for it");
+			Garrimex.Util.NativeLockedBatchObject nativeLock;
+			return new LockedBatchObject(Module1.SharedOwner_GetReadLock(&nativeLock, this.nativeObject), this);
 		}
 	}
 }
 
 namespace CoreManagedWrapper
 {
-	partial class AdhocOwnerWrapper
+	unsafe partial class AdhocOwnerWrapper
 	{
 		public virtual unsafe void forceDispose()
 		{
@@ -54,18 +55,19 @@ namespace CoreManagedWrapper
 
 namespace CoreManagedWrapper
 {
-	partial class ConstAdhocOwner
+	unsafe partial class ConstAdhocOwner
 	{
 		public virtual DotNetApiInterface.ILockedObject<IStateRecord<AdhocState, AAdhocData>> GetReadLock()
 		{
-			throw new System.NotSupportedException("ConstAdhocOwner.GetReadLock: the native core gives no accessor for it");
+			Garrimex.Util.NativeLockedObject nativeLock;
+			return new LockedAdhocObject(Module1.SharedOwner_GetReadLock(&nativeLock, this.nativeObject), this);
 		}
 	}
 }
 
 namespace CoreManagedWrapper
 {
-	partial class InvalidRelPathEventBridge
+	unsafe partial class InvalidRelPathEventBridge
 	{
 		private unsafe void call(Garrimex.API.InvalidRelPath* invalidRelPath)
 		{
@@ -79,7 +81,7 @@ namespace CoreManagedWrapper
 
 namespace CoreManagedWrapper
 {
-	partial class StringDoubleEventBridge
+	unsafe partial class StringDoubleEventBridge
 	{
 		private unsafe void call(Garrimex.Util.RelPath* path, double progress)
 		{
@@ -93,7 +95,7 @@ namespace CoreManagedWrapper
 
 namespace CoreManagedWrapper
 {
-	partial class StringStateRecordEventBridge
+	unsafe partial class StringStateRecordEventBridge
 	{
 		private unsafe void call(Garrimex.Util.RelPath* dataPath, Garrimex.Util.NativeAdhocStateRecord* stateRecord)
 		{
@@ -107,7 +109,7 @@ namespace CoreManagedWrapper
 
 namespace CoreManagedWrapper
 {
-	partial class FileWrapper
+	unsafe partial class FileWrapper
 	{
 		public virtual unsafe void forceDispose()
 		{
@@ -124,7 +126,7 @@ namespace CoreManagedWrapper
 
 namespace CoreManagedWrapper
 {
-	partial class FileOwner
+	unsafe partial class FileOwner
 	{
 		public virtual DotNetApiInterface.ILockedObject<IConstFile> GetReadLock()
 		{
@@ -140,7 +142,7 @@ namespace CoreManagedWrapper
 
 namespace CoreManagedWrapper
 {
-	partial class DirectoryWrapper
+	unsafe partial class DirectoryWrapper
 	{
 		public virtual unsafe void forceDispose()
 		{
@@ -157,7 +159,7 @@ namespace CoreManagedWrapper
 
 namespace CoreManagedWrapper
 {
-	partial class DirectoryOwner
+	unsafe partial class DirectoryOwner
 	{
 		public virtual DotNetApiInterface.ILockedObject<IConstDirectory> GetReadLock()
 		{
@@ -173,7 +175,7 @@ namespace CoreManagedWrapper
 
 namespace CoreManagedWrapper
 {
-	partial class DrmWrapper
+	unsafe partial class DrmWrapper
 	{
 		public virtual unsafe void forceDispose()
 		{
@@ -190,7 +192,7 @@ namespace CoreManagedWrapper
 
 namespace CoreManagedWrapper
 {
-	partial class DrmOwner
+	unsafe partial class DrmOwner
 	{
 		public virtual DotNetApiInterface.ILockedObject<IConstDrm> GetReadLock()
 		{
@@ -206,7 +208,7 @@ namespace CoreManagedWrapper
 
 namespace CoreManagedWrapper
 {
-	partial class LockedObjectWrapper
+	unsafe partial class LockedObjectWrapper
 	{
 		public virtual unsafe void forceDispose()
 		{
@@ -223,7 +225,7 @@ namespace CoreManagedWrapper
 
 namespace CoreManagedWrapper
 {
-	partial class LockedAdhocObject
+	unsafe partial class LockedAdhocObject
 	{
 		public unsafe LockedAdhocObject(Garrimex.Util.NativeLockedObject* p, IConstSharedOwner<IStateRecord<AdhocState, AAdhocData>> owner) : base(p)
 		{
@@ -231,16 +233,16 @@ namespace CoreManagedWrapper
 			Converters.IncrementReadLockCount();
 		}
 
-		public virtual IStateRecord<AdhocState, AAdhocData> GetObject()
+		public unsafe virtual IStateRecord<AdhocState, AAdhocData> GetObject()
 		{
-			throw new System.NotSupportedException("LockedAdhocObject.GetObject: the native core gives no accessor for it");
+			return new AdhocStateRecord((Garrimex.Util.NativeAdhocStateRecord*)Module1.Lock_GetObject(this.nativeObject));
 		}
 	}
 }
 
 namespace CoreManagedWrapper
 {
-	partial class LockedBatchObjectWrapper
+	unsafe partial class LockedBatchObjectWrapper
 	{
 		public virtual unsafe void forceDispose()
 		{
@@ -257,7 +259,7 @@ namespace CoreManagedWrapper
 
 namespace CoreManagedWrapper
 {
-	partial class LockedBatchObject
+	unsafe partial class LockedBatchObject
 	{
 		public unsafe LockedBatchObject(Garrimex.Util.NativeLockedBatchObject* p, IConstSharedOwner<IStateRecord<AdhocState, ABatchAdhocData>> owner) : base(p)
 		{
@@ -265,49 +267,53 @@ namespace CoreManagedWrapper
 			Converters.IncrementReadLockCount();
 		}
 
-		public virtual IStateRecord<AdhocState, ABatchAdhocData> GetObject()
+		public unsafe virtual IStateRecord<AdhocState, ABatchAdhocData> GetObject()
 		{
-			throw new System.NotSupportedException("LockedBatchObject.GetObject: the native core gives no accessor for it");
+			return new BatchStateRecord((Garrimex.Util.NativeBatchStateRecord*)Module1.Lock_GetObject(this.nativeObject));
 		}
 	}
 }
 
 namespace CoreManagedWrapper
 {
-	partial class BatchStateRecord
+	unsafe partial class BatchStateRecord
 	{
 		public unsafe BatchStateRecord(Garrimex.Util.NativeBatchStateRecord* obj) : base(obj)
 		{
 		}
 
-		public virtual DotNetApiInterface.IConnection OnChanged(DotNetApiInterface.TEventDelegate<DotNetApiInterface.IStateRecord<AdhocState, ABatchAdhocData>> deleg)
+		public unsafe virtual DotNetApiInterface.IConnection OnChanged(DotNetApiInterface.TEventDelegate<DotNetApiInterface.IStateRecord<AdhocState, ABatchAdhocData>> deleg)
 		{
-			throw new System.NotSupportedException("BatchStateRecord.OnChanged: the native core gives no accessor for it");
+			long connection;
+			return Module1.WrapConnection(Module1.StateRecord_OnChanged((Garrimex.Util.Connection*)&connection, this.nativeReference, deleg));
 		}
 
-		public virtual DotNetApiInterface.IConnection OnProgressChanged(DotNetApiInterface.TEventDelegate<double> deleg)
+		public unsafe virtual DotNetApiInterface.IConnection OnProgressChanged(DotNetApiInterface.TEventDelegate<double> deleg)
 		{
-			throw new System.NotSupportedException("BatchStateRecord.OnProgressChanged: the native core gives no accessor for it");
+			long connection;
+			return Module1.WrapConnection(Module1.StateRecord_OnProgressChanged((Garrimex.Util.Connection*)&connection, this.nativeReference, deleg));
 		}
 	}
 }
 
 namespace CoreManagedWrapper
 {
-	partial class AdhocStateRecord
+	unsafe partial class AdhocStateRecord
 	{
 		public unsafe AdhocStateRecord(Garrimex.Util.NativeAdhocStateRecord* obj) : base(obj)
 		{
 		}
 
-		public virtual DotNetApiInterface.IConnection OnChanged(DotNetApiInterface.TEventDelegate<DotNetApiInterface.IStateRecord<AdhocState, AAdhocData>> deleg)
+		public unsafe virtual DotNetApiInterface.IConnection OnChanged(DotNetApiInterface.TEventDelegate<DotNetApiInterface.IStateRecord<AdhocState, AAdhocData>> deleg)
 		{
-			throw new System.NotSupportedException("AdhocStateRecord.OnChanged: the native core gives no accessor for it");
+			long connection;
+			return Module1.WrapConnection(Module1.StateRecord_OnChanged((Garrimex.Util.Connection*)&connection, this.nativeReference, deleg));
 		}
 
-		public virtual DotNetApiInterface.IConnection OnProgressChanged(DotNetApiInterface.TEventDelegate<double> deleg)
+		public unsafe virtual DotNetApiInterface.IConnection OnProgressChanged(DotNetApiInterface.TEventDelegate<double> deleg)
 		{
-			throw new System.NotSupportedException("AdhocStateRecord.OnProgressChanged: the native core gives no accessor for it");
+			long connection;
+			return Module1.WrapConnection(Module1.StateRecord_OnProgressChanged((Garrimex.Util.Connection*)&connection, this.nativeReference, deleg));
 		}
 	}
 }

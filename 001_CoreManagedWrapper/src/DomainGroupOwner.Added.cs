@@ -8,11 +8,12 @@ using System.Runtime.CompilerServices;
 // Members that the classes of DomainGroupOwner.cs use and do not hold.
 namespace CoreManagedWrapper
 {
-	partial class DomainGroupOwner
+	unsafe partial class DomainGroupOwner
 	{
 		public virtual DotNetApiInterface.ILockedObject<IStateRecord<DomainGroupState, ADomainGroupData>> GetReadLock()
 		{
-			throw new System.NotSupportedException("DomainGroupOwner.GetReadLock: the native core gives no accessor for it");
+			Garrimex.Util.vf nativeLock;
+			return new ReadLockedDomainGroupRecord(Module1.SharedOwner_GetReadLock(&nativeLock, this.nativeObject), this);
 		}
 	}
 }

@@ -8,16 +8,18 @@ using System.Runtime.CompilerServices;
 // Members that the classes of DomainHandleOwner.cs use and do not hold.
 namespace CoreManagedWrapper
 {
-	partial class DomainHandleOwner
+	unsafe partial class DomainHandleOwner
 	{
 		public virtual DotNetApiInterface.ILockedObject<IConstDomainHandler> GetReadLock()
 		{
-			throw new System.NotSupportedException("DomainHandleOwner.GetReadLock: the native core gives no accessor for it");
+			Garrimex.Util.vj nativeLock;
+			return new ReadLockedConstDomainHandler(Module1.SharedOwner_GetReadLock(&nativeLock, this.nativeObject), this);
 		}
 
 		public virtual DotNetApiInterface.ILockedObject<IDomainHandler> GetWriteLock()
 		{
-			throw new System.NotSupportedException("DomainHandleOwner.GetWriteLock: the native core gives no accessor for it");
+			Garrimex.Util.vi nativeLock;
+			return new WriteLockedDomainHandler(Module1.SharedOwner_GetWriteLock(&nativeLock, this.nativeObject), this);
 		}
 	}
 }

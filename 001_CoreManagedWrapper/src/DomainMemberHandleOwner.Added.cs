@@ -8,16 +8,18 @@ using System.Runtime.CompilerServices;
 // Members that the classes of DomainMemberHandleOwner.cs use and do not hold.
 namespace CoreManagedWrapper
 {
-	partial class DomainMemberHandleOwner
+	unsafe partial class DomainMemberHandleOwner
 	{
 		public virtual DotNetApiInterface.ILockedObject<IConstDomainMemberHandler> GetReadLock()
 		{
-			throw new System.NotSupportedException("DomainMemberHandleOwner.GetReadLock: the native core gives no accessor for it");
+			Garrimex.Util.vh nativeLock;
+			return new ReadLockedConstDomainMemberHandler(Module1.SharedOwner_GetReadLock(&nativeLock, this.nativeObject), this);
 		}
 
 		public virtual DotNetApiInterface.ILockedObject<IDomainMemberHandler> GetWriteLock()
 		{
-			throw new System.NotSupportedException("DomainMemberHandleOwner.GetWriteLock: the native core gives no accessor for it");
+			Garrimex.Util.vg nativeLock;
+			return new WriteLockedDomainMemberHandler(Module1.SharedOwner_GetWriteLock(&nativeLock, this.nativeObject), this);
 		}
 	}
 }

@@ -10,7 +10,7 @@ using System.Runtime.InteropServices;
 // Members that the classes of EncryptedLinkStateLock.cs use and do not hold.
 namespace CoreManagedWrapper
 {
-	partial class EncryptedLinkStateLock
+	unsafe partial class EncryptedLinkStateLock
 	{
 		public unsafe EncryptedLinkStateLock(Garrimex.Util.NativeEncryptedLinkLock* p, IConstSharedOwner<DotNetApiInterface.IStateRecord<DotNetApiInterface.Enums.LinkState, DotNetApiInterface.AEncryptedLinkData>> owner) : base(p)
 		{
@@ -18,9 +18,9 @@ namespace CoreManagedWrapper
 			Converters.IncrementReadLockCount();
 		}
 
-		public virtual DotNetApiInterface.IStateRecord<DotNetApiInterface.Enums.LinkState, DotNetApiInterface.AEncryptedLinkData> GetObject()
+		public unsafe virtual DotNetApiInterface.IStateRecord<DotNetApiInterface.Enums.LinkState, DotNetApiInterface.AEncryptedLinkData> GetObject()
 		{
-			throw new System.NotSupportedException("EncryptedLinkStateLock.GetObject: the native core gives no accessor for it");
+			return new EncryptedLinkStateRecord((Garrimex.Util.NativeEncryptedLinkEvent*)Module1.Lock_GetObject(this.nativeObject));
 		}
 	}
 }

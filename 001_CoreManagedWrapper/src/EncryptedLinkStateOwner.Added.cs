@@ -5,11 +5,12 @@ using Garrimex.Util;
 // Members that the classes of EncryptedLinkStateOwner.cs use and do not hold.
 namespace CoreManagedWrapper
 {
-	partial class EncryptedLinkStateOwner
+	unsafe partial class EncryptedLinkStateOwner
 	{
 		public virtual DotNetApiInterface.ILockedObject<IStateRecord<LinkState, AEncryptedLinkData>> GetReadLock()
 		{
-			throw new System.NotSupportedException("EncryptedLinkStateOwner.GetReadLock: the native core gives no accessor for it");
+			Garrimex.Util.NativeEncryptedLinkLock nativeLock;
+			return new EncryptedLinkStateLock(Module1.SharedOwner_GetReadLock(&nativeLock, this.nativeObject), this);
 		}
 	}
 }

@@ -8,7 +8,7 @@ namespace CoreManagedWrapper
 	using System.Runtime.InteropServices;
 	using std;
 	using Garrimex.Util;
-	partial class KeyValueDoubleEventBridge
+	unsafe partial class KeyValueDoubleEventBridge
 	{
 		private unsafe void call(NativeRuntimeEvent* runtimeEvent, double value)
 		{
@@ -25,7 +25,7 @@ namespace CoreManagedWrapper
 	using System.Runtime.InteropServices;
 	using std;
 	using Garrimex.Util;
-	partial class AdhocStateEventBridge
+	unsafe partial class AdhocStateEventBridge
 	{
 		private unsafe void call(NativeRuntimeEvent* runtimeEvent, NativeAdhocStateRecord* record)
 		{
@@ -42,7 +42,7 @@ namespace CoreManagedWrapper
 	using System.Runtime.InteropServices;
 	using std;
 	using Garrimex.Util;
-	partial class SharedOwnerBase
+	unsafe partial class SharedOwnerBase
 	{
 		public virtual unsafe void forceDispose()
 		{
@@ -65,11 +65,12 @@ namespace CoreManagedWrapper
 	using System.Runtime.InteropServices;
 	using std;
 	using Garrimex.Util;
-	partial class DriveHandlerConstSharedOwner
+	unsafe partial class DriveHandlerConstSharedOwner
 	{
 		public virtual DotNetApiInterface.ILockedObject<DotNetApiInterface.IStateRecord<DotNetApiInterface.Enums.DriveHandlerState, DotNetApiInterface.ADriveHandlerData>> GetReadLock()
 		{
-			throw new System.NotSupportedException("DriveHandlerConstSharedOwner.GetReadLock: the native core gives no accessor for it");
+			NativeDriveStateLockHandle nativeLock;
+			return new DriveHandlerReadLock(Module1.SharedOwner_GetReadLock(&nativeLock, this.nativeObject), this);
 		}
 	}
 }
@@ -82,7 +83,7 @@ namespace CoreManagedWrapper
 	using System.Runtime.InteropServices;
 	using std;
 	using Garrimex.Util;
-	partial class SharedHandleBase
+	unsafe partial class SharedHandleBase
 	{
 		public virtual unsafe void forceDispose()
 		{
@@ -105,16 +106,18 @@ namespace CoreManagedWrapper
 	using System.Runtime.InteropServices;
 	using std;
 	using Garrimex.Util;
-	partial class DriveHandlerSharedOwner
+	unsafe partial class DriveHandlerSharedOwner
 	{
 		public virtual DotNetApiInterface.ILockedObject<DotNetApiInterface.IConstDriveHandler> GetReadLock()
 		{
-			throw new System.NotSupportedException("DriveHandlerSharedOwner.GetReadLock: the native core gives no accessor for it");
+			NativeDriveReadLockHandle nativeLock;
+			return new DriveHandlerReadOnlyLock(Module1.SharedOwner_GetReadLock(&nativeLock, this.nativeObject), this);
 		}
 
 		public virtual DotNetApiInterface.ILockedObject<DotNetApiInterface.IDriveHandler> GetWriteLock()
 		{
-			throw new System.NotSupportedException("DriveHandlerSharedOwner.GetWriteLock: the native core gives no accessor for it");
+			NativeDriveWriteLockHandle nativeLock;
+			return new DriveHandlerWriteLock(Module1.SharedOwner_GetWriteLock(&nativeLock, this.nativeObject), this);
 		}
 	}
 }
@@ -127,7 +130,7 @@ namespace CoreManagedWrapper
 	using System.Runtime.InteropServices;
 	using std;
 	using Garrimex.Util;
-	partial class LockedObjectBase
+	unsafe partial class LockedObjectBase
 	{
 		public virtual unsafe void forceDispose()
 		{
@@ -150,7 +153,7 @@ namespace CoreManagedWrapper
 	using System.Runtime.InteropServices;
 	using std;
 	using Garrimex.Util;
-	partial class DriveHandlerReadLock
+	unsafe partial class DriveHandlerReadLock
 	{
 		public unsafe DriveHandlerReadLock(NativeDriveStateLockHandle* p, DotNetApiInterface.IConstSharedOwner<DotNetApiInterface.IStateRecord<DotNetApiInterface.Enums.DriveHandlerState, DotNetApiInterface.ADriveHandlerData>> owner) : base(p)
 		{
@@ -158,9 +161,9 @@ namespace CoreManagedWrapper
 			Converters.IncrementReadLockCount();
 		}
 
-		public virtual DotNetApiInterface.IStateRecord<DotNetApiInterface.Enums.DriveHandlerState, DotNetApiInterface.ADriveHandlerData> GetObject()
+		public unsafe virtual DotNetApiInterface.IStateRecord<DotNetApiInterface.Enums.DriveHandlerState, DotNetApiInterface.ADriveHandlerData> GetObject()
 		{
-			throw new System.NotSupportedException("DriveHandlerReadLock.GetObject: the native core gives no accessor for it");
+			return new DriveHandlerStateRecord((NativeStateRecordHandle*)Module1.Lock_GetObject(this.nativeObject));
 		}
 	}
 }
@@ -173,20 +176,22 @@ namespace CoreManagedWrapper
 	using System.Runtime.InteropServices;
 	using std;
 	using Garrimex.Util;
-	partial class DriveHandlerStateRecord
+	unsafe partial class DriveHandlerStateRecord
 	{
 		public unsafe DriveHandlerStateRecord(NativeStateRecordHandle* obj) : base(obj)
 		{
 		}
 
-		public virtual DotNetApiInterface.IConnection OnChanged(DotNetApiInterface.TEventDelegate<DotNetApiInterface.IStateRecord<DotNetApiInterface.Enums.DriveHandlerState, DotNetApiInterface.ADriveHandlerData>> deleg)
+		public unsafe virtual DotNetApiInterface.IConnection OnChanged(DotNetApiInterface.TEventDelegate<DotNetApiInterface.IStateRecord<DotNetApiInterface.Enums.DriveHandlerState, DotNetApiInterface.ADriveHandlerData>> deleg)
 		{
-			throw new System.NotSupportedException("DriveHandlerStateRecord.OnChanged: the native core gives no accessor for it");
+			long connection;
+			return Module1.WrapConnection(Module1.StateRecord_OnChanged((Garrimex.Util.Connection*)&connection, this.nativeReference, deleg));
 		}
 
-		public virtual DotNetApiInterface.IConnection OnProgressChanged(DotNetApiInterface.TEventDelegate<double> deleg)
+		public unsafe virtual DotNetApiInterface.IConnection OnProgressChanged(DotNetApiInterface.TEventDelegate<double> deleg)
 		{
-			throw new System.NotSupportedException("DriveHandlerStateRecord.OnProgressChanged: the native core gives no accessor for it");
+			long connection;
+			return Module1.WrapConnection(Module1.StateRecord_OnProgressChanged((Garrimex.Util.Connection*)&connection, this.nativeReference, deleg));
 		}
 	}
 }
@@ -199,7 +204,7 @@ namespace CoreManagedWrapper
 	using System.Runtime.InteropServices;
 	using std;
 	using Garrimex.Util;
-	partial class WriteLockedObjectBase
+	unsafe partial class WriteLockedObjectBase
 	{
 		public virtual unsafe void forceDispose()
 		{
@@ -222,7 +227,7 @@ namespace CoreManagedWrapper
 	using System.Runtime.InteropServices;
 	using std;
 	using Garrimex.Util;
-	partial class DriveHandlerWriteLock
+	unsafe partial class DriveHandlerWriteLock
 	{
 		public unsafe DriveHandlerWriteLock(NativeDriveWriteLockHandle* p, DotNetApiInterface.ISharedOwner<DotNetApiInterface.IConstDriveHandler, DotNetApiInterface.IDriveHandler> owner) : base(p)
 		{
@@ -245,7 +250,7 @@ namespace CoreManagedWrapper
 	using System.Runtime.InteropServices;
 	using std;
 	using Garrimex.Util;
-	partial class ReadLockedObjectBase
+	unsafe partial class ReadLockedObjectBase
 	{
 		public virtual unsafe void forceDispose()
 		{
@@ -268,7 +273,7 @@ namespace CoreManagedWrapper
 	using System.Runtime.InteropServices;
 	using std;
 	using Garrimex.Util;
-	partial class DriveHandlerReadOnlyLock
+	unsafe partial class DriveHandlerReadOnlyLock
 	{
 		public unsafe DriveHandlerReadOnlyLock(NativeDriveReadLockHandle* p, DotNetApiInterface.IConstSharedOwner<DotNetApiInterface.IConstDriveHandler> owner) : base(p)
 		{
@@ -291,7 +296,7 @@ namespace CoreManagedWrapper
 	using System.Runtime.InteropServices;
 	using std;
 	using Garrimex.Util;
-	partial class DriveHandlerStateRecordEventBridge
+	unsafe partial class DriveHandlerStateRecordEventBridge
 	{
 		private unsafe void call(NativeStateRecordHandle* record)
 		{
@@ -311,7 +316,7 @@ namespace CoreManagedWrapper
 	using System.Runtime.InteropServices;
 	using std;
 	using Garrimex.Util;
-	partial class VoidEventBridge
+	unsafe partial class VoidEventBridge
 	{
 		private unsafe void call()
 		{
@@ -331,7 +336,7 @@ namespace CoreManagedWrapper
 	using System.Runtime.InteropServices;
 	using std;
 	using Garrimex.Util;
-	partial class DrmSharedOwnerBase
+	unsafe partial class DrmSharedOwnerBase
 	{
 		public virtual unsafe void forceDispose()
 		{
@@ -354,11 +359,12 @@ namespace CoreManagedWrapper
 	using System.Runtime.InteropServices;
 	using std;
 	using Garrimex.Util;
-	partial class DrmConstSharedOwner
+	unsafe partial class DrmConstSharedOwner
 	{
 		public virtual DotNetApiInterface.ILockedObject<DotNetApiInterface.IStateRecord<DotNetApiInterface.Enums.DrmState, DotNetApiInterface.ADrmData>> GetReadLock()
 		{
-			throw new System.NotSupportedException("DrmConstSharedOwner.GetReadLock: the native core gives no accessor for it");
+			NativeDrmStateLockHandle nativeLock;
+			return new DrmReadLock(Module1.SharedOwner_GetReadLock(&nativeLock, this.nativeObject), this);
 		}
 	}
 }
@@ -371,7 +377,7 @@ namespace CoreManagedWrapper
 	using System.Runtime.InteropServices;
 	using std;
 	using Garrimex.Util;
-	partial class DrmLockedObjectBase
+	unsafe partial class DrmLockedObjectBase
 	{
 		public virtual unsafe void forceDispose()
 		{
@@ -394,7 +400,7 @@ namespace CoreManagedWrapper
 	using System.Runtime.InteropServices;
 	using std;
 	using Garrimex.Util;
-	partial class DrmReadLock
+	unsafe partial class DrmReadLock
 	{
 		public unsafe DrmReadLock(NativeDrmStateLockHandle* p, DotNetApiInterface.IConstSharedOwner<DotNetApiInterface.IStateRecord<DotNetApiInterface.Enums.DrmState, DotNetApiInterface.ADrmData>> owner) : base(p)
 		{
@@ -402,9 +408,9 @@ namespace CoreManagedWrapper
 			Converters.IncrementReadLockCount();
 		}
 
-		public virtual DotNetApiInterface.IStateRecord<DotNetApiInterface.Enums.DrmState, DotNetApiInterface.ADrmData> GetObject()
+		public unsafe virtual DotNetApiInterface.IStateRecord<DotNetApiInterface.Enums.DrmState, DotNetApiInterface.ADrmData> GetObject()
 		{
-			throw new System.NotSupportedException("DrmReadLock.GetObject: the native core gives no accessor for it");
+			return new DrmStateRecord((NativeDrmStateRecordHandle*)Module1.Lock_GetObject(this.nativeObject));
 		}
 	}
 }
@@ -417,20 +423,22 @@ namespace CoreManagedWrapper
 	using System.Runtime.InteropServices;
 	using std;
 	using Garrimex.Util;
-	partial class DrmStateRecord
+	unsafe partial class DrmStateRecord
 	{
 		public unsafe DrmStateRecord(NativeDrmStateRecordHandle* obj) : base(obj)
 		{
 		}
 
-		public virtual DotNetApiInterface.IConnection OnChanged(DotNetApiInterface.TEventDelegate<DotNetApiInterface.IStateRecord<DotNetApiInterface.Enums.DrmState, DotNetApiInterface.ADrmData>> deleg)
+		public unsafe virtual DotNetApiInterface.IConnection OnChanged(DotNetApiInterface.TEventDelegate<DotNetApiInterface.IStateRecord<DotNetApiInterface.Enums.DrmState, DotNetApiInterface.ADrmData>> deleg)
 		{
-			throw new System.NotSupportedException("DrmStateRecord.OnChanged: the native core gives no accessor for it");
+			long connection;
+			return Module1.WrapConnection(Module1.StateRecord_OnChanged((Garrimex.Util.Connection*)&connection, this.nativeReference, deleg));
 		}
 
-		public virtual DotNetApiInterface.IConnection OnProgressChanged(DotNetApiInterface.TEventDelegate<double> deleg)
+		public unsafe virtual DotNetApiInterface.IConnection OnProgressChanged(DotNetApiInterface.TEventDelegate<double> deleg)
 		{
-			throw new System.NotSupportedException("DrmStateRecord.OnProgressChanged: the native core gives no accessor for it");
+			long connection;
+			return Module1.WrapConnection(Module1.StateRecord_OnProgressChanged((Garrimex.Util.Connection*)&connection, this.nativeReference, deleg));
 		}
 	}
 }

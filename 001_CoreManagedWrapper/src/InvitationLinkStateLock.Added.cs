@@ -10,7 +10,7 @@ using System.Runtime.InteropServices;
 // Members that the classes of InvitationLinkStateLock.cs use and do not hold.
 namespace CoreManagedWrapper
 {
-	partial class InvitationLinkStateLock
+	unsafe partial class InvitationLinkStateLock
 	{
 		public unsafe InvitationLinkStateLock(Garrimex.Util.NativeInvitationLinkLock* p, IConstSharedOwner<DotNetApiInterface.IStateRecord<DotNetApiInterface.Enums.LinkState, DotNetApiInterface.AInvitationLinkData>> owner) : base(p)
 		{
@@ -18,9 +18,9 @@ namespace CoreManagedWrapper
 			Converters.IncrementReadLockCount();
 		}
 
-		public virtual DotNetApiInterface.IStateRecord<DotNetApiInterface.Enums.LinkState, DotNetApiInterface.AInvitationLinkData> GetObject()
+		public unsafe virtual DotNetApiInterface.IStateRecord<DotNetApiInterface.Enums.LinkState, DotNetApiInterface.AInvitationLinkData> GetObject()
 		{
-			throw new System.NotSupportedException("InvitationLinkStateLock.GetObject: the native core gives no accessor for it");
+			return new InvitationLinkStateRecord((Garrimex.Util.NativeInvitationLinkEvent*)Module1.Lock_GetObject(this.nativeObject));
 		}
 	}
 }

@@ -5,11 +5,12 @@ using Garrimex.Util;
 // Members that the classes of InvitationLinkStateOwner.cs use and do not hold.
 namespace CoreManagedWrapper
 {
-	partial class InvitationLinkStateOwner
+	unsafe partial class InvitationLinkStateOwner
 	{
 		public virtual DotNetApiInterface.ILockedObject<IStateRecord<LinkState, AInvitationLinkData>> GetReadLock()
 		{
-			throw new System.NotSupportedException("InvitationLinkStateOwner.GetReadLock: the native core gives no accessor for it");
+			Garrimex.Util.NativeInvitationLinkLock nativeLock;
+			return new InvitationLinkStateLock(Module1.SharedOwner_GetReadLock(&nativeLock, this.nativeObject), this);
 		}
 	}
 }

@@ -7,7 +7,7 @@ using Garrimex.Util;
 // Members that the classes of LargeStateRecordLock.cs use and do not hold.
 namespace CoreManagedWrapper
 {
-	partial class LargeStateRecordLock
+	unsafe partial class LargeStateRecordLock
 	{
 		public unsafe LargeStateRecordLock(brl* p, DotNetApiInterface.IConstSharedOwner<DotNetApiInterface.IStateRecord<DotNetApiInterface.Enums.UpdaterState, DotNetApiInterface.AUpdaterData>> owner) : base(p)
 		{
@@ -15,9 +15,9 @@ namespace CoreManagedWrapper
 			Converters.IncrementReadLockCount();
 		}
 
-		public virtual DotNetApiInterface.IStateRecord<DotNetApiInterface.Enums.UpdaterState, DotNetApiInterface.AUpdaterData> GetObject()
+		public unsafe virtual DotNetApiInterface.IStateRecord<DotNetApiInterface.Enums.UpdaterState, DotNetApiInterface.AUpdaterData> GetObject()
 		{
-			throw new System.NotSupportedException("LargeStateRecordLock.GetObject: the native core gives no accessor for it");
+			return new StateRecordWrapper2((brm*)Module1.Lock_GetObject(this.nativeObject));
 		}
 	}
 }

@@ -7,20 +7,22 @@ using Garrimex.Util;
 // Members that the classes of LiveLinkStateRecord.cs use and do not hold.
 namespace CoreManagedWrapper
 {
-	partial class LiveLinkStateRecord
+	unsafe partial class LiveLinkStateRecord
 	{
 		public unsafe LiveLinkStateRecord(NativeLiveLinkRecord* obj) : base(obj)
 		{
 		}
 
-		public virtual DotNetApiInterface.IConnection OnChanged(DotNetApiInterface.TEventDelegate<DotNetApiInterface.IStateRecord<LinkState, ALiveLinkData>> deleg)
+		public unsafe virtual DotNetApiInterface.IConnection OnChanged(DotNetApiInterface.TEventDelegate<DotNetApiInterface.IStateRecord<LinkState, ALiveLinkData>> deleg)
 		{
-			throw new System.NotSupportedException("LiveLinkStateRecord.OnChanged: the native core gives no accessor for it");
+			long connection;
+			return Module1.WrapConnection(Module1.StateRecord_OnChanged((Garrimex.Util.Connection*)&connection, this.nativeReference, deleg));
 		}
 
-		public virtual DotNetApiInterface.IConnection OnProgressChanged(DotNetApiInterface.TEventDelegate<double> deleg)
+		public unsafe virtual DotNetApiInterface.IConnection OnProgressChanged(DotNetApiInterface.TEventDelegate<double> deleg)
 		{
-			throw new System.NotSupportedException("LiveLinkStateRecord.OnProgressChanged: the native core gives no accessor for it");
+			long connection;
+			return Module1.WrapConnection(Module1.StateRecord_OnProgressChanged((Garrimex.Util.Connection*)&connection, this.nativeReference, deleg));
 		}
 	}
 }

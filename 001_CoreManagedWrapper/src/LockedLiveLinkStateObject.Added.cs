@@ -8,7 +8,7 @@ using System.Runtime.InteropServices;
 // Members that the classes of LockedLiveLinkStateObject.cs use and do not hold.
 namespace CoreManagedWrapper
 {
-	partial class LockedLiveLinkStateObject
+	unsafe partial class LockedLiveLinkStateObject
 	{
 		public unsafe LockedLiveLinkStateObject(NativeLockedLiveLink* p, IConstSharedOwner<IStateRecord<LinkState, ALiveLinkData>> owner) : base(p)
 		{
@@ -16,9 +16,9 @@ namespace CoreManagedWrapper
 			Converters.IncrementReadLockCount();
 		}
 
-		public virtual IStateRecord<LinkState, ALiveLinkData> GetObject()
+		public unsafe virtual IStateRecord<LinkState, ALiveLinkData> GetObject()
 		{
-			throw new System.NotSupportedException("LockedLiveLinkStateObject.GetObject: the native core gives no accessor for it");
+			return new LiveLinkStateRecord((NativeLiveLinkRecord*)Module1.Lock_GetObject(this.nativeObject));
 		}
 	}
 }

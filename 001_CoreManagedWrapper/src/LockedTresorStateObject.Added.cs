@@ -8,7 +8,7 @@ using System.Runtime.InteropServices;
 // Members that the classes of LockedTresorStateObject.cs use and do not hold.
 namespace CoreManagedWrapper
 {
-	partial class LockedTresorStateObject
+	unsafe partial class LockedTresorStateObject
 	{
 		public unsafe LockedTresorStateObject(NativeLockedTresor* p, IConstSharedOwner<IStateRecord<TresorState, ATresorData>> owner) : base(p)
 		{
@@ -16,9 +16,9 @@ namespace CoreManagedWrapper
 			Converters.IncrementReadLockCount();
 		}
 
-		public virtual IStateRecord<TresorState, ATresorData> GetObject()
+		public unsafe virtual IStateRecord<TresorState, ATresorData> GetObject()
 		{
-			throw new System.NotSupportedException("LockedTresorStateObject.GetObject: the native core gives no accessor for it");
+			return new TresorStateRecord((NativeStateRecord*)Module1.Lock_GetObject(this.nativeObject));
 		}
 	}
 }

@@ -2,16 +2,18 @@
 // Members that the classes of MediumRoamingProfileOwner.cs use and do not hold.
 namespace CoreManagedWrapper
 {
-	partial class MediumRoamingProfileOwner
+	unsafe partial class MediumRoamingProfileOwner
 	{
 		public virtual DotNetApiInterface.ILockedObject<DotNetApiInterface.IConstRoamingProfile> GetReadLock()
 		{
-			throw new System.NotSupportedException("MediumRoamingProfileOwner.GetReadLock: the native core gives no accessor for it");
+			Garrimex.Util.bro nativeLock;
+			return new LargeConstProfileReadLock(Module1.SharedOwner_GetReadLock(&nativeLock, this.nativeObject), this);
 		}
 
 		public virtual DotNetApiInterface.ILockedObject<DotNetApiInterface.IRoamingProfile> GetWriteLock()
 		{
-			throw new System.NotSupportedException("MediumRoamingProfileOwner.GetWriteLock: the native core gives no accessor for it");
+			Garrimex.Util.brn nativeLock;
+			return new LargeRoamingProfileWriteLock(Module1.SharedOwner_GetWriteLock(&nativeLock, this.nativeObject), this);
 		}
 	}
 }

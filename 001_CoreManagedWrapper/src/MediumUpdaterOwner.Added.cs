@@ -4,16 +4,18 @@ using DotNetApiInterface;
 // Members that the classes of MediumUpdaterOwner.cs use and do not hold.
 namespace CoreManagedWrapper
 {
-	partial class MediumUpdaterOwner
+	unsafe partial class MediumUpdaterOwner
 	{
 		public virtual DotNetApiInterface.ILockedObject<IConstUpdater> GetReadLock()
 		{
-			throw new System.NotSupportedException("MediumUpdaterOwner.GetReadLock: the native core gives no accessor for it");
+			brq nativeLock;
+			return new LargeConstUpdaterReadLock(Module1.SharedOwner_GetReadLock(&nativeLock, this.nativeObject), this);
 		}
 
 		public virtual DotNetApiInterface.ILockedObject<IUpdater> GetWriteLock()
 		{
-			throw new System.NotSupportedException("MediumUpdaterOwner.GetWriteLock: the native core gives no accessor for it");
+			brp nativeLock;
+			return new LargeUpdaterWriteLock(Module1.SharedOwner_GetWriteLock(&nativeLock, this.nativeObject), this);
 		}
 	}
 }

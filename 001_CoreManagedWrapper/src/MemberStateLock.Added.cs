@@ -10,7 +10,7 @@ using System.Runtime.InteropServices;
 // Members that the classes of MemberStateLock.cs use and do not hold.
 namespace CoreManagedWrapper
 {
-	partial class MemberStateLock
+	unsafe partial class MemberStateLock
 	{
 		public unsafe MemberStateLock(Garrimex.Util.NativeMemberLock* p, IConstSharedOwner<DotNetApiInterface.IStateRecord<DotNetApiInterface.Enums.TresorMembershipState, DotNetApiInterface.AMemberData>> owner) : base(p)
 		{
@@ -18,9 +18,9 @@ namespace CoreManagedWrapper
 			Converters.IncrementReadLockCount();
 		}
 
-		public virtual DotNetApiInterface.IStateRecord<DotNetApiInterface.Enums.TresorMembershipState, DotNetApiInterface.AMemberData> GetObject()
+		public unsafe virtual DotNetApiInterface.IStateRecord<DotNetApiInterface.Enums.TresorMembershipState, DotNetApiInterface.AMemberData> GetObject()
 		{
-			throw new System.NotSupportedException("MemberStateLock.GetObject: the native core gives no accessor for it");
+			return new MemberStateRecord((Garrimex.Util.NativeMembershipEvent*)Module1.Lock_GetObject(this.nativeObject));
 		}
 	}
 }

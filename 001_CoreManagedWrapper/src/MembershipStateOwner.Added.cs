@@ -5,11 +5,12 @@ using Garrimex.Util;
 // Members that the classes of MembershipStateOwner.cs use and do not hold.
 namespace CoreManagedWrapper
 {
-	partial class MembershipStateOwner
+	unsafe partial class MembershipStateOwner
 	{
 		public virtual DotNetApiInterface.ILockedObject<IStateRecord<TresorMembershipState, AMemberData>> GetReadLock()
 		{
-			throw new System.NotSupportedException("MembershipStateOwner.GetReadLock: the native core gives no accessor for it");
+			Garrimex.Util.NativeMemberLock nativeLock;
+			return new MemberStateLock(Module1.SharedOwner_GetReadLock(&nativeLock, this.nativeObject), this);
 		}
 	}
 }

@@ -11,7 +11,7 @@ using System.Runtime.ExceptionServices;
 // Members that the classes of NativeDomainDeviceBase.cs use and do not hold.
 namespace CoreManagedWrapper
 {
-	partial class NativeDomainDeviceBase
+	unsafe partial class NativeDomainDeviceBase
 	{
 		public virtual unsafe void forceDispose()
 		{
@@ -28,11 +28,12 @@ namespace CoreManagedWrapper
 
 namespace CoreManagedWrapper
 {
-	partial class DomainDeviceOwner
+	unsafe partial class DomainDeviceOwner
 	{
 		public virtual DotNetApiInterface.ILockedObject<IStateRecord<DomainDeviceState, ADomainDeviceData>> GetReadLock()
 		{
-			throw new System.NotSupportedException("DomainDeviceOwner.GetReadLock: the native core gives no accessor for it");
+			NativeDomainDeviceState nativeLock;
+			return new DomainDeviceStateLock(Module1.SharedOwner_GetReadLock(&nativeLock, this.nativeObject), this);
 		}
 	}
 }

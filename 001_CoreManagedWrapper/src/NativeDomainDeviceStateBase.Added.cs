@@ -11,7 +11,7 @@ using System.Runtime.ExceptionServices;
 // Members that the classes of NativeDomainDeviceStateBase.cs use and do not hold.
 namespace CoreManagedWrapper
 {
-	partial class NativeDomainDeviceStateBase
+	unsafe partial class NativeDomainDeviceStateBase
 	{
 		public virtual unsafe void forceDispose()
 		{
@@ -28,7 +28,7 @@ namespace CoreManagedWrapper
 
 namespace CoreManagedWrapper
 {
-	partial class DomainDeviceStateLock
+	unsafe partial class DomainDeviceStateLock
 	{
 		public unsafe DomainDeviceStateLock(NativeDomainDeviceState* p, IConstSharedOwner<IStateRecord<DomainDeviceState, ADomainDeviceData>> owner) : base(p)
 		{
@@ -36,9 +36,9 @@ namespace CoreManagedWrapper
 			Converters.IncrementReadLockCount();
 		}
 
-		public virtual IStateRecord<DomainDeviceState, ADomainDeviceData> GetObject()
+		public unsafe virtual IStateRecord<DomainDeviceState, ADomainDeviceData> GetObject()
 		{
-			throw new System.NotSupportedException("DomainDeviceStateLock.GetObject: the native core gives no accessor for it");
+			return new DomainDeviceStateRecord((Garrimex.Util.uq*)Module1.Lock_GetObject(this.nativeObject));
 		}
 	}
 }

@@ -11,7 +11,7 @@ using System.Runtime.ExceptionServices;
 // Members that the classes of NativeDomainHandlerStateBase.cs use and do not hold.
 namespace CoreManagedWrapper
 {
-	partial class NativeDomainHandlerStateBase
+	unsafe partial class NativeDomainHandlerStateBase
 	{
 		public virtual unsafe void forceDispose()
 		{
@@ -28,7 +28,7 @@ namespace CoreManagedWrapper
 
 namespace CoreManagedWrapper
 {
-	partial class DomainHandlerStateLock
+	unsafe partial class DomainHandlerStateLock
 	{
 		public unsafe DomainHandlerStateLock(NativeDomainHandlerState* p, IConstSharedOwner<IStateRecord<DomainHandlerState, ADomainHandlerData>> owner) : base(p)
 		{
@@ -36,9 +36,9 @@ namespace CoreManagedWrapper
 			Converters.IncrementReadLockCount();
 		}
 
-		public virtual IStateRecord<DomainHandlerState, ADomainHandlerData> GetObject()
+		public unsafe virtual IStateRecord<DomainHandlerState, ADomainHandlerData> GetObject()
 		{
-			throw new System.NotSupportedException("DomainHandlerStateLock.GetObject: the native core gives no accessor for it");
+			return new DomainHandlerStateRecord((NativeDomainHandlerStateRecord*)Module1.Lock_GetObject(this.nativeObject));
 		}
 	}
 }

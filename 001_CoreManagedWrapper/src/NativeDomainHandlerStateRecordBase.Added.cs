@@ -10,20 +10,22 @@ using System.Runtime.CompilerServices;
 // Members that the classes of NativeDomainHandlerStateRecordBase.cs use and do not hold.
 namespace CoreManagedWrapper
 {
-	partial class DomainHandlerStateRecord
+	unsafe partial class DomainHandlerStateRecord
 	{
 		public unsafe DomainHandlerStateRecord(NativeDomainHandlerStateRecord* obj) : base(obj)
 		{
 		}
 
-		public virtual DotNetApiInterface.IConnection OnChanged(DotNetApiInterface.TEventDelegate<DotNetApiInterface.IStateRecord<DomainHandlerState, ADomainHandlerData>> deleg)
+		public unsafe virtual DotNetApiInterface.IConnection OnChanged(DotNetApiInterface.TEventDelegate<DotNetApiInterface.IStateRecord<DomainHandlerState, ADomainHandlerData>> deleg)
 		{
-			throw new System.NotSupportedException("DomainHandlerStateRecord.OnChanged: the native core gives no accessor for it");
+			long connection;
+			return Module1.WrapConnection(Module1.StateRecord_OnChanged((Garrimex.Util.Connection*)&connection, this.nativeReference, deleg));
 		}
 
-		public virtual DotNetApiInterface.IConnection OnProgressChanged(DotNetApiInterface.TEventDelegate<double> deleg)
+		public unsafe virtual DotNetApiInterface.IConnection OnProgressChanged(DotNetApiInterface.TEventDelegate<double> deleg)
 		{
-			throw new System.NotSupportedException("DomainHandlerStateRecord.OnProgressChanged: the native core gives no accessor for it");
+			long connection;
+			return Module1.WrapConnection(Module1.StateRecord_OnProgressChanged((Garrimex.Util.Connection*)&connection, this.nativeReference, deleg));
 		}
 	}
 }

@@ -11,7 +11,7 @@ using System.Runtime.ExceptionServices;
 // Members that the classes of NativeDomainMemberStateBase.cs use and do not hold.
 namespace CoreManagedWrapper
 {
-	partial class NativeDomainMemberStateBase
+	unsafe partial class NativeDomainMemberStateBase
 	{
 		public virtual unsafe void forceDispose()
 		{
@@ -28,7 +28,7 @@ namespace CoreManagedWrapper
 
 namespace CoreManagedWrapper
 {
-	partial class DomainMemberStateLock
+	unsafe partial class DomainMemberStateLock
 	{
 		public unsafe DomainMemberStateLock(NativeDomainMemberState* p, IConstSharedOwner<IStateRecord<DomainMemberState, ADomainMemberHandlerData>> owner) : base(p)
 		{
@@ -36,9 +36,9 @@ namespace CoreManagedWrapper
 			Converters.IncrementReadLockCount();
 		}
 
-		public virtual IStateRecord<DomainMemberState, ADomainMemberHandlerData> GetObject()
+		public unsafe virtual IStateRecord<DomainMemberState, ADomainMemberHandlerData> GetObject()
 		{
-			throw new System.NotSupportedException("DomainMemberStateLock.GetObject: the native core gives no accessor for it");
+			return new DomainMemberStateRecord((NativeMemberStateRecord*)Module1.Lock_GetObject(this.nativeObject));
 		}
 	}
 }

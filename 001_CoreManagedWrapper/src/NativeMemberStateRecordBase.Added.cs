@@ -10,20 +10,22 @@ using System.Runtime.CompilerServices;
 // Members that the classes of NativeMemberStateRecordBase.cs use and do not hold.
 namespace CoreManagedWrapper
 {
-	partial class DomainMemberStateRecord
+	unsafe partial class DomainMemberStateRecord
 	{
 		public unsafe DomainMemberStateRecord(NativeMemberStateRecord* obj) : base(obj)
 		{
 		}
 
-		public virtual DotNetApiInterface.IConnection OnChanged(DotNetApiInterface.TEventDelegate<DotNetApiInterface.IStateRecord<DomainMemberState, ADomainMemberHandlerData>> deleg)
+		public unsafe virtual DotNetApiInterface.IConnection OnChanged(DotNetApiInterface.TEventDelegate<DotNetApiInterface.IStateRecord<DomainMemberState, ADomainMemberHandlerData>> deleg)
 		{
-			throw new System.NotSupportedException("DomainMemberStateRecord.OnChanged: the native core gives no accessor for it");
+			long connection;
+			return Module1.WrapConnection(Module1.StateRecord_OnChanged((Garrimex.Util.Connection*)&connection, this.nativeReference, deleg));
 		}
 
-		public virtual DotNetApiInterface.IConnection OnProgressChanged(DotNetApiInterface.TEventDelegate<double> deleg)
+		public unsafe virtual DotNetApiInterface.IConnection OnProgressChanged(DotNetApiInterface.TEventDelegate<double> deleg)
 		{
-			throw new System.NotSupportedException("DomainMemberStateRecord.OnProgressChanged: the native core gives no accessor for it");
+			long connection;
+			return Module1.WrapConnection(Module1.StateRecord_OnProgressChanged((Garrimex.Util.Connection*)&connection, this.nativeReference, deleg));
 		}
 	}
 }

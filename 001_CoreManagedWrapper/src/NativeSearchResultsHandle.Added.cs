@@ -19,20 +19,22 @@ using uint128_lib;
 // Members that the classes of NativeSearchResultsHandle.cs use and do not hold.
 namespace CoreManagedWrapper
 {
-	partial class SearchResultSet
+	unsafe partial class SearchResultSet
 	{
 		public unsafe SearchResultSet(Garrimex.Util.SetWithEvent * obj) : base(obj)
 		{
 		}
 
-		public virtual DotNetApiInterface.IConnection BeforeElementDeleted(DotNetApiInterface.TEventDelegate<DotNetApiInterface.SearchResult> deleg)
+		public unsafe virtual DotNetApiInterface.IConnection BeforeElementDeleted(DotNetApiInterface.TEventDelegate<DotNetApiInterface.SearchResult> deleg)
 		{
-			throw new System.NotSupportedException("SearchResultSet.BeforeElementDeleted: the native core gives no accessor for it");
+			long connection;
+			return Module1.WrapConnection(Module1.Set_BeforeElementDeleted((Garrimex.Util.Connection*)&connection, this.nativeReference, deleg));
 		}
 
-		public virtual DotNetApiInterface.IConnection OnElementInserted(DotNetApiInterface.TEventDelegate<DotNetApiInterface.SearchResult> deleg)
+		public unsafe virtual DotNetApiInterface.IConnection OnElementInserted(DotNetApiInterface.TEventDelegate<DotNetApiInterface.SearchResult> deleg)
 		{
-			throw new System.NotSupportedException("SearchResultSet.OnElementInserted: the native core gives no accessor for it");
+			long connection;
+			return Module1.WrapConnection(Module1.Set_OnElementInserted((Garrimex.Util.Connection*)&connection, this.nativeReference, deleg));
 		}
 	}
 }

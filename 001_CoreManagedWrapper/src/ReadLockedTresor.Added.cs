@@ -19,7 +19,7 @@ using System.Runtime.InteropServices;
 // Members that the classes of ReadLockedTresor.cs use and do not hold.
 namespace CoreManagedWrapper
 {
-	partial class ReadLockedTresor
+	unsafe partial class ReadLockedTresor
 	{
 		public unsafe ReadLockedTresor(Garrimex.Util.ConstLock* p, IConstSharedOwner<IConstTresor> owner) : base(p)
 		{
@@ -27,9 +27,9 @@ namespace CoreManagedWrapper
 			Converters.IncrementReadLockCount();
 		}
 
-		public virtual IConstTresor GetObject()
+		public unsafe virtual IConstTresor GetObject()
 		{
-			throw new System.NotSupportedException("ReadLockedTresor.GetObject: the native core gives no accessor for it");
+			return new WTresor((Garrimex.Util.Lock*)this.nativeObject);
 		}
 	}
 }

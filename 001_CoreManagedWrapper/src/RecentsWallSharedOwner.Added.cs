@@ -7,16 +7,18 @@ namespace CoreManagedWrapper
 	using System.Security;
 	using System.Runtime.ExceptionServices;
 	using System.Runtime.CompilerServices;
-	partial class RecentsWallSharedOwner
+	unsafe partial class RecentsWallSharedOwner
 	{
 		public virtual DotNetApiInterface.ILockedObject<DotNetApiInterface.IConstRecentsWall> GetReadLock()
 		{
-			throw new System.NotSupportedException("RecentsWallSharedOwner.GetReadLock: the native core gives no accessor for it");
+			Garrimex.Util.aqy nativeLock;
+			return new RecentsWallReadLock(Module1.SharedOwner_GetReadLock(&nativeLock, this.nativeObject), this);
 		}
 
 		public virtual DotNetApiInterface.ILockedObject<DotNetApiInterface.IRecentsWall> GetWriteLock()
 		{
-			throw new System.NotSupportedException("RecentsWallSharedOwner.GetWriteLock: the native core gives no accessor for it");
+			Garrimex.Util.aqx nativeLock;
+			return new RecentsWallWriteLock(Module1.SharedOwner_GetWriteLock(&nativeLock, this.nativeObject), this);
 		}
 	}
 }

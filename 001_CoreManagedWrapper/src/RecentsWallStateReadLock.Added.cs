@@ -12,7 +12,7 @@ namespace CoreManagedWrapper
 	using System.Security;
 	using System.Runtime.ExceptionServices;
 	using System.Runtime.CompilerServices;
-	partial class RecentsWallStateReadLock
+	unsafe partial class RecentsWallStateReadLock
 	{
 		public unsafe RecentsWallStateReadLock(Garrimex.Util.aqt* p, DotNetApiInterface.IConstSharedOwner<DotNetApiInterface.IStateRecord<DotNetApiInterface.Enums.RecentsWallState, DotNetApiInterface.ARecentsWallData>> owner) : base(p)
 		{
@@ -20,9 +20,9 @@ namespace CoreManagedWrapper
 			Converters.IncrementReadLockCount();
 		}
 
-		public virtual DotNetApiInterface.IStateRecord<DotNetApiInterface.Enums.RecentsWallState, DotNetApiInterface.ARecentsWallData> GetObject()
+		public unsafe virtual DotNetApiInterface.IStateRecord<DotNetApiInterface.Enums.RecentsWallState, DotNetApiInterface.ARecentsWallData> GetObject()
 		{
-			throw new System.NotSupportedException("RecentsWallStateReadLock.GetObject: the native core gives no accessor for it");
+			return new RecentsWallStateRecord((Garrimex.Util.aqu*)Module1.Lock_GetObject(this.nativeObject));
 		}
 	}
 }

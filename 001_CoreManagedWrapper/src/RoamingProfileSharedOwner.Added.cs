@@ -6,11 +6,12 @@ using DotNetApiInterface;
 // Members that the classes of RoamingProfileSharedOwner.cs use and do not hold.
 namespace CoreManagedWrapper
 {
-	partial class RoamingProfileSharedOwner
+	unsafe partial class RoamingProfileSharedOwner
 	{
 		public virtual DotNetApiInterface.ILockedObject<IStateRecord<Enums.RoamingProfileState, ARoamingProfileData>> GetReadLock()
 		{
-			throw new System.NotSupportedException("RoamingProfileSharedOwner.GetReadLock: the native core gives no accessor for it");
+			Garrimex.Util.NativeRoamingStateRecord nativeLock;
+			return new RoamingStateRecordLock(Module1.SharedOwner_GetReadLock(&nativeLock, this.nativeObject), this);
 		}
 	}
 }

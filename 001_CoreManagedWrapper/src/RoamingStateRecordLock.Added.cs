@@ -8,7 +8,7 @@ using System.Runtime.InteropServices;
 // Members that the classes of RoamingStateRecordLock.cs use and do not hold.
 namespace CoreManagedWrapper
 {
-	partial class RoamingStateRecordLock
+	unsafe partial class RoamingStateRecordLock
 	{
 		public unsafe RoamingStateRecordLock(Garrimex.Util.NativeRoamingStateRecord* p, IConstSharedOwner<IStateRecord<Enums.RoamingProfileState, ARoamingProfileData>> owner) : base(p)
 		{
@@ -16,9 +16,9 @@ namespace CoreManagedWrapper
 			Converters.IncrementReadLockCount();
 		}
 
-		public virtual IStateRecord<Enums.RoamingProfileState, ARoamingProfileData> GetObject()
+		public unsafe virtual IStateRecord<Enums.RoamingProfileState, ARoamingProfileData> GetObject()
 		{
-			throw new System.NotSupportedException("RoamingStateRecordLock.GetObject: the native core gives no accessor for it");
+			return new RoamingProfileStateRecord((Garrimex.Util.RoamingProfileNativeRecord*)Module1.Lock_GetObject(this.nativeObject));
 		}
 	}
 }

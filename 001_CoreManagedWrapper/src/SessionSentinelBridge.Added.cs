@@ -4,11 +4,12 @@ using DotNetApiInterface;
 // Members that the classes of SessionSentinelBridge.cs use and do not hold.
 namespace CoreManagedWrapper
 {
-	partial class SessionSentinelBridge
+	unsafe partial class SessionSentinelBridge
 	{
 		public virtual DotNetApiInterface.ISharedOwner<IConstSessionSentinel, ISessionSentinel> GetOwnedData()
 		{
-			throw new System.NotSupportedException("SessionSentinelBridge.GetOwnedData: the native core gives no accessor for it");
+			NativeSessionSentinelRef owner;
+			return new SessionSentinelOwner(Module1.Bridge_GetOwnedData(&owner, this.nativeObject));
 		}
 	}
 }

@@ -5,16 +5,18 @@ using DotNetApiInterface.Enums;
 // Members that the classes of SessionSentinelOwner.cs use and do not hold.
 namespace CoreManagedWrapper
 {
-	partial class SessionSentinelOwner
+	unsafe partial class SessionSentinelOwner
 	{
 		public virtual DotNetApiInterface.ILockedObject<IConstSessionSentinel> GetReadLock()
 		{
-			throw new System.NotSupportedException("SessionSentinelOwner.GetReadLock: the native core gives no accessor for it");
+			NativeSentinelReadRef nativeLock;
+			return new ConstSessionSentinelReadLock(Module1.SharedOwner_GetReadLock(&nativeLock, this.nativeObject), this);
 		}
 
 		public virtual DotNetApiInterface.ILockedObject<ISessionSentinel> GetWriteLock()
 		{
-			throw new System.NotSupportedException("SessionSentinelOwner.GetWriteLock: the native core gives no accessor for it");
+			NativeSentinelWriteRef nativeLock;
+			return new SessionSentinelWriteLock(Module1.SharedOwner_GetWriteLock(&nativeLock, this.nativeObject), this);
 		}
 	}
 }

@@ -8,7 +8,7 @@ using System.Runtime.ExceptionServices;
 // Members that the classes of SessionStateReadLock.cs use and do not hold.
 namespace CoreManagedWrapper
 {
-	partial class SessionStateReadLock
+	unsafe partial class SessionStateReadLock
 	{
 		public unsafe SessionStateReadLock(NativeSessionStateLockRef* p, IConstSharedOwner<IStateRecord<SessionState,ASessionSentinelData>> owner) : base(p)
 		{
@@ -16,9 +16,9 @@ namespace CoreManagedWrapper
 			Converters.IncrementReadLockCount();
 		}
 
-		public virtual IStateRecord<SessionState,ASessionSentinelData> GetObject()
+		public unsafe virtual IStateRecord<SessionState,ASessionSentinelData> GetObject()
 		{
-			throw new System.NotSupportedException("SessionStateReadLock.GetObject: the native core gives no accessor for it");
+			return new SessionStateRecord((NativeStateRecordRef*)Module1.Lock_GetObject(this.nativeObject));
 		}
 	}
 }

@@ -4,11 +4,12 @@ using DotNetApiInterface;
 // Members that the classes of SharedVersionObject.cs use and do not hold.
 namespace CoreManagedWrapper
 {
-	partial class SharedVersionObject
+	unsafe partial class SharedVersionObject
 	{
 		public virtual DotNetApiInterface.ILockedObject<IConstSyncStateMap> GetReadLock()
 		{
-			throw new System.NotSupportedException("SharedVersionObject.GetReadLock: the native core gives no accessor for it");
+			NativeStateData nativeLock;
+			return new LockedStateObject(Module1.SharedOwner_GetReadLock(&nativeLock, this.nativeObject), this);
 		}
 	}
 }

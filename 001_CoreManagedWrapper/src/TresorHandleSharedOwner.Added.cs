@@ -17,16 +17,18 @@ using uint128_lib;
 // Members that the classes of TresorHandleSharedOwner.cs use and do not hold.
 namespace CoreManagedWrapper
 {
-	partial class TresorHandleSharedOwner
+	unsafe partial class TresorHandleSharedOwner
 	{
 		public virtual DotNetApiInterface.ILockedObject<IConstTresorHandler> GetReadLock()
 		{
-			throw new System.NotSupportedException("TresorHandleSharedOwner.GetReadLock: the native core gives no accessor for it");
+			Garrimex.Util.HandlerConstLock nativeLock;
+			return new ReadLockedTresorHandle(Module1.SharedOwner_GetReadLock(&nativeLock, this.nativeObject), this);
 		}
 
 		public virtual DotNetApiInterface.ILockedObject<ITresorHandler> GetWriteLock()
 		{
-			throw new System.NotSupportedException("TresorHandleSharedOwner.GetWriteLock: the native core gives no accessor for it");
+			Garrimex.Util.HandlerLock nativeLock;
+			return new WriteLockedTresorHandle(Module1.SharedOwner_GetWriteLock(&nativeLock, this.nativeObject), this);
 		}
 	}
 }

@@ -7,11 +7,12 @@ namespace CoreManagedWrapper
 	using System.Security;
 	using System.Runtime.ExceptionServices;
 	using System.Runtime.CompilerServices;
-	partial class TresorHandlerBridge
+	unsafe partial class TresorHandlerBridge
 	{
 		public virtual DotNetApiInterface.ISharedOwner<DotNetApiInterface.IConstTresorHandler, DotNetApiInterface.ITresorHandler> GetOwnedData()
 		{
-			throw new System.NotSupportedException("TresorHandlerBridge.GetOwnedData: the native core gives no accessor for it");
+			Garrimex.Util.HandlerSharedOwner owner;
+			return new TresorHandleSharedOwner(Module1.Bridge_GetOwnedData(&owner, this.nativeObject));
 		}
 	}
 }

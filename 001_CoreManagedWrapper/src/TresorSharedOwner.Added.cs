@@ -17,16 +17,18 @@ using uint128_lib;
 // Members that the classes of TresorSharedOwner.cs use and do not hold.
 namespace CoreManagedWrapper
 {
-	partial class TresorSharedOwner
+	unsafe partial class TresorSharedOwner
 	{
 		public virtual DotNetApiInterface.ILockedObject<IConstTresor> GetReadLock()
 		{
-			throw new System.NotSupportedException("TresorSharedOwner.GetReadLock: the native core gives no accessor for it");
+			Garrimex.Util.ConstLock nativeLock;
+			return new ReadLockedTresor(Module1.SharedOwner_GetReadLock(&nativeLock, this.nativeObject), this);
 		}
 
 		public virtual DotNetApiInterface.ILockedObject<ITresor> GetWriteLock()
 		{
-			throw new System.NotSupportedException("TresorSharedOwner.GetWriteLock: the native core gives no accessor for it");
+			Garrimex.Util.Lock nativeLock;
+			return new WriteLockedTresor(Module1.SharedOwner_GetWriteLock(&nativeLock, this.nativeObject), this);
 		}
 	}
 }

@@ -5,11 +5,12 @@ using Garrimex.Util;
 // Members that the classes of TresorStateOwner.cs use and do not hold.
 namespace CoreManagedWrapper
 {
-	partial class TresorStateOwner
+	unsafe partial class TresorStateOwner
 	{
 		public virtual DotNetApiInterface.ILockedObject<IStateRecord<TresorState, ATresorData>> GetReadLock()
 		{
-			throw new System.NotSupportedException("TresorStateOwner.GetReadLock: the native core gives no accessor for it");
+			NativeLockedTresor nativeLock;
+			return new LockedTresorStateObject(Module1.SharedOwner_GetReadLock(&nativeLock, this.nativeObject), this);
 		}
 	}
 }

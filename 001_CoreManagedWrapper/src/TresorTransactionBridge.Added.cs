@@ -17,11 +17,12 @@ using uint128_lib;
 // Members that the classes of TresorTransactionBridge.cs use and do not hold.
 namespace CoreManagedWrapper
 {
-	partial class TresorTransactionBridge
+	unsafe partial class TresorTransactionBridge
 	{
 		public virtual DotNetApiInterface.ISharedOwner<IConstTresor, ITresor> GetOwnedData()
 		{
-			throw new System.NotSupportedException("TresorTransactionBridge.GetOwnedData: the native core gives no accessor for it");
+			Garrimex.Util.SharedOwner owner;
+			return new TresorSharedOwner(Module1.Bridge_GetOwnedData(&owner, this.nativeObject));
 		}
 	}
 }

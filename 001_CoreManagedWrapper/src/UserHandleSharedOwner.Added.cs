@@ -5,16 +5,18 @@ using DotNetApiInterface;
 // Members that the classes of UserHandleSharedOwner.cs use and do not hold.
 namespace CoreManagedWrapper
 {
-	partial class UserHandleSharedOwner
+	unsafe partial class UserHandleSharedOwner
 	{
 		public virtual DotNetApiInterface.ILockedObject<IConstUserHandler> GetReadLock()
 		{
-			throw new System.NotSupportedException("UserHandleSharedOwner.GetReadLock: the native core gives no accessor for it");
+			Garrimex.Util.NativeReadOnlyUserHandle nativeLock;
+			return new UserHandleReadLock(Module1.SharedOwner_GetReadLock(&nativeLock, this.nativeObject), this);
 		}
 
 		public virtual DotNetApiInterface.ILockedObject<IUserHandler> GetWriteLock()
 		{
-			throw new System.NotSupportedException("UserHandleSharedOwner.GetWriteLock: the native core gives no accessor for it");
+			Garrimex.Util.NativeWritableUserHandle nativeLock;
+			return new UserHandleWriteLock(Module1.SharedOwner_GetWriteLock(&nativeLock, this.nativeObject), this);
 		}
 	}
 }

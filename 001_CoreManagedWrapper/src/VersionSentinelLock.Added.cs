@@ -8,7 +8,7 @@ using Garrimex.Util;
 namespace CoreManagedWrapper
 {
 	using DotNetApiInterface;
-	partial class VersionSentinelLock
+	unsafe partial class VersionSentinelLock
 	{
 		public unsafe VersionSentinelLock(NativeVersionSentinelLock* p, DotNetApiInterface.IConstSharedOwner<IStateRecord<DotNetApiInterface.Enums.VersionState, AVersionSentinelData>> owner) : base(p)
 		{
@@ -16,9 +16,9 @@ namespace CoreManagedWrapper
 			Converters.IncrementReadLockCount();
 		}
 
-		public virtual IStateRecord<DotNetApiInterface.Enums.VersionState, AVersionSentinelData> GetObject()
+		public unsafe virtual IStateRecord<DotNetApiInterface.Enums.VersionState, AVersionSentinelData> GetObject()
 		{
-			throw new System.NotSupportedException("VersionSentinelLock.GetObject: the native core gives no accessor for it");
+			return new VersionSentinelRecord((NativeEventArgs2*)Module1.Lock_GetObject(this.nativeObject));
 		}
 	}
 }

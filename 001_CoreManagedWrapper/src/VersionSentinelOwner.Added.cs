@@ -4,11 +4,12 @@ namespace CoreManagedWrapper
 {
 	using DotNetApiInterface;
 	using Garrimex.Util;
-	partial class VersionSentinelOwner
+	unsafe partial class VersionSentinelOwner
 	{
 		public virtual DotNetApiInterface.ILockedObject<IStateRecord<DotNetApiInterface.Enums.VersionState, AVersionSentinelData>> GetReadLock()
 		{
-			throw new System.NotSupportedException("VersionSentinelOwner.GetReadLock: the native core gives no accessor for it");
+			NativeVersionSentinelLock nativeLock;
+			return new VersionSentinelLock(Module1.SharedOwner_GetReadLock(&nativeLock, this.nativeObject), this);
 		}
 	}
 }

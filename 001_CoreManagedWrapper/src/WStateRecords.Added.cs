@@ -8,23 +8,25 @@ using DotNetApiInterface.Enums;
 // Members that the classes of WStateRecords.cs use and do not hold.
 namespace CoreManagedWrapper
 {
-	partial class RoamingProfileStateRecord
+	unsafe partial class RoamingProfileStateRecord
 	{
-		public virtual DotNetApiInterface.IConnection OnChanged(DotNetApiInterface.TEventDelegate<DotNetApiInterface.IStateRecord<RoamingProfileState, ARoamingProfileData>> deleg)
+		public unsafe virtual DotNetApiInterface.IConnection OnChanged(DotNetApiInterface.TEventDelegate<DotNetApiInterface.IStateRecord<RoamingProfileState, ARoamingProfileData>> deleg)
 		{
-			throw new System.NotSupportedException("RoamingProfileStateRecord.OnChanged: the native core gives no accessor for it");
+			long connection;
+			return Module1.WrapConnection(Module1.StateRecord_OnChanged((Garrimex.Util.Connection*)&connection, this.nativeReference, deleg));
 		}
 
-		public virtual DotNetApiInterface.IConnection OnProgressChanged(DotNetApiInterface.TEventDelegate<double> deleg)
+		public unsafe virtual DotNetApiInterface.IConnection OnProgressChanged(DotNetApiInterface.TEventDelegate<double> deleg)
 		{
-			throw new System.NotSupportedException("RoamingProfileStateRecord.OnProgressChanged: the native core gives no accessor for it");
+			long connection;
+			return Module1.WrapConnection(Module1.StateRecord_OnProgressChanged((Garrimex.Util.Connection*)&connection, this.nativeReference, deleg));
 		}
 	}
 }
 
 namespace CoreManagedWrapper
 {
-	partial class RoamingProfileEventProxy
+	unsafe partial class RoamingProfileEventProxy
 	{
 		private unsafe void call(NativeRoamingStateBase* state)
 		{
@@ -38,23 +40,25 @@ namespace CoreManagedWrapper
 
 namespace CoreManagedWrapper
 {
-	partial class UserHandlerStateRecord
+	unsafe partial class UserHandlerStateRecord
 	{
-		public virtual DotNetApiInterface.IConnection OnChanged(DotNetApiInterface.TEventDelegate<DotNetApiInterface.IStateRecord<UserHandlerState, AUserHandlerData>> deleg)
+		public unsafe virtual DotNetApiInterface.IConnection OnChanged(DotNetApiInterface.TEventDelegate<DotNetApiInterface.IStateRecord<UserHandlerState, AUserHandlerData>> deleg)
 		{
-			throw new System.NotSupportedException("UserHandlerStateRecord.OnChanged: the native core gives no accessor for it");
+			long connection;
+			return Module1.WrapConnection(Module1.StateRecord_OnChanged((Garrimex.Util.Connection*)&connection, this.nativeReference, deleg));
 		}
 
-		public virtual DotNetApiInterface.IConnection OnProgressChanged(DotNetApiInterface.TEventDelegate<double> deleg)
+		public unsafe virtual DotNetApiInterface.IConnection OnProgressChanged(DotNetApiInterface.TEventDelegate<double> deleg)
 		{
-			throw new System.NotSupportedException("UserHandlerStateRecord.OnProgressChanged: the native core gives no accessor for it");
+			long connection;
+			return Module1.WrapConnection(Module1.StateRecord_OnProgressChanged((Garrimex.Util.Connection*)&connection, this.nativeReference, deleg));
 		}
 	}
 }
 
 namespace CoreManagedWrapper
 {
-	partial class UserHandlerEventProxy
+	unsafe partial class UserHandlerEventProxy
 	{
 		private unsafe void call(UserHandlerNativeRecord* record)
 		{
@@ -68,23 +72,25 @@ namespace CoreManagedWrapper
 
 namespace CoreManagedWrapper
 {
-	partial class ContactStateRecord
+	unsafe partial class ContactStateRecord
 	{
-		public virtual DotNetApiInterface.IConnection OnChanged(DotNetApiInterface.TEventDelegate<DotNetApiInterface.IStateRecord<ContactState, AUserInfo>> deleg)
+		public unsafe virtual DotNetApiInterface.IConnection OnChanged(DotNetApiInterface.TEventDelegate<DotNetApiInterface.IStateRecord<ContactState, AUserInfo>> deleg)
 		{
-			throw new System.NotSupportedException("ContactStateRecord.OnChanged: the native core gives no accessor for it");
+			long connection;
+			return Module1.WrapConnection(Module1.StateRecord_OnChanged((Garrimex.Util.Connection*)&connection, this.nativeReference, deleg));
 		}
 
-		public virtual DotNetApiInterface.IConnection OnProgressChanged(DotNetApiInterface.TEventDelegate<double> deleg)
+		public unsafe virtual DotNetApiInterface.IConnection OnProgressChanged(DotNetApiInterface.TEventDelegate<double> deleg)
 		{
-			throw new System.NotSupportedException("ContactStateRecord.OnProgressChanged: the native core gives no accessor for it");
+			long connection;
+			return Module1.WrapConnection(Module1.StateRecord_OnProgressChanged((Garrimex.Util.Connection*)&connection, this.nativeReference, deleg));
 		}
 	}
 }
 
 namespace CoreManagedWrapper
 {
-	partial class ContactEventProxy
+	unsafe partial class ContactEventProxy
 	{
 		private unsafe void call(ContactNativeRecord* record)
 		{
@@ -98,7 +104,7 @@ namespace CoreManagedWrapper
 
 namespace CoreManagedWrapper
 {
-	partial class ContactStateRecordMap
+	unsafe partial class ContactStateRecordMap
 	{
 		public unsafe ContactStateRecordMap(RoamingProfileNativeRecord* obj) : base(obj)
 		{
@@ -118,7 +124,7 @@ namespace CoreManagedWrapper
 
 namespace CoreManagedWrapper
 {
-	partial class ContactStateRecordMapEventProxy
+	unsafe partial class ContactStateRecordMapEventProxy
 	{
 		private unsafe void call(RunTimeID* id, ContactNativeRecord* record)
 		{
@@ -132,7 +138,7 @@ namespace CoreManagedWrapper
 
 namespace CoreManagedWrapper
 {
-	partial class SmallNativeObjectBase
+	unsafe partial class SmallNativeObjectBase
 	{
 		public virtual unsafe void forceDispose()
 		{
@@ -149,18 +155,19 @@ namespace CoreManagedWrapper
 
 namespace CoreManagedWrapper
 {
-	partial class UserHandlerSharedOwner
+	unsafe partial class UserHandlerSharedOwner
 	{
 		public virtual DotNetApiInterface.ILockedObject<IStateRecord<UserHandlerState, AUserHandlerData>> GetReadLock()
 		{
-			throw new System.NotSupportedException("UserHandlerSharedOwner.GetReadLock: the native core gives no accessor for it");
+			LargeNativeObject nativeLock;
+			return new UserHandlerLockedObject(Module1.SharedOwner_GetReadLock(&nativeLock, this.nativeObject), this);
 		}
 	}
 }
 
 namespace CoreManagedWrapper
 {
-	partial class LargeNativeObjectBase
+	unsafe partial class LargeNativeObjectBase
 	{
 		public virtual unsafe void forceDispose()
 		{
@@ -177,7 +184,7 @@ namespace CoreManagedWrapper
 
 namespace CoreManagedWrapper
 {
-	partial class UserHandlerLockedObject
+	unsafe partial class UserHandlerLockedObject
 	{
 		public unsafe UserHandlerLockedObject(LargeNativeObject* p, IConstSharedOwner<IStateRecord<UserHandlerState, AUserHandlerData>> owner) : base(p)
 		{
@@ -185,16 +192,16 @@ namespace CoreManagedWrapper
 			Converters.IncrementReadLockCount();
 		}
 
-		public virtual IStateRecord<UserHandlerState, AUserHandlerData> GetObject()
+		public unsafe virtual IStateRecord<UserHandlerState, AUserHandlerData> GetObject()
 		{
-			throw new System.NotSupportedException("UserHandlerLockedObject.GetObject: the native core gives no accessor for it");
+			return new UserHandlerStateRecord((UserHandlerNativeRecord*)Module1.Lock_GetObject(this.nativeObject));
 		}
 	}
 }
 
 namespace CoreManagedWrapper
 {
-	partial class SmallContactNativeObjectBase
+	unsafe partial class SmallContactNativeObjectBase
 	{
 		public virtual unsafe void forceDispose()
 		{
@@ -211,18 +218,19 @@ namespace CoreManagedWrapper
 
 namespace CoreManagedWrapper
 {
-	partial class ContactSharedOwner
+	unsafe partial class ContactSharedOwner
 	{
 		public virtual DotNetApiInterface.ILockedObject<IStateRecord<ContactState, AUserInfo>> GetReadLock()
 		{
-			throw new System.NotSupportedException("ContactSharedOwner.GetReadLock: the native core gives no accessor for it");
+			LargeContactNativeObject nativeLock;
+			return new ContactLockedObject(Module1.SharedOwner_GetReadLock(&nativeLock, this.nativeObject), this);
 		}
 	}
 }
 
 namespace CoreManagedWrapper
 {
-	partial class LargeContactNativeObjectBase
+	unsafe partial class LargeContactNativeObjectBase
 	{
 		public virtual unsafe void forceDispose()
 		{
@@ -239,7 +247,7 @@ namespace CoreManagedWrapper
 
 namespace CoreManagedWrapper
 {
-	partial class ContactLockedObject
+	unsafe partial class ContactLockedObject
 	{
 		public unsafe ContactLockedObject(LargeContactNativeObject* p, IConstSharedOwner<IStateRecord<ContactState, AUserInfo>> owner) : base(p)
 		{
@@ -247,16 +255,16 @@ namespace CoreManagedWrapper
 			Converters.IncrementReadLockCount();
 		}
 
-		public virtual IStateRecord<ContactState, AUserInfo> GetObject()
+		public unsafe virtual IStateRecord<ContactState, AUserInfo> GetObject()
 		{
-			throw new System.NotSupportedException("ContactLockedObject.GetObject: the native core gives no accessor for it");
+			return new ContactStateRecord((ContactNativeRecord*)Module1.Lock_GetObject(this.nativeObject));
 		}
 	}
 }
 
 namespace CoreManagedWrapper
 {
-	partial class ActivityWallNativeObjectBase
+	unsafe partial class ActivityWallNativeObjectBase
 	{
 		public virtual unsafe void forceDispose()
 		{
@@ -273,11 +281,12 @@ namespace CoreManagedWrapper
 
 namespace CoreManagedWrapper
 {
-	partial class ActivityWallSharedOwner2
+	unsafe partial class ActivityWallSharedOwner2
 	{
 		public virtual DotNetApiInterface.ILockedObject<IStateRecord<ActivityWallState, AActivityWallData>> GetReadLock()
 		{
-			throw new System.NotSupportedException("ActivityWallSharedOwner2.GetReadLock: the native core gives no accessor for it");
+			NativeActivityWall nativeLock;
+			return new ActivityWallLock(Module1.SharedOwner_GetReadLock(&nativeLock, this.nativeObject), this);
 		}
 	}
 }

@@ -8,7 +8,7 @@ using System.Runtime.InteropServices;
 // Members that the classes of managed.cs use and do not hold.
 namespace CoreManagedWrapper
 {
-	partial class NativeObjectBase2
+	unsafe partial class NativeObjectBase2
 	{
 		public virtual unsafe void forceDispose()
 		{
@@ -25,18 +25,19 @@ namespace CoreManagedWrapper
 
 namespace CoreManagedWrapper
 {
-	partial class PolicySentinelBridge
+	unsafe partial class PolicySentinelBridge
 	{
 		public virtual DotNetApiInterface.ISharedOwner<IConstPolicySentinel, IPolicySentinel> GetOwnedData()
 		{
-			throw new System.NotSupportedException("PolicySentinelBridge.GetOwnedData: the native core gives no accessor for it");
+			Garrimex.Util.anr owner;
+			return new SharedOwnerWrapper(Module1.Bridge_GetOwnedData(&owner, this.nativeObject));
 		}
 	}
 }
 
 namespace CoreManagedWrapper
 {
-	partial class NativeHandleBase
+	unsafe partial class NativeHandleBase
 	{
 		public virtual unsafe void forceDispose()
 		{
@@ -53,18 +54,19 @@ namespace CoreManagedWrapper
 
 namespace CoreManagedWrapper
 {
-	partial class ConstSharedOwnerWrapper
+	unsafe partial class ConstSharedOwnerWrapper
 	{
 		public virtual DotNetApiInterface.ILockedObject<IStateRecord<Enums.PolicyState, APolicySentinelData>> GetReadLock()
 		{
-			throw new System.NotSupportedException("ConstSharedOwnerWrapper.GetReadLock: the native core gives no accessor for it");
+			Garrimex.Util.ans nativeLock;
+			return new LockedStateRecordWrapper(Module1.SharedOwner_GetReadLock(&nativeLock, this.nativeObject), this);
 		}
 	}
 }
 
 namespace CoreManagedWrapper
 {
-	partial class NativeSharedHandle
+	unsafe partial class NativeSharedHandle
 	{
 		public virtual unsafe void forceDispose()
 		{
@@ -81,23 +83,25 @@ namespace CoreManagedWrapper
 
 namespace CoreManagedWrapper
 {
-	partial class SharedOwnerWrapper
+	unsafe partial class SharedOwnerWrapper
 	{
 		public virtual DotNetApiInterface.ILockedObject<IConstPolicySentinel> GetReadLock()
 		{
-			throw new System.NotSupportedException("SharedOwnerWrapper.GetReadLock: the native core gives no accessor for it");
+			Garrimex.Util.anv nativeLock;
+			return new LockedConstPolicySentinelWrapper(Module1.SharedOwner_GetReadLock(&nativeLock, this.nativeObject), this);
 		}
 
 		public virtual DotNetApiInterface.ILockedObject<IPolicySentinel> GetWriteLock()
 		{
-			throw new System.NotSupportedException("SharedOwnerWrapper.GetWriteLock: the native core gives no accessor for it");
+			Garrimex.Util.anu nativeLock;
+			return new LockedPolicySentinelWrapper(Module1.SharedOwner_GetWriteLock(&nativeLock, this.nativeObject), this);
 		}
 	}
 }
 
 namespace CoreManagedWrapper
 {
-	partial class NativeLockedHandle
+	unsafe partial class NativeLockedHandle
 	{
 		public virtual unsafe void forceDispose()
 		{
@@ -114,7 +118,7 @@ namespace CoreManagedWrapper
 
 namespace CoreManagedWrapper
 {
-	partial class LockedStateRecordWrapper
+	unsafe partial class LockedStateRecordWrapper
 	{
 		public unsafe LockedStateRecordWrapper(Garrimex.Util.ans* p, IConstSharedOwner<IStateRecord<Enums.PolicyState, APolicySentinelData>> owner) : base(p)
 		{
@@ -122,36 +126,38 @@ namespace CoreManagedWrapper
 			Converters.IncrementReadLockCount();
 		}
 
-		public virtual IStateRecord<Enums.PolicyState, APolicySentinelData> GetObject()
+		public unsafe virtual IStateRecord<Enums.PolicyState, APolicySentinelData> GetObject()
 		{
-			throw new System.NotSupportedException("LockedStateRecordWrapper.GetObject: the native core gives no accessor for it");
+			return new StateRecordWrapper((Garrimex.Util.ant*)Module1.Lock_GetObject(this.nativeObject));
 		}
 	}
 }
 
 namespace CoreManagedWrapper
 {
-	partial class StateRecordWrapper
+	unsafe partial class StateRecordWrapper
 	{
 		public unsafe StateRecordWrapper(Garrimex.Util.ant* obj) : base(obj)
 		{
 		}
 
-		public virtual DotNetApiInterface.IConnection OnChanged(DotNetApiInterface.TEventDelegate<DotNetApiInterface.IStateRecord<Enums.PolicyState, APolicySentinelData>> deleg)
+		public unsafe virtual DotNetApiInterface.IConnection OnChanged(DotNetApiInterface.TEventDelegate<DotNetApiInterface.IStateRecord<Enums.PolicyState, APolicySentinelData>> deleg)
 		{
-			throw new System.NotSupportedException("StateRecordWrapper.OnChanged: the native core gives no accessor for it");
+			long connection;
+			return Module1.WrapConnection(Module1.StateRecord_OnChanged((Garrimex.Util.Connection*)&connection, this.nativeReference, deleg));
 		}
 
-		public virtual DotNetApiInterface.IConnection OnProgressChanged(DotNetApiInterface.TEventDelegate<double> deleg)
+		public unsafe virtual DotNetApiInterface.IConnection OnProgressChanged(DotNetApiInterface.TEventDelegate<double> deleg)
 		{
-			throw new System.NotSupportedException("StateRecordWrapper.OnProgressChanged: the native core gives no accessor for it");
+			long connection;
+			return Module1.WrapConnection(Module1.StateRecord_OnProgressChanged((Garrimex.Util.Connection*)&connection, this.nativeReference, deleg));
 		}
 	}
 }
 
 namespace CoreManagedWrapper
 {
-	partial class NativeWriteLockHandle
+	unsafe partial class NativeWriteLockHandle
 	{
 		public virtual unsafe void forceDispose()
 		{
@@ -168,7 +174,7 @@ namespace CoreManagedWrapper
 
 namespace CoreManagedWrapper
 {
-	partial class LockedPolicySentinelWrapper
+	unsafe partial class LockedPolicySentinelWrapper
 	{
 		public unsafe LockedPolicySentinelWrapper(Garrimex.Util.anu* p, ISharedOwner<IConstPolicySentinel, IPolicySentinel> owner) : base(p)
 		{
@@ -185,7 +191,7 @@ namespace CoreManagedWrapper
 
 namespace CoreManagedWrapper
 {
-	partial class NativeReadLockHandle
+	unsafe partial class NativeReadLockHandle
 	{
 		public virtual unsafe void forceDispose()
 		{
@@ -202,7 +208,7 @@ namespace CoreManagedWrapper
 
 namespace CoreManagedWrapper
 {
-	partial class LockedConstPolicySentinelWrapper
+	unsafe partial class LockedConstPolicySentinelWrapper
 	{
 		public unsafe LockedConstPolicySentinelWrapper(Garrimex.Util.anv* p, IConstSharedOwner<IConstPolicySentinel> owner) : base(p)
 		{
@@ -219,7 +225,7 @@ namespace CoreManagedWrapper
 
 namespace CoreManagedWrapper
 {
-	partial class ProgressCallbackHolder
+	unsafe partial class ProgressCallbackHolder
 	{
 		private unsafe void call(Garrimex.Util.ant* record)
 		{
@@ -233,7 +239,7 @@ namespace CoreManagedWrapper
 
 namespace CoreManagedWrapper
 {
-	partial class NativeAccessHandle
+	unsafe partial class NativeAccessHandle
 	{
 		public virtual unsafe void forceDispose()
 		{
@@ -250,18 +256,19 @@ namespace CoreManagedWrapper
 
 namespace CoreManagedWrapper
 {
-	partial class RecentsWallTransactionBridge
+	unsafe partial class RecentsWallTransactionBridge
 	{
 		public virtual DotNetApiInterface.ISharedOwner<IConstRecentsWall, IRecentsWall> GetOwnedData()
 		{
-			throw new System.NotSupportedException("RecentsWallTransactionBridge.GetOwnedData: the native core gives no accessor for it");
+			Garrimex.Util.aqr owner;
+			return new RecentsWallSharedOwner(Module1.Bridge_GetOwnedData(&owner, this.nativeObject));
 		}
 	}
 }
 
 namespace CoreManagedWrapper
 {
-	partial class NativeActivityHandle
+	unsafe partial class NativeActivityHandle
 	{
 		public virtual unsafe void forceDispose()
 		{
@@ -278,31 +285,34 @@ namespace CoreManagedWrapper
 
 namespace CoreManagedWrapper
 {
-	partial class ActivityWallTransactionBridge
+	unsafe partial class ActivityWallTransactionBridge
 	{
 		public virtual DotNetApiInterface.ISharedOwner<IConstActivityWall, IActivityWall> GetOwnedData()
 		{
-			throw new System.NotSupportedException("ActivityWallTransactionBridge.GetOwnedData: the native core gives no accessor for it");
+			Garrimex.Util.aqs owner;
+			return new ActivityWallSharedOwner(Module1.Bridge_GetOwnedData(&owner, this.nativeObject));
 		}
 	}
 }
 
 namespace CoreManagedWrapper
 {
-	partial class ActivityGroupSet
+	unsafe partial class ActivityGroupSet
 	{
 		public unsafe ActivityGroupSet(Garrimex.Util.aqo* obj) : base(obj)
 		{
 		}
 
-		public virtual DotNetApiInterface.IConnection BeforeElementDeleted(DotNetApiInterface.TEventDelegate<AActivityGroup> deleg)
+		public unsafe virtual DotNetApiInterface.IConnection BeforeElementDeleted(DotNetApiInterface.TEventDelegate<AActivityGroup> deleg)
 		{
-			throw new System.NotSupportedException("ActivityGroupSet.BeforeElementDeleted: the native core gives no accessor for it");
+			long connection;
+			return Module1.WrapConnection(Module1.Set_BeforeElementDeleted((Garrimex.Util.Connection*)&connection, this.nativeReference, deleg));
 		}
 
-		public virtual DotNetApiInterface.IConnection OnElementInserted(DotNetApiInterface.TEventDelegate<AActivityGroup> deleg)
+		public unsafe virtual DotNetApiInterface.IConnection OnElementInserted(DotNetApiInterface.TEventDelegate<AActivityGroup> deleg)
 		{
-			throw new System.NotSupportedException("ActivityGroupSet.OnElementInserted: the native core gives no accessor for it");
+			long connection;
+			return Module1.WrapConnection(Module1.Set_OnElementInserted((Garrimex.Util.Connection*)&connection, this.nativeReference, deleg));
 		}
 	}
 }
