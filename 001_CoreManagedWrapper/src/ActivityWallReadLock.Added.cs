@@ -12,7 +12,7 @@ namespace CoreManagedWrapper
 	using System.Security;
 	using System.Runtime.ExceptionServices;
 	using System.Runtime.CompilerServices;
-	partial class ActivityWallReadLock
+	partial class ActivityWallReadLock : DotNetApiInterface.IConstActivityWall
 	{
 		public unsafe ActivityWallReadLock(Garrimex.Util.aqw* p, DotNetApiInterface.IConstSharedOwner<DotNetApiInterface.IConstActivityWall> owner) : base(p)
 		{
@@ -22,7 +22,7 @@ namespace CoreManagedWrapper
 
 		public virtual DotNetApiInterface.IConstActivityWall GetObject()
 		{
-			throw new System.NotSupportedException("ActivityWallReadLock.GetObject: the native core gives no accessor for it");
+			return this;
 		}
 	}
 }

@@ -12,7 +12,7 @@ namespace CoreManagedWrapper
 	using System.Security;
 	using System.Runtime.ExceptionServices;
 	using System.Runtime.CompilerServices;
-	partial class ActivityWallWriteLock
+	partial class ActivityWallWriteLock : DotNetApiInterface.IActivityWall
 	{
 		public unsafe ActivityWallWriteLock(Garrimex.Util.aqv* p, DotNetApiInterface.ISharedOwner<DotNetApiInterface.IConstActivityWall, DotNetApiInterface.IActivityWall> owner) : base(p)
 		{
@@ -22,7 +22,7 @@ namespace CoreManagedWrapper
 
 		public virtual DotNetApiInterface.IActivityWall GetObject()
 		{
-			throw new System.NotSupportedException("ActivityWallWriteLock.GetObject: the native core gives no accessor for it");
+			return this;
 		}
 	}
 }

@@ -61,7 +61,7 @@ namespace CoreManagedWrapper
 {
 	using System;
 	using Garrimex.Util;
-	unsafe partial class WriteLockedDomainMemberHandler
+	unsafe partial class WriteLockedDomainMemberHandler : DotNetApiInterface.IDomainMemberHandler
 	{
 		public unsafe WriteLockedDomainMemberHandler(Garrimex.Util.vg* p, DotNetApiInterface.ISharedOwner<DotNetApiInterface.IConstDomainMemberHandler, DotNetApiInterface.IDomainMemberHandler> owner) : base(p)
 		{
@@ -71,7 +71,7 @@ namespace CoreManagedWrapper
 
 		public virtual DotNetApiInterface.IDomainMemberHandler GetObject()
 		{
-			throw new System.NotSupportedException("WriteLockedDomainMemberHandler.GetObject: the native core gives no accessor for it");
+			return this;
 		}
 	}
 }
@@ -99,7 +99,7 @@ namespace CoreManagedWrapper
 {
 	using System;
 	using Garrimex.Util;
-	unsafe partial class ReadLockedConstDomainMemberHandler
+	unsafe partial class ReadLockedConstDomainMemberHandler : DotNetApiInterface.IConstDomainMemberHandler
 	{
 		public unsafe ReadLockedConstDomainMemberHandler(Garrimex.Util.vh* p, DotNetApiInterface.IConstSharedOwner<DotNetApiInterface.IConstDomainMemberHandler> owner) : base(p)
 		{
@@ -109,7 +109,7 @@ namespace CoreManagedWrapper
 
 		public virtual DotNetApiInterface.IConstDomainMemberHandler GetObject()
 		{
-			throw new System.NotSupportedException("ReadLockedConstDomainMemberHandler.GetObject: the native core gives no accessor for it");
+			return this;
 		}
 	}
 }
@@ -137,7 +137,7 @@ namespace CoreManagedWrapper
 {
 	using System;
 	using Garrimex.Util;
-	unsafe partial class WriteLockedDomainHandler
+	unsafe partial class WriteLockedDomainHandler : DotNetApiInterface.IDomainHandler
 	{
 		public unsafe WriteLockedDomainHandler(Garrimex.Util.vi* p, DotNetApiInterface.ISharedOwner<DotNetApiInterface.IConstDomainHandler, DotNetApiInterface.IDomainHandler> owner) : base(p)
 		{
@@ -147,7 +147,7 @@ namespace CoreManagedWrapper
 
 		public virtual DotNetApiInterface.IDomainHandler GetObject()
 		{
-			throw new System.NotSupportedException("WriteLockedDomainHandler.GetObject: the native core gives no accessor for it");
+			return this;
 		}
 	}
 }
@@ -175,7 +175,7 @@ namespace CoreManagedWrapper
 {
 	using System;
 	using Garrimex.Util;
-	unsafe partial class ReadLockedConstDomainHandler
+	unsafe partial class ReadLockedConstDomainHandler : DotNetApiInterface.IConstDomainHandler
 	{
 		public unsafe ReadLockedConstDomainHandler(Garrimex.Util.vj* p, DotNetApiInterface.IConstSharedOwner<DotNetApiInterface.IConstDomainHandler> owner) : base(p)
 		{
@@ -185,7 +185,7 @@ namespace CoreManagedWrapper
 
 		public virtual DotNetApiInterface.IConstDomainHandler GetObject()
 		{
-			throw new System.NotSupportedException("ReadLockedConstDomainHandler.GetObject: the native core gives no accessor for it");
+			return this;
 		}
 	}
 }

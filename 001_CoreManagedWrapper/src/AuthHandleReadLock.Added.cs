@@ -7,7 +7,7 @@ using System.Runtime.InteropServices;
 // Members that the classes of AuthHandleReadLock.cs use and do not hold.
 namespace CoreManagedWrapper
 {
-	partial class AuthHandleReadLock
+	partial class AuthHandleReadLock : IConstAuthHandler
 	{
 		public unsafe AuthHandleReadLock(Garrimex.Util.NativeReadOnlyAuthHandle* p, IConstSharedOwner<IConstAuthHandler> owner) : base(p)
 		{
@@ -17,7 +17,7 @@ namespace CoreManagedWrapper
 
 		public virtual IConstAuthHandler GetObject()
 		{
-			throw new System.NotSupportedException("AuthHandleReadLock.GetObject: the native core gives no accessor for it");
+			return this;
 		}
 	}
 }

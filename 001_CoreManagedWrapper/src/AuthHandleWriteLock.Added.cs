@@ -7,7 +7,7 @@ using System.Runtime.InteropServices;
 // Members that the classes of AuthHandleWriteLock.cs use and do not hold.
 namespace CoreManagedWrapper
 {
-	partial class AuthHandleWriteLock
+	partial class AuthHandleWriteLock : IAuthHandler
 	{
 		public unsafe AuthHandleWriteLock(Garrimex.Util.NativeWritableAuthHandle* p, ISharedOwner<IConstAuthHandler, IAuthHandler> owner) : base(p)
 		{
@@ -17,7 +17,7 @@ namespace CoreManagedWrapper
 
 		public virtual IAuthHandler GetObject()
 		{
-			throw new System.NotSupportedException("AuthHandleWriteLock.GetObject: the native core gives no accessor for it");
+			return this;
 		}
 	}
 }

@@ -8,7 +8,7 @@ using System.Runtime.ExceptionServices;
 // Members that the classes of ConstSessionSentinelReadLock.cs use and do not hold.
 namespace CoreManagedWrapper
 {
-	partial class ConstSessionSentinelReadLock
+	partial class ConstSessionSentinelReadLock : IConstSessionSentinel
 	{
 		public unsafe ConstSessionSentinelReadLock(NativeSentinelReadRef* p, IConstSharedOwner<IConstSessionSentinel> owner) : base(p)
 		{
@@ -18,7 +18,7 @@ namespace CoreManagedWrapper
 
 		public virtual IConstSessionSentinel GetObject()
 		{
-			throw new System.NotSupportedException("ConstSessionSentinelReadLock.GetObject: the native core gives no accessor for it");
+			return this;
 		}
 	}
 }

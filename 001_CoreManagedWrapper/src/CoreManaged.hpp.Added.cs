@@ -96,7 +96,7 @@ namespace CoreManagedWrapper
 
 namespace CoreManagedWrapper
 {
-	unsafe partial class LockedDeviceProfileWrapper
+	unsafe partial class LockedDeviceProfileWrapper : IDeviceProfile
 	{
 		public unsafe LockedDeviceProfileWrapper(Garrimex.Util.rm* p, ISharedOwner<IConstDeviceProfile, IDeviceProfile> owner) : base(p)
 		{
@@ -106,7 +106,7 @@ namespace CoreManagedWrapper
 
 		public virtual IDeviceProfile GetObject()
 		{
-			throw new System.NotSupportedException("LockedDeviceProfileWrapper.GetObject: the native core gives no accessor for it");
+			return this;
 		}
 	}
 }
@@ -130,7 +130,7 @@ namespace CoreManagedWrapper
 
 namespace CoreManagedWrapper
 {
-	unsafe partial class ReadLockedProfileWrapper
+	unsafe partial class ReadLockedProfileWrapper : IConstDeviceProfile
 	{
 		public unsafe ReadLockedProfileWrapper(Garrimex.Util.rn* p, IConstSharedOwner<IConstDeviceProfile> owner) : base(p)
 		{
@@ -140,7 +140,7 @@ namespace CoreManagedWrapper
 
 		public virtual IConstDeviceProfile GetObject()
 		{
-			throw new System.NotSupportedException("ReadLockedProfileWrapper.GetObject: the native core gives no accessor for it");
+			return this;
 		}
 	}
 }

@@ -201,7 +201,7 @@ namespace CoreManagedWrapper
 namespace CoreManagedWrapper
 {
 	using System;
-	unsafe partial class ReadLockedGlobalProfile
+	unsafe partial class ReadLockedGlobalProfile : DotNetApiInterface.IConstGlobalProfile
 	{
 		public unsafe ReadLockedGlobalProfile(Garrimex.Util.ajo* p, object owner) : base(p)
 		{
@@ -211,7 +211,7 @@ namespace CoreManagedWrapper
 
 		public virtual DotNetApiInterface.IConstGlobalProfile GetObject()
 		{
-			throw new System.NotSupportedException("ReadLockedGlobalProfile.GetObject: the native core gives no accessor for it");
+			return this;
 		}
 	}
 }
@@ -237,7 +237,7 @@ namespace CoreManagedWrapper
 namespace CoreManagedWrapper
 {
 	using System;
-	unsafe partial class WriteLockedGlobalProfile
+	unsafe partial class WriteLockedGlobalProfile : DotNetApiInterface.IGlobalProfile
 	{
 		public unsafe WriteLockedGlobalProfile(Garrimex.Util.ajp* p, object owner) : base(p)
 		{
@@ -247,7 +247,7 @@ namespace CoreManagedWrapper
 
 		public virtual DotNetApiInterface.IGlobalProfile GetObject()
 		{
-			throw new System.NotSupportedException("WriteLockedGlobalProfile.GetObject: the native core gives no accessor for it");
+			return this;
 		}
 	}
 }

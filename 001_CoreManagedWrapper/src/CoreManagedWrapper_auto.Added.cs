@@ -25,7 +25,7 @@ namespace CoreManagedWrapper
 
 namespace CoreManagedWrapper
 {
-	unsafe partial class WriteLockedVersionSentinel
+	unsafe partial class WriteLockedVersionSentinel : DotNetApiInterface.IVersionSentinel
 	{
 		public unsafe WriteLockedVersionSentinel(Garrimex.Util.VersionSentinelWriteLock* p, ISharedOwner<IConstVersionSentinel, IVersionSentinel> owner) : base(p)
 		{
@@ -35,7 +35,7 @@ namespace CoreManagedWrapper
 
 		public virtual DotNetApiInterface.IVersionSentinel GetObject()
 		{
-			throw new System.NotSupportedException("WriteLockedVersionSentinel.GetObject: the native core gives no accessor for it");
+			return this;
 		}
 	}
 }
@@ -59,7 +59,7 @@ namespace CoreManagedWrapper
 
 namespace CoreManagedWrapper
 {
-	unsafe partial class ReadLockedVersionSentinel
+	unsafe partial class ReadLockedVersionSentinel : DotNetApiInterface.IConstVersionSentinel
 	{
 		public unsafe ReadLockedVersionSentinel(Garrimex.Util.VersionSentinelReadLock* p, IConstSharedOwner<IConstVersionSentinel> owner) : base(p)
 		{
@@ -69,14 +69,14 @@ namespace CoreManagedWrapper
 
 		public virtual DotNetApiInterface.IConstVersionSentinel GetObject()
 		{
-			throw new System.NotSupportedException("ReadLockedVersionSentinel.GetObject: the native core gives no accessor for it");
+			return this;
 		}
 	}
 }
 
 namespace CoreManagedWrapper
 {
-	unsafe partial class WriteLockedGlobalProfile2
+	unsafe partial class WriteLockedGlobalProfile2 : DotNetApiInterface.IGlobalProfile
 	{
 		public unsafe WriteLockedGlobalProfile2(Garrimex.Util.ajp* p, ISharedOwner<IConstGlobalProfile, IGlobalProfile> owner) : base(p)
 		{
@@ -86,14 +86,14 @@ namespace CoreManagedWrapper
 
 		public virtual DotNetApiInterface.IGlobalProfile GetObject()
 		{
-			throw new System.NotSupportedException("WriteLockedGlobalProfile2.GetObject: the native core gives no accessor for it");
+			return this;
 		}
 	}
 }
 
 namespace CoreManagedWrapper
 {
-	unsafe partial class ReadLockedGlobalProfile2
+	unsafe partial class ReadLockedGlobalProfile2 : DotNetApiInterface.IConstGlobalProfile
 	{
 		public unsafe ReadLockedGlobalProfile2(Garrimex.Util.ajo* p, IConstSharedOwner<IConstGlobalProfile> owner) : base(p)
 		{
@@ -103,7 +103,7 @@ namespace CoreManagedWrapper
 
 		public virtual DotNetApiInterface.IConstGlobalProfile GetObject()
 		{
-			throw new System.NotSupportedException("ReadLockedGlobalProfile2.GetObject: the native core gives no accessor for it");
+			return this;
 		}
 	}
 }
@@ -276,7 +276,7 @@ namespace CoreManagedWrapper
 
 namespace CoreManagedWrapper
 {
-	unsafe partial class WriteLockedNetworkSentinel
+	unsafe partial class WriteLockedNetworkSentinel : DotNetApiInterface.INetworkSentinel
 	{
 		public unsafe WriteLockedNetworkSentinel(Garrimex.Util.NetworkSentinelWriteLock* p, ISharedOwner<IConstNetworkSentinel, INetworkSentinel> owner) : base(p)
 		{
@@ -286,7 +286,7 @@ namespace CoreManagedWrapper
 
 		public virtual DotNetApiInterface.INetworkSentinel GetObject()
 		{
-			throw new System.NotSupportedException("WriteLockedNetworkSentinel.GetObject: the native core gives no accessor for it");
+			return this;
 		}
 	}
 }
@@ -310,7 +310,7 @@ namespace CoreManagedWrapper
 
 namespace CoreManagedWrapper
 {
-	unsafe partial class ReadLockedNetworkSentinel
+	unsafe partial class ReadLockedNetworkSentinel : DotNetApiInterface.IConstNetworkSentinel
 	{
 		public unsafe ReadLockedNetworkSentinel(Garrimex.Util.NetworkSentinelReadLock* p, IConstSharedOwner<IConstNetworkSentinel> owner) : base(p)
 		{
@@ -320,7 +320,7 @@ namespace CoreManagedWrapper
 
 		public virtual DotNetApiInterface.IConstNetworkSentinel GetObject()
 		{
-			throw new System.NotSupportedException("ReadLockedNetworkSentinel.GetObject: the native core gives no accessor for it");
+			return this;
 		}
 	}
 }

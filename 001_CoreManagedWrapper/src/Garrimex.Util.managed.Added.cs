@@ -227,7 +227,7 @@ namespace CoreManagedWrapper
 	using System.Runtime.InteropServices;
 	using std;
 	using Garrimex.Util;
-	unsafe partial class DriveHandlerWriteLock
+	unsafe partial class DriveHandlerWriteLock : DotNetApiInterface.IDriveHandler
 	{
 		public unsafe DriveHandlerWriteLock(NativeDriveWriteLockHandle* p, DotNetApiInterface.ISharedOwner<DotNetApiInterface.IConstDriveHandler, DotNetApiInterface.IDriveHandler> owner) : base(p)
 		{
@@ -237,7 +237,7 @@ namespace CoreManagedWrapper
 
 		public virtual DotNetApiInterface.IDriveHandler GetObject()
 		{
-			throw new System.NotSupportedException("DriveHandlerWriteLock.GetObject: the native core gives no accessor for it");
+			return this;
 		}
 	}
 }
@@ -273,7 +273,7 @@ namespace CoreManagedWrapper
 	using System.Runtime.InteropServices;
 	using std;
 	using Garrimex.Util;
-	unsafe partial class DriveHandlerReadOnlyLock
+	unsafe partial class DriveHandlerReadOnlyLock : DotNetApiInterface.IConstDriveHandler
 	{
 		public unsafe DriveHandlerReadOnlyLock(NativeDriveReadLockHandle* p, DotNetApiInterface.IConstSharedOwner<DotNetApiInterface.IConstDriveHandler> owner) : base(p)
 		{
@@ -283,7 +283,7 @@ namespace CoreManagedWrapper
 
 		public virtual DotNetApiInterface.IConstDriveHandler GetObject()
 		{
-			throw new System.NotSupportedException("DriveHandlerReadOnlyLock.GetObject: the native core gives no accessor for it");
+			return this;
 		}
 	}
 }

@@ -7,7 +7,7 @@ using Garrimex.Util;
 // Members that the classes of LargeConstProfileReadLock.cs use and do not hold.
 namespace CoreManagedWrapper
 {
-	partial class LargeConstProfileReadLock
+	partial class LargeConstProfileReadLock : DotNetApiInterface.IConstRoamingProfile
 	{
 		public unsafe LargeConstProfileReadLock(bro* p, DotNetApiInterface.IConstSharedOwner<DotNetApiInterface.IConstRoamingProfile> owner) : base(p)
 		{
@@ -17,7 +17,7 @@ namespace CoreManagedWrapper
 
 		public virtual DotNetApiInterface.IConstRoamingProfile GetObject()
 		{
-			throw new System.NotSupportedException("LargeConstProfileReadLock.GetObject: the native core gives no accessor for it");
+			return this;
 		}
 	}
 }

@@ -7,7 +7,7 @@ using Garrimex.Util;
 // Members that the classes of LargeConstUpdaterReadLock.cs use and do not hold.
 namespace CoreManagedWrapper
 {
-	partial class LargeConstUpdaterReadLock
+	partial class LargeConstUpdaterReadLock : DotNetApiInterface.IConstUpdater
 	{
 		public unsafe LargeConstUpdaterReadLock(brq* p, DotNetApiInterface.IConstSharedOwner<DotNetApiInterface.IConstUpdater> owner) : base(p)
 		{
@@ -17,7 +17,7 @@ namespace CoreManagedWrapper
 
 		public virtual DotNetApiInterface.IConstUpdater GetObject()
 		{
-			throw new System.NotSupportedException("LargeConstUpdaterReadLock.GetObject: the native core gives no accessor for it");
+			return this;
 		}
 	}
 }

@@ -7,7 +7,7 @@ using Garrimex.Util;
 // Members that the classes of LargeRoamingProfileWriteLock.cs use and do not hold.
 namespace CoreManagedWrapper
 {
-	partial class LargeRoamingProfileWriteLock
+	partial class LargeRoamingProfileWriteLock : DotNetApiInterface.IRoamingProfile
 	{
 		public unsafe LargeRoamingProfileWriteLock(brn* p, DotNetApiInterface.ISharedOwner<DotNetApiInterface.IConstRoamingProfile, DotNetApiInterface.IRoamingProfile> owner) : base(p)
 		{
@@ -17,7 +17,7 @@ namespace CoreManagedWrapper
 
 		public virtual DotNetApiInterface.IRoamingProfile GetObject()
 		{
-			throw new System.NotSupportedException("LargeRoamingProfileWriteLock.GetObject: the native core gives no accessor for it");
+			return this;
 		}
 	}
 }

@@ -7,7 +7,7 @@ using Garrimex.Util;
 // Members that the classes of LargeUpdaterWriteLock.cs use and do not hold.
 namespace CoreManagedWrapper
 {
-	partial class LargeUpdaterWriteLock
+	partial class LargeUpdaterWriteLock : DotNetApiInterface.IUpdater
 	{
 		public unsafe LargeUpdaterWriteLock(brp* p, DotNetApiInterface.ISharedOwner<DotNetApiInterface.IConstUpdater, DotNetApiInterface.IUpdater> owner) : base(p)
 		{
@@ -17,7 +17,7 @@ namespace CoreManagedWrapper
 
 		public virtual DotNetApiInterface.IUpdater GetObject()
 		{
-			throw new System.NotSupportedException("LargeUpdaterWriteLock.GetObject: the native core gives no accessor for it");
+			return this;
 		}
 	}
 }

@@ -24,7 +24,7 @@ namespace CoreManagedWrapper
 
 namespace CoreManagedWrapper
 {
-	partial class LockedStateObject
+	partial class LockedStateObject : IConstSyncStateMap
 	{
 		public unsafe LockedStateObject(NativeStateData* p, IConstSharedOwner<IConstSyncStateMap> owner) : base(p)
 		{
@@ -34,7 +34,7 @@ namespace CoreManagedWrapper
 
 		public virtual IConstSyncStateMap GetObject()
 		{
-			throw new System.NotSupportedException("LockedStateObject.GetObject: the native core gives no accessor for it");
+			return this;
 		}
 	}
 }

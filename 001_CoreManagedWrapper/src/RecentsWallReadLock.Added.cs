@@ -12,7 +12,7 @@ namespace CoreManagedWrapper
 	using System.Security;
 	using System.Runtime.ExceptionServices;
 	using System.Runtime.CompilerServices;
-	partial class RecentsWallReadLock
+	partial class RecentsWallReadLock : DotNetApiInterface.IConstRecentsWall
 	{
 		public unsafe RecentsWallReadLock(Garrimex.Util.aqy* p, DotNetApiInterface.IConstSharedOwner<DotNetApiInterface.IConstRecentsWall> owner) : base(p)
 		{
@@ -22,7 +22,7 @@ namespace CoreManagedWrapper
 
 		public virtual DotNetApiInterface.IConstRecentsWall GetObject()
 		{
-			throw new System.NotSupportedException("RecentsWallReadLock.GetObject: the native core gives no accessor for it");
+			return this;
 		}
 	}
 }

@@ -12,7 +12,7 @@ namespace CoreManagedWrapper
 	using System.Security;
 	using System.Runtime.ExceptionServices;
 	using System.Runtime.CompilerServices;
-	partial class RecentsWallWriteLock
+	partial class RecentsWallWriteLock : DotNetApiInterface.IRecentsWall
 	{
 		public unsafe RecentsWallWriteLock(Garrimex.Util.aqx* p, DotNetApiInterface.ISharedOwner<DotNetApiInterface.IConstRecentsWall, DotNetApiInterface.IRecentsWall> owner) : base(p)
 		{
@@ -22,7 +22,7 @@ namespace CoreManagedWrapper
 
 		public virtual DotNetApiInterface.IRecentsWall GetObject()
 		{
-			throw new System.NotSupportedException("RecentsWallWriteLock.GetObject: the native core gives no accessor for it");
+			return this;
 		}
 	}
 }

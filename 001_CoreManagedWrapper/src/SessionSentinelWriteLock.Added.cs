@@ -8,7 +8,7 @@ using System.Runtime.ExceptionServices;
 // Members that the classes of SessionSentinelWriteLock.cs use and do not hold.
 namespace CoreManagedWrapper
 {
-	partial class SessionSentinelWriteLock
+	partial class SessionSentinelWriteLock : ISessionSentinel
 	{
 		public unsafe SessionSentinelWriteLock(NativeSentinelWriteRef* p, ISharedOwner<IConstSessionSentinel,ISessionSentinel> owner) : base(p)
 		{
@@ -18,7 +18,7 @@ namespace CoreManagedWrapper
 
 		public virtual ISessionSentinel GetObject()
 		{
-			throw new System.NotSupportedException("SessionSentinelWriteLock.GetObject: the native core gives no accessor for it");
+			return this;
 		}
 	}
 }

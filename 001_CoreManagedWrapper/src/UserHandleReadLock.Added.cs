@@ -7,7 +7,7 @@ using System.Runtime.InteropServices;
 // Members that the classes of UserHandleReadLock.cs use and do not hold.
 namespace CoreManagedWrapper
 {
-	partial class UserHandleReadLock
+	partial class UserHandleReadLock : IConstUserHandler
 	{
 		public unsafe UserHandleReadLock(Garrimex.Util.NativeReadOnlyUserHandle* p, IConstSharedOwner<IConstUserHandler> owner) : base(p)
 		{
@@ -17,7 +17,7 @@ namespace CoreManagedWrapper
 
 		public virtual IConstUserHandler GetObject()
 		{
-			throw new System.NotSupportedException("UserHandleReadLock.GetObject: the native core gives no accessor for it");
+			return this;
 		}
 	}
 }

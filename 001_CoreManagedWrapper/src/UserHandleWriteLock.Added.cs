@@ -7,7 +7,7 @@ using System.Runtime.InteropServices;
 // Members that the classes of UserHandleWriteLock.cs use and do not hold.
 namespace CoreManagedWrapper
 {
-	partial class UserHandleWriteLock
+	partial class UserHandleWriteLock : IUserHandler
 	{
 		public unsafe UserHandleWriteLock(Garrimex.Util.NativeWritableUserHandle* p, ISharedOwner<IConstUserHandler, IUserHandler> owner) : base(p)
 		{
@@ -17,7 +17,7 @@ namespace CoreManagedWrapper
 
 		public virtual IUserHandler GetObject()
 		{
-			throw new System.NotSupportedException("UserHandleWriteLock.GetObject: the native core gives no accessor for it");
+			return this;
 		}
 	}
 }

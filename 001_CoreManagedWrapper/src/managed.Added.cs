@@ -174,7 +174,7 @@ namespace CoreManagedWrapper
 
 namespace CoreManagedWrapper
 {
-	unsafe partial class LockedPolicySentinelWrapper
+	unsafe partial class LockedPolicySentinelWrapper : IPolicySentinel
 	{
 		public unsafe LockedPolicySentinelWrapper(Garrimex.Util.anu* p, ISharedOwner<IConstPolicySentinel, IPolicySentinel> owner) : base(p)
 		{
@@ -184,7 +184,7 @@ namespace CoreManagedWrapper
 
 		public virtual IPolicySentinel GetObject()
 		{
-			throw new System.NotSupportedException("LockedPolicySentinelWrapper.GetObject: the native core gives no accessor for it");
+			return this;
 		}
 	}
 }
@@ -208,7 +208,7 @@ namespace CoreManagedWrapper
 
 namespace CoreManagedWrapper
 {
-	unsafe partial class LockedConstPolicySentinelWrapper
+	unsafe partial class LockedConstPolicySentinelWrapper : IConstPolicySentinel
 	{
 		public unsafe LockedConstPolicySentinelWrapper(Garrimex.Util.anv* p, IConstSharedOwner<IConstPolicySentinel> owner) : base(p)
 		{
@@ -218,7 +218,7 @@ namespace CoreManagedWrapper
 
 		public virtual IConstPolicySentinel GetObject()
 		{
-			throw new System.NotSupportedException("LockedConstPolicySentinelWrapper.GetObject: the native core gives no accessor for it");
+			return this;
 		}
 	}
 }

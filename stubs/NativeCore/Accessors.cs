@@ -47,3 +47,27 @@ internal partial class Module1
 		return result;
 	}
 }
+
+// What the objects under the locks hold: the stand-in core has nothing from its cloud, so its sets and maps are empty
+// (the live core object itself, zeroed), its state record is the object's own, and what it may do is nothing.
+internal partial class Module1
+{
+	internal static unsafe T* Object_GetStateRecord<T>(T* result, void* handle) where T : unmanaged => Handle(result, handle);
+	internal static unsafe Garrimex.Util.aqo* ActivityWall_GetActivityGroups(void* handle) => (Garrimex.Util.aqo*)Lock_GetObject(handle);
+	internal static unsafe Garrimex.Util.aqo* RecentsWall_GetActivities(void* handle) => (Garrimex.Util.aqo*)Lock_GetObject(handle);
+	internal static unsafe Garrimex.Util.ek* SyncStateMap_GetInvalidRelPathList(void* handle) => (Garrimex.Util.ek*)Lock_GetObject(handle);
+	internal static unsafe Garrimex.Util.RoamingProfileNativeRecord* UserHandler_GetContacts(void* handle) => (Garrimex.Util.RoamingProfileNativeRecord*)Lock_GetObject(handle);
+	internal static unsafe bool RoamingProfile_CanLeaveTresor(void* handle, Garrimex.Util.RunTimeID* tresorId) => Offline.Result<bool>();
+	internal static unsafe bool RoamingProfile_CanDeleteTresor(void* handle, Garrimex.Util.RunTimeID* tresorId) => Offline.Result<bool>();
+
+	// the global profile's bandwidth limits: the stand-in core transfers nothing, so there is nothing to limit
+	internal static unsafe void GlobalProfile_SetSimpleBandwidthLimit(void* handle, Garrimex.Util.BandwidthSettings* limits) => Offline.Call();
+	internal static unsafe void GlobalProfile_SetBandwidthLimitSchedulerEnabled(void* handle, bool isEnabled) => Offline.Call();
+	internal static unsafe Garrimex.Util.ResultBase* GlobalProfile_SetBandwidthLimitForInterval(Garrimex.Util.ResultBase* result, void* handle, uint day, uint hour, bool enable) => NoError(result);
+
+	private static unsafe Garrimex.Util.ResultBase* NoError(Garrimex.Util.ResultBase* result)
+	{
+		Native.Clear(result, sizeof(Garrimex.Util.ResultBase));
+		return result;
+	}
+}
