@@ -4,46 +4,89 @@ namespace CoreManagedWrapper
 {
 	using DotNetApiInterface;
 	using Garrimex.Util;
-	partial class WValidator
+	unsafe partial class WValidator
 	{
 		global::DotNetApiInterface.IGarrimexError global::DotNetApiInterface.IValidator.ValidateDeviceName(string name)
 		{
-			throw new System.NotSupportedException("WValidator.ValidateDeviceName: the native core gives no function for it");
+			Garrimex.Util.ResultBase r;
+			std.fp nativeName;
+			Module1.ToCppString(&nativeName, name);
+			Module1.Validator_ValidateDeviceName(&r, this.nativeObject, &nativeName);
+			Module1.hcd(&nativeName, true, 0u);
+			return Module1.WrapResult(&r);
 		}
 
 		global::DotNetApiInterface.IGarrimexError global::DotNetApiInterface.IValidator.ValidateDomain(string domain)
 		{
-			throw new System.NotSupportedException("WValidator.ValidateDomain: the native core gives no function for it");
+			Garrimex.Util.ResultBase r;
+			std.fp nativeDomain;
+			Module1.ToCppString(&nativeDomain, domain);
+			Module1.Validator_ValidateDomain(&r, this.nativeObject, &nativeDomain);
+			Module1.hcd(&nativeDomain, true, 0u);
+			return Module1.WrapResult(&r);
 		}
 
 		global::DotNetApiInterface.IGarrimexError global::DotNetApiInterface.IValidator.ValidateEmailAddress(string email)
 		{
-			throw new System.NotSupportedException("WValidator.ValidateEmailAddress: the native core gives no function for it");
+			Garrimex.Util.ResultBase r;
+			std.fp nativeEmail;
+			Module1.ToCppString(&nativeEmail, email);
+			Module1.Validator_ValidateEmailAddress(&r, this.nativeObject, &nativeEmail);
+			Module1.hcd(&nativeEmail, true, 0u);
+			return Module1.WrapResult(&r);
 		}
 
 		global::DotNetApiInterface.IGarrimexError global::DotNetApiInterface.IValidator.ValidateFSPath(string fsPath)
 		{
-			throw new System.NotSupportedException("WValidator.ValidateFSPath: the native core gives no function for it");
+			Garrimex.Util.ResultBase r;
+			std.fp nativeFspath;
+			Module1.ToCppString(&nativeFspath, fsPath);
+			Module1.Validator_ValidateFSPath(&r, this.nativeObject, &nativeFspath);
+			Module1.hcd(&nativeFspath, true, 0u);
+			return Module1.WrapResult(&r);
 		}
 
 		global::DotNetApiInterface.IGarrimexError global::DotNetApiInterface.IValidator.ValidatePassword(global::System.Security.SecureString password, out global::DotNetApiInterface.APasswordValidationResult strength)
 		{
-			throw new System.NotSupportedException("WValidator.ValidatePassword: the native core gives no function for it");
+			Garrimex.Util.ResultBase r;
+			Garrimex.Util.fv secret;
+			Garrimex.API.APasswordValidationResult result;
+			Module1.Validator_ValidatePassword(&r, this.nativeObject, Module1.ToCppSecret(&secret, password), &result);
+			strength = new WPasswordValidationResult(&result);
+			return Module1.WrapResult(&r);
 		}
 
 		global::DotNetApiInterface.IGarrimexError global::DotNetApiInterface.IValidator.ValidateRelPath(string relPath)
 		{
-			throw new System.NotSupportedException("WValidator.ValidateRelPath: the native core gives no function for it");
+			Garrimex.Util.ResultBase r;
+			std.fp nativeRelpath;
+			Module1.ToCppString(&nativeRelpath, relPath);
+			Module1.Validator_ValidateRelPath(&r, this.nativeObject, &nativeRelpath);
+			Module1.hcd(&nativeRelpath, true, 0u);
+			return Module1.WrapResult(&r);
 		}
 
 		global::DotNetApiInterface.IGarrimexError global::DotNetApiInterface.IValidator.ValidateTresorName(string name)
 		{
-			throw new System.NotSupportedException("WValidator.ValidateTresorName: the native core gives no function for it");
+			Garrimex.Util.ResultBase r;
+			std.fp nativeName;
+			Module1.ToCppString(&nativeName, name);
+			Module1.Validator_ValidateTresorName(&r, this.nativeObject, &nativeName);
+			Module1.hcd(&nativeName, true, 0u);
+			return Module1.WrapResult(&r);
 		}
 
 		global::DotNetApiInterface.IGarrimexError global::DotNetApiInterface.IValidator.ValidateUserName(string first, string last)
 		{
-			throw new System.NotSupportedException("WValidator.ValidateUserName: the native core gives no function for it");
+			Garrimex.Util.ResultBase r;
+			std.fp nativeFirst;
+			std.fp nativeLast;
+			Module1.ToCppString(&nativeFirst, first);
+			Module1.ToCppString(&nativeLast, last);
+			Module1.Validator_ValidateUserName(&r, this.nativeObject, &nativeFirst, &nativeLast);
+			Module1.hcd(&nativeFirst, true, 0u);
+			Module1.hcd(&nativeLast, true, 0u);
+			return Module1.WrapResult(&r);
 		}
 	}
 }

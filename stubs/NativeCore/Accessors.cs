@@ -71,3 +71,70 @@ internal partial class Module1
 		return result;
 	}
 }
+
+// A tresor under its lock (Garrimex::API::Tresor): members, links, users and permissions come from the cloud, so the
+// stand-in's are empty and what needs them is refused with the core's error; its additional data stays on this machine.
+internal partial class Module1
+{
+	private static readonly Dictionary<IntPtr, Dictionary<string, System.Security.SecureString>> tresorData = new Dictionary<IntPtr, Dictionary<string, System.Security.SecureString>>();
+
+	internal static unsafe Garrimex.Util.ResultBase* Tresor_CanChangeOwner(Garrimex.Util.ResultBase* result, Garrimex.Util.Lock* a, Garrimex.Util.RunTimeID* memberId) => Offline.Error(result);
+	internal static unsafe Garrimex.Util.ResultBase* Tresor_CanRemoveMember(Garrimex.Util.ResultBase* result, Garrimex.Util.Lock* a, Garrimex.Util.RunTimeID* memberId) => Offline.Error(result);
+	internal static unsafe bool Tresor_CanDeleteTresor(Garrimex.Util.Lock* a) => Offline.Result<bool>();
+	internal static unsafe bool Tresor_CanLeaveTresor(Garrimex.Util.Lock* a) => Offline.Result<bool>();
+	internal static unsafe bool Tresor_CanRenameTresor(Garrimex.Util.Lock* a) => Offline.Result<bool>();
+	internal static unsafe DotNetApiInterface.Enums.PermissionType Tresor_GetMyPermission(Garrimex.Util.Lock* a) => Offline.Result<DotNetApiInterface.Enums.PermissionType>();
+	internal static unsafe Garrimex.Util.ResultBase* Tresor_GetController(Garrimex.Util.ResultBase* result, Garrimex.Util.Lock* a, Garrimex.Util.TransactionBridgeNative* controller)
+	{
+		Native.Clear(controller, sizeof(Garrimex.Util.TransactionBridgeNative));
+		return Offline.Error(result);
+	}
+
+	internal static unsafe Garrimex.Util.EncryptedLinkMapNative* Tresor_GetEncryptedLinks(Garrimex.Util.Lock* a) => (Garrimex.Util.EncryptedLinkMapNative*)Lock_GetObject(a);
+	internal static unsafe Garrimex.Util.InvitationLinkMapNative* Tresor_GetInvitationLinks(Garrimex.Util.Lock* a) => (Garrimex.Util.InvitationLinkMapNative*)Lock_GetObject(a);
+	internal static unsafe Garrimex.Util.LiveLinkMapNative* Tresor_GetLiveLinks(Garrimex.Util.Lock* a) => (Garrimex.Util.LiveLinkMapNative*)Lock_GetObject(a);
+	internal static unsafe Garrimex.Util.MembershipStateMapNative* Tresor_GetMembers(Garrimex.Util.Lock* a) => (Garrimex.Util.MembershipStateMapNative*)Lock_GetObject(a);
+	internal static unsafe Dictionary<string, DotNetApiInterface.AUserData> Tresor_GetReadyUserList(Garrimex.Util.Lock* a) => new Dictionary<string, DotNetApiInterface.AUserData>();
+	internal static unsafe IDictionary<string, KeyValuePair<bool, bool>> Tresor_GetSelectiveSyncMap(Garrimex.Util.Lock* a) => new Dictionary<string, KeyValuePair<bool, bool>>();
+	internal static unsafe Garrimex.Util.Connection* Tresor_OnReadyUserListChanged(Garrimex.Util.Connection* result, Garrimex.Util.Lock* a, Delegate handler) => Connect(result, Lock_GetObject(a), handler);
+
+	internal static unsafe Garrimex.Util.fv* Tresor_GetAdditionalData(Garrimex.Util.fv* result, Garrimex.Util.Lock* a, std.fp* key)
+	{
+		System.Security.SecureString data = null;
+		lock (tresorData) {
+			Dictionary<string, System.Security.SecureString> all;
+			if (tresorData.TryGetValue((IntPtr)Lock_GetObject(a), out all))
+				all.TryGetValue(Native.ReadString(key), out data);
+		}
+		return Native.WriteSecret(result, data);
+	}
+
+	internal static unsafe void Tresor_SetAdditionalData(Garrimex.Util.Lock* a, std.fp* key, Garrimex.Util.fv* data)
+	{
+		lock (tresorData) {
+			Dictionary<string, System.Security.SecureString> all;
+			if (!tresorData.TryGetValue((IntPtr)Lock_GetObject(a), out all))
+				tresorData[(IntPtr)Lock_GetObject(a)] = all = new Dictionary<string, System.Security.SecureString>();
+			all[Native.ReadString(key)] = Native.ReadSecret(data);
+		}
+	}
+}
+
+// The validator (Garrimex::API::Validator): its rules are the core's own and come with the core's data, which the
+// stand-in doesn't have; it answers with the core's error and an empty password rating.
+internal partial class Module1
+{
+	internal static unsafe Garrimex.Util.ResultBase* Validator_ValidateUserName(Garrimex.Util.ResultBase* result, Garrimex.Util.NativeValidator* a, std.fp* first, std.fp* last) => Offline.Error(result);
+	internal static unsafe Garrimex.Util.ResultBase* Validator_ValidateDeviceName(Garrimex.Util.ResultBase* result, Garrimex.Util.NativeValidator* a, std.fp* name) => Offline.Error(result);
+	internal static unsafe Garrimex.Util.ResultBase* Validator_ValidateTresorName(Garrimex.Util.ResultBase* result, Garrimex.Util.NativeValidator* a, std.fp* name) => Offline.Error(result);
+	internal static unsafe Garrimex.Util.ResultBase* Validator_ValidateEmailAddress(Garrimex.Util.ResultBase* result, Garrimex.Util.NativeValidator* a, std.fp* email) => Offline.Error(result);
+	internal static unsafe Garrimex.Util.ResultBase* Validator_ValidateDomain(Garrimex.Util.ResultBase* result, Garrimex.Util.NativeValidator* a, std.fp* domain) => Offline.Error(result);
+	internal static unsafe Garrimex.Util.ResultBase* Validator_ValidateRelPath(Garrimex.Util.ResultBase* result, Garrimex.Util.NativeValidator* a, std.fp* relPath) => Offline.Error(result);
+	internal static unsafe Garrimex.Util.ResultBase* Validator_ValidateFSPath(Garrimex.Util.ResultBase* result, Garrimex.Util.NativeValidator* a, std.fp* fsPath) => Offline.Error(result);
+
+	internal static unsafe Garrimex.Util.ResultBase* Validator_ValidatePassword(Garrimex.Util.ResultBase* result, Garrimex.Util.NativeValidator* a, Garrimex.Util.fv* password, Garrimex.API.APasswordValidationResult* strength)
+	{
+		Native.Clear(strength, sizeof(Garrimex.API.APasswordValidationResult));
+		return Offline.Error(result);
+	}
+}
