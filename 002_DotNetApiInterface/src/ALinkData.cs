@@ -38,6 +38,11 @@ namespace DotNetApiInterface
 		public string Message { get; protected set; }
 		public ulong FileVersion { get; protected set; }
 		public string FilePath { get; protected set; }
+
+		public bool IsExpired()
+		{
+			return HasExpirationDate && ExpirationDate.ToUniversalTime() < DateTime.UtcNow;
+		}
 	}
 
 	public abstract class AInvitationLinkData

@@ -199,20 +199,12 @@ namespace DotNetApiInterface
     {
     }
 
-    public interface IAuthHandlerTransactions : ITransactionBridge<IConstAuthHandler, IAuthHandler>, IStateRecordedObject<AuthState, AAuthHandlerData>
-    {
-    }
-
     public interface IConstActivityWall : ICoreObjectReference
     {
         IConstSetWithEvent<AActivityGroup> GetActivityGroups();
     }
 
     public interface IActivityWall : IConstActivityWall, ICoreObjectReference
-    {
-    }
-
-    public interface IActivityWallTransactions : ITransactionBridge<IConstActivityWall, IActivityWall>
     {
     }
 

@@ -1,6 +1,6 @@
 namespace DotNetApiInterface
 {
-    public interface IStoppableCanRunProvider : ICanRunProvider
+    public interface IStoppableCanRunProvider : ICanRunProvider, System.IDisposable
     {
         void Stop();
 

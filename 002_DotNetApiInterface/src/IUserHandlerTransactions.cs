@@ -4,7 +4,7 @@ using DotNetApiInterface.Enums;
 
 namespace DotNetApiInterface
 {
-    public interface IUserHandlerTransactions : ITransactionBridge<IConstUserHandler, IUserHandler>, IStateRecordedObject<UserHandlerState, AUserHandlerData>
+    public partial interface IUserHandlerTransactions : ITransactionBridge<IConstUserHandler, IUserHandler>, IStateRecordedObject<UserHandlerState, AUserHandlerData>
     {
         string GetEmail();
 

@@ -1,4 +1,4 @@
-using System.Collections.Generic;
+using System.Security;
 using DotNetApiInterface;
 using DotNetApiInterface.Enums;
 using Xunit;
@@ -20,21 +20,23 @@ namespace Zenlavo.Tests
         {
             IZenlavoApiFactory factory = new CoreManagedWrapper.WZenlavoApiFactory();
             using (var workspace = CreateWorkspace(factory))
+            using (var canRun = factory.CreateStoppableCanRunProvider())
             {
                 IRuntimeId id;
                 using (var authHandler = workspace.CreateAuthHandler(out id))
                 {
-                    Assert.NotNull(authHandler);
-                    Assert.False(id.IsInvalid);
+                    var password = new SecureString();
+                    password.AppendChar('x');
+
+                    IGarrimexError error = authHandler.LoginWithPassword(canRun, "user@example.invalid", password);
+
+                    Assert.True(error.IsError);
+                    Assert.Equal(GarrimexErrorCode.NetworkConnectionError, error.ErrorCode);
+                    Assert.Null(authHandler.GetUserHandler());
+                    var thrown = Assert.ThrowsAny<IGarrimexError>(() => authHandler.GetCloudInfo(canRun, CloudInfoRefreshMode.LastKnownOrRefresh));
+                    Assert.Equal(GarrimexErrorCode.NetworkConnectionError, thrown.ErrorCode);
                 }
                 Assert.NotNull(workspace.GetAuthHandler(id));
-
-                IDictionary<string, string> languages;
-                IGarrimexError error = workspace.GetAvailableLanguages(factory.CreateProgressProvider(), true, out languages);
-
-                Assert.True(error.IsError);
-                Assert.Equal(GarrimexErrorCode.NetworkConnectionError, error.ErrorCode);
-                Assert.Empty(languages);
             }
         }
 

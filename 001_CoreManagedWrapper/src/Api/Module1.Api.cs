@@ -1,7 +1,7 @@
 using DotNetApiInterface;
 
-// The conversions the API classes of src/Api share: a core result into the API's error, a progress provider and
-// proxy settings into the core's.
+// The conversions the API classes of src/Api share: a core result into the API's error, a progress or can-run provider
+// and proxy settings into the core's.
 internal partial class Module1
 {
 	internal unsafe static IGarrimexError WrapResult(Garrimex.Util.ResultBase* result)
@@ -23,6 +23,12 @@ internal partial class Module1
 			return null;
 		}
 		return provider.real();
+	}
+
+	// the can-run providers the factory hands out (CreateStoppableCanRunProvider) are progress providers of the core
+	internal unsafe static Garrimex.Util.ProgressProvider* ToNativeCanRunProvider(ICanRunProvider icp)
+	{
+		return ToNativeProgressProvider(icp as IProgressProvider);
 	}
 
 	internal unsafe static Garrimex.Util.ProxySettings* MarshalProxySettings(Garrimex.Util.ProxySettings* p, DotNetApiInterface.ProxySettings mconfig)

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using DotNetApiInterface;
 using DotNetApiInterface.Enums;
@@ -140,6 +141,25 @@ namespace CoreManagedWrapper
 		{
 			Garrimex.Util.NativeActivityWallHandle owner;
 			return Module1.WrapActivityWall(Module1.ActivityWall_GetOwnedData(&owner, GetNative()));
+		}
+
+		public virtual IGarrimexError RefreshHistory(IProgressProvider pp, uint fromDaysAgo, uint toDaysAgo, bool canUseNetwork, out ActivityHistoryState state)
+		{
+			Garrimex.Util.ResultBase r;
+			ActivityHistoryState historyState = ActivityHistoryState.Default;
+			Module1.ActivityWall_RefreshHistory(&r, GetNative(), Module1.ToNativeProgressProvider(pp), fromDaysAgo, toDaysAgo, canUseNetwork, &historyState);
+			state = historyState;
+			return Module1.WrapResult(&r);
+		}
+
+		public virtual IGarrimexError ExportIntervalHistory(IProgressProvider pp, ActivityWallExportFormat format, DateTime from, DateTime to, string filePath)
+		{
+			Garrimex.Util.ResultBase r;
+			std.fp path;
+			Module1.ToCppString(&path, filePath);
+			Module1.ActivityWall_ExportIntervalHistory(&r, GetNative(), Module1.ToNativeProgressProvider(pp), (int)format, Module1.ToNativeDateTime(from), Module1.ToNativeDateTime(to), &path);
+			Module1.hcd(&path, true, 0u);
+			return Module1.WrapResult(&r);
 		}
 	}
 

@@ -6,7 +6,7 @@ namespace CoreManagedWrapper
 {
 	/// <summary>
 	/// The signed-in user's handler over its transaction bridge: the user's data, surveys, contacts, cloud info and
-	/// the device profile, roaming profile and DRM of the user.
+	/// the device profile, roaming profile, DRM, tresor handler and domain handler of the user.
 	/// </summary>
 	internal unsafe partial class WUserHandlerTransactions : UserTransactionBridge, IUserHandlerTransactions
 	{
@@ -85,6 +85,18 @@ namespace CoreManagedWrapper
 		{
 			Garrimex.Util.ei drm;
 			return Module1.WrapDrmTransactions(Module1.UserHandler_GetDrm(&drm, real()));
+		}
+
+		public virtual ITresorHandlerTransactions GetTresorHandler()
+		{
+			Garrimex.Util.ato handler;
+			return Module1.WrapTresorHandlerTransactions(Module1.UserHandler_GetTresorHandler(&handler, real()));
+		}
+
+		public virtual IDomainHandlerTransactions GetDomainHandler()
+		{
+			Garrimex.Util.uj handler;
+			return Module1.WrapDomainHandlerTransactions(Module1.UserHandler_GetDomainHandler(&handler, real()));
 		}
 
 		public virtual IScopeGuard DisableGamification()

@@ -11,8 +11,23 @@ using PP = Garrimex.Util.ProgressProvider;
 
 internal partial class Module1
 {
-	// auth handler (Garrimex::API::AuthHandler)
+	// auth handler (Garrimex::API::AuthHandler): signing in, registering, verifying and two-factor are the cloud's, so no
+	// user is ever signed in and there is no user handler; signing out and preparing a registration are local
 	internal static unsafe bwv* AuthHandler_GetStateRecord(bwv* result, bwt* a) => ApiObjects.Live(result);
+	internal static unsafe bwu* AuthHandler_GetUserHandler(bwu* result, bwt* a) { Native.Clear(result, sizeof(bwu)); return result; }
+	internal static unsafe R* AuthHandler_LoginWithPassword(R* result, bwt* a, PP* pp, std.fp* userEmail, fv* password) => Offline.Error(result);
+	internal static unsafe R* AuthHandler_Logout(R* result, bwt* a, PP* pp, int mode) => ApiObjects.NoError(result);
+	internal static unsafe R* AuthHandler_PrepareRegister(R* result, bwt* a, PP* pp) => ApiObjects.NoError(result);
+	internal static unsafe R* AuthHandler_Register(R* result, bwt* a, PP* pp, std.fp* userEmail, fv* password, std.fp* firstName, std.fp* lastName, std.fp* languageCode) => Offline.Error(result);
+	internal static unsafe R* AuthHandler_ResendVerificationEmail(R* result, bwt* a, PP* pp) => Offline.Error(result);
+	internal static unsafe R* AuthHandler_SendDeletionEmail(R* result, bwt* a, PP* pp, std.fp* userEmail) => Offline.Error(result);
+	internal static unsafe R* AuthHandler_ChangePassword(R* result, bwt* a, PP* pp, fv* oldPassword, fv* newPassword) => Offline.Error(result);
+	internal static unsafe R* AuthHandler_SelectTwoFactor(R* result, bwt* a, PP* pp, int type, fv* id) => Offline.Error(result);
+	internal static unsafe R* AuthHandler_SendTwoFactorResponse(R* result, bwt* a, PP* pp, int type, fv* code) => Offline.Error(result);
+	internal static unsafe R* AuthHandler_RenewTokensPoll(R* result, bwt* a, PP* pp) => Offline.Error(result);
+	internal static unsafe R* AuthHandler_GetAccountPortalUrl(R* result, bwt* a, PP* pp, int subpage, std.fp* url) => Offline.Error(result);
+	// the cloud info is the signed-in user's, refreshed from the cloud
+	internal static unsafe R* AuthHandler_GetCloudInfo(R* result, bwt* a, PP* pp, int refreshMode, Garrimex.API.CloudInfo** info) => Offline.Error(result);
 
 	// user handler (Garrimex::API::UserHandler): the user's data comes from the cloud, so it is empty
 	internal static unsafe SmallNativeObject* UserHandler_GetStateRecord(SmallNativeObject* result, bwu* a) => ApiObjects.Live(result);
@@ -25,6 +40,8 @@ internal partial class Module1
 	internal static unsafe ri* UserHandler_GetDeviceProfile(ri* result, bwu* a) => ApiObjects.Live(result);
 	internal static unsafe brh* UserHandler_GetRoamingProfile(brh* result, bwu* a) => ApiObjects.Live(result);
 	internal static unsafe ei* UserHandler_GetDrm(ei* result, bwu* a) => ApiObjects.Live(result);
+	internal static unsafe ato* UserHandler_GetTresorHandler(ato* result, bwu* a) => ApiObjects.Live(result);
+	internal static unsafe uj* UserHandler_GetDomainHandler(uj* result, bwu* a) => ApiObjects.Live(result);
 	internal static unsafe ScopeGuard* UserHandler_DisableGamification(ScopeGuard* result, bwu* a) => ApiObjects.Live(result);
 	internal static unsafe R* UserHandler_GenerateMissingEntities(R* result, bwu* a, PP* pp) => Offline.Error(result);
 	internal static unsafe R* UserHandler_RefreshContacts(R* result, bwu* a, PP* pp) => Offline.Error(result);
@@ -207,6 +224,16 @@ internal partial class Module1
 	internal static unsafe NativeRecentsWallStatesHandle* RecentsWall_GetStateRecord(NativeRecentsWallStatesHandle* result, aqm* a) => ApiObjects.Live(result);
 	internal static unsafe R* RecentsWall_Refresh(R* result, aqm* a, PP* pp, bool canUseNetwork) => canUseNetwork ? Offline.Error(result) : ApiObjects.NoError(result);
 	internal static unsafe R* RecentsWall_ClearUnseenGroupCount(R* result, aqm* a, PP* pp) => Offline.Error(result);
+
+	// activity wall (Garrimex::API::ActivityWall): the local cache of its history holds none, the rest is the cloud's
+	internal static unsafe R* ActivityWall_RefreshHistory(R* result, aqn* a, PP* pp, uint fromDaysAgo, uint toDaysAgo, bool canUseNetwork, DotNetApiInterface.Enums.ActivityHistoryState* state)
+	{
+		if (canUseNetwork)
+			return Offline.Error(result);
+		*state = DotNetApiInterface.Enums.ActivityHistoryState.NoActivityAdded;
+		return ApiObjects.NoError(result);
+	}
+	internal static unsafe R* ActivityWall_ExportIntervalHistory(R* result, aqn* a, PP* pp, int format, long from, long to, std.fp* filePath) => Offline.Error(result);
 }
 
 internal partial class Module1

@@ -1,0 +1,9 @@
+namespace DotNetApiInterface
+{
+    public partial interface IUserHandlerTransactions
+    {
+        ITresorHandlerTransactions GetTresorHandler();
+
+        IDomainHandlerTransactions GetDomainHandler();
+    }
+}
