@@ -138,3 +138,57 @@ internal partial class Module1
 		return Offline.Error(result);
 	}
 }
+
+// The local profile (Garrimex::API::LocalProfile): the tresors mounted on this machine (none on the stand-in core, as
+// none can be fetched from the cloud) and its additional data, which it keeps on this machine.
+internal partial class Module1
+{
+	private static readonly Dictionary<string, byte[]> localProfileData = new Dictionary<string, byte[]>();
+
+	internal static Dictionary<string, byte[]> LocalProfile_AdditionalData() => localProfileData;
+	internal static unsafe Garrimex.Util.ResultBase* LocalProfile_CanMountPath(Garrimex.Util.ResultBase* result, std.fp* mountPath) => Offline.Error(result);
+	internal static unsafe bool LocalProfile_GetController(Garrimex.Util.RunTimeID* tresorId, Garrimex.Util.TransactionBridgeNative* controller)
+	{
+		Native.Clear(controller, sizeof(Garrimex.Util.TransactionBridgeNative));
+		return false;
+	}
+
+	internal static unsafe uint LocalProfile_GetPermittedTresorOperation(Garrimex.Util.RunTimeID* tresorId) => Offline.Result<uint>();
+	internal static unsafe bool LocalProfile_IsTresorOperationPermitted(int operation, Garrimex.Util.RunTimeID* tresorId) => Offline.Result<bool>();
+	internal static unsafe Garrimex.Util.RunTimeID* LocalProfile_GetTresorIDFromLocalPath(Garrimex.Util.RunTimeID* result, std.fp* localPath, std.fp* relPath)
+	{
+		kzl(result, 0ul);
+		Native.WriteString(relPath, null);
+		return result;
+	}
+
+	internal static unsafe Garrimex.Util.Connection* LocalProfile_OnLocalStateChanged(Garrimex.Util.Connection* result, Delegate handler) => Connect(result, null, handler);
+	internal static unsafe bool LocalProfile_AddPushHint(std.fp* hint) => Offline.Result<bool>();
+}
+
+// The registration handler of the old API (Garrimex::API::RegistrationHandler): sign-in, registration and cloud info
+// need the cloud, so they answer with the core's error, and the cloud info is empty; no profile directory is set up.
+internal partial class Module1
+{
+	internal static unsafe Garrimex.Util.ResultBase* Registration_GetLoginUrl(Garrimex.Util.ResultBase* result, std.fp* loginUrl) => UrlError(result, loginUrl);
+	internal static unsafe Garrimex.Util.ResultBase* Registration_GetLoginUrl(Garrimex.Util.ResultBase* result, Garrimex.Util.fv* password, std.fp* loginUrl) => UrlError(result, loginUrl);
+	internal static unsafe Garrimex.Util.ResultBase* Registration_GetLoginUrl(Garrimex.Util.ResultBase* result, std.fp* userEmail, Garrimex.Util.fv* password, std.fp* loginUrl) => UrlError(result, loginUrl);
+	internal static unsafe Garrimex.Util.ResultBase* Registration_LoginWithMasterkey(Garrimex.Util.ResultBase* result, std.fp* userEmail, byte[] masterKey) => Offline.Error(result);
+	internal static unsafe Garrimex.Util.ResultBase* Registration_LoginWithPassword(Garrimex.Util.ResultBase* result, std.fp* userEmail, Garrimex.Util.fv* password) => Offline.Error(result);
+	internal static unsafe Garrimex.Util.ResultBase* Registration_Logout(Garrimex.Util.ResultBase* result) => Offline.Error(result);
+	internal static unsafe Garrimex.Util.ResultBase* Registration_PrepareRegister(Garrimex.Util.ResultBase* result) => Offline.Error(result);
+	internal static unsafe Garrimex.Util.ResultBase* Registration_RegisterUser(Garrimex.Util.ResultBase* result, std.fp* userEmail, Garrimex.Util.fv* password, std.fp* firstName, std.fp* lastName, std.fp* invitationId, std.fp* referralId) => Offline.Error(result);
+	internal static unsafe Garrimex.Util.ResultBase* Registration_SendDeletionEmail(Garrimex.Util.ResultBase* result, std.fp* userEmail) => Offline.Error(result);
+	internal static unsafe Garrimex.Util.ResultBase* Registration_VerifyCheck(Garrimex.Util.ResultBase* result, Garrimex.Util.fv* password) => Offline.Error(result);
+	internal static unsafe Garrimex.Util.ResultBase* Registration_VerifyCode(Garrimex.Util.ResultBase* result, std.fp* verifyCode, Garrimex.Util.fv* password) => Offline.Error(result);
+	internal static unsafe Garrimex.Util.ResultBase* Registration_VerifyResend(Garrimex.Util.ResultBase* result, Garrimex.Util.fv* password) => Offline.Error(result);
+	internal static unsafe Garrimex.API.CloudInfo* Registration_GetCloudInfo(int refreshMode) => (Garrimex.API.CloudInfo*)Offline.Object(Offline.CoreObjectSize + 128);
+	internal static unsafe std.fp* Registration_GetProfileDirectory(std.fp* directory) => Native.WriteString(directory, null);
+	internal static unsafe std.fp* Registration_GetUserProfileDirectory(std.fp* directory, std.fp* userEmail) => Native.WriteString(directory, null);
+
+	private static unsafe Garrimex.Util.ResultBase* UrlError(Garrimex.Util.ResultBase* result, std.fp* loginUrl)
+	{
+		Native.WriteString(loginUrl, null);
+		return Offline.Error(result);
+	}
+}
