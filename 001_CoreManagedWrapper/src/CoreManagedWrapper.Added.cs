@@ -71,62 +71,119 @@ namespace CoreManagedWrapper
 	{
 		global::DotNetApiInterface.ALogSystemConfig global::DotNetApiInterface.ILogSystem.GetConfig()
 		{
-			throw new System.NotSupportedException("WLogSystem.GetConfig: the native core gives no function for it");
+			return Module1.WrapLogSystemConfig(Module1.LogSystem_GetConfig(this.nativeObject));
 		}
 
 		global::DotNetApiInterface.ALogSystemSettings global::DotNetApiInterface.ILogSystem.GetSettings()
 		{
-			throw new System.NotSupportedException("WLogSystem.GetSettings: the native core gives no function for it");
+			return Module1.WrapLogSystemSettings(Module1.LogSystem_GetSettings(this.nativeObject));
 		}
 
 		void global::DotNetApiInterface.ILogSystem.Log(global::DotNetApiInterface.Enums.LogSeverity severity, global::DotNetApiInterface.IGarrimexError error)
 		{
-			throw new System.NotSupportedException("WLogSystem.Log: the native core gives no function for it");
+			std.fp message;
+			Module1.ToCppString(&message, error.ErrorString);
+			Module1.LogSystem_Log(this.nativeObject, (int)severity, (int)error.ErrorCode, &message);
+			Module1.hcd(&message, true, 0u);
 		}
 
 		global::DotNetApiInterface.IGarrimexError global::DotNetApiInterface.ILogSystem.LogEvent(string eventName, global::System.Collections.Generic.IDictionary<string, string> properties)
 		{
-			throw new System.NotSupportedException("WLogSystem.LogEvent: the native core gives no function for it");
+			Garrimex.Util.ResultBase r;
+			std.fp name;
+			Module1.ToCppString(&name, eventName);
+			std.fp* keys = Module1.ToCppStrings(properties.Keys);
+			std.fp* values = Module1.ToCppStrings(properties.Values);
+			Module1.LogSystem_LogEvent(&r, this.nativeObject, &name, keys, values, (uint)properties.Count);
+			Module1.FreeCppStrings(keys, properties.Count);
+			Module1.FreeCppStrings(values, properties.Count);
+			Module1.hcd(&name, true, 0u);
+			return Module1.WrapResult(&r);
 		}
 
 		global::DotNetApiInterface.IGarrimexError global::DotNetApiInterface.ILogSystem.LogMetric(string eventName, double value, global::System.Collections.Generic.IDictionary<string, string> properties)
 		{
-			throw new System.NotSupportedException("WLogSystem.LogMetric: the native core gives no function for it");
+			Garrimex.Util.ResultBase r;
+			std.fp name;
+			Module1.ToCppString(&name, eventName);
+			std.fp* keys = Module1.ToCppStrings(properties.Keys);
+			std.fp* values = Module1.ToCppStrings(properties.Values);
+			Module1.LogSystem_LogMetric(&r, this.nativeObject, &name, 1u, value, value, value, keys, values, (uint)properties.Count);
+			Module1.FreeCppStrings(keys, properties.Count);
+			Module1.FreeCppStrings(values, properties.Count);
+			Module1.hcd(&name, true, 0u);
+			return Module1.WrapResult(&r);
 		}
 
 		global::DotNetApiInterface.IGarrimexError global::DotNetApiInterface.ILogSystem.LogMetric(string eventName, global::System.UInt32 count, double avg, double min, double max, global::System.Collections.Generic.IDictionary<string, string> properties)
 		{
-			throw new System.NotSupportedException("WLogSystem.LogMetric: the native core gives no function for it");
+			Garrimex.Util.ResultBase r;
+			std.fp name;
+			Module1.ToCppString(&name, eventName);
+			std.fp* keys = Module1.ToCppStrings(properties.Keys);
+			std.fp* values = Module1.ToCppStrings(properties.Values);
+			Module1.LogSystem_LogMetric(&r, this.nativeObject, &name, count, avg, min, max, keys, values, (uint)properties.Count);
+			Module1.FreeCppStrings(keys, properties.Count);
+			Module1.FreeCppStrings(values, properties.Count);
+			Module1.hcd(&name, true, 0u);
+			return Module1.WrapResult(&r);
 		}
 
 		global::DotNetApiInterface.IGarrimexError global::DotNetApiInterface.ILogSystem.LogPageView(string pageName, global::System.TimeSpan duration, global::System.Collections.Generic.IDictionary<string, string> properties)
 		{
-			throw new System.NotSupportedException("WLogSystem.LogPageView: the native core gives no function for it");
+			Garrimex.Util.ResultBase r;
+			std.fp name;
+			Module1.ToCppString(&name, pageName);
+			std.fp* keys = Module1.ToCppStrings(properties.Keys);
+			std.fp* values = Module1.ToCppStrings(properties.Values);
+			Module1.LogSystem_LogPageView(&r, this.nativeObject, &name, duration.TotalSeconds, keys, values, (uint)properties.Count);
+			Module1.FreeCppStrings(keys, properties.Count);
+			Module1.FreeCppStrings(values, properties.Count);
+			Module1.hcd(&name, true, 0u);
+			return Module1.WrapResult(&r);
 		}
 
 		global::DotNetApiInterface.IGarrimexError global::DotNetApiInterface.ILogSystem.SendLogs(global::DotNetApiInterface.IProgressProvider icp)
 		{
-			throw new System.NotSupportedException("WLogSystem.SendLogs: the native core gives no function for it");
+			Garrimex.Util.ResultBase r;
+			return Module1.WrapResult(Module1.LogSystem_SendLogs(&r, this.nativeObject, Module1.ToNativeProgressProvider(icp)));
 		}
 
 		void global::DotNetApiInterface.ILogSystem.SetDeviceModelInfo(string deviceModel, global::System.Collections.Generic.KeyValuePair<global::System.UInt32, global::System.UInt32> deviceScreenResolution)
 		{
-			throw new System.NotSupportedException("WLogSystem.SetDeviceModelInfo: the native core gives no function for it");
+			std.fp model;
+			std.bva resolution;
+			Module1.ToCppString(&model, deviceModel);
+			Module1.LogSystem_SetDeviceModelInfo(this.nativeObject, &model, Module1.PackKeyValuePair(&resolution, deviceScreenResolution));
+			Module1.hcd(&model, true, 0u);
 		}
 
 		void global::DotNetApiInterface.ILogSystem.SetDeviceNetworkInfo(string deviceNetwork)
 		{
-			throw new System.NotSupportedException("WLogSystem.SetDeviceNetworkInfo: the native core gives no function for it");
+			std.fp network;
+			Module1.ToCppString(&network, deviceNetwork);
+			Module1.LogSystem_SetDeviceNetworkInfo(this.nativeObject, &network);
+			Module1.hcd(&network, true, 0u);
 		}
 
 		void global::DotNetApiInterface.ILogSystem.SetDeviceOsInfo(string deviceOsVersion, string deviceLanguage, string deviceLocale)
 		{
-			throw new System.NotSupportedException("WLogSystem.SetDeviceOsInfo: the native core gives no function for it");
+			std.fp osVersion;
+			std.fp language;
+			std.fp locale;
+			Module1.ToCppString(&osVersion, deviceOsVersion);
+			Module1.ToCppString(&language, deviceLanguage);
+			Module1.ToCppString(&locale, deviceLocale);
+			Module1.LogSystem_SetDeviceOsInfo(this.nativeObject, &osVersion, &language, &locale);
+			Module1.hcd(&osVersion, true, 0u);
+			Module1.hcd(&language, true, 0u);
+			Module1.hcd(&locale, true, 0u);
 		}
 
 		void global::DotNetApiInterface.ILogSystem.SetSettings(global::DotNetApiInterface.ALogSystemSettings settings)
 		{
-			throw new System.NotSupportedException("WLogSystem.SetSettings: the native core gives no function for it");
+			Garrimex.API.LogSystemSettings nativeSettings;
+			Module1.LogSystem_SetSettings(this.nativeObject, Module1.WriteLogSystemSettings(&nativeSettings, settings));
 		}
 	}
 }

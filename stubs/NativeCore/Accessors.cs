@@ -192,3 +192,20 @@ internal partial class Module1
 		return Offline.Error(result);
 	}
 }
+
+// The log system (Garrimex::API::LogSystem): its config at the start of its core object and its settings at +256,
+// which it keeps; what it would log or send goes to the cloud, which the stand-in core can't reach.
+internal partial class Module1
+{
+	internal static unsafe Garrimex.Util.LogConfig* LogSystem_GetConfig(Garrimex.Util.ajl* a) => (Garrimex.Util.LogConfig*)Lock_GetObject(a);
+	internal static unsafe Garrimex.API.LogSystemSettings* LogSystem_GetSettings(Garrimex.Util.ajl* a) => (Garrimex.API.LogSystemSettings*)((byte*)Lock_GetObject(a) + 256);
+	internal static unsafe void LogSystem_SetSettings(Garrimex.Util.ajl* a, Garrimex.API.LogSystemSettings* settings) => Native.Copy(LogSystem_GetSettings(a), settings, sizeof(Garrimex.API.LogSystemSettings));
+	internal static unsafe void LogSystem_Log(Garrimex.Util.ajl* a, int severity, int errorCode, std.fp* message) => Offline.Call();
+	internal static unsafe Garrimex.Util.ResultBase* LogSystem_LogEvent(Garrimex.Util.ResultBase* result, Garrimex.Util.ajl* a, std.fp* eventName, std.fp* keys, std.fp* values, uint count) => Offline.Error(result);
+	internal static unsafe Garrimex.Util.ResultBase* LogSystem_LogMetric(Garrimex.Util.ResultBase* result, Garrimex.Util.ajl* a, std.fp* eventName, uint count, double avg, double min, double max, std.fp* keys, std.fp* values, uint propertyCount) => Offline.Error(result);
+	internal static unsafe Garrimex.Util.ResultBase* LogSystem_LogPageView(Garrimex.Util.ResultBase* result, Garrimex.Util.ajl* a, std.fp* pageName, double seconds, std.fp* keys, std.fp* values, uint count) => Offline.Error(result);
+	internal static unsafe Garrimex.Util.ResultBase* LogSystem_SendLogs(Garrimex.Util.ResultBase* result, Garrimex.Util.ajl* a, Garrimex.Util.ProgressProvider* pp) => Offline.Error(result);
+	internal static unsafe void LogSystem_SetDeviceModelInfo(Garrimex.Util.ajl* a, std.fp* model, std.bva* screenResolution) => Offline.Call();
+	internal static unsafe void LogSystem_SetDeviceNetworkInfo(Garrimex.Util.ajl* a, std.fp* network) => Offline.Call();
+	internal static unsafe void LogSystem_SetDeviceOsInfo(Garrimex.Util.ajl* a, std.fp* osVersion, std.fp* language, std.fp* locale) => Offline.Call();
+}
