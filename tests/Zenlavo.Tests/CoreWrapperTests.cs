@@ -187,5 +187,22 @@ namespace Zenlavo.Tests
 				Assert.Equal(0.0, operation.GetProgress(), 3);
 			}
 		}
+
+		[Fact]
+		public void OwnersReadLockHoldsTheLiveObjectUntilItIsDisposed()
+		{
+			var config = factory.CreateDefaultWorkspaceConfig("Windows", factory.CreateBaseVersionNumber(4, 0, 1));
+			IRuntimeId id;
+			using (IWorkspace workspace = factory.CreateWorkspace(config, factory.CreateDefaultWorkspaceSettings()))
+			using (IAuthHandlerTransactions authHandler = workspace.CreateAuthHandler(out id))
+			using (ISharedOwner<IConstAuthHandler, IAuthHandler> owner = authHandler.GetOwnedData()) {
+				long before = factory.GetApiStatistics().ReadLocksHeld;
+				ILockedObject<IConstAuthHandler> locked = owner.GetReadLock();
+				Assert.NotNull(locked.GetObject());
+				Assert.Equal(before + 1, factory.GetApiStatistics().ReadLocksHeld);
+				locked.Dispose();
+				Assert.Equal(before, factory.GetApiStatistics().ReadLocksHeld);
+			}
+		}
 	}
 }
