@@ -83,27 +83,28 @@ namespace CoreManagedWrapper
 	{
 		void global::DotNetApiInterface.ITaskBatch.Interrupt()
 		{
-			throw new System.NotSupportedException("WTaskBatch.Interrupt: the native core gives no function for it");
+			Module1.TaskBatch_Interrupt(this.nativeObject);
 		}
 
 		bool global::DotNetApiInterface.ITaskBatch.IsFinished()
 		{
-			throw new System.NotSupportedException("WTaskBatch.IsFinished: the native core gives no function for it");
+			return Module1.TaskBatch_IsFinished(this.nativeObject);
 		}
 
 		void global::DotNetApiInterface.ITaskBatch.Join()
 		{
-			throw new System.NotSupportedException("WTaskBatch.Join: the native core gives no function for it");
+			Module1.TaskBatch_Join(this.nativeObject);
 		}
 
 		bool global::DotNetApiInterface.ITaskBatch.Join(global::System.TimeSpan timeOut)
 		{
-			throw new System.NotSupportedException("WTaskBatch.Join: the native core gives no function for it");
+			return Module1.TaskBatch_Join(this.nativeObject, timeOut.TotalMilliseconds);
 		}
 
 		global::DotNetApiInterface.IConnection global::DotNetApiInterface.ITaskBatch.OnFinished(global::DotNetApiInterface.VoidDelegate eventHandler)
 		{
-			throw new System.NotSupportedException("WTaskBatch.OnFinished: the native core gives no function for it");
+			long connection;
+			return Module1.WrapConnection(Module1.TaskBatch_OnFinished((Garrimex.Util.Connection*)&connection, this.nativeObject, eventHandler));
 		}
 	}
 }

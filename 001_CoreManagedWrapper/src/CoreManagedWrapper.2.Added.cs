@@ -25,17 +25,26 @@ namespace CoreManagedWrapper
 	{
 		global::DotNetApiInterface.IGarrimexError global::DotNetApiInterface.IDiskSentinel.IsAssocDirDeleted(out bool result)
 		{
-			throw new System.NotSupportedException("WDiskSentinel.IsAssocDirDeleted: the native core gives no function for it");
+			Garrimex.Util.ResultBase r;
+			bool deleted;
+			Module1.DiskSentinel_IsAssocDirDeleted(&r, this.nativeObject, &deleted);
+			result = deleted;
+			return Module1.WrapResult(&r);
 		}
 
 		global::DotNetApiInterface.IGarrimexError global::DotNetApiInterface.IDiskSentinel.IsDiskNearlyFull(out bool result)
 		{
-			throw new System.NotSupportedException("WDiskSentinel.IsDiskNearlyFull: the native core gives no function for it");
+			Garrimex.Util.ResultBase r;
+			bool full;
+			Module1.DiskSentinel_IsDiskNearlyFull(&r, this.nativeObject, &full);
+			result = full;
+			return Module1.WrapResult(&r);
 		}
 
 		global::DotNetApiInterface.IConstSharedOwner<global::DotNetApiInterface.IStateRecord<global::DotNetApiInterface.Enums.DiskState, global::DotNetApiInterface.ADiskSentinelData>> global::DotNetApiInterface.IStateRecordedObject<global::DotNetApiInterface.Enums.DiskState, global::DotNetApiInterface.ADiskSentinelData>.GetStateRecord()
 		{
-			throw new System.NotSupportedException("WDiskSentinel.GetStateRecord: the native core gives no function for it");
+			Garrimex.Util.bua owner;
+			return new DiskSentinelOwner(Module1.Object_GetStateRecord(&owner, this.nativeObject));
 		}
 	}
 }

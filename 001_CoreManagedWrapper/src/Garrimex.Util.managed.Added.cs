@@ -12,7 +12,10 @@ namespace CoreManagedWrapper
 	{
 		private unsafe void call(NativeRuntimeEvent* runtimeEvent, double value)
 		{
-			throw new System.NotSupportedException("KeyValueDoubleEventBridge.call: the native core gives no conversion of its arguments");
+			if (this.realDelegate != null)
+			{
+				this.realDelegate(new KeyValuePair<DotNetApiInterface.IRuntimeId, string>(new WRuntimeId(Module1.RuntimeEvent_GetId(runtimeEvent)), Module1.ReadCppString(Module1.RuntimeEvent_GetName(runtimeEvent))), value);
+			}
 		}
 	}
 }
@@ -29,7 +32,10 @@ namespace CoreManagedWrapper
 	{
 		private unsafe void call(NativeRuntimeEvent* runtimeEvent, NativeAdhocStateRecord* record)
 		{
-			throw new System.NotSupportedException("AdhocStateEventBridge.call: the native core gives no conversion of its arguments");
+			if (this.realDelegate != null)
+			{
+				this.realDelegate(new KeyValuePair<DotNetApiInterface.IRuntimeId, string>(new WRuntimeId(Module1.RuntimeEvent_GetId(runtimeEvent)), Module1.ReadCppString(Module1.RuntimeEvent_GetName(runtimeEvent))), Module1.WrapAdhocData(record));
+			}
 		}
 	}
 }

@@ -17,16 +17,16 @@ using uint128_lib;
 // Members that the classes of WRelPathSearcher.cs use and do not hold.
 namespace CoreManagedWrapper
 {
-	partial class WRelPathSearcher
+	unsafe partial class WRelPathSearcher
 	{
 		global::DotNetApiInterface.IConstSetWithEvent<global::DotNetApiInterface.SearchResult> global::DotNetApiInterface.IRelPathSearcher.GetResults()
 		{
-			throw new System.NotSupportedException("WRelPathSearcher.GetResults: the native core gives no function for it");
+			return new SearchResultSet(Module1.RelPathSearcher_GetResults(this.nativeObject));
 		}
 
 		void global::DotNetApiInterface.IRelPathSearcher.Search(global::DotNetApiInterface.IProgressProvider pp)
 		{
-			throw new System.NotSupportedException("WRelPathSearcher.Search: the native core gives no function for it");
+			Module1.RelPathSearcher_Search(this.nativeObject, Module1.ToNativeProgressProvider(pp));
 		}
 	}
 }

@@ -112,12 +112,12 @@ namespace CoreManagedWrapper
 
 		uint global::DotNetApiInterface.IConstStateRecordMapWithEvent<global::DotNetApiInterface.IRuntimeId, global::DotNetApiInterface.IStateRecord<global::DotNetApiInterface.Enums.ContactState, global::DotNetApiInterface.AUserInfo>>.Count
 		{
-			get { throw new System.NotSupportedException("ContactStateRecordMap.Count: the native core gives no function for it"); }
+			get { return (uint)Module1.ContactMap_Items(this.nativeReference).Count; }
 		}
 
 		global::System.Collections.Generic.IDictionary<global::DotNetApiInterface.IRuntimeId, global::DotNetApiInterface.IConstSharedOwner<global::DotNetApiInterface.IStateRecord<global::DotNetApiInterface.Enums.ContactState, global::DotNetApiInterface.AUserInfo>>> global::DotNetApiInterface.IConstStateRecordMapWithEvent<global::DotNetApiInterface.IRuntimeId, global::DotNetApiInterface.IStateRecord<global::DotNetApiInterface.Enums.ContactState, global::DotNetApiInterface.AUserInfo>>.Items
 		{
-			get { throw new System.NotSupportedException("ContactStateRecordMap.Items: the native core gives no function for it"); }
+			get { return Module1.ContactMap_Items(this.nativeReference); }
 		}
 	}
 }

@@ -209,3 +209,34 @@ internal partial class Module1
 	internal static unsafe void LogSystem_SetDeviceNetworkInfo(Garrimex.Util.ajl* a, std.fp* network) => Offline.Call();
 	internal static unsafe void LogSystem_SetDeviceOsInfo(Garrimex.Util.ajl* a, std.fp* osVersion, std.fp* language, std.fp* locale) => Offline.Call();
 }
+
+// Runtime events (std::pair<RunTimeID, std::string>: the id at +0, the name at +8), contacts, the path searcher, task
+// batches and the disk sentinel of the stand-in core: no contact, no search hit (the tresor's files are in the cloud),
+// no task is ever running, so every batch is finished, and the disk is watched by nothing.
+internal partial class Module1
+{
+	internal static unsafe Garrimex.Util.RunTimeID* RuntimeEvent_GetId(Garrimex.Util.NativeRuntimeEvent* a) => (Garrimex.Util.RunTimeID*)a;
+	internal static unsafe std.fp* RuntimeEvent_GetName(Garrimex.Util.NativeRuntimeEvent* a) => (std.fp*)((byte*)a + 8);
+	internal static unsafe IDictionary<DotNetApiInterface.IRuntimeId, DotNetApiInterface.IConstSharedOwner<DotNetApiInterface.IStateRecord<DotNetApiInterface.Enums.ContactState, DotNetApiInterface.AUserInfo>>> ContactMap_Items(Garrimex.Util.RoamingProfileNativeRecord* a) => new Dictionary<DotNetApiInterface.IRuntimeId, DotNetApiInterface.IConstSharedOwner<DotNetApiInterface.IStateRecord<DotNetApiInterface.Enums.ContactState, DotNetApiInterface.AUserInfo>>>();
+
+	internal static unsafe Garrimex.Util.SetWithEvent* RelPathSearcher_GetResults(Garrimex.Util.RelPathSearcher* a) => (Garrimex.Util.SetWithEvent*)Lock_GetObject(a);
+	internal static unsafe void RelPathSearcher_Search(Garrimex.Util.RelPathSearcher* a, Garrimex.Util.ProgressProvider* pp) => Offline.Call();
+
+	internal static unsafe void TaskBatch_Interrupt(Garrimex.Util.ef* a) => Offline.Call();
+	internal static unsafe bool TaskBatch_IsFinished(Garrimex.Util.ef* a) => true;
+	internal static unsafe void TaskBatch_Join(Garrimex.Util.ef* a) => Offline.Call();
+	internal static unsafe bool TaskBatch_Join(Garrimex.Util.ef* a, double milliseconds) => TaskBatch_IsFinished(a);
+	internal static unsafe Garrimex.Util.Connection* TaskBatch_OnFinished(Garrimex.Util.Connection* result, Garrimex.Util.ef* a, Delegate handler) => Connect(result, Lock_GetObject(a), handler);
+
+	internal static unsafe Garrimex.Util.ResultBase* DiskSentinel_IsAssocDirDeleted(Garrimex.Util.ResultBase* result, Garrimex.Util.btz* a, bool* deleted)
+	{
+		*deleted = Offline.Result<bool>();
+		return NoError(result);
+	}
+
+	internal static unsafe Garrimex.Util.ResultBase* DiskSentinel_IsDiskNearlyFull(Garrimex.Util.ResultBase* result, Garrimex.Util.btz* a, bool* full)
+	{
+		*full = Offline.Result<bool>();
+		return NoError(result);
+	}
+}
