@@ -130,12 +130,14 @@ namespace CoreManagedWrapper
 	{
 		public virtual DotNetApiInterface.ILockedObject<IConstFile> GetReadLock()
 		{
-			throw new System.NotSupportedException("FileOwner.GetReadLock: the native core gives no accessor for it");
+			Garrimex.Util.NativeFile nativeLock;
+			return new ConstFileLock(Module1.SharedOwner_GetReadLock(&nativeLock, this.nativeObject), this);
 		}
 
 		public virtual DotNetApiInterface.ILockedObject<IFile> GetWriteLock()
 		{
-			throw new System.NotSupportedException("FileOwner.GetWriteLock: the native core gives no accessor for it");
+			Garrimex.Util.NativeFile nativeLock;
+			return new FileLock(Module1.SharedOwner_GetWriteLock(&nativeLock, this.nativeObject), this);
 		}
 	}
 }
@@ -163,12 +165,14 @@ namespace CoreManagedWrapper
 	{
 		public virtual DotNetApiInterface.ILockedObject<IConstDirectory> GetReadLock()
 		{
-			throw new System.NotSupportedException("DirectoryOwner.GetReadLock: the native core gives no accessor for it");
+			Garrimex.Util.NativeDirectory nativeLock;
+			return new ConstDirectoryLock(Module1.SharedOwner_GetReadLock(&nativeLock, this.nativeObject), this);
 		}
 
 		public virtual DotNetApiInterface.ILockedObject<IDirectory> GetWriteLock()
 		{
-			throw new System.NotSupportedException("DirectoryOwner.GetWriteLock: the native core gives no accessor for it");
+			Garrimex.Util.NativeDirectory nativeLock;
+			return new DirectoryLock(Module1.SharedOwner_GetWriteLock(&nativeLock, this.nativeObject), this);
 		}
 	}
 }
@@ -196,12 +200,14 @@ namespace CoreManagedWrapper
 	{
 		public virtual DotNetApiInterface.ILockedObject<IConstDrm> GetReadLock()
 		{
-			throw new System.NotSupportedException("DrmOwner.GetReadLock: the native core gives no accessor for it");
+			Garrimex.Util.NativeDrm nativeLock;
+			return new ConstDrmLock(Module1.SharedOwner_GetReadLock(&nativeLock, this.nativeObject), this);
 		}
 
 		public virtual DotNetApiInterface.ILockedObject<IDrm> GetWriteLock()
 		{
-			throw new System.NotSupportedException("DrmOwner.GetWriteLock: the native core gives no accessor for it");
+			Garrimex.Util.NativeDrm nativeLock;
+			return new DrmLock(Module1.SharedOwner_GetWriteLock(&nativeLock, this.nativeObject), this);
 		}
 	}
 }

@@ -240,3 +240,14 @@ internal partial class Module1
 		return NoError(result);
 	}
 }
+
+// A file or directory under its lock (Garrimex::API::File, Directory): its metadata and children come from the
+// cloud, so the stand-in's are empty (size, version 0, no thumbnail, time 0, no children).
+internal partial class Module1
+{
+	internal static unsafe bool File_CanHaveThumbnail(Garrimex.Util.NativeFile* a) => Offline.Result<bool>();
+	internal static unsafe ulong File_GetFileSize(Garrimex.Util.NativeFile* a) => Offline.Result<ulong>();
+	internal static unsafe Garrimex.Util.DateTime* File_GetTimestamp(Garrimex.Util.NativeFile* a) => (Garrimex.Util.DateTime*)Lock_GetObject(a);
+	internal static unsafe ulong File_GetVersion(Garrimex.Util.NativeFile* a) => Offline.Result<ulong>();
+	internal static unsafe Tuple<string, DotNetApiInterface.Enums.PathType>[] Directory_GetChildrenNames(Garrimex.Util.NativeDirectory* a) => new Tuple<string, DotNetApiInterface.Enums.PathType>[0];
+}
