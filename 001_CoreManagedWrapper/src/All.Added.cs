@@ -337,6 +337,8 @@ namespace CoreManagedWrapper
 	{
 		public unsafe AdhocStateRecordMap(Garrimex.Util.ady* obj) : base(obj)
 		{
+			this.Items = Module1.StateRecordMap_Items<System.Collections.Generic.KeyValuePair<DotNetApiInterface.IRuntimeId, System.String>,DotNetApiInterface.IConstSharedOwner<DotNetApiInterface.IStateRecord<DotNetApiInterface.Enums.AdhocState, DotNetApiInterface.AAdhocData>>>(obj);
+			this.Count = (uint)this.Items.Count;
 		}
 	}
 }

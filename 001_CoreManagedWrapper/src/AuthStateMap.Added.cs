@@ -9,6 +9,8 @@ namespace CoreManagedWrapper
 	{
 		public unsafe AuthStateMap(NativeAuthStateMap *obj) : base(obj)
 		{
+			this.Items = Module1.StateRecordMap_Items<IRuntimeId, DotNetApiInterface.IConstSharedOwner<IStateRecord<DotNetApiInterface.Enums.AuthState, AAuthHandlerData>>>(obj);
+			this.Count = (uint)this.Items.Count;
 		}
 	}
 }

@@ -152,6 +152,8 @@ namespace CoreManagedWrapper
 	{
 		public unsafe MembershipStateMap(MembershipStateMapNative* obj) : base(obj)
 		{
+			this.Items = Module1.StateRecordMap_Items<IRuntimeId, IConstSharedOwner<IStateRecord<TresorMembershipState, AMemberData>>>(obj);
+			this.Count = (uint)this.Items.Count;
 		}
 	}
 }
@@ -162,6 +164,8 @@ namespace CoreManagedWrapper
 	{
 		public unsafe InvitationLinkStateMap(InvitationLinkMapNative* obj) : base(obj)
 		{
+			this.Items = Module1.StateRecordMap_Items<IRuntimeId, IConstSharedOwner<IStateRecord<LinkState, AInvitationLinkData>>>(obj);
+			this.Count = (uint)this.Items.Count;
 		}
 	}
 }
@@ -172,6 +176,8 @@ namespace CoreManagedWrapper
 	{
 		public unsafe EncryptedLinkStateMap(EncryptedLinkMapNative* obj) : base(obj)
 		{
+			this.Items = Module1.StateRecordMap_Items<IRuntimeId, IConstSharedOwner<IStateRecord<LinkState, AEncryptedLinkData>>>(obj);
+			this.Count = (uint)this.Items.Count;
 		}
 	}
 }
@@ -182,6 +188,8 @@ namespace CoreManagedWrapper
 	{
 		public unsafe LiveLinkStateMap(LiveLinkMapNative* obj) : base(obj)
 		{
+			this.Items = Module1.StateRecordMap_Items<IRuntimeId, IConstSharedOwner<IStateRecord<LinkState, ALiveLinkData>>>(obj);
+			this.Count = (uint)this.Items.Count;
 		}
 	}
 }

@@ -209,6 +209,8 @@ namespace CoreManagedWrapper
 	{
 		public unsafe DomainGroupStateMap(Garrimex.Util.ul* obj) : base(obj)
 		{
+			this.Items = Module1.StateRecordMap_Items<IRuntimeId, IConstSharedOwner<IStateRecord<Enums.DomainGroupState, ADomainGroupData>>>(obj);
+			this.Count = (uint)this.Items.Count;
 		}
 	}
 }
@@ -219,6 +221,8 @@ namespace CoreManagedWrapper
 	{
 		public unsafe DomainMemberStateMap(Garrimex.Util.um* obj) : base(obj)
 		{
+			this.Items = Module1.StateRecordMap_Items<IRuntimeId, IConstSharedOwner<IStateRecord<Enums.DomainMemberState, ADomainMemberHandlerData>>>(obj);
+			this.Count = (uint)this.Items.Count;
 		}
 	}
 }
@@ -229,6 +233,8 @@ namespace CoreManagedWrapper
 	{
 		public unsafe DomainDeviceStateMap(Garrimex.Util.un* obj) : base(obj)
 		{
+			this.Items = Module1.StateRecordMap_Items<IRuntimeId, IConstSharedOwner<IStateRecord<Enums.DomainDeviceState, ADomainDeviceData>>>(obj);
+			this.Count = (uint)this.Items.Count;
 		}
 	}
 }

@@ -23,6 +23,8 @@ namespace CoreManagedWrapper
 	{
 		public unsafe SearchResultSet(Garrimex.Util.SetWithEvent * obj) : base(obj)
 		{
+			this.Items = Module1.Set_Items<DotNetApiInterface.SearchResult>(obj);
+			this.Count = (uint)this.Items.Count;
 		}
 
 		public unsafe virtual DotNetApiInterface.IConnection BeforeElementDeleted(DotNetApiInterface.TEventDelegate<DotNetApiInterface.SearchResult> deleg)

@@ -112,12 +112,12 @@ namespace CoreManagedWrapper
 
 		uint global::DotNetApiInterface.IConstStateRecordMapWithEvent<global::DotNetApiInterface.IRuntimeId, global::DotNetApiInterface.IStateRecord<global::DotNetApiInterface.Enums.ContactState, global::DotNetApiInterface.AUserInfo>>.Count
 		{
-			get { return (uint)Module1.ContactMap_Items(this.nativeReference).Count; }
+			get { return (uint)Module1.StateRecordMap_Items<global::DotNetApiInterface.IRuntimeId, global::DotNetApiInterface.IConstSharedOwner<global::DotNetApiInterface.IStateRecord<global::DotNetApiInterface.Enums.ContactState, global::DotNetApiInterface.AUserInfo>>>(this.nativeReference).Count; }
 		}
 
 		global::System.Collections.Generic.IDictionary<global::DotNetApiInterface.IRuntimeId, global::DotNetApiInterface.IConstSharedOwner<global::DotNetApiInterface.IStateRecord<global::DotNetApiInterface.Enums.ContactState, global::DotNetApiInterface.AUserInfo>>> global::DotNetApiInterface.IConstStateRecordMapWithEvent<global::DotNetApiInterface.IRuntimeId, global::DotNetApiInterface.IStateRecord<global::DotNetApiInterface.Enums.ContactState, global::DotNetApiInterface.AUserInfo>>.Items
 		{
-			get { return Module1.ContactMap_Items(this.nativeReference); }
+			get { return Module1.StateRecordMap_Items<global::DotNetApiInterface.IRuntimeId, global::DotNetApiInterface.IConstSharedOwner<global::DotNetApiInterface.IStateRecord<global::DotNetApiInterface.Enums.ContactState, global::DotNetApiInterface.AUserInfo>>>(this.nativeReference); }
 		}
 	}
 }

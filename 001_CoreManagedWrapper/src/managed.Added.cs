@@ -301,6 +301,8 @@ namespace CoreManagedWrapper
 	{
 		public unsafe ActivityGroupSet(Garrimex.Util.aqo* obj) : base(obj)
 		{
+			this.Items = Module1.Set_Items<AActivityGroup>(obj);
+			this.Count = (uint)this.Items.Count;
 		}
 
 		public unsafe virtual DotNetApiInterface.IConnection BeforeElementDeleted(DotNetApiInterface.TEventDelegate<AActivityGroup> deleg)

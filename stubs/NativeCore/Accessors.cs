@@ -210,14 +210,13 @@ internal partial class Module1
 	internal static unsafe void LogSystem_SetDeviceOsInfo(Garrimex.Util.ajl* a, std.fp* osVersion, std.fp* language, std.fp* locale) => Offline.Call();
 }
 
-// Runtime events (std::pair<RunTimeID, std::string>: the id at +0, the name at +8), contacts, the path searcher, task
-// batches and the disk sentinel of the stand-in core: no contact, no search hit (the tresor's files are in the cloud),
+// Runtime events (std::pair<RunTimeID, std::string>: the id at +0, the name at +8), the path searcher, task
+// batches and the disk sentinel of the stand-in core: no search hit (the tresor's files are in the cloud),
 // no task is ever running, so every batch is finished, and the disk is watched by nothing.
 internal partial class Module1
 {
 	internal static unsafe Garrimex.Util.RunTimeID* RuntimeEvent_GetId(Garrimex.Util.NativeRuntimeEvent* a) => (Garrimex.Util.RunTimeID*)a;
 	internal static unsafe std.fp* RuntimeEvent_GetName(Garrimex.Util.NativeRuntimeEvent* a) => (std.fp*)((byte*)a + 8);
-	internal static unsafe IDictionary<DotNetApiInterface.IRuntimeId, DotNetApiInterface.IConstSharedOwner<DotNetApiInterface.IStateRecord<DotNetApiInterface.Enums.ContactState, DotNetApiInterface.AUserInfo>>> ContactMap_Items(Garrimex.Util.RoamingProfileNativeRecord* a) => new Dictionary<DotNetApiInterface.IRuntimeId, DotNetApiInterface.IConstSharedOwner<DotNetApiInterface.IStateRecord<DotNetApiInterface.Enums.ContactState, DotNetApiInterface.AUserInfo>>>();
 
 	internal static unsafe Garrimex.Util.SetWithEvent* RelPathSearcher_GetResults(Garrimex.Util.RelPathSearcher* a) => (Garrimex.Util.SetWithEvent*)Lock_GetObject(a);
 	internal static unsafe void RelPathSearcher_Search(Garrimex.Util.RelPathSearcher* a, Garrimex.Util.ProgressProvider* pp) => Offline.Call();
@@ -250,4 +249,11 @@ internal partial class Module1
 	internal static unsafe Garrimex.Util.DateTime* File_GetTimestamp(Garrimex.Util.NativeFile* a) => (Garrimex.Util.DateTime*)Lock_GetObject(a);
 	internal static unsafe ulong File_GetVersion(Garrimex.Util.NativeFile* a) => Offline.Result<ulong>();
 	internal static unsafe Tuple<string, DotNetApiInterface.Enums.PathType>[] Directory_GetChildrenNames(Garrimex.Util.NativeDirectory* a) => new Tuple<string, DotNetApiInterface.Enums.PathType>[0];
+}
+
+// The items of the core's state-record maps and sets with events: the stand-in core never fills one.
+internal partial class Module1
+{
+	internal static unsafe IDictionary<K, V> StateRecordMap_Items<K, V>(void* map) => new Dictionary<K, V>();
+	internal static unsafe SortedSet<T> Set_Items<T>(void* set) => new SortedSet<T>();
 }
