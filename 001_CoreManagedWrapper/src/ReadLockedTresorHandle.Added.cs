@@ -29,7 +29,7 @@ namespace CoreManagedWrapper
 
 		public virtual IConstTresorHandler GetObject()
 		{
-			throw new System.NotSupportedException("ReadLockedTresorHandle.GetObject: the native core gives no accessor for it");
+			return this;
 		}
 	}
 }

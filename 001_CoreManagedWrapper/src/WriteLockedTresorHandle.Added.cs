@@ -29,7 +29,7 @@ namespace CoreManagedWrapper
 
 		public virtual ITresorHandler GetObject()
 		{
-			throw new System.NotSupportedException("WriteLockedTresorHandle.GetObject: the native core gives no accessor for it");
+			return this;
 		}
 	}
 }

@@ -257,3 +257,26 @@ internal partial class Module1
 	internal static unsafe IDictionary<K, V> StateRecordMap_Items<K, V>(void* map) => new Dictionary<K, V>();
 	internal static unsafe SortedSet<T> Set_Items<T>(void* set) => new SortedSet<T>();
 }
+
+// The tresor handler under its lock (Garrimex::API::TresorHandler): its tresors are known from the cloud, so the
+// stand-in's map is empty and a tresor or a local path's tresor is not found (the core's error); its own state record.
+internal partial class Module1
+{
+	internal static unsafe Garrimex.Util.aqo* TresorHandler_GetTresorStates(void* handle) => (Garrimex.Util.aqo*)Lock_GetObject(handle);
+	internal static unsafe Garrimex.Util.ResultBase* TresorHandler_GetTresor(Garrimex.Util.ResultBase* result, void* handle, Garrimex.Util.RunTimeID* tresorId, Garrimex.Util.TransactionBridge* tresor)
+	{
+		Native.Clear(tresor, sizeof(Garrimex.Util.TransactionBridge));
+		return Offline.Error(result);
+	}
+
+	internal static unsafe Garrimex.Util.ResultBase* TresorHandler_GetTresorIDFromLocalPath(Garrimex.Util.ResultBase* result, void* handle, std.fp* localPath, Garrimex.Util.RunTimeID* tresorId, std.fp* relPath)
+	{
+		kzl(tresorId, 0ul);
+		Native.WriteString(relPath, null);
+		return Offline.Error(result);
+	}
+
+	internal static unsafe DotNetApiInterface.Enums.TresorHandlerState TresorHandlerRecord_GetState(Garrimex.Util.aqu* a) => Offline.Result<DotNetApiInterface.Enums.TresorHandlerState>();
+	internal static unsafe DotNetApiInterface.Enums.TresorHandlerState TresorHandlerRecord_GetLastStableState(Garrimex.Util.aqu* a) => Offline.Result<DotNetApiInterface.Enums.TresorHandlerState>();
+	internal static unsafe DotNetApiInterface.Enums.TresorHandlerState[] TresorHandlerRecord_TransactionStates(Garrimex.Util.aqu* a) => Native.ToArray<DotNetApiInterface.Enums.TresorHandlerState>(Offline.States<DotNetApiInterface.Enums.TresorHandlerState>());
+}
