@@ -7,7 +7,8 @@ namespace Garrimex.Util {
 	[StructLayout(LayoutKind.Sequential, Size=8), NativeCppClass] public struct AController { }
 	[StructLayout(LayoutKind.Sequential, Size=8), NativeCppClass] public struct ActivityWallNativeObject { }
 	[StructLayout(LayoutKind.Sequential, Size=8), NativeCppClass] public struct CaseInsensitiveString { }
-	[StructLayout(LayoutKind.Sequential, Size=4), NativeCppClass] public struct Connection { }
+	// one pointer: 4 bytes on x86, padded here so that a 64-bit pointer is copied whole
+	[StructLayout(LayoutKind.Sequential, Size=8), NativeCppClass] public struct Connection { }
 	[StructLayout(LayoutKind.Sequential, Size=384), NativeCppClass] public struct ContactNativeRecord { }
 	[StructLayout(LayoutKind.Sequential, Size=32), NativeCppClass] public struct DeadlockDetectionConfig { }
 	[StructLayout(LayoutKind.Sequential, Size=384), NativeCppClass] public struct DirectoryChangeArgs { }

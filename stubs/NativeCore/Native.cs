@@ -36,10 +36,8 @@ namespace NativeCore
 				((byte*)p)[i] = 0;
 		}
 
-		// a handle's stored pointer is always copied whole
 		public static void* Copy(void* destination, void* source, int size)
 		{
-			size = Math.Max(size, IntPtr.Size);
 			if (destination != null && source != null && destination != source)
 				Buffer.MemoryCopy(source, destination, size, size);
 			return destination;
