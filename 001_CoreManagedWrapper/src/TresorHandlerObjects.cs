@@ -4,8 +4,8 @@ using DotNetApiInterface;
 using DotNetApiInterface.Enums;
 
 // The tresor handler under its read or write lock (IConstTresorHandler, ITresorHandler): the lock stands for the
-// handler; its tresor-state map, and its own state record with their owner and lock. The first commit has no classes
-// for these; their native handles (a shared pointer to the core object) have the layout of the recents wall's, whose
+// handler; its tresor-state map, and state records with their owner and lock. The first commit has no classes for
+// these; their native handles (a shared pointer to the core object) have the layout of the recents wall's, whose
 // native bases they use.
 namespace CoreManagedWrapper
 {
@@ -91,7 +91,7 @@ namespace CoreManagedWrapper
 		public static IConstSharedOwner<IStateRecord<TresorHandlerState, ATresorHandlerData>> GetStateRecord(void* handle)
 		{
 			Garrimex.Util.aqp owner;
-			return new TresorHandlerStateOwner(Module1.Object_GetStateRecord(&owner, handle));
+			return new CoreStateOwner<TresorHandlerState, ATresorHandlerData>(Module1.Object_GetStateRecord(&owner, handle), p => new WTresorHandlerData((Garrimex.API.TresorHandlerStates.Data*)p));
 		}
 	}
 
@@ -111,26 +111,35 @@ namespace CoreManagedWrapper
 		public virtual IDictionary<IRuntimeId, IConstSharedOwner<IStateRecord<TresorState, ATresorData>>> Items { get; }
 	}
 
-	internal unsafe class TresorHandlerStateOwner : NativeObjectBase3, IConstSharedOwner<IStateRecord<TresorHandlerState, ATresorHandlerData>>
+	/// <summary>
+	/// A state record of the core that the first commit has no wrapper classes for (the tresor handler's, the message
+	/// handler's): its shared owner, read lock and record; the record's data is read by the given W*Data converter.
+	/// </summary>
+	internal unsafe class CoreStateOwner<S, D> : NativeObjectBase3, IConstSharedOwner<IStateRecord<S, D>> where S : unmanaged
 	{
-		public TresorHandlerStateOwner(Garrimex.Util.aqp* p) : base(p)
+		private readonly Func<IntPtr, D> data;
+
+		public CoreStateOwner(Garrimex.Util.aqp* p, Func<IntPtr, D> data) : base(p)
 		{
+			this.data = data;
 		}
 
-		public virtual ILockedObject<IStateRecord<TresorHandlerState, ATresorHandlerData>> GetReadLock()
+		public virtual ILockedObject<IStateRecord<S, D>> GetReadLock()
 		{
 			Garrimex.Util.aqt nativeLock;
-			return new TresorHandlerStateLock(Module1.SharedOwner_GetReadLock(&nativeLock, this.nativeObject), this);
+			return new CoreStateLock<S, D>(Module1.SharedOwner_GetReadLock(&nativeLock, this.nativeObject), this, this.data);
 		}
 	}
 
-	internal unsafe class TresorHandlerStateLock : RecentsWallStateHandleBase, ILockedObject<IStateRecord<TresorHandlerState, ATresorHandlerData>>
+	internal unsafe class CoreStateLock<S, D> : RecentsWallStateHandleBase, ILockedObject<IStateRecord<S, D>> where S : unmanaged
 	{
-		private IConstSharedOwner<IStateRecord<TresorHandlerState, ATresorHandlerData>> owner;
+		private IConstSharedOwner<IStateRecord<S, D>> owner;
+		private readonly Func<IntPtr, D> data;
 
-		public TresorHandlerStateLock(Garrimex.Util.aqt* p, IConstSharedOwner<IStateRecord<TresorHandlerState, ATresorHandlerData>> owner) : base(p)
+		public CoreStateLock(Garrimex.Util.aqt* p, IConstSharedOwner<IStateRecord<S, D>> owner, Func<IntPtr, D> data) : base(p)
 		{
 			this.owner = owner;
+			this.data = data;
 			Converters.IncrementReadLockCount();
 		}
 
@@ -140,16 +149,19 @@ namespace CoreManagedWrapper
 			base.forceDispose();
 		}
 
-		public virtual IStateRecord<TresorHandlerState, ATresorHandlerData> GetObject()
+		public virtual IStateRecord<S, D> GetObject()
 		{
-			return new TresorHandlerStateRecord((Garrimex.Util.aqu*)Module1.Lock_GetObject(this.nativeObject));
+			return new CoreStateRecord<S, D>((Garrimex.Util.aqu*)Module1.Lock_GetObject(this.nativeObject), this.data);
 		}
 	}
 
-	internal unsafe class TresorHandlerStateRecord : StateRecordNativeRef2, IStateRecord<TresorHandlerState, ATresorHandlerData>
+	internal unsafe class CoreStateRecord<S, D> : StateRecordNativeRef2, IStateRecord<S, D> where S : unmanaged
 	{
-		public TresorHandlerStateRecord(Garrimex.Util.aqu* obj) : base(obj)
+		private readonly Func<IntPtr, D> data;
+
+		public CoreStateRecord(Garrimex.Util.aqu* obj, Func<IntPtr, D> data) : base(obj)
 		{
+			this.data = data;
 		}
 
 		private Garrimex.Util.StateRecordBase* Record
@@ -157,9 +169,9 @@ namespace CoreManagedWrapper
 			get { return (Garrimex.Util.StateRecordBase*)this.nativeReference; }
 		}
 
-		public virtual ATresorHandlerData Data
+		public virtual D Data
 		{
-			get { return new WTresorHandlerData((Garrimex.API.TresorHandlerStates.Data*)((byte*)this.nativeReference + 128)); }
+			get { return this.data((IntPtr)((byte*)this.nativeReference + 128)); }
 		}
 
 		public virtual bool IsInTransaction
@@ -167,9 +179,9 @@ namespace CoreManagedWrapper
 			get { return Module1.knj(this.Record); }
 		}
 
-		public virtual TresorHandlerState[] TransactionStates
+		public virtual S[] TransactionStates
 		{
-			get { return Module1.TresorHandlerRecord_TransactionStates(this.nativeReference); }
+			get { return Module1.StateRecord_TransactionStates<S>(this.Record); }
 		}
 
 		public virtual double Progress
@@ -177,19 +189,19 @@ namespace CoreManagedWrapper
 			get { return Module1.knk(this.Record); }
 		}
 
-		public virtual bool IsInState(TresorHandlerState state)
+		public virtual bool IsInState(S state)
 		{
-			return Module1.TresorHandlerRecord_GetState(this.nativeReference) == state;
+			return Module1.StateRecord_GetState<S>(this.Record).Equals(state);
 		}
 
-		public virtual TresorHandlerState GetState()
+		public virtual S GetState()
 		{
-			return Module1.TresorHandlerRecord_GetState(this.nativeReference);
+			return Module1.StateRecord_GetState<S>(this.Record);
 		}
 
-		public virtual TresorHandlerState GetLastStableState()
+		public virtual S GetLastStableState()
 		{
-			return Module1.TresorHandlerRecord_GetLastStableState(this.nativeReference);
+			return Module1.StateRecord_GetLastStableState<S>(this.Record);
 		}
 
 		public virtual void StartAllTransactions()
@@ -243,7 +255,7 @@ namespace CoreManagedWrapper
 			return Module1.WrapConnection(Module1.StateRecord_OnProgressChanged((Garrimex.Util.Connection*)&connection, this.nativeReference, deleg));
 		}
 
-		public virtual IConnection OnChanged(TEventDelegate<IStateRecord<TresorHandlerState, ATresorHandlerData>> deleg)
+		public virtual IConnection OnChanged(TEventDelegate<IStateRecord<S, D>> deleg)
 		{
 			long connection;
 			return Module1.WrapConnection(Module1.StateRecord_OnChanged((Garrimex.Util.Connection*)&connection, this.nativeReference, deleg));

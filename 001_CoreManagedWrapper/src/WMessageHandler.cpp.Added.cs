@@ -2,13 +2,15 @@ using DotNetApiInterface;
 using DotNetApiInterface.Enums;
 
 // Members that the classes of WMessageHandler.cpp.cs use and do not hold.
+// (The first commit gives WMessageHandler no native object; its calls go to the core's message handler.)
 namespace CoreManagedWrapper
 {
-	partial class WMessageHandler
+	unsafe partial class WMessageHandler
 	{
 		global::DotNetApiInterface.IConstSharedOwner<global::DotNetApiInterface.IStateRecord<global::DotNetApiInterface.Enums.MessageHandlerState, global::DotNetApiInterface.AMessageHandlerData>> global::DotNetApiInterface.IStateRecordedObject<global::DotNetApiInterface.Enums.MessageHandlerState, global::DotNetApiInterface.AMessageHandlerData>.GetStateRecord()
 		{
-			throw new System.NotSupportedException("WMessageHandler.GetStateRecord: the native core gives no function for it");
+			Garrimex.Util.aqp owner;
+			return new CoreStateOwner<MessageHandlerState, AMessageHandlerData>(Module1.MessageHandler_GetStateRecord(&owner), p => new WMessageHandlerData((Garrimex.API.MessageHandlerStates.Data*)p));
 		}
 	}
 }

@@ -259,7 +259,7 @@ internal partial class Module1
 }
 
 // The tresor handler under its lock (Garrimex::API::TresorHandler): its tresors are known from the cloud, so the
-// stand-in's map is empty and a tresor or a local path's tresor is not found (the core's error); its own state record.
+// stand-in's map is empty and a tresor or a local path's tresor is not found (the core's error); state records.
 internal partial class Module1
 {
 	internal static unsafe Garrimex.Util.aqo* TresorHandler_GetTresorStates(void* handle) => (Garrimex.Util.aqo*)Lock_GetObject(handle);
@@ -276,7 +276,16 @@ internal partial class Module1
 		return Offline.Error(result);
 	}
 
-	internal static unsafe DotNetApiInterface.Enums.TresorHandlerState TresorHandlerRecord_GetState(Garrimex.Util.aqu* a) => Offline.Result<DotNetApiInterface.Enums.TresorHandlerState>();
-	internal static unsafe DotNetApiInterface.Enums.TresorHandlerState TresorHandlerRecord_GetLastStableState(Garrimex.Util.aqu* a) => Offline.Result<DotNetApiInterface.Enums.TresorHandlerState>();
-	internal static unsafe DotNetApiInterface.Enums.TresorHandlerState[] TresorHandlerRecord_TransactionStates(Garrimex.Util.aqu* a) => Native.ToArray<DotNetApiInterface.Enums.TresorHandlerState>(Offline.States<DotNetApiInterface.Enums.TresorHandlerState>());
+	// StateRecord<State, ...>::GetState / GetLastStableState / TransactionStates of a record without named functions
+	internal static unsafe S StateRecord_GetState<S>(Garrimex.Util.StateRecordBase* a) where S : unmanaged => Offline.Result<S>();
+	internal static unsafe S StateRecord_GetLastStableState<S>(Garrimex.Util.StateRecordBase* a) where S : unmanaged => Offline.Result<S>();
+	internal static unsafe S[] StateRecord_TransactionStates<S>(Garrimex.Util.StateRecordBase* a) where S : unmanaged => Native.ToArray<S>(Offline.States<S>());
+
+	// the message handler of the old API (Garrimex::API::MessageHandler): its state record
+	internal static unsafe Garrimex.Util.aqp* MessageHandler_GetStateRecord(Garrimex.Util.aqp* result)
+	{
+		Native.Clear(result, sizeof(Garrimex.Util.aqp));
+		*(void**)result = Offline.Object(Offline.CoreObjectSize);
+		return result;
+	}
 }
