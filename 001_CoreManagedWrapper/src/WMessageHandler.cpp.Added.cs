@@ -7,6 +7,11 @@ namespace CoreManagedWrapper
 {
 	unsafe partial class WMessageHandler
 	{
+		public WMessageHandler()
+		{
+			this.recordcallback = new ManagedCallback.MessageHandlingState();
+		}
+
 		global::DotNetApiInterface.IConstSharedOwner<global::DotNetApiInterface.IStateRecord<global::DotNetApiInterface.Enums.MessageHandlerState, global::DotNetApiInterface.AMessageHandlerData>> global::DotNetApiInterface.IStateRecordedObject<global::DotNetApiInterface.Enums.MessageHandlerState, global::DotNetApiInterface.AMessageHandlerData>.GetStateRecord()
 		{
 			Garrimex.Util.aqp owner;

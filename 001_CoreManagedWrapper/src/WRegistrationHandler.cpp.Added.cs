@@ -13,7 +13,8 @@ namespace CoreManagedWrapper
 
 		global::DotNetApiInterface.IRegistrationHandlerReadLock global::DotNetApiInterface.IReadLockable<global::DotNetApiInterface.IRegistrationHandlerReadLock>.GetReadLock()
 		{
-			throw new System.NotSupportedException("WRegistrationHandler.GetReadLock: the native core gives no function for it");
+			Garrimex.Util.aqt nativeLock;
+			return new RegistrationHandlerLock(Module1.Registration_Lock(&nativeLock), false);
 		}
 
 		global::DotNetApiInterface.CloudInfo global::DotNetApiInterface.IRegistrationHandler.GetCloudInfo(global::DotNetApiInterface.ICanRunProvider icp, global::DotNetApiInterface.Enums.CloudInfoRefreshMode refreshMode)
@@ -174,7 +175,8 @@ namespace CoreManagedWrapper
 
 		global::DotNetApiInterface.IRegistrationHandlerWriteLock global::DotNetApiInterface.IWriteLockable<global::DotNetApiInterface.IRegistrationHandlerWriteLock>.GetWriteLock()
 		{
-			throw new System.NotSupportedException("WRegistrationHandler.GetWriteLock: the native core gives no function for it");
+			Garrimex.Util.aqt nativeLock;
+			return new RegistrationHandlerLock(Module1.Registration_Lock(&nativeLock), true);
 		}
 	}
 }

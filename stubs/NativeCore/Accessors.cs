@@ -289,3 +289,28 @@ internal partial class Module1
 		return result;
 	}
 }
+
+// The old API's registration handler under its lock, and the generic state info of its records: no operation is
+// permitted and no roaming profile exists before a sign-in, which the stand-in core can't make; no unhandled error.
+internal partial class Module1
+{
+	private static unsafe readonly IntPtr registrationHandler = (IntPtr)Offline.Object(Offline.CoreObjectSize);
+
+	internal static unsafe Garrimex.Util.aqt* Registration_Lock(Garrimex.Util.aqt* result)
+	{
+		Native.Clear(result, sizeof(Garrimex.Util.aqt));
+		*(IntPtr*)result = registrationHandler;
+		return result;
+	}
+
+	internal static unsafe uint Registration_GetPermittedOperations(Garrimex.Util.aqt* a) => Offline.Result<uint>();
+	internal static unsafe bool Registration_IsOperationPermitted(Garrimex.Util.aqt* a, int operation) => Offline.Result<bool>();
+	internal static unsafe bool Registration_GetRoamingProfile(Garrimex.Util.aqt* a, Garrimex.Util.brn* profile)
+	{
+		Native.Clear(profile, sizeof(Garrimex.Util.brn));
+		return false;
+	}
+
+	internal static unsafe bool StateRecord_IsStable(Garrimex.Util.StateRecordBase* a) => Offline.Result<bool>();
+	internal static unsafe List<KeyValuePair<ulong, DotNetApiInterface.IGarrimexError>> StateRecord_GetUnhandledErrors(Garrimex.Util.StateRecordBase* a) => new List<KeyValuePair<ulong, DotNetApiInterface.IGarrimexError>>();
+}
