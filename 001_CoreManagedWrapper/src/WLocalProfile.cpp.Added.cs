@@ -7,6 +7,11 @@ namespace CoreManagedWrapper
 {
 	unsafe partial class WLocalProfile
 	{
+		public WLocalProfile()
+		{
+			this.recordcallback = new ManagedCallback.LocalState();
+		}
+
 		global::DotNetApiInterface.Enums.GarrimexErrorCode global::DotNetApiInterface.IConstLocalProfile.CanMountPath(string mountPath)
 		{
 			Garrimex.Util.ResultBase r;

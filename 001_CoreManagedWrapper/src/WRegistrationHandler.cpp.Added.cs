@@ -6,6 +6,11 @@ namespace CoreManagedWrapper
 {
 	unsafe partial class WRegistrationHandler
 	{
+		public WRegistrationHandler()
+		{
+			this.recordcallback = new ManagedCallback.UserLoginState();
+		}
+
 		private static GarrimexErrorCode ErrorCode(Garrimex.Util.ResultBase* r)
 		{
 			return Module1.kdm(r) ? (GarrimexErrorCode)Module1.osx(r)->code : default(GarrimexErrorCode);
