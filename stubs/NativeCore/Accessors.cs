@@ -63,13 +63,7 @@ internal partial class Module1
 	// the global profile's bandwidth limits: the stand-in core transfers nothing, so there is nothing to limit
 	internal static unsafe void GlobalProfile_SetSimpleBandwidthLimit(void* handle, Garrimex.Util.BandwidthSettings* limits) => Offline.Call();
 	internal static unsafe void GlobalProfile_SetBandwidthLimitSchedulerEnabled(void* handle, bool isEnabled) => Offline.Call();
-	internal static unsafe Garrimex.Util.ResultBase* GlobalProfile_SetBandwidthLimitForInterval(Garrimex.Util.ResultBase* result, void* handle, uint day, uint hour, bool enable) => NoError(result);
-
-	private static unsafe Garrimex.Util.ResultBase* NoError(Garrimex.Util.ResultBase* result)
-	{
-		Native.Clear(result, sizeof(Garrimex.Util.ResultBase));
-		return result;
-	}
+	internal static unsafe Garrimex.Util.ResultBase* GlobalProfile_SetBandwidthLimitForInterval(Garrimex.Util.ResultBase* result, void* handle, uint day, uint hour, bool enable) => ApiObjects.NoError(result);
 }
 
 // A tresor under its lock (Garrimex::API::Tresor): members, links, users and permissions come from the cloud, so the
@@ -230,13 +224,13 @@ internal partial class Module1
 	internal static unsafe Garrimex.Util.ResultBase* DiskSentinel_IsAssocDirDeleted(Garrimex.Util.ResultBase* result, Garrimex.Util.btz* a, bool* deleted)
 	{
 		*deleted = Offline.Result<bool>();
-		return NoError(result);
+		return ApiObjects.NoError(result);
 	}
 
 	internal static unsafe Garrimex.Util.ResultBase* DiskSentinel_IsDiskNearlyFull(Garrimex.Util.ResultBase* result, Garrimex.Util.btz* a, bool* full)
 	{
 		*full = Offline.Result<bool>();
-		return NoError(result);
+		return ApiObjects.NoError(result);
 	}
 }
 
