@@ -12,9 +12,9 @@ namespace CoreManagedWrapper
 		}
 
 		[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-		public virtual bool IsConnected()
+		public virtual unsafe bool IsConnected()
 		{
-			return !this.IsNull();
+			return !this.IsNull() && Module1.Connection_IsConnected(this.real());
 		}
 	}
 

@@ -26,6 +26,9 @@ internal partial class Module1
 	internal static unsafe Garrimex.Util.Connection* Set_OnElementInserted(Garrimex.Util.Connection* result, void* set, Delegate handler) => Connect(result, set, handler);
 	internal static unsafe Garrimex.Util.Connection* Set_BeforeElementDeleted(Garrimex.Util.Connection* result, void* set, Delegate handler) => Connect(result, set, handler);
 
+	// Garrimex::Util::Connection::connected(): until Disconnect clears it
+	internal static unsafe bool Connection_IsConnected(Garrimex.Util.Connection* a) => !Native.IsNull(a);
+
 	private static unsafe T* Handle<T>(T* result, void* source) where T : unmanaged
 	{
 		Native.Clear(result, sizeof(T));
