@@ -204,5 +204,21 @@ namespace Zenlavo.Tests
 				Assert.Equal(before, factory.GetApiStatistics().ReadLocksHeld);
 			}
 		}
+
+		[Fact]
+		public void StateRecordSubscriptionStaysConnectedUntilDisconnected()
+		{
+			var config = factory.CreateDefaultWorkspaceConfig("Windows", factory.CreateBaseVersionNumber(4, 0, 1));
+			IRuntimeId id;
+			using (IWorkspace workspace = factory.CreateWorkspace(config, factory.CreateDefaultWorkspaceSettings()))
+			using (IAuthHandlerTransactions authHandler = workspace.CreateAuthHandler(out id))
+			using (var record = authHandler.GetStateRecord())
+			using (var locked = record.GetReadLock())
+			using (IConnection connection = locked.GetObject().OnChanged(changed => { })) {
+				Assert.True(connection.IsConnected());
+				connection.Disconnect();
+				Assert.False(connection.IsConnected());
+			}
+		}
 	}
 }
