@@ -26,6 +26,9 @@ internal partial class Module1
 	internal static unsafe Garrimex.Util.Connection* Set_OnElementInserted(Garrimex.Util.Connection* result, void* set, Delegate handler) => Connect(result, set, handler);
 	internal static unsafe Garrimex.Util.Connection* Set_BeforeElementDeleted(Garrimex.Util.Connection* result, void* set, Delegate handler) => Connect(result, set, handler);
 
+	// Garrimex::Util::Connection::connected(): until Disconnect clears it
+	internal static unsafe bool Connection_IsConnected(Garrimex.Util.Connection* a) => !Native.IsNull(a);
+
 	private static unsafe T* Handle<T>(T* result, void* source) where T : unmanaged
 	{
 		Native.Clear(result, sizeof(T));
@@ -63,13 +66,7 @@ internal partial class Module1
 	// the global profile's bandwidth limits: the stand-in core transfers nothing, so there is nothing to limit
 	internal static unsafe void GlobalProfile_SetSimpleBandwidthLimit(void* handle, Garrimex.Util.BandwidthSettings* limits) => Offline.Call();
 	internal static unsafe void GlobalProfile_SetBandwidthLimitSchedulerEnabled(void* handle, bool isEnabled) => Offline.Call();
-	internal static unsafe Garrimex.Util.ResultBase* GlobalProfile_SetBandwidthLimitForInterval(Garrimex.Util.ResultBase* result, void* handle, uint day, uint hour, bool enable) => NoError(result);
-
-	private static unsafe Garrimex.Util.ResultBase* NoError(Garrimex.Util.ResultBase* result)
-	{
-		Native.Clear(result, sizeof(Garrimex.Util.ResultBase));
-		return result;
-	}
+	internal static unsafe Garrimex.Util.ResultBase* GlobalProfile_SetBandwidthLimitForInterval(Garrimex.Util.ResultBase* result, void* handle, uint day, uint hour, bool enable) => ApiObjects.NoError(result);
 }
 
 // A tresor under its lock (Garrimex::API::Tresor): members, links, users and permissions come from the cloud, so the
@@ -208,4 +205,109 @@ internal partial class Module1
 	internal static unsafe void LogSystem_SetDeviceModelInfo(Garrimex.Util.ajl* a, std.fp* model, std.bva* screenResolution) => Offline.Call();
 	internal static unsafe void LogSystem_SetDeviceNetworkInfo(Garrimex.Util.ajl* a, std.fp* network) => Offline.Call();
 	internal static unsafe void LogSystem_SetDeviceOsInfo(Garrimex.Util.ajl* a, std.fp* osVersion, std.fp* language, std.fp* locale) => Offline.Call();
+}
+
+// Runtime events (std::pair<RunTimeID, std::string>: the id at +0, the name at +8), the path searcher, task
+// batches and the disk sentinel of the stand-in core: no search hit (the tresor's files are in the cloud),
+// no task is ever running, so every batch is finished, and the disk is watched by nothing.
+internal partial class Module1
+{
+	internal static unsafe Garrimex.Util.RunTimeID* RuntimeEvent_GetId(Garrimex.Util.NativeRuntimeEvent* a) => (Garrimex.Util.RunTimeID*)a;
+	internal static unsafe std.fp* RuntimeEvent_GetName(Garrimex.Util.NativeRuntimeEvent* a) => (std.fp*)((byte*)a + 8);
+
+	internal static unsafe Garrimex.Util.SetWithEvent* RelPathSearcher_GetResults(Garrimex.Util.RelPathSearcher* a) => (Garrimex.Util.SetWithEvent*)Lock_GetObject(a);
+	internal static unsafe void RelPathSearcher_Search(Garrimex.Util.RelPathSearcher* a, Garrimex.Util.ProgressProvider* pp) => Offline.Call();
+
+	internal static unsafe void TaskBatch_Interrupt(Garrimex.Util.ef* a) => Offline.Call();
+	internal static unsafe bool TaskBatch_IsFinished(Garrimex.Util.ef* a) => true;
+	internal static unsafe void TaskBatch_Join(Garrimex.Util.ef* a) => Offline.Call();
+	internal static unsafe bool TaskBatch_Join(Garrimex.Util.ef* a, double milliseconds) => TaskBatch_IsFinished(a);
+	internal static unsafe Garrimex.Util.Connection* TaskBatch_OnFinished(Garrimex.Util.Connection* result, Garrimex.Util.ef* a, Delegate handler) => Connect(result, Lock_GetObject(a), handler);
+
+	internal static unsafe Garrimex.Util.ResultBase* DiskSentinel_IsAssocDirDeleted(Garrimex.Util.ResultBase* result, Garrimex.Util.btz* a, bool* deleted)
+	{
+		*deleted = Offline.Result<bool>();
+		return ApiObjects.NoError(result);
+	}
+
+	internal static unsafe Garrimex.Util.ResultBase* DiskSentinel_IsDiskNearlyFull(Garrimex.Util.ResultBase* result, Garrimex.Util.btz* a, bool* full)
+	{
+		*full = Offline.Result<bool>();
+		return ApiObjects.NoError(result);
+	}
+}
+
+// A file or directory under its lock (Garrimex::API::File, Directory): its metadata and children come from the
+// cloud, so the stand-in's are empty (size, version 0, no thumbnail, time 0, no children).
+internal partial class Module1
+{
+	internal static unsafe bool File_CanHaveThumbnail(Garrimex.Util.NativeFile* a) => Offline.Result<bool>();
+	internal static unsafe ulong File_GetFileSize(Garrimex.Util.NativeFile* a) => Offline.Result<ulong>();
+	internal static unsafe Garrimex.Util.DateTime* File_GetTimestamp(Garrimex.Util.NativeFile* a) => (Garrimex.Util.DateTime*)Lock_GetObject(a);
+	internal static unsafe ulong File_GetVersion(Garrimex.Util.NativeFile* a) => Offline.Result<ulong>();
+	internal static unsafe Tuple<string, DotNetApiInterface.Enums.PathType>[] Directory_GetChildrenNames(Garrimex.Util.NativeDirectory* a) => new Tuple<string, DotNetApiInterface.Enums.PathType>[0];
+}
+
+// The items of the core's state-record maps and sets with events: the stand-in core never fills one.
+internal partial class Module1
+{
+	internal static unsafe IDictionary<K, V> StateRecordMap_Items<K, V>(void* map) => new Dictionary<K, V>();
+	internal static unsafe SortedSet<T> Set_Items<T>(void* set) => new SortedSet<T>();
+}
+
+// The tresor handler under its lock (Garrimex::API::TresorHandler): its tresors are known from the cloud, so the
+// stand-in's map is empty and a tresor or a local path's tresor is not found (the core's error); state records.
+internal partial class Module1
+{
+	internal static unsafe Garrimex.Util.aqo* TresorHandler_GetTresorStates(void* handle) => (Garrimex.Util.aqo*)Lock_GetObject(handle);
+	internal static unsafe Garrimex.Util.ResultBase* TresorHandler_GetTresor(Garrimex.Util.ResultBase* result, void* handle, Garrimex.Util.RunTimeID* tresorId, Garrimex.Util.TransactionBridge* tresor)
+	{
+		Native.Clear(tresor, sizeof(Garrimex.Util.TransactionBridge));
+		return Offline.Error(result);
+	}
+
+	internal static unsafe Garrimex.Util.ResultBase* TresorHandler_GetTresorIDFromLocalPath(Garrimex.Util.ResultBase* result, void* handle, std.fp* localPath, Garrimex.Util.RunTimeID* tresorId, std.fp* relPath)
+	{
+		kzl(tresorId, 0ul);
+		Native.WriteString(relPath, null);
+		return Offline.Error(result);
+	}
+
+	// StateRecord<State, ...>::GetState / GetLastStableState / TransactionStates of a record without named functions
+	internal static unsafe S StateRecord_GetState<S>(Garrimex.Util.StateRecordBase* a) where S : unmanaged => Offline.Result<S>();
+	internal static unsafe S StateRecord_GetLastStableState<S>(Garrimex.Util.StateRecordBase* a) where S : unmanaged => Offline.Result<S>();
+	internal static unsafe S[] StateRecord_TransactionStates<S>(Garrimex.Util.StateRecordBase* a) where S : unmanaged => Native.ToArray<S>(Offline.States<S>());
+
+	// the message handler of the old API (Garrimex::API::MessageHandler): its state record
+	internal static unsafe Garrimex.Util.aqp* MessageHandler_GetStateRecord(Garrimex.Util.aqp* result)
+	{
+		Native.Clear(result, sizeof(Garrimex.Util.aqp));
+		*(void**)result = Offline.Object(Offline.CoreObjectSize);
+		return result;
+	}
+}
+
+// The old API's registration handler under its lock, and the generic state info of its records: no operation is
+// permitted and no roaming profile exists before a sign-in, which the stand-in core can't make; no unhandled error.
+internal partial class Module1
+{
+	private static unsafe readonly IntPtr registrationHandler = (IntPtr)Offline.Object(Offline.CoreObjectSize);
+
+	internal static unsafe Garrimex.Util.aqt* Registration_Lock(Garrimex.Util.aqt* result)
+	{
+		Native.Clear(result, sizeof(Garrimex.Util.aqt));
+		*(IntPtr*)result = registrationHandler;
+		return result;
+	}
+
+	internal static unsafe uint Registration_GetPermittedOperations(Garrimex.Util.aqt* a) => Offline.Result<uint>();
+	internal static unsafe bool Registration_IsOperationPermitted(Garrimex.Util.aqt* a, int operation) => Offline.Result<bool>();
+	internal static unsafe bool Registration_GetRoamingProfile(Garrimex.Util.aqt* a, Garrimex.Util.brn* profile)
+	{
+		Native.Clear(profile, sizeof(Garrimex.Util.brn));
+		return false;
+	}
+
+	internal static unsafe bool StateRecord_IsStable(Garrimex.Util.StateRecordBase* a) => Offline.Result<bool>();
+	internal static unsafe List<KeyValuePair<ulong, DotNetApiInterface.IGarrimexError>> StateRecord_GetUnhandledErrors(Garrimex.Util.StateRecordBase* a) => new List<KeyValuePair<ulong, DotNetApiInterface.IGarrimexError>>();
 }
