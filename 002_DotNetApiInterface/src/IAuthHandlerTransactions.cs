@@ -34,7 +34,7 @@ namespace DotNetApiInterface
         IGarrimexError GetAccountPortalUrl(ICanRunProvider icp, AccountPortalSubpage subpage, out string url);
 
         /// Cloud Info
-        /// @throws IGarrimexError when the cloud info can't be had.
+        /// @throws ZenlavoRuntimeException when the cloud info can't be had.
         CloudInfo GetCloudInfo(ICanRunProvider icp, CloudInfoRefreshMode refreshMode);
     }
 }

@@ -207,8 +207,4 @@ namespace DotNetApiInterface
     public interface IActivityWall : IConstActivityWall, ICoreObjectReference
     {
     }
-
-    public interface ICloudBrowser : ICoreObject, IDisposable
-    {
-    }
 }

@@ -1,3 +1,7 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Security;
 using DotNetApiInterface;
 using DotNetApiInterface.Enums;
@@ -72,6 +76,28 @@ namespace Zenlavo.Tests
 
                 Assert.Equal("a-proxy-host-longer-than-sixteen.example.invalid", workspace.GetSettings().ProxySetting.ProxyHost);
                 Assert.Equal((ushort)8080, workspace.GetSettings().ProxySetting.ProxyPort);
+            }
+        }
+
+        [Fact]
+        public void CloudBrowserListingOfATresorComesBackAsTheCoresNetworkError()
+        {
+            // a tresor comes from a signed-in user's tresor handler, which needs the cloud: the wrapper's tresor over a live core object
+            IZenlavoApiFactory factory = new CoreManagedWrapper.WZenlavoApiFactory();
+            IntPtr handle = Marshal.AllocHGlobal(8);
+            Marshal.WriteIntPtr(handle, Marshal.AllocHGlobal(512));
+            ConstructorInfo ctor = factory.GetType().Assembly.GetType("CoreManagedWrapper.WTresorTransactions", true)
+                .GetConstructors(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Single();
+            var tresor = (ITresorTransactions)ctor.Invoke(new object[] { handle });
+            using (ICloudBrowser browser = tresor.GetCloudBrowser())
+            {
+                IDirectoryTransactions dir;
+                bool changed;
+
+                IGarrimexError error = browser.GetDirectory("Documents", out dir, out changed);
+
+                Assert.Equal(GarrimexErrorCode.NetworkConnectionError, error.ErrorCode);
+                Assert.Null(dir);
             }
         }
     }

@@ -140,7 +140,7 @@ namespace CoreManagedWrapper
 			IGarrimexError error = Module1.WrapResult(&r);
 			if (error.IsError)
 			{
-				throw error;
+				throw new ZenlavoRuntimeException(error);
 			}
 			return new WCloudInfo(info);
 		}
