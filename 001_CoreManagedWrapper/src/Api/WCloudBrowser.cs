@@ -106,7 +106,7 @@ namespace CoreManagedWrapper
 			int i = 0;
 			foreach (string name in namesToFsPathAndIsDir.Keys)
 			{
-				results[Tuple.Create(parent + "/" + name, isDirs[i] ? PathType.Directory : PathType.File)] = Module1.WrapResult(itemResults + i);
+				results[Tuple.Create(parent.Length == 0 ? name : parent + "/" + name, isDirs[i] ? PathType.Directory : PathType.File)] = Module1.WrapResult(itemResults + i);
 				i++;
 			}
 			Module1.FreeCppStrings(names, count);
