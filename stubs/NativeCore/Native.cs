@@ -183,9 +183,10 @@ namespace NativeCore
 		// x86 size of a core object: a state record keeps its data at +128
 		public const uint CoreObjectSize = 512;
 
-		// the core's own error for whatever needs the cloud: GarrimexErrorCode.NetworkConnectionError
+		// the core's own error for whatever needs the cloud: GarrimexErrorCode.NetworkConnectionError; its text starts with the
+		// code's name, which the GUI reads back (ExtensionMethods.ToGarrimexErrorCode)
 		public const int ConnectionError = 61;
-		public const string ConnectionErrorText = "The Zenlavo cloud can't be reached.";
+		public const string ConnectionErrorText = "NetworkConnectionError: the Zenlavo cloud can't be reached.";
 
 		public static Garrimex.Util.ResultBase* Error(Garrimex.Util.ResultBase* result)
 		{
