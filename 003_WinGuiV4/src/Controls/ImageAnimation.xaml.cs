@@ -1,11 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Zenlavo.ServiceModel.Types;
 using System.Windows;
 using System.Windows.Controls;
 using WinGuiV4.Utilities;
-using WinGuiV4.Models;
 using System.Windows.Media.Imaging;
 using System.Windows.Threading;
 using System.IO;

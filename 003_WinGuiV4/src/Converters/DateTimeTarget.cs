@@ -1,6 +1,5 @@
 namespace WinGuiV4.Converters
 {
-    using Resources;
     using WinGuiV4.Utilities;
 
     public enum DateTimeTarget

@@ -2,7 +2,6 @@ namespace WinGuiV4.GuiModel
 {
     using DotNetApiInterface;
     using DotNetApiInterface.Enums;
-    using Models;
     using SmartFormat;
     using System;
     using System.Threading.Tasks;

@@ -7,7 +7,6 @@ namespace WinGuiV4.ZenlavoModel
     using System.Linq;
     using System.Threading;
     using Utilities;
-    using WinGuiV4.Properties.Resources;
     using WinGuiV4.Properties.Translations;
 
     /// <summary>
