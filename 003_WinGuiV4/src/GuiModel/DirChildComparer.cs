@@ -18,15 +18,15 @@ namespace WinGuiV4.GuiModel
             {
                 return -1;
             }
-            if (x.DirectoryChildrenData.FileType == FileType.Directory && y.DirectoryChildrenData.FileType == FileType.Directory)
+            if (x.DirectoryChildrenData.FileType == DotNetApiInterface.Enums.FileType.Directory && y.DirectoryChildrenData.FileType == DotNetApiInterface.Enums.FileType.Directory)
             {
                 return string.Compare(x.NameAndRelPath, y.NameAndRelPath, StringComparison.OrdinalIgnoreCase);
             }
-            if (x.DirectoryChildrenData.FileType == FileType.Directory)
+            if (x.DirectoryChildrenData.FileType == DotNetApiInterface.Enums.FileType.Directory)
             {
                 return -1;
             }
-            if (y.DirectoryChildrenData.FileType == FileType.Directory)
+            if (y.DirectoryChildrenData.FileType == DotNetApiInterface.Enums.FileType.Directory)
             {
                 return 1;
             }

@@ -5,7 +5,7 @@ namespace WinGuiV4.GuiModel
 {
     public class HoodedDirectoryChildrenData : IDirectoryChildrenData
     {
-		public HoodedDirectoryChildrenData(FileType fileType, string name)
+		public HoodedDirectoryChildrenData(DotNetApiInterface.Enums.FileType fileType, string name)
 		{
 			this.Name = name;
 			this.FileType = fileType;

@@ -5,7 +5,7 @@ namespace WinGuiV4.GuiModel
 {
     public class SmallDirectoryChildrenData : IDirectoryChildrenData
     {
-		public SmallDirectoryChildrenData(FileType fileType, string name)
+		public SmallDirectoryChildrenData(DotNetApiInterface.Enums.FileType fileType, string name)
 		{
 			this.Name = name;
 			this.FileType = fileType;
