@@ -1,0 +1,159 @@
+using System;
+using System.Linq;
+using System.ServiceModel;
+using System.Threading;
+using System.Windows;
+using System.Windows.Threading;
+using DotNetApiInterface.Enums;
+using WinGuiV4.GuiModel;
+using WinGuiV4.Utilities;
+using WinGuiV4.WebDAV;
+
+namespace WinGuiV4
+{
+    /// <summary>
+    /// The start of the program:
+    /// 1. "/zenlavodriveadmin|k=v…" (the elevated re-launch for Zenlavo Drive) does its work and ends the process;
+    /// 2. one program per user: a second start hands a "zenlavo://…" link to the running one (or brings its window up) and ends;
+    ///    "/restart" and the other "/…" arguments of KillAndHardRestartClientNow wait for the old process to end first;
+    /// 3. the core (GlobalObjects), the Explorer menu service (ShellCommunicator on net.pipe://localhost/ZenlavoShellCommunicator),
+    ///    the host window and the tray;
+    /// 4. with a remembered sign-in the main model, else the sign-in model.
+    /// Shutdown, exit and restart run through ModelInitializer (DeinitializeAllModelsAsync, ShutdownCall, ExitFromZenlavo, KillAndHardRestartClientNow).
+    /// </summary>
+    public partial class App
+    {
+        private const string SingleInstanceName = "Local\\ZenlavoSingleInstance";
+        private const string ShellCommunicatorAddress = "net.pipe://localhost/ZenlavoShellCommunicator";
+        private const string ProtocolPrefix = "zenlavo://";
+
+        private Mutex singleInstance;
+        private ServiceHost shellCommunicatorHost;
+
+        protected override void OnStartup(StartupEventArgs e)
+        {
+            base.OnStartup(e);
+            DispatcherUnhandledException += App_DispatcherUnhandledException;
+
+            WebDavAdminUtils.HandleZenlavoDriveAdminArgument(message => logExc(message.ToString()));
+
+            var protocolLink = e.Args.FirstOrDefault(a => a.StartsWith(ProtocolPrefix, StringComparison.OrdinalIgnoreCase));
+            bool restarted = e.Args.Any(a => a.StartsWith("/"));
+            if (!takeSingleInstance(restarted))
+            {
+                handOverToRunningInstance(protocolLink);
+                Shutdown();
+                return;
+            }
+
+            StaTaskScheduler = new StaTaskScheduler();
+            try
+            {
+                Global = new GlobalObjects();
+            }
+            catch (Exception ex)
+            {
+                logExc("Failed to start the core: " + ex);
+                MessageBox.Show("Zenlavo could not start: " + ex.Message, "Zenlavo", MessageBoxButton.OK, MessageBoxImage.Error);
+                Shutdown();
+                return;
+            }
+
+            openShellCommunicator();
+
+            var host = new WindowHost();
+            WindowsSwitcher.windowSwitcher = host;
+            MainWindow = host;
+
+            ModelInitializer.InitializeSystrayModel();
+            var systray = Resources["systrayModel"] as SystrayModel;
+            if (systray != null)
+                NotifyIconManager.Instance.SystrayModel = systray;
+
+            if (Global.GlobalSpecificData.AutologinEnabled && Global.IsLoggedIn)
+            {
+                // remembered sign-in: the main page (Windows.MainWindow) is shown by the main model's issue
+                ModelInitializer.InitializeMainModel(Global, false);
+            }
+            else
+            {
+                // the sign-in page (LoginWindow) is shown by the sign-in issue
+                ModelInitializer.InitializeLoginModel(Global);
+            }
+            host.ShowWindow();
+
+            if (protocolLink != null)
+                new ShellCommunicator().HandleProtocolMessage(protocolLink);
+        }
+
+        /// <summary>Takes the per-user program lock; after a restart it waits for the old process to let go of it.</summary>
+        private bool takeSingleInstance(bool restarted)
+        {
+            singleInstance = new Mutex(false, SingleInstanceName);
+            try
+            {
+                return singleInstance.WaitOne(restarted ? Consts.ShutdownTimeout : TimeSpan.Zero);
+            }
+            catch (AbandonedMutexException)
+            {
+                return true;
+            }
+        }
+
+        /// <summary>The running program gets the link; without a link its window comes up.</summary>
+        private static void handOverToRunningInstance(string protocolLink)
+        {
+            try
+            {
+                var factory = new ChannelFactory<IShellCommunicator>(new NetNamedPipeBinding(), new EndpointAddress(ShellCommunicatorAddress));
+                var running = factory.CreateChannel();
+                if (protocolLink != null)
+                    running.HandleProtocolMessage(protocolLink);
+                else
+                    running.ExecuteCommandForPath("", "SHOWUP");
+                ((IClientChannel)running).Close();
+                factory.Close();
+            }
+            catch (Exception ex)
+            {
+                logExc("Failed to reach the running Zenlavo: " + ex);
+            }
+        }
+
+        /// <summary>Opens the service that Explorer's Zenlavo menu (RenveTo) and later starts of the program talk to.</summary>
+        private void openShellCommunicator()
+        {
+            try
+            {
+                shellCommunicatorHost = new ServiceHost(typeof(ShellCommunicator));
+                shellCommunicatorHost.AddServiceEndpoint(typeof(IShellCommunicator), new NetNamedPipeBinding(), ShellCommunicatorAddress);
+                shellCommunicatorHost.Open();
+            }
+            catch (Exception ex)
+            {
+                Global.Log(true, "Failed to open the shell communicator service.", ex, WinguiErrorCodes.ShellExtensionError, LogSeverity.Error);
+            }
+        }
+
+        private void App_DispatcherUnhandledException(object sender, DispatcherUnhandledExceptionEventArgs e)
+        {
+            if (Global != null)
+                Global.Log(true, "Unhandled exception on the GUI thread.", e.Exception, WinguiErrorCodes.MainModelError, LogSeverity.Critical);
+            else
+                logExc("Unhandled exception on the GUI thread: " + e.Exception);
+        }
+
+        protected override void OnExit(ExitEventArgs e)
+        {
+            try
+            {
+                shellCommunicatorHost?.Close();
+            }
+            catch
+            {
+            }
+            singleInstance?.Dispose();
+            base.OnExit(e);
+        }
+    }
+}

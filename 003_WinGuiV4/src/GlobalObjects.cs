@@ -1,0 +1,233 @@
+using System;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Security;
+using System.Threading;
+using DotNetApiInterface;
+using DotNetApiInterface.Enums;
+using WinGuiV4.DataStore;
+using WinGuiV4.Utilities;
+using WinGuiV4.ViewModel;
+using WinGuiV4.ZenlavoModel;
+
+namespace WinGuiV4
+{
+    /// <summary>
+    /// The machine-wide objects of the running program (App.Current.Global): the core workspace and its sentinels,
+    /// the sign-in (auth handler), the machine-wide settings, the log, and the core calls that need no signed-in user.
+    /// </summary>
+    public class GlobalObjects : TaskGuard
+    {
+        private const string ClientVariant = "WinGuiV4";
+        private const string GlobalDataFileName = "GlobalData.xml";
+
+        private IRuntimeId authHandlerId;
+        private readonly object logLock = new object();
+
+        /// <summary>Held unmanaged objects are reported with their stack traces on a failed shutdown.</summary>
+        public bool savingAllStackTraces;
+
+        public IWorkspace Workspace { get; private set; }
+        public IAuthHandlerTransactions AuthHandler { get; private set; }
+        public IAuthHandlerModel AuthHandlerModel { get; set; }
+        public IValidator Validator { get; private set; }
+        public INetworkSentinelTransactions NetworkSentinel { get; private set; }
+        public ACompleteVersionNumber Version { get; private set; }
+        public CloudInfo CloudInfo { get; private set; }
+        public GlobalData GlobalSpecificData { get; private set; }
+        public SelectableLanguage SelectedZenlavoLanguage { get; set; }
+        public ComputerStatusChecker ComputerStatusChecker { get; private set; }
+        public Utilities.Timed.TaskScheduler Scheduler { get; private set; }
+
+        /// <summary>
+        /// Loads the machine-wide settings and starts the core: workspace, validator, network and version sentinels, and the auth handler
+        /// (the one the core kept from the last run, else a new one).
+        /// </summary>
+        public GlobalObjects()
+        {
+            savingAllStackTraces = ZenlavoApiFactory.SaveStackTrace != StackTraceInterest.None;
+
+            bool first;
+            GlobalSpecificData = GlobalData.Create(ContextEnvironment.DefaultZenlavoDirectory + GlobalDataFileName, out first);
+            SelectedZenlavoLanguage = languageOf(CultureInfo.CurrentUICulture);
+            ComputerStatusChecker = new ComputerStatusChecker();
+            Scheduler = new Utilities.Timed.TaskScheduler();
+
+            var version = Assembly.GetExecutingAssembly().GetName().Version;
+            var config = ZenlavoApiFactory.CreateDefaultWorkspaceConfig(ClientVariant, ZenlavoApiFactory.CreateBaseVersionNumber(version));
+            Workspace = ZenlavoApiFactory.CreateWorkspace(config, ZenlavoApiFactory.CreateDefaultWorkspaceSettings());
+            Validator = Workspace.GetValidator();
+            NetworkSentinel = Workspace.GetNetworkSentinel();
+            Version = Workspace.GetVersionSentinel().StateRecordAction(sr => sr.Data.VersionNumber);
+
+            authHandlerId = Workspace.GetAuthHandlerList().ReadLockAction(map => map.Items.Keys.FirstOrDefault());
+            AuthHandler = authHandlerId != null ? Workspace.GetAuthHandler(authHandlerId) : Workspace.CreateAuthHandler(out authHandlerId);
+        }
+
+        private static SelectableLanguage languageOf(CultureInfo culture)
+        {
+            switch (culture.TwoLetterISOLanguageName)
+            {
+                case "de": return SelectableLanguage.German;
+                case "hu": return SelectableLanguage.Hungarian;
+                case "es": return SelectableLanguage.Spanish;
+                case "fr": return SelectableLanguage.French;
+                default: return SelectableLanguage.English;
+            }
+        }
+
+        /// <summary>The auth handler holds a session the core restored (a remembered sign-in).</summary>
+        public bool IsLoggedIn
+        {
+            get { return AuthHandler != null && AuthHandler.StateRecordAction(sr => sr.Data != null && sr.Data.IsLoggedIn); }
+        }
+
+        #region Log
+
+        /// <summary>
+        /// Writes a log line to the core's log system (to the local log file while there is no workspace);
+        /// with <paramref name="to_notif_area_too"/> the line shows in the developer console as well.
+        /// </summary>
+        public void Log(bool to_notif_area_too, string err_description, WinguiErrorCodes errorCode, LogSeverity severity, IGarrimexError error = null)
+        {
+            var text = "[" + errorCode + "] " + err_description + (error != null && error.IsError ? " (core: " + error.ErrorString + ")" : "");
+            lock (logLock)
+            {
+                try
+                {
+                    var logSystem = Workspace?.GetLogSystem();
+                    if (logSystem != null)
+                        logSystem.Log(severity, new WinZenlavoError(error != null && error.IsError ? error.ErrorCode : GarrimexErrorCode.NoError, text));
+                    else
+                        App.logExc(severity + " " + text);
+                }
+                catch (Exception)
+                {
+                    App.logExc(severity + " " + text);
+                }
+            }
+            if (to_notif_area_too && DevConsole.Instance != null)
+                DevConsole.Instance.WriteLine(severity + " " + text);
+        }
+
+        public void Log(bool to_notif_area_too, string err_description, Exception exception, WinguiErrorCodes errorCode, LogSeverity severity)
+        {
+            Log(to_notif_area_too, err_description + " " + exception, errorCode, severity, exception as IGarrimexError);
+        }
+
+        public void Log(LogSeverity severity, string description, WinguiErrorCodes errorCode, IGarrimexError error)
+        {
+            Log(false, description, errorCode, severity, error);
+        }
+
+        public void LogACoreError(IGarrimexError error)
+        {
+            if (error == null)
+                return;
+            Log(false, "Core error: " + error.ErrorString, WinguiErrorCodes.CoreError, LogSeverity.Error, error);
+        }
+
+        #endregion
+
+        #region Core calls without a signed-in user
+
+        /// <summary>Refreshes the account's cloud info (plan, limits, domain) as the mode asks; keeps and returns it (null when it can't be had).</summary>
+        public CloudInfo ExecuteGetCloudInfo(CloudInfoRefreshMode refreshMode, string reason)
+        {
+            var info = Guard(() => AuthHandler.GetCloudInfo(GlobalCanRunProvider, refreshMode), e => (CloudInfo)null, e => (CloudInfo)null);
+            if (info == null)
+            {
+                Log(false, "Cloud info refresh (" + reason + ") failed.", WinguiErrorCodes.CoreError, LogSeverity.Warning);
+                return null;
+            }
+            CloudInfo = info;
+            return info;
+        }
+
+        public IGarrimexError ExecuteLogout(LogoutMode mode = LogoutMode.Default)
+        {
+            return guardedCall(() => AuthHandler.Logout(GlobalCanRunProvider, mode));
+        }
+
+        public IGarrimexError ExecutePrepareRegister()
+        {
+            return guardedCall(() => AuthHandler.PrepareRegister(GlobalCanRunProvider));
+        }
+
+        public IGarrimexError ExecuteRegister(string email, SecureString password, string firstName, string lastName, string languageCode)
+        {
+            return guardedCall(() => AuthHandler.Register(GlobalCanRunProvider, email, password, firstName, lastName, languageCode));
+        }
+
+        public IGarrimexError ExecuteChangePassword(SecureString oldPassword, SecureString newPassword)
+        {
+            return guardedCall(() => AuthHandler.ChangePassword(GlobalCanRunProvider, oldPassword, newPassword));
+        }
+
+        public IGarrimexError ExecuteSelectTwoFactor(TwoFactorType type, SecureString id)
+        {
+            return guardedCall(() => AuthHandler.SelectTwoFactor(GlobalCanRunProvider, type, id));
+        }
+
+        public IGarrimexError ExecuteSendTwoFactorResponse(TwoFactorType type, SecureString code)
+        {
+            return guardedCall(() => AuthHandler.SendTwoFactorResponse(GlobalCanRunProvider, type, code));
+        }
+
+        public IGarrimexError ExecuteRenewTokensPoll()
+        {
+            return guardedCall(() => AuthHandler.RenewTokensPoll(GlobalCanRunProvider));
+        }
+
+        public IGarrimexError ExecuteGetAccountPortalUrl(out string url, AccountPortalSubpage subpage)
+        {
+            string result = null;
+            var err = guardedCall(() => AuthHandler.GetAccountPortalUrl(GlobalCanRunProvider, subpage, out result));
+            url = result;
+            return err;
+        }
+
+        public IGarrimexError ExecuteSendLogsNow()
+        {
+            return guardedCall(() =>
+            {
+                using (var progress = ZenlavoApiFactory.CreateProgressProvider())
+                    return Workspace.GetLogSystem().SendLogs(progress);
+            });
+        }
+
+        /// <summary>Runs a core call under the guard; a thrown core error is returned, a managed failure or a stopped guard gives an unknown error.</summary>
+        private IGarrimexError guardedCall(Func<IGarrimexError> call)
+        {
+            return Guard(call, e => e, e => WinZenlavoError.CreateUnknownError(e.Message)) ?? WinZenlavoError.CreateUnknownError("Not run: the program is stopping.");
+        }
+
+        #endregion
+
+        #region Shutdown
+
+        /// <summary>Stops the guarded core calls and releases what the workspace holds (the workspace itself goes with <see cref="NullWorkspace"/>).</summary>
+        public void CleanGlobal()
+        {
+            BlockingStopTransactions((int)Consts.ShutdownTimeout.TotalMilliseconds);
+            Scheduler.SafeDispose();
+            ComputerStatusChecker.SafeDispose();
+            Validator.SafeDispose();
+            NetworkSentinel.SafeDispose();
+            AuthHandler.SafeDispose();
+            Validator = null;
+            NetworkSentinel = null;
+            AuthHandler = null;
+        }
+
+        public void NullWorkspace()
+        {
+            Workspace.SafeDispose();
+            Workspace = null;
+        }
+
+        #endregion
+    }
+}
