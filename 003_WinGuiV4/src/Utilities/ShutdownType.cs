@@ -1,6 +1,6 @@
 namespace WinGuiV4.Utilities {
     public enum ShutdownType : int {
-        None = 0,
+        NoShutdown = 0,
         ShutdownOnlyUserSpecific = 1,
         ShutdownGlobal = 2,
         ShutdownApplication = 3,
