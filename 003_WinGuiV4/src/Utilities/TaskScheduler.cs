@@ -71,15 +71,20 @@ namespace WinGuiV4.Utilities.Timed
                     }
                     catch (Exception ex)
                     {
-                        try
-                        {
-                            App.Current.Global.Log(true, "Timed task " + task.Name + " failed.", ex, WinguiErrorCodes.SchedulerError, LogSeverity.Error);
-                        }
-                        catch { }
+                        logFailure(task, ex);
                     }
                 }
                 wake.WaitOne(wait);
             }
+        }
+
+        private static void logFailure(ITimedTask task, Exception ex)
+        {
+            try
+            {
+                App.Current.Global.Log(true, "Timed task " + task.Name + " failed.", ex, WinguiErrorCodes.SchedulerError, LogSeverity.Error);
+            }
+            catch { }
         }
 
         public void Dispose()
