@@ -101,6 +101,9 @@ namespace WinGuiV4.ZenlavoModel
 
         #endregion
 
+        /// <summary>Releases the tresor part (UserSpecificObjects.Tresors.cs).</summary>
+        partial void disposeTresors();
+
         public override void Dispose()
         {
             lock (userTasks)
@@ -109,6 +112,7 @@ namespace WinGuiV4.ZenlavoModel
                     Global.Scheduler?.TryRemoveTask(task);
                 userTasks.Clear();
             }
+            disposeTresors();
             RoamingProfile.SafeDispose();
             UserHandler.SafeDispose();
             RoamingProfile = null;
