@@ -16,7 +16,7 @@ namespace WinGuiV4
     /// 1. "/zenlavodriveadmin|k=v…" (the elevated re-launch for Zenlavo Drive) does its work and ends the process;
     /// 2. one program per user: a second start hands a "zenlavo://…" link to the running one (or brings its window up) and ends;
     ///    "/restart" and the other "/…" arguments of KillAndHardRestartClientNow wait for the old process to end first;
-    /// 3. the core (GlobalObjects), the Explorer menu service (ShellCommunicator on net.pipe://localhost/ZenlavoShellCommunicator),
+    /// 3. the models in the application resources, the core (GlobalObjects), the Explorer menu service (ShellCommunicator on net.pipe://localhost/ZenlavoShellCommunicator),
     ///    the host window and the tray;
     /// 4. with a remembered sign-in the main model, else the sign-in model.
     /// Shutdown, exit and restart run through ModelInitializer (DeinitializeAllModelsAsync, ShutdownCall, ExitFromZenlavo, KillAndHardRestartClientNow).
@@ -34,6 +34,7 @@ namespace WinGuiV4
         {
             base.OnStartup(e);
             DispatcherUnhandledException += App_DispatcherUnhandledException;
+            addModels();
 
             WebDavAdminUtils.HandleZenlavoDriveAdminArgument(message => logExc(message.ToString()));
 
@@ -84,6 +85,17 @@ namespace WinGuiV4
 
             if (protocolLink != null)
                 new ShellCommunicator().HandleProtocolMessage(protocolLink);
+        }
+
+        /// <summary>
+        /// The models that ModelInitializer, ShellCommunicator and the pages look up by key in the application resources.
+        /// "mainModel" (MainModel), "loginModel" (LoginModel) and "verificationModel" (VerificationModel) join them with their issues.
+        /// </summary>
+        private void addModels()
+        {
+            Resources["systrayModel"] = new SystrayModel();
+            Resources["registerWindowModel"] = new RegisterModel();
+            Resources["twoFactorAuthModel"] = new TwoFactorAuthModel();
         }
 
         /// <summary>Takes the per-user program lock; after a restart it waits for the old process to let go of it.</summary>
