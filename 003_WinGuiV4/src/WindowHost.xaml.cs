@@ -68,6 +68,23 @@ namespace WinGuiV4
             Top = Math.Max(area.Top, Math.Min(Top, area.Bottom - Height));
         }
 
+        /// <summary>Shows the hint of a drag and drop over the window (what dropping here does); none where dropping isn't possible.</summary>
+        public void ActivateDragDropTooltip(string text, DragDropEffects effect)
+        {
+            dragDropTooltipText.Text = text;
+            dragDropTooltip.Visibility = effect == DragDropEffects.None ? Visibility.Collapsed : Visibility.Visible;
+        }
+
+        public void UpdateDragDropTooltipText(string text)
+        {
+            dragDropTooltipText.Text = text;
+        }
+
+        public void DeactivateDragDropTooltip()
+        {
+            dragDropTooltip.Visibility = Visibility.Collapsed;
+        }
+
         private void WindowHost_Closing(object sender, CancelEventArgs e)
         {
             e.Cancel = true;
