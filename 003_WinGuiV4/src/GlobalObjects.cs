@@ -90,7 +90,7 @@ namespace WinGuiV4
         /// Writes a log line to the core's log system (to the local log file while there is no workspace);
         /// with <paramref name="to_notif_area_too"/> the line shows in the developer console as well.
         /// </summary>
-        public void Log(bool to_notif_area_too, string err_description, WinguiErrorCodes errorCode, LogSeverity severity, IGarrimexError error = null)
+        public void Log(bool to_notif_area_too, string err_description, WinguiErrorCodes errorCode, LogSeverity severity = LogSeverity.Error, IGarrimexError error = null)
         {
             var text = "[" + errorCode + "] " + err_description + (error != null && error.IsError ? " (core: " + error.ErrorString + ")" : "");
             lock (logLock)
@@ -112,12 +112,13 @@ namespace WinGuiV4
                 DevConsole.Instance.WriteLine(severity + " " + text);
         }
 
-        public void Log(bool to_notif_area_too, string err_description, Exception exception, WinguiErrorCodes errorCode, LogSeverity severity)
+        public void Log(bool to_notif_area_too, string err_description, Exception exception, WinguiErrorCodes errorCode, LogSeverity severity = LogSeverity.Error)
         {
             Log(to_notif_area_too, err_description + " " + exception, errorCode, severity, exception as IGarrimexError);
         }
 
-        public void Log(LogSeverity severity, string description, WinguiErrorCodes errorCode, IGarrimexError error)
+        /// <summary>A log line of what the GUI did (not only failures).</summary>
+        public void Log(string description, WinguiErrorCodes errorCode, LogSeverity severity = LogSeverity.Info, IGarrimexError error = null)
         {
             Log(false, description, errorCode, severity, error);
         }
