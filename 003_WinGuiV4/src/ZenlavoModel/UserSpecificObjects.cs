@@ -27,11 +27,11 @@ namespace WinGuiV4.ZenlavoModel
         /// <summary>What the domain's policy allows the user; everything is allowed until a policy says otherwise.</summary>
         internal Dictionary<PolicyRestrictionType, bool> PolicyRestrictions { get; private set; }
 
-        /// <summary>The number of pending invitations changed.</summary>
-        public event Action<int> PendingCountChanged;
+        /// <summary>The numbers of pending tresors, invitations and business invitations changed.</summary>
+        public event Action<Tuple<int, int, int>> PendingCountChanged;
 
-        /// <summary>The domain policy on public sharing changed (true: allowed).</summary>
-        public event Action<bool> SharePolicyChangedTo;
+        /// <summary>A restriction of the domain policy changed to allowed (true) or forbidden.</summary>
+        internal event Action<PolicyRestrictionType, bool> SharePolicyChangedTo;
 
         public UserSpecificObjects(GlobalObjects global)
             : base(false)
