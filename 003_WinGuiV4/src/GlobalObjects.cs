@@ -60,7 +60,8 @@ namespace WinGuiV4
             Workspace = ZenlavoApiFactory.CreateWorkspace(config, ZenlavoApiFactory.CreateDefaultWorkspaceSettings());
             Validator = Workspace.GetValidator();
             NetworkSentinel = Workspace.GetNetworkSentinel();
-            Version = Workspace.GetVersionSentinel().StateRecordAction(sr => sr.Data.VersionNumber);
+            using (var versionSentinel = Workspace.GetVersionSentinel())
+                Version = versionSentinel.StateRecordAction(sr => sr.Data.VersionNumber);
 
             authHandlerId = Workspace.GetAuthHandlerList().ReadLockAction(map => map.Items.Keys.FirstOrDefault());
             AuthHandler = authHandlerId != null ? Workspace.GetAuthHandler(authHandlerId) : Workspace.CreateAuthHandler(out authHandlerId);

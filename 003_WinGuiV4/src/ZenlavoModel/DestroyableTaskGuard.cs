@@ -8,7 +8,7 @@ namespace WinGuiV4.ZenlavoModel
 {
     /// <summary>
     /// Base of the models of a signed-in user: runs their core work as guarded background tasks (DoTaskAsync)
-    /// under the model's own progress provider, and can be destroyed: the provider stops, then the model is disposed.
+    /// under the model's own stoppable provider (TaskGuard's), and can be destroyed: the provider stops, then the model is disposed.
     /// </summary>
     public abstract class DestroyableTaskGuard : TaskGuard, IDisposable
     {
@@ -20,10 +20,9 @@ namespace WinGuiV4.ZenlavoModel
         protected DestroyableTaskGuard(bool waitForTasksOnDestroy)
         {
             this.waitForTasksOnDestroy = waitForTasksOnDestroy;
-            globalCanRunProvider = (IStoppableCanRunProvider)ZenlavoApiFactory.CreateProgressProvider();
         }
 
-        /// <summary>The model's progress provider: core calls get it (or a child of it) and stop when it stops.</summary>
+        /// <summary>The model's stoppable provider as the progress provider that the core calls take (they, and children made of it, stop with it).</summary>
         public new IProgressProvider GlobalCanRunProvider
         {
             get { return globalCanRunProvider as IProgressProvider; }
