@@ -51,10 +51,10 @@ namespace WinGuiV4.Utilities
             }
         }
 
-        /// <summary>Waits for the task on the GUI thread while the GUI keeps running (a nested message loop).</summary>
+        /// <summary>Waits for the answer; on the GUI thread the GUI keeps running meanwhile (a nested message loop).</summary>
         private static T wait<T>(Task<T> task)
         {
-            if (!task.IsCompleted)
+            if (!task.IsCompleted && Application.Current.Dispatcher.CheckAccess())
             {
                 var frame = new DispatcherFrame();
                 task.ContinueWith(t => frame.Continue = false, TaskScheduler.Default);
