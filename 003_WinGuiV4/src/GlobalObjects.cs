@@ -18,7 +18,7 @@ namespace WinGuiV4
     /// The machine-wide objects of the running program (App.Current.Global): the core workspace and its sentinels,
     /// the sign-in (auth handler), the machine-wide settings, the log, and the core calls that need no signed-in user.
     /// </summary>
-    public class GlobalObjects : TaskGuard
+    public partial class GlobalObjects : TaskGuard
     {
         private const string ClientVariant = "WinGuiV4";
         private const string GlobalDataFileName = "GlobalData.xml";

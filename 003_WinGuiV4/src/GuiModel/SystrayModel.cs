@@ -11,7 +11,7 @@ namespace WinGuiV4.GuiModel
     /// The tray icon of the program (application resource "systrayModel"): its tooltip with the status line, its menu
     /// (the signed-in account, open, restart, exit), a click brings the window up; NotifyIconManager shows the balloon tips through it.
     /// </summary>
-    public class SystrayModel : ModelBase
+    public partial class SystrayModel : ModelBase
     {
         private const string ProductName = "Zenlavo";
 
