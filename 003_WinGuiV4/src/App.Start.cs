@@ -18,7 +18,7 @@ namespace WinGuiV4
     ///    "/restart" and the other "/…" arguments of KillAndHardRestartClientNow wait for the old process to end first;
     /// 3. the models in the application resources, the core (GlobalObjects), the Explorer menu service (ShellCommunicator on net.pipe://localhost/ZenlavoShellCommunicator),
     ///    the host window and the tray;
-    /// 4. with a remembered sign-in the main model, else the sign-in model.
+    /// 4. with a remembered sign-in the main model, else the sign-in model ("/registration": the registration model).
     /// Shutdown, exit and restart run through ModelInitializer (DeinitializeAllModelsAsync, ShutdownCall, ExitFromZenlavo, KillAndHardRestartClientNow).
     /// </summary>
     public partial class App
@@ -76,6 +76,11 @@ namespace WinGuiV4
                 // remembered sign-in: the main page (Windows.MainWindow) is shown by the main model's issue
                 ModelInitializer.InitializeMainModel(Global, false);
             }
+            else if (startScreenOf(e.Args) == StartScreen.Registration)
+            {
+                // the registration page (RegisterWindow) is shown by the sign-in issue
+                ModelInitializer.InitializeRegisterModel(Global, false);
+            }
             else
             {
                 // the sign-in page (LoginWindow) is shown by the sign-in issue
@@ -96,6 +101,18 @@ namespace WinGuiV4
             Resources["systrayModel"] = new SystrayModel();
             Resources["registerWindowModel"] = new RegisterModel();
             Resources["twoFactorAuthModel"] = new TwoFactorAuthModel();
+        }
+
+        /// <summary>The first page without a remembered sign-in: "/login" or "/registration" (a restart can ask for one), else the sign-in page.</summary>
+        private static StartScreen startScreenOf(string[] args)
+        {
+            StartScreen screen;
+            foreach (var arg in args.Where(a => a.StartsWith("/")))
+            {
+                if (Enum.TryParse(arg.Substring(1), true, out screen) && Enum.IsDefined(typeof(StartScreen), screen))
+                    return screen;
+            }
+            return StartScreen.Login;
         }
 
         /// <summary>Takes the per-user program lock; after a restart it waits for the old process to let go of it.</summary>
