@@ -34,7 +34,6 @@ namespace WinGuiV4
         {
             base.OnStartup(e);
             DispatcherUnhandledException += App_DispatcherUnhandledException;
-            addModels();
 
             WebDavAdminUtils.HandleZenlavoDriveAdminArgument(message => logExc(message.ToString()));
 
@@ -47,6 +46,7 @@ namespace WinGuiV4
                 return;
             }
 
+            addModels();
             StaTaskScheduler = new StaTaskScheduler();
             try
             {
