@@ -68,7 +68,7 @@ namespace WinGuiV4
 
             ModelInitializer.InitializeSystrayModel();
             var systray = Resources["systrayModel"] as SystrayModel;
-            if (systray != null)
+            if (systray != null && systray.SystrayIcon != null)
                 NotifyIconManager.Instance.SystrayModel = systray;
 
             if (Global.GlobalSpecificData.AutologinEnabled && Global.IsLoggedIn)
