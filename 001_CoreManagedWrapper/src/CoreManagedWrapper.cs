@@ -143,7 +143,7 @@ namespace CoreManagedWrapper
         }
     }
 
-    internal class GlobalProfileBridge : NativeObjectBase, DotNetApiInterface.ITransactionBridge<DotNetApiInterface.IConstGlobalProfile, DotNetApiInterface.IGlobalProfile>
+    internal partial class GlobalProfileBridge : NativeObjectBase, DotNetApiInterface.ITransactionBridge<DotNetApiInterface.IConstGlobalProfile, DotNetApiInterface.IGlobalProfile>
     {
         public unsafe GlobalProfileBridge(Garrimex.Util.ajk* p) : base(p)
         {
@@ -254,7 +254,7 @@ namespace CoreManagedWrapper
         }
     }
 
-    internal class WLogSystem : LogSystemBase, DotNetApiInterface.ILogSystem
+    internal partial class WLogSystem : LogSystemBase, DotNetApiInterface.ILogSystem
     {
         public unsafe WLogSystem(Garrimex.Util.ajl* p) : base(p)
         {
@@ -422,7 +422,7 @@ namespace CoreManagedWrapper
         }
     }
 
-    internal class VersionSentinelBridge : VersionSentinelBase, DotNetApiInterface.ITransactionBridge<DotNetApiInterface.IConstVersionSentinel, DotNetApiInterface.IVersionSentinel>
+    internal partial class VersionSentinelBridge : VersionSentinelBase, DotNetApiInterface.ITransactionBridge<DotNetApiInterface.IConstVersionSentinel, DotNetApiInterface.IVersionSentinel>
     {
         public unsafe VersionSentinelBridge(Garrimex.Util.ajm* p) : base(p)
         {
@@ -485,7 +485,7 @@ namespace CoreManagedWrapper
         }
     }
 
-    internal class WWorkspaceSettings : DotNetApiInterface.WorkspaceSettings
+    internal partial class WWorkspaceSettings : DotNetApiInterface.WorkspaceSettings
     {
         public unsafe WWorkspaceSettings(Garrimex.API.WorkspaceSettings* settings)
         {
@@ -693,7 +693,7 @@ namespace CoreManagedWrapper
         }
     }
 
-    internal class ReadLockedGlobalProfile : ReadLockableBase, DotNetApiInterface.ILockedObject<DotNetApiInterface.IConstGlobalProfile>
+    internal partial class ReadLockedGlobalProfile : ReadLockableBase, DotNetApiInterface.ILockedObject<DotNetApiInterface.IConstGlobalProfile>
     {
         private object owner;
 
@@ -799,7 +799,7 @@ namespace CoreManagedWrapper
         }
     }
 
-    internal class WriteLockedGlobalProfile : WriteLockableBase, DotNetApiInterface.ILockedObject<DotNetApiInterface.IGlobalProfile>
+    internal partial class WriteLockedGlobalProfile : WriteLockableBase, DotNetApiInterface.ILockedObject<DotNetApiInterface.IGlobalProfile>
     {
         private object owner;
 
@@ -905,7 +905,7 @@ namespace CoreManagedWrapper
         }
     }
 
-    public class SharedGlobalProfileOwner : SharedGlobalProfileBase, DotNetApiInterface.ISharedOwner<DotNetApiInterface.IConstGlobalProfile, DotNetApiInterface.IGlobalProfile>
+    public partial class SharedGlobalProfileOwner : SharedGlobalProfileBase, DotNetApiInterface.ISharedOwner<DotNetApiInterface.IConstGlobalProfile, DotNetApiInterface.IGlobalProfile>
     {
         public unsafe SharedGlobalProfileOwner(Garrimex.Util.ajq* p) : base(p)
         {
@@ -1007,7 +1007,7 @@ namespace CoreManagedWrapper
         }
     }
 
-    public class SharedVersionSentinelOwner : SharedVersionSentinelBase, DotNetApiInterface.ISharedOwner<DotNetApiInterface.IConstVersionSentinel, DotNetApiInterface.IVersionSentinel>
+    public partial class SharedVersionSentinelOwner : SharedVersionSentinelBase, DotNetApiInterface.ISharedOwner<DotNetApiInterface.IConstVersionSentinel, DotNetApiInterface.IVersionSentinel>
     {
         public unsafe SharedVersionSentinelOwner(Garrimex.Util.ajr* p) : base(p)
         {

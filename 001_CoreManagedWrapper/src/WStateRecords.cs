@@ -17,9 +17,9 @@ namespace CoreManagedWrapper
 	 */
 
 #region RoamingProfileState
-	class RoamingProfileStateRecord: RoamingStateRecordHolder, IStateRecord<RoamingProfileState, ARoamingProfileData>
+	partial class RoamingProfileStateRecord: RoamingStateRecordHolder, IStateRecord<RoamingProfileState, ARoamingProfileData>
 	{
-		public unsafe RoamingProfileStateRecord(RoamingProfileNativeRecord* obj) : base(obj)
+		public unsafe RoamingProfileStateRecord(RoamingProfileNativeRecord* obj) : base((Garrimex.Util.NativeRoamingStateBase*)obj)
 		{ }
 
 		public virtual unsafe ARoamingProfileData Data
@@ -103,7 +103,7 @@ namespace CoreManagedWrapper
 		}
 	}
 
-	partial class RoamingProfileEventProxy
+	unsafe partial class RoamingProfileEventProxy
 	{
 		private TEventDelegate<IStateRecord<RoamingProfileState, ARoamingProfileData>> realDelegate;
 		private GCHandle thisHandle;
@@ -140,7 +140,7 @@ namespace CoreManagedWrapper
 		}
 	}
 
-	class UserHandlerStateRecord: UserHandlerNativeHolder, IStateRecord<UserHandlerState, AUserHandlerData>
+	partial class UserHandlerStateRecord: UserHandlerNativeHolder, IStateRecord<UserHandlerState, AUserHandlerData>
 	{
 		public unsafe UserHandlerStateRecord(UserHandlerNativeRecord* obj) : base(obj)
 		{ }
@@ -226,7 +226,7 @@ namespace CoreManagedWrapper
 		}
 	}
 
-	partial class UserHandlerEventProxy
+	unsafe partial class UserHandlerEventProxy
 	{
 		private TEventDelegate<IStateRecord<UserHandlerState, AUserHandlerData>> realDelegate;
 		private GCHandle thisHandle;
@@ -263,7 +263,7 @@ namespace CoreManagedWrapper
 		}
 	}
 
-	class ContactStateRecord: ContactNativeHolder, IStateRecord<ContactState, AUserInfo>
+	partial class ContactStateRecord: ContactNativeHolder, IStateRecord<ContactState, AUserInfo>
 	{
 		public unsafe ContactStateRecord(ContactNativeRecord* obj) : base(obj)
 		{ }
@@ -349,7 +349,7 @@ namespace CoreManagedWrapper
 		}
 	}
 
-	partial class ContactEventProxy
+	unsafe partial class ContactEventProxy
 	{
 		private TEventDelegate<IStateRecord<ContactState, AUserInfo>> realDelegate;
 		private GCHandle thisHandle;
@@ -390,7 +390,7 @@ namespace CoreManagedWrapper
 	{
 	}
 
-	partial class ContactStateRecordMapEventProxy
+	unsafe partial class ContactStateRecordMapEventProxy
 	{
 		private TEventDelegate<IRuntimeId, IStateRecord<ContactState, AUserInfo>> realDelegate;
 		private GCHandle thisHandle;

@@ -6,10 +6,12 @@ using System.Security.Permissions;
 using Garrimex.Util;
 
 using DotNetApiInterface;
+using ProxySettings = DotNetApiInterface.ProxySettings;
+using BandwidthSettings = DotNetApiInterface.BandwidthSettings;
 
 namespace CoreManagedWrapper
 {
-	public class WZenlavoApiFactory : IZenlavoApiFactory
+	public partial class WZenlavoApiFactory : IZenlavoApiFactory
 	{
 		public virtual ABaseVersionNumber CreateBaseVersionNumber(Version version)
 		{

@@ -1,0 +1,23 @@
+using System;
+using System.Runtime.ExceptionServices;
+using System.Security;
+using DotNetApiInterface;
+using Garrimex.Util;
+
+// Members that the classes of LargeUpdaterWriteLock.cs use and do not hold.
+namespace CoreManagedWrapper
+{
+	partial class LargeUpdaterWriteLock
+	{
+		public unsafe LargeUpdaterWriteLock(brp* p, DotNetApiInterface.ISharedOwner<DotNetApiInterface.IConstUpdater, DotNetApiInterface.IUpdater> owner) : base(p)
+		{
+			this.owner = owner;
+			Converters.IncrementWriteLockCount();
+		}
+
+		public virtual DotNetApiInterface.IUpdater GetObject()
+		{
+			throw new System.NotSupportedException("LargeUpdaterWriteLock.GetObject: the native core gives no accessor for it");
+		}
+	}
+}

@@ -1,0 +1,24 @@
+using Garrimex.Util;
+using DotNetApiInterface;
+using DotNetApiInterface.Enums;
+using System;
+using System.Runtime.InteropServices;
+using System.Runtime.ExceptionServices;
+
+// Members that the classes of SessionSentinelWriteLock.cs use and do not hold.
+namespace CoreManagedWrapper
+{
+	partial class SessionSentinelWriteLock
+	{
+		public unsafe SessionSentinelWriteLock(NativeSentinelWriteRef* p, ISharedOwner<IConstSessionSentinel,ISessionSentinel> owner) : base(p)
+		{
+			this.owner = owner;
+			Converters.IncrementWriteLockCount();
+		}
+
+		public virtual ISessionSentinel GetObject()
+		{
+			throw new System.NotSupportedException("SessionSentinelWriteLock.GetObject: the native core gives no accessor for it");
+		}
+	}
+}
