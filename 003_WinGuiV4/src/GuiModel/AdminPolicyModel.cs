@@ -1,10 +1,6 @@
 using DotNetApiInterface;
-using DotNetApiInterface.Connections;
-using DotNetApiInterface.Connections.ConnFileV1x0;
-using DotNetApiInterface.Entities;
 using DotNetApiInterface.Enums;
 using DotNetApiInterface.Exceptions;
-using DotNetApiInterface.Services;
 using WinGuiV4.Properties;
 using WinGuiV4.ZenlavoModel;
 using WinGuiV4.Utilities;

@@ -1,6 +1,5 @@
 using DotNetApiInterface;
 using DotNetApiInterface.Enums;
-using DotNetApiInterface.Responses;
 using System;
 using System.Windows;
 using System.Windows.Controls;
@@ -11,8 +10,6 @@ using WinGuiV4.Windows;
 using System.Runtime.CompilerServices;
 using WinGuiV4.Utilities;
 using System.Diagnostics;
-using WinGuiV4.Utilities.WindowsServices;
-using DotNetApiInterface.VariousClasses;
 
 namespace WinGuiV4.GuiModel
 {

@@ -5,13 +5,11 @@ using System.Threading.Tasks;
 using System.Windows.Threading;
 using DotNetApiInterface;
 using DotNetApiInterface.Enums;
-using ModernWPF;
 using WinGuiV4.Properties;
 using WinGuiV4.ZenlavoModel;
 using WinGuiV4.Utilities;
 using WinGuiV4.Utilities.Timed;
 using WinGuiV4.ViewModel;
-using Language = WinGuiV4.ViewModel.Language;
 
 namespace WinGuiV4.GuiModel
 {
@@ -340,7 +338,7 @@ namespace WinGuiV4.GuiModel
             Action goToVerification = () =>
             {
                 WinGuiV4.Windows.VerificationWindow windows = new WinGuiV4.Windows.VerificationWindow();
-                ModelInitializer.InitializeVerificationModel(this.Global, creds, fromMainWindow: false);
+                ModelInitializer.InitializeVerificationModel(this.Global, creds, shouldSendVerificationEmail: false);
                 WindowsSwitcher.Switch(windows);
             };
 
