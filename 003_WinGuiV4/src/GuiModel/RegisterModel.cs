@@ -9,6 +9,7 @@ using WinGuiV4.Properties;
 using WinGuiV4.ZenlavoModel;
 using WinGuiV4.Utilities;
 using WinGuiV4.Utilities.Timed;
+using WinGuiV4.GuiModel.Login;
 using WinGuiV4.ViewModel;
 
 namespace WinGuiV4.GuiModel
@@ -136,7 +137,7 @@ namespace WinGuiV4.GuiModel
             App.Current.Global.Log(true, "Validating password...", WinguiErrorCodes.RegisterError, DotNetApiInterface.Enums.LogSeverity.LogInfo, null);
             APasswordValidationResult validationResult;
             var strength = Validator.ValidatePassword(password, out validationResult);
-            if (strength == PasswordValidationResult.BadPassword)
+            if (strength == PasswordValidationResult.Weak)
             {
                 App.Current.Global.Log(true, "Result validating is " + strength, WinguiErrorCodes.RegisterError, DotNetApiInterface.Enums.LogSeverity.LogInfo, null);
                 this.RegisterWindowVM.IsBusy = false;

@@ -7,6 +7,7 @@ using System.Windows.Controls;
 using System.Windows.Threading;
 using WinGuiV4.ZenlavoModel;
 using WinGuiV4.Utilities;
+using WinGuiV4.GuiModel.Login;
 using WinGuiV4.ViewModel;
 using WinGuiV4.Windows;
 
