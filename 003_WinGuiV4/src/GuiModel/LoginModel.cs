@@ -84,6 +84,7 @@ namespace WinGuiV4.GuiModel.Login
             switch (result)
             {
                 case AuthSessionResult.NoError:
+                    Global.GlobalSpecificData.LastLoggedInEmail = creds.UserEmail;
                     if (rememberMe)
                     {
                         TrySaveAutologinDataAsync(Global, false);
@@ -255,6 +256,8 @@ namespace WinGuiV4.GuiModel.Login
                 Global.AuthHandlerModel = new AuthHandlerModel(Global);
 
             LoginVM.IsBusy = false;
+            if (string.IsNullOrEmpty(LoginVM.Email))
+                LoginVM.Email = Global.GlobalSpecificData.LastLoggedInEmail;
             base.Prepare();
         }
 
