@@ -20,7 +20,7 @@ namespace WinGuiV4.GuiModel
 
         #region sync changes
 
-        private void iin(Object sender)
+        private void DeleteSelectiveSync(Object sender)
         {
             TresorViewModel tvm = sender as TresorViewModel;
             if (tvm == null)
@@ -93,7 +93,7 @@ namespace WinGuiV4.GuiModel
                     true, "");
             }
         }
-        private async Task iip(Object sender)
+        private async Task CommandCloudBrowser(Object sender)
         {
             UserSessionLogger.Instance.LogMetricAlways(ExtendedMetricsType.ExtendedMetrics_Tresor_CloudBrowserScreen);
             var tvm = sender as TresorViewModel;
@@ -107,7 +107,7 @@ namespace WinGuiV4.GuiModel
                 HostModel.RmsModel.CheckAndInitRms(forceInitIfRuleIsOn: true);
             }
         }
-        private async Task iiq(Object sender)
+        private async Task CommandDisconnectSync(Object sender)
         {
             var tvm = sender as TresorViewModel;
             if (tvm == null)
@@ -144,7 +144,7 @@ namespace WinGuiV4.GuiModel
 
             turnSyncOffAsync(tvm, deleteLocalFiles, true);
         }
-        private async void iir(object sender)
+        private async void CommandSyncOn(object sender)
         {
             UserSessionLogger.Instance.LogMetricAlways(ExtendedMetricsType.ExtendedMetrics_Tresor_SyncOn);
 
@@ -189,7 +189,7 @@ namespace WinGuiV4.GuiModel
 
         #region pin/unpin
 
-        private void iis(Object sender)
+        private void CommandSetAlwaysOnline(Object sender)
         {
             if (sender is TresorViewModel)
             {
@@ -197,7 +197,7 @@ namespace WinGuiV4.GuiModel
                 pinTresor(tvm);
             }
         }
-        private void iit(Object sender)
+        private void CommandIsPinnedRemoved(Object sender)
         {
             if (sender is TresorViewModel)
             {
@@ -208,7 +208,7 @@ namespace WinGuiV4.GuiModel
         #endregion
 
         #region sync now
-        private void iiu(Object sender)
+        private void CommandSyncNow(Object sender)
         {
             UserSessionLogger.Instance.LogMetricAlways(ExtendedMetricsType.ExtendedMetrics_Tresor_SyncNow);
             if (sender is TresorViewModel)
@@ -218,7 +218,7 @@ namespace WinGuiV4.GuiModel
             }
         }
 
-        private void iiv(Object sender)
+        private void CommandOpenActivityWallWindow(Object sender)
         {
             UserSessionLogger.Instance.LogMetricAlways(ExtendedMetricsType.ExtendedMetrics_Tresor_ActivityScreen);
             if (sender is TresorViewModel)
@@ -230,7 +230,7 @@ namespace WinGuiV4.GuiModel
         #endregion
 
         #region leave tresor
-        private async Task iiw(Object sender)
+        private async Task CommandLeaveBecauseOfFireOrDeleteTresor(Object sender)
         {       
             UserSessionLogger.Instance.LogMetricAlways(ExtendedMetricsType.ExtendedMetrics_Tresor_LeaveFiredOrDeletedTresor);
             if (sender is CommonTresorViewModel && !(sender is InvitationTresorViewModel))
@@ -247,7 +247,7 @@ namespace WinGuiV4.GuiModel
         #endregion
 
         #region invitation
-        private void iix(Object sender)
+        private void CommandAcceptInvitation(Object sender)
         {
             if (sender is InvitationTresorViewModel)
             {
@@ -255,7 +255,7 @@ namespace WinGuiV4.GuiModel
                 AcceptTheInvitation((sender as InvitationTresorViewModel).Id);
             }
         }
-        private void iiy(Object sender)
+        private void CommandDeclineInvitation(Object sender)
         {
             UserSessionLogger.Instance.LogMetricAlways(ExtendedMetricsType.ExtendedMetrics_Invitation_Decline);
             if (sender is InvitationTresorViewModel)
@@ -263,7 +263,7 @@ namespace WinGuiV4.GuiModel
                 declinePendingInvitation(sender as InvitationTresorViewModel);
             }
         }
-        private void iiz(Object sender)
+        private void CommandMoreInvitationInfo(Object sender)
         {
             UserSessionLogger.Instance.LogMetricAlways(ExtendedMetricsType.ExtendedMetrics_Invitation_Info);
             if (sender is InvitationTresorViewModel)
@@ -286,7 +286,7 @@ namespace WinGuiV4.GuiModel
         }
         #endregion
         #region share
-        private void ija(Object sender)
+        private void CommandShareFile(Object sender)
         {
             UserSessionLogger.Instance.LogMetricAlways(ExtendedMetricsType.ExtendedMetrics_Tresor_ShareScreen);
             if (sender is CommonTresorViewModel)
@@ -295,7 +295,7 @@ namespace WinGuiV4.GuiModel
                 ShowMembersWindowForTresor(id);
             }
         }
-        private void ijb(Object sender)
+        private void CommandShareFileTrue(Object sender)
         {
             UserSessionLogger.Instance.LogMetricAlways(ExtendedMetricsType.ExtendedMetrics_Tresor_ShareScreen);
             if (sender is CommonTresorViewModel)
@@ -304,7 +304,7 @@ namespace WinGuiV4.GuiModel
                 ShowShareForTresor(id, false);
             }
         }
-        private void ijc(Object sender)
+        private void CommandShareFileGetLink(Object sender)
         {
             UserSessionLogger.Instance.LogMetricAlways(ExtendedMetricsType.ExtendedMetrics_Tresor_ShareScreen);
             if (sender is CommonTresorViewModel)
@@ -313,7 +313,7 @@ namespace WinGuiV4.GuiModel
                 ShowShareForTresor(id, true);
             }
         }
-        private async void ijd(Object sender)
+        private async void CommandCopyTresorPathLink(Object sender)
         {
             if (sender is CommonTresorViewModel)
             {
@@ -324,11 +324,11 @@ namespace WinGuiV4.GuiModel
 
         #endregion
 
-        private void ije()
+        private void IldSearchTextChanged()
         {
            TresorsVM.FileSearchCommand.Execute(null);
         }
-        private void ijf(Object arg)
+        private void CommandHandleSearch(Object arg)
         {
             if (FileSearcher.oldFileSearcher != null)
             {

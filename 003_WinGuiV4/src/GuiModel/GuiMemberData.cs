@@ -1,0 +1,43 @@
+using System;
+using DotNetApiInterface;
+using DotNetApiInterface.Enums;
+
+namespace WinGuiV4.GuiModel
+{
+    /// <summary>
+    /// A member of a tresor as the GUI shows it (taken from the core's user data).
+    /// </summary>
+    public class GuiMemberData
+    {
+        public GuiMemberData(AUserData user)
+        {
+            if (user == null)
+                return;
+            Email = user.UserEmail;
+            FirstName = user.UserFirstName;
+            LastName = user.UserLastName;
+            Permission = user.CurrentPermission;
+            HasRmsCredentials = user.HasRmsCredentials;
+        }
+
+        public string Email { get; set; }
+
+        public string FirstName { get; set; }
+
+        public string LastName { get; set; }
+
+        public PermissionType Permission { get; set; }
+
+        public bool HasRmsCredentials { get; set; }
+
+        /// <summary>The member's name, or the e-mail address where the name is unknown.</summary>
+        public string DisplayName
+        {
+            get
+            {
+                var name = ((FirstName ?? "") + " " + (LastName ?? "")).Trim();
+                return string.IsNullOrEmpty(name) ? Email : name;
+            }
+        }
+    }
+}

@@ -1,0 +1,34 @@
+using System.Windows;
+using System.Windows.Controls;
+using WinGuiV4.GuiModel;
+
+namespace WinGuiV4.Windows
+{
+    /// <summary>
+    /// The main page: the tresor list of the signed-in user and the content of the selected tresor.
+    /// </summary>
+    public partial class MainWindow : UserControl
+    {
+        /// <summary>The width of the tresor list column.</summary>
+        public static double szentWidth = 300;
+
+        public MainWindow()
+        {
+            InitializeComponent();
+            var mainModel = Application.Current.Resources["mainModel"] as MainModel;
+            DataContext = mainModel?.MainWindowVM;
+        }
+
+        private void MainWindow_Loaded(object sender, RoutedEventArgs e)
+        {
+            var mainModel = Application.Current.Resources["mainModel"] as MainModel;
+            DataContext = mainModel?.MainWindowVM;
+        }
+
+        private void tresorList_ScrollChanged(object sender, ScrollChangedEventArgs e)
+        {
+            if (e.VerticalChange > 0 && e.VerticalOffset + e.ViewportHeight >= e.ExtentHeight)
+                (Application.Current.Resources["mainModel"] as MainModel)?.MainWindowVM.TresorsVM.RaiseScrolledToEnd();
+        }
+    }
+}
