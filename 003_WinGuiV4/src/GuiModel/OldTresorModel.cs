@@ -162,14 +162,14 @@ namespace WinGuiV4.GuiModel
             return sthDoesntLetYou;
         }
 
-        internal override async Task<PermissionType> GetMyPermission()
+        internal override async Task<TresorPermissionType> GetMyPermission()
         {
-            return await this.innerOldTresor.ReadLockActionAsync(rl => rl.GetMyPermission());
+            return (TresorPermissionType)await this.innerOldTresor.ReadLockActionAsync(rl => rl.GetMyPermission());
         }
 
-        internal override PermissionType GetMyPermissionSlow()
+        internal override TresorPermissionType GetMyPermissionSlow()
         {
-            return this.innerOldTresor.ReadLockAction(rl => rl.GetMyPermission());
+            return (TresorPermissionType)this.innerOldTresor.ReadLockAction(rl => rl.GetMyPermission());
         }
 
         internal override async Task<GuiMemberData> GetOwner()

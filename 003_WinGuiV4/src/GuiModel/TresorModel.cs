@@ -25,6 +25,16 @@ namespace WinGuiV4.GuiModel
 
         public UserSpecificObjects CurrentUser { get; protected set; }
 
+        /// <summary>The selective sync set-up of the tresor (folder: sync on, apply to new subfolders); null when the whole tresor syncs.</summary>
+        internal IDictionary<string, KeyValuePair<bool, bool>> SelectiveSyncConfig { get; set; }
+
+        /// <summary>Whether only part of the tresor syncs.</summary>
+        internal async Task<bool> IsSelectivelySynced()
+        {
+            var config = await GetSelectiveSyncConfig();
+            return config != null && config.Count > 0;
+        }
+
         internal abstract Task<string> GetMountPath();
         internal abstract string GetMountPathSlow();
         internal abstract bool IsNewTresor { get; }
@@ -47,8 +57,8 @@ namespace WinGuiV4.GuiModel
         public abstract Task<bool> IsExcludedFromRecentsWall { get; }
         internal abstract Task<bool> CanLeaveTresor();
         internal abstract Task<bool> CanDeleteTresor();
-        internal abstract Task<PermissionType> GetMyPermission();
-        internal abstract PermissionType GetMyPermissionSlow();
+        internal abstract Task<TresorPermissionType> GetMyPermission();
+        internal abstract TresorPermissionType GetMyPermissionSlow();
         internal abstract Task<GuiMemberData> GetOwner();
         internal abstract Task<List<IConnection>> OnReadyUserListChanged(Action tresorReadyUserListChanged);
         internal abstract Task<List<IConnection>> OnFullUserListChanged(Action tresorFullUserListChanged);

@@ -206,7 +206,7 @@ namespace WinGuiV4.GuiModel
                     RunOnGui(() =>
                     {
                         if (CurrentUser.Global.CloudInfo.GetSubscription() ==
-                            SubscriptionType.BASIC_PROFESSIONAL)
+                            SubscriptionType.Basic)
                         {
                             MessageBoxShows.ShowUnknownErrorDialog(Resources.SyncPolicy_CannotSyncBasicHeader,
                                 Resources.MessageBox_OK, MessageBoxIconTypes.Error, false,
@@ -238,7 +238,7 @@ namespace WinGuiV4.GuiModel
                         //we know this path, see if we are okay to mount?
                         if (!CurrentUser.TresorHandler.CanMountPath(path, out var mps, out var otherTresorRuntimeId, out var tresorName).IsError)
                         {
-                            if (mps != MountPathState.MountPathReadyForMount && pathValue == FolderTresorStates.FOLDER_TRESOR_EXISTS)
+                            if (mps != MountPathState.MountPathReadyForMount && pathValue == FolderTresorStates.ExistingTresor)
                             {
                                 //paused sync mounted to the same path as this new sync as its somehow paused.
                                 var tmp = HostModel.SyncModel.TresorControllers.Where((x) => x.Value.SyncPaused).ToArray();

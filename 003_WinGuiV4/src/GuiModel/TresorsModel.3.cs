@@ -1,7 +1,5 @@
 using DotNetApiInterface;
 using DotNetApiInterface.Enums;
-using DotNetApiInterface.Infrastructure;
-using DotNetApiInterface.Model;
 using SmartFormat;
 using System;
 using System.Collections.Generic;
@@ -17,9 +15,6 @@ using WinGuiV4.ZenlavoModel;
 using WinGuiV4.Utilities;
 using WinGuiV4.Utilities.Timed;
 using WinGuiV4.ViewModel;
-using WinGuiV4.ViewModel.Tabs;
-using WinGuiV4.ViewModel.TresorRelated;
-using WinGuiV4.Views;
 using WinGuiV4.Windows;
 
 namespace WinGuiV4.GuiModel
@@ -94,7 +89,7 @@ namespace WinGuiV4.GuiModel
 
         internal async Task OpenCloudBrowserAndSelectFileForTresor(IRuntimeId tresorId, string relPathAndFileName, FileType type)
         {
-            if (type == FileType.TresorFolder)
+            if (type == FileType.Tresor)
             {
                 await ShowCloudBrowserForTresor(tresorId, false, false, false);
                 return;

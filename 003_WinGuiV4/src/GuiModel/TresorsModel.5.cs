@@ -17,18 +17,10 @@ using WinGuiV4.Windows.SelectedContents;
 using WinGuiV4.Utilities;
 using System.IO;
 using Newtonsoft.Json;
-using WinGuiV4.GuiModel.Indicators;
-using WinGuiV4.GuiModel.Settings;
 using WinGuiV4.ZenlavoModel;
-using WinGuiV4.Utilities.monitoring;
 using WinGuiV4.ViewModel;
-using WinGuiV4.Views;
 using Consts = WinGuiV4.Utilities.Consts;
-using WinGuiV4.EncryptedLinkModel;
-using WinGuiV4.ShareModel;
-using WinGuiV4.ShareModel.EmailProviders;
 using System.Windows.Input;
-using WinGuiV4.GuiModel.Settings.SettingViewModels;
 
 namespace WinGuiV4.GuiModel
 {
@@ -100,7 +92,7 @@ namespace WinGuiV4.GuiModel
                     if (!blockCloudBrowserOpen.Contains(guiReadyTresor.Id))
                     {
                         TresorsVM.ScrollToTresorId(tresorId);
-                        await ShowCloudBrowserForTresor(guiReadyTresor.Name, tresorId);
+                        await ShowCloudBrowserForTresor(tresorId, false);
                         TresorsVM.ReSort();
                         TresorsVM.ScrollToTresor(guiReadyTresor);
                     }
@@ -260,7 +252,7 @@ namespace WinGuiV4.GuiModel
             UserSessionLogger.Instance.LogMetricAlways(ExtendedMetricsType.ExtendedMetrics_Tresor_Rename, false);
             if (!(sender is TresorViewModel))
                 return;
-            await renameTresor(sender as TresorViewModel);
+            await OnRenameTresor(sender as TresorViewModel);
         }
 
         private void Tst_NewTresorCommand(object a)
@@ -401,7 +393,7 @@ namespace WinGuiV4.GuiModel
             if (tpl == null)
                 return;
 
-            OpenCloudBrowserAndSelectFileForTresor(await CurrentUser.TresorHolder.TresorDict[tpl.Item1].DisplayNameD, tpl.Item2);
+            OpenCloudBrowserAndSelectFileForTresor(tpl.Item1, tpl.Item2, FileType.File);
         }
 
         private async Task Tse_DisconnectTresorCommand(object sender) 

@@ -7,14 +7,10 @@ using System.Windows.Threading;
 using DotNetApiInterface;
 using DotNetApiInterface.Enums;
 
-using WinGuiV4.ExceptionHandling;
 
-using WinGuiV4.PerformanceAnalytics;
-using WinGuiV4.Zenlavo.ServiceManager;
 using WinGuiV4.ZenlavoModel;
 using WinGuiV4.Utilities;
 using WinGuiV4.ViewModel;
-using WinGuiV4.Views.Windows;
 using WinGuiV4.Properties;
 
 namespace WinGuiV4.GuiModel
@@ -314,7 +310,7 @@ namespace WinGuiV4.GuiModel
             if (isRmsEnabled)
             {
                 HostModel.IsDrmUser = isRmsEnabled;
-                HostModel.RmsModel.CheckAndInitRms();
+                HostModel.RmsModel.CheckAndInitRms(false);
             }
 
             if (guiReadyTresor.ShouldRefreshMembers)

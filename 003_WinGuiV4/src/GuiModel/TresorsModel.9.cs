@@ -5,13 +5,10 @@ using System.Threading.Tasks;
 using System.Windows;
 using DotNetApiInterface;
 using DotNetApiInterface.Enums;
-using DotNetApiInterface.Misc;
-using WinGuiV4.Migration;
 using WinGuiV4.ZenlavoModel;
 using WinGuiV4.Utilities;
 using WinGuiV4.ViewModel;
 using WinGuiV4.Windows;
-using WinguiMediator;
 
 namespace WinGuiV4.GuiModel
 {

@@ -12,7 +12,6 @@ using System.Windows.Threading;
 
 using DotNetApiInterface;
 using DotNetApiInterface.Enums;
-using DotNetApiInterface.File;
 
 using SmartFormat;
 
@@ -55,24 +54,24 @@ namespace WinGuiV4.GuiModel
             mainEventConnections = new List<IConnection>();
 
 
-            TresorsVM.OnDangerousPropertyChanged(x => TresorsVM.SelectedTresor, IldSelectionChanged);
+            TresorsVM.OnDangerousPropertyChanged(x => TresorsVM.SelectedTresor, Tst_SelectedTresorChanged);
 
             // TRESOR
 
-            TresorsVM.RenameTresorCommand = new AsyncDelegateCommand(CommandRenameTresor);
-            TresorsVM.ConnectTresorCommand = new DelegateCommand(CommandConnectTresor);
-            TresorsVM.NewTresor = new DelegateCommand(CommandNewTresor);
-            TresorsVM.GetLinkCommand = new AsyncDelegateCommand(CommandCreateTresorLink);            
-            TresorsVM.EditLinkCommand = new DelegateCommand(CommandEditLink);
-            TresorsVM.RevokeLinkCommand = new DelegateCommand(CommandRevokeLink);
-            TresorsVM.OpenRelpathCommand = new AsyncDelegateCommand(CommandOpenRelpath);
-            TresorsVM.DisconnectTresor = new AsyncDelegateCommand(CommandDisconnectTresor);
-            TresorsVM.LeaveTresor = new AsyncDelegateCommand(CommandLeaveTresor);
-            TresorsVM.RemoveTresor = new AsyncDelegateCommand(CommandRemoveTresor);
-            TresorsVM.OpenTresorInExplorer = new AsyncDelegateCommand(CommandOpenLocalTresorPath);
-            TresorsVM.RemoveDrmProtectionCommand = new DelegateCommand(RemoveDrmProtectionCommand);
+            TresorsVM.RenameTresorCommand = new AsyncDelegateCommand(Tst_RenameTresorCommand);
+            TresorsVM.ConnectTresorCommand = new DelegateCommand(x => ConnectTresor(x as CommonTresorViewModel));
+            TresorsVM.NewTresor = new DelegateCommand(Tst_NewTresorCommand);
+            TresorsVM.GetLinkCommand = new AsyncDelegateCommand(Tse_ShareLinkAsync);            
+            TresorsVM.EditLinkCommand = new DelegateCommand(Tse_EditLinkCommand);
+            TresorsVM.RevokeLinkCommand = new DelegateCommand(Tse_RevokeLinkCommand);
+            TresorsVM.OpenRelpathCommand = new AsyncDelegateCommand(OpenInWindowCommand);
+            TresorsVM.DisconnectTresor = new AsyncDelegateCommand(Tse_DisconnectTresorCommand);
+            TresorsVM.LeaveTresor = new AsyncDelegateCommand(Tse_LeaveTresorCommand);
+            TresorsVM.RemoveTresor = new AsyncDelegateCommand(Tse_DeleteTresorCommand);
+            TresorsVM.OpenTresorInExplorer = new AsyncDelegateCommand(Tse_OpenInExplorerCommand);
+            TresorsVM.RemoveDrmProtectionCommand = new DelegateCommand(Tse_RemoveProtectionCommand);
             TresorsVM.DeleteSelectiveSyncCommand = new DelegateCommand(DeleteSelectiveSync);
-            TresorsVM.SelectiveSyncCommand = new AsyncDelegateCommand(CommandSelectiveSync);
+            TresorsVM.SelectiveSyncCommand = new AsyncDelegateCommand(turnSelectiveSyncOnAsync);
             TresorsVM.CloudBrowserCommand = new AsyncDelegateCommand(CommandCloudBrowser);
 
             TresorsVM.DisconnectSyncCommand = new AsyncDelegateCommand(CommandDisconnectSync);

@@ -5,7 +5,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
-using Utility;
 using WinGuiV4.Properties;
 using WinGuiV4.ZenlavoModel;
 using WinGuiV4.Utilities;
@@ -28,7 +27,7 @@ namespace WinGuiV4.GuiModel
 
             if (!CurrentUser.PolicyRestrictions[PolicyRestrictionType.Sync]) /////!!!! DONT USE canSync!!!! unless you change it!!!!!
             {
-                if (CurrentUser.Global.CloudInfo.GetSubscription() == Subscription.Freebasic)
+                if (CurrentUser.Global.CloudInfo.GetSubscription() == SubscriptionType.Basic)
                 {
                     MessageBoxShows.ShowUnknownErrorDialog(Resources.SyncPolicy_CannotSyncBasicHeader, Resources.MessageBox_OK, MessageBoxIconTypes.Error,
                         true, Resources.SyncPolicy_CannotSyncBasicBody);
@@ -104,7 +103,7 @@ namespace WinGuiV4.GuiModel
             else if (tvm != null && tvm.IsRmsEnabledButBroken)
             {
                 await ShowCloudBrowserForTresor(tvm.Name, tvm.Id, tvm.IsRmsEnabledButBroken, tvm.IsRmsEnabledButSettingPermission, false, false);
-                HostModel.RmsModel.CheckAndInitRms(forceInitIfRuleIsOn: true);
+                HostModel.RmsModel.CheckAndInitRms(userAsks: true, forced: true);
             }
         }
         private async Task CommandDisconnectSync(Object sender)
@@ -194,7 +193,7 @@ namespace WinGuiV4.GuiModel
             if (sender is TresorViewModel)
             {
                 TresorViewModel tvm = sender as TresorViewModel;
-                pinTresor(tvm);
+                OnPinTresor(tvm);
             }
         }
         private void CommandIsPinnedRemoved(Object sender)
@@ -202,7 +201,7 @@ namespace WinGuiV4.GuiModel
             if (sender is TresorViewModel)
             {
                 TresorViewModel tvm = sender as TresorViewModel;
-                unpinTresor(tvm);
+                OnUnpinTresor(tvm);
             }
         }
         #endregion
@@ -356,7 +355,7 @@ namespace WinGuiV4.GuiModel
         {
             App.Current.MainWindow.ShowWindow();
             App.Current.MainWindow.Activate();
-            HostModel.RmsModel.CheckAndInitRms(forceInitIfRuleIsOn: true);
+            HostModel.RmsModel.CheckAndInitRms(userAsks: true, forced: true);
         }
         private void ijn()
         {
