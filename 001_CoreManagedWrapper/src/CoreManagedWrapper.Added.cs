@@ -3,7 +3,7 @@
 namespace CoreManagedWrapper
 {
 	using System;
-	partial class NativeCallbackHolder
+	unsafe partial class NativeCallbackHolder
 	{
 		private unsafe void call(Garrimex.Util.NativeDrmStateRecordHandle* stateRecord)
 		{
@@ -18,7 +18,7 @@ namespace CoreManagedWrapper
 namespace CoreManagedWrapper
 {
 	using System;
-	partial class NativeObjectBase
+	unsafe partial class NativeObjectBase
 	{
 		public virtual unsafe void forceDispose()
 		{
@@ -36,11 +36,12 @@ namespace CoreManagedWrapper
 namespace CoreManagedWrapper
 {
 	using System;
-	partial class GlobalProfileBridge
+	unsafe partial class GlobalProfileBridge
 	{
 		public virtual DotNetApiInterface.ISharedOwner<DotNetApiInterface.IConstGlobalProfile, DotNetApiInterface.IGlobalProfile> GetOwnedData()
 		{
-			throw new System.NotSupportedException("GlobalProfileBridge.GetOwnedData: the native core gives no accessor for it");
+			Garrimex.Util.ajq owner;
+			return new SharedGlobalProfileOwner(Module1.Bridge_GetOwnedData(&owner, this.nativeObject));
 		}
 	}
 }
@@ -48,7 +49,7 @@ namespace CoreManagedWrapper
 namespace CoreManagedWrapper
 {
 	using System;
-	partial class LogSystemBase
+	unsafe partial class LogSystemBase
 	{
 		public virtual unsafe void forceDispose()
 		{
@@ -66,66 +67,123 @@ namespace CoreManagedWrapper
 namespace CoreManagedWrapper
 {
 	using System;
-	partial class WLogSystem
+	unsafe partial class WLogSystem
 	{
 		global::DotNetApiInterface.ALogSystemConfig global::DotNetApiInterface.ILogSystem.GetConfig()
 		{
-			throw new System.NotSupportedException("WLogSystem.GetConfig: the native core gives no function for it");
+			return Module1.WrapLogSystemConfig(Module1.LogSystem_GetConfig(this.nativeObject));
 		}
 
 		global::DotNetApiInterface.ALogSystemSettings global::DotNetApiInterface.ILogSystem.GetSettings()
 		{
-			throw new System.NotSupportedException("WLogSystem.GetSettings: the native core gives no function for it");
+			return Module1.WrapLogSystemSettings(Module1.LogSystem_GetSettings(this.nativeObject));
 		}
 
 		void global::DotNetApiInterface.ILogSystem.Log(global::DotNetApiInterface.Enums.LogSeverity severity, global::DotNetApiInterface.IGarrimexError error)
 		{
-			throw new System.NotSupportedException("WLogSystem.Log: the native core gives no function for it");
+			std.fp message;
+			Module1.ToCppString(&message, error.ErrorString);
+			Module1.LogSystem_Log(this.nativeObject, (int)severity, (int)error.ErrorCode, &message);
+			Module1.hcd(&message, true, 0u);
 		}
 
 		global::DotNetApiInterface.IGarrimexError global::DotNetApiInterface.ILogSystem.LogEvent(string eventName, global::System.Collections.Generic.IDictionary<string, string> properties)
 		{
-			throw new System.NotSupportedException("WLogSystem.LogEvent: the native core gives no function for it");
+			Garrimex.Util.ResultBase r;
+			std.fp name;
+			Module1.ToCppString(&name, eventName);
+			std.fp* keys = Module1.ToCppStrings(properties.Keys);
+			std.fp* values = Module1.ToCppStrings(properties.Values);
+			Module1.LogSystem_LogEvent(&r, this.nativeObject, &name, keys, values, (uint)properties.Count);
+			Module1.FreeCppStrings(keys, properties.Count);
+			Module1.FreeCppStrings(values, properties.Count);
+			Module1.hcd(&name, true, 0u);
+			return Module1.WrapResult(&r);
 		}
 
 		global::DotNetApiInterface.IGarrimexError global::DotNetApiInterface.ILogSystem.LogMetric(string eventName, double value, global::System.Collections.Generic.IDictionary<string, string> properties)
 		{
-			throw new System.NotSupportedException("WLogSystem.LogMetric: the native core gives no function for it");
+			Garrimex.Util.ResultBase r;
+			std.fp name;
+			Module1.ToCppString(&name, eventName);
+			std.fp* keys = Module1.ToCppStrings(properties.Keys);
+			std.fp* values = Module1.ToCppStrings(properties.Values);
+			Module1.LogSystem_LogMetric(&r, this.nativeObject, &name, 1u, value, value, value, keys, values, (uint)properties.Count);
+			Module1.FreeCppStrings(keys, properties.Count);
+			Module1.FreeCppStrings(values, properties.Count);
+			Module1.hcd(&name, true, 0u);
+			return Module1.WrapResult(&r);
 		}
 
 		global::DotNetApiInterface.IGarrimexError global::DotNetApiInterface.ILogSystem.LogMetric(string eventName, global::System.UInt32 count, double avg, double min, double max, global::System.Collections.Generic.IDictionary<string, string> properties)
 		{
-			throw new System.NotSupportedException("WLogSystem.LogMetric: the native core gives no function for it");
+			Garrimex.Util.ResultBase r;
+			std.fp name;
+			Module1.ToCppString(&name, eventName);
+			std.fp* keys = Module1.ToCppStrings(properties.Keys);
+			std.fp* values = Module1.ToCppStrings(properties.Values);
+			Module1.LogSystem_LogMetric(&r, this.nativeObject, &name, count, avg, min, max, keys, values, (uint)properties.Count);
+			Module1.FreeCppStrings(keys, properties.Count);
+			Module1.FreeCppStrings(values, properties.Count);
+			Module1.hcd(&name, true, 0u);
+			return Module1.WrapResult(&r);
 		}
 
 		global::DotNetApiInterface.IGarrimexError global::DotNetApiInterface.ILogSystem.LogPageView(string pageName, global::System.TimeSpan duration, global::System.Collections.Generic.IDictionary<string, string> properties)
 		{
-			throw new System.NotSupportedException("WLogSystem.LogPageView: the native core gives no function for it");
+			Garrimex.Util.ResultBase r;
+			std.fp name;
+			Module1.ToCppString(&name, pageName);
+			std.fp* keys = Module1.ToCppStrings(properties.Keys);
+			std.fp* values = Module1.ToCppStrings(properties.Values);
+			Module1.LogSystem_LogPageView(&r, this.nativeObject, &name, duration.TotalSeconds, keys, values, (uint)properties.Count);
+			Module1.FreeCppStrings(keys, properties.Count);
+			Module1.FreeCppStrings(values, properties.Count);
+			Module1.hcd(&name, true, 0u);
+			return Module1.WrapResult(&r);
 		}
 
 		global::DotNetApiInterface.IGarrimexError global::DotNetApiInterface.ILogSystem.SendLogs(global::DotNetApiInterface.IProgressProvider icp)
 		{
-			throw new System.NotSupportedException("WLogSystem.SendLogs: the native core gives no function for it");
+			Garrimex.Util.ResultBase r;
+			return Module1.WrapResult(Module1.LogSystem_SendLogs(&r, this.nativeObject, Module1.ToNativeProgressProvider(icp)));
 		}
 
 		void global::DotNetApiInterface.ILogSystem.SetDeviceModelInfo(string deviceModel, global::System.Collections.Generic.KeyValuePair<global::System.UInt32, global::System.UInt32> deviceScreenResolution)
 		{
-			throw new System.NotSupportedException("WLogSystem.SetDeviceModelInfo: the native core gives no function for it");
+			std.fp model;
+			std.bva resolution;
+			Module1.ToCppString(&model, deviceModel);
+			Module1.LogSystem_SetDeviceModelInfo(this.nativeObject, &model, Module1.PackKeyValuePair(&resolution, deviceScreenResolution));
+			Module1.hcd(&model, true, 0u);
 		}
 
 		void global::DotNetApiInterface.ILogSystem.SetDeviceNetworkInfo(string deviceNetwork)
 		{
-			throw new System.NotSupportedException("WLogSystem.SetDeviceNetworkInfo: the native core gives no function for it");
+			std.fp network;
+			Module1.ToCppString(&network, deviceNetwork);
+			Module1.LogSystem_SetDeviceNetworkInfo(this.nativeObject, &network);
+			Module1.hcd(&network, true, 0u);
 		}
 
 		void global::DotNetApiInterface.ILogSystem.SetDeviceOsInfo(string deviceOsVersion, string deviceLanguage, string deviceLocale)
 		{
-			throw new System.NotSupportedException("WLogSystem.SetDeviceOsInfo: the native core gives no function for it");
+			std.fp osVersion;
+			std.fp language;
+			std.fp locale;
+			Module1.ToCppString(&osVersion, deviceOsVersion);
+			Module1.ToCppString(&language, deviceLanguage);
+			Module1.ToCppString(&locale, deviceLocale);
+			Module1.LogSystem_SetDeviceOsInfo(this.nativeObject, &osVersion, &language, &locale);
+			Module1.hcd(&osVersion, true, 0u);
+			Module1.hcd(&language, true, 0u);
+			Module1.hcd(&locale, true, 0u);
 		}
 
 		void global::DotNetApiInterface.ILogSystem.SetSettings(global::DotNetApiInterface.ALogSystemSettings settings)
 		{
-			throw new System.NotSupportedException("WLogSystem.SetSettings: the native core gives no function for it");
+			Garrimex.API.LogSystemSettings nativeSettings;
+			Module1.LogSystem_SetSettings(this.nativeObject, Module1.WriteLogSystemSettings(&nativeSettings, settings));
 		}
 	}
 }
@@ -133,7 +191,7 @@ namespace CoreManagedWrapper
 namespace CoreManagedWrapper
 {
 	using System;
-	partial class VersionSentinelBase
+	unsafe partial class VersionSentinelBase
 	{
 		public virtual unsafe void forceDispose()
 		{
@@ -151,11 +209,12 @@ namespace CoreManagedWrapper
 namespace CoreManagedWrapper
 {
 	using System;
-	partial class VersionSentinelBridge
+	unsafe partial class VersionSentinelBridge
 	{
 		public virtual DotNetApiInterface.ISharedOwner<DotNetApiInterface.IConstVersionSentinel, DotNetApiInterface.IVersionSentinel> GetOwnedData()
 		{
-			throw new System.NotSupportedException("VersionSentinelBridge.GetOwnedData: the native core gives no accessor for it");
+			Garrimex.Util.ajr owner;
+			return new SharedVersionSentinelOwner(Module1.Bridge_GetOwnedData(&owner, this.nativeObject));
 		}
 	}
 }
@@ -163,7 +222,7 @@ namespace CoreManagedWrapper
 namespace CoreManagedWrapper
 {
 	using System;
-	partial class NativeSettingsBase
+	unsafe partial class NativeSettingsBase
 	{
 		public virtual unsafe void forceDispose()
 		{
@@ -181,7 +240,7 @@ namespace CoreManagedWrapper
 namespace CoreManagedWrapper
 {
 	using System;
-	partial class ReadLockableBase
+	unsafe partial class ReadLockableBase
 	{
 		public virtual unsafe void forceDispose()
 		{
@@ -199,7 +258,7 @@ namespace CoreManagedWrapper
 namespace CoreManagedWrapper
 {
 	using System;
-	partial class ReadLockedGlobalProfile
+	unsafe partial class ReadLockedGlobalProfile : DotNetApiInterface.IConstGlobalProfile
 	{
 		public unsafe ReadLockedGlobalProfile(Garrimex.Util.ajo* p, object owner) : base(p)
 		{
@@ -209,7 +268,7 @@ namespace CoreManagedWrapper
 
 		public virtual DotNetApiInterface.IConstGlobalProfile GetObject()
 		{
-			throw new System.NotSupportedException("ReadLockedGlobalProfile.GetObject: the native core gives no accessor for it");
+			return this;
 		}
 	}
 }
@@ -217,7 +276,7 @@ namespace CoreManagedWrapper
 namespace CoreManagedWrapper
 {
 	using System;
-	partial class WriteLockableBase
+	unsafe partial class WriteLockableBase
 	{
 		public virtual unsafe void forceDispose()
 		{
@@ -235,7 +294,7 @@ namespace CoreManagedWrapper
 namespace CoreManagedWrapper
 {
 	using System;
-	partial class WriteLockedGlobalProfile
+	unsafe partial class WriteLockedGlobalProfile : DotNetApiInterface.IGlobalProfile
 	{
 		public unsafe WriteLockedGlobalProfile(Garrimex.Util.ajp* p, object owner) : base(p)
 		{
@@ -245,7 +304,7 @@ namespace CoreManagedWrapper
 
 		public virtual DotNetApiInterface.IGlobalProfile GetObject()
 		{
-			throw new System.NotSupportedException("WriteLockedGlobalProfile.GetObject: the native core gives no accessor for it");
+			return this;
 		}
 	}
 }
@@ -253,7 +312,7 @@ namespace CoreManagedWrapper
 namespace CoreManagedWrapper
 {
 	using System;
-	partial class SharedGlobalProfileBase
+	unsafe partial class SharedGlobalProfileBase
 	{
 		public virtual unsafe void forceDispose()
 		{
@@ -271,16 +330,18 @@ namespace CoreManagedWrapper
 namespace CoreManagedWrapper
 {
 	using System;
-	partial class SharedGlobalProfileOwner
+	unsafe partial class SharedGlobalProfileOwner
 	{
 		public virtual DotNetApiInterface.ILockedObject<DotNetApiInterface.IConstGlobalProfile> GetReadLock()
 		{
-			throw new System.NotSupportedException("SharedGlobalProfileOwner.GetReadLock: the native core gives no accessor for it");
+			Garrimex.Util.ajo nativeLock;
+			return new ReadLockedGlobalProfile(Module1.SharedOwner_GetReadLock(&nativeLock, this.nativeObject), this);
 		}
 
 		public virtual DotNetApiInterface.ILockedObject<DotNetApiInterface.IGlobalProfile> GetWriteLock()
 		{
-			throw new System.NotSupportedException("SharedGlobalProfileOwner.GetWriteLock: the native core gives no accessor for it");
+			Garrimex.Util.ajp nativeLock;
+			return new WriteLockedGlobalProfile(Module1.SharedOwner_GetWriteLock(&nativeLock, this.nativeObject), this);
 		}
 	}
 }
@@ -288,7 +349,7 @@ namespace CoreManagedWrapper
 namespace CoreManagedWrapper
 {
 	using System;
-	partial class SharedVersionSentinelBase
+	unsafe partial class SharedVersionSentinelBase
 	{
 		public virtual unsafe void forceDispose()
 		{
@@ -306,16 +367,18 @@ namespace CoreManagedWrapper
 namespace CoreManagedWrapper
 {
 	using System;
-	partial class SharedVersionSentinelOwner
+	unsafe partial class SharedVersionSentinelOwner
 	{
 		public virtual DotNetApiInterface.ILockedObject<DotNetApiInterface.IConstVersionSentinel> GetReadLock()
 		{
-			throw new System.NotSupportedException("SharedVersionSentinelOwner.GetReadLock: the native core gives no accessor for it");
+			Garrimex.Util.VersionSentinelReadLock nativeLock;
+			return new ReadLockedVersionSentinel(Module1.SharedOwner_GetReadLock(&nativeLock, this.nativeObject), this);
 		}
 
 		public virtual DotNetApiInterface.ILockedObject<DotNetApiInterface.IVersionSentinel> GetWriteLock()
 		{
-			throw new System.NotSupportedException("SharedVersionSentinelOwner.GetWriteLock: the native core gives no accessor for it");
+			Garrimex.Util.VersionSentinelWriteLock nativeLock;
+			return new WriteLockedVersionSentinel(Module1.SharedOwner_GetWriteLock(&nativeLock, this.nativeObject), this);
 		}
 	}
 }
