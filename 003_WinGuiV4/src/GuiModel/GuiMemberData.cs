@@ -16,7 +16,7 @@ namespace WinGuiV4.GuiModel
             Email = user.UserEmail;
             FirstName = user.UserFirstName;
             LastName = user.UserLastName;
-            Permission = user.CurrentPermission;
+            Permission = (TresorPermissionType)user.CurrentPermission;
             HasRmsCredentials = user.HasRmsCredentials;
         }
 
@@ -26,7 +26,7 @@ namespace WinGuiV4.GuiModel
 
         public string LastName { get; set; }
 
-        public PermissionType Permission { get; set; }
+        public TresorPermissionType Permission { get; set; }
 
         public bool HasRmsCredentials { get; set; }
 

@@ -320,12 +320,13 @@ namespace WinGuiV4.GuiModel
             CurrentUser?.BeforeStopEverything();
         }
 
-        /// <summary>Ends the session of the user: sync, tresor list, content, link manager, DRM, then the user's objects (and the global ones).</summary>
-        public void StopProcessesAndDisposeUserSpecific(TimeSpan timeout, bool all, bool disposeGlobal)
+        /// <summary>Ends the session of the user: sync, tresor list, content, link manager, DRM, then the user's objects (and the global ones). False if a part did not stop in time.</summary>
+        public bool StopProcessesAndDisposeUserSpecific(TimeSpan timeout, bool all, bool disposeGlobal)
         {
             if (Stopping || Stopped)
-                return;
+                return true;
             Stopping = true;
+            bool stoppedInTime = true;
             try
             {
                 SystemEvents.PowerModeChanged -= systemEvents_PowerModeChanged;
@@ -340,11 +341,14 @@ namespace WinGuiV4.GuiModel
 
                 RunOnGui(() => ContentSwitcher.UnloadContent(false, 0));
                 TresorsModel?.Clean();
-                TresorsModel?.DestroyAsync().Wait(timeout);
-                EncryptedLinkManager?.DestroyAsync().Wait(timeout);
-                RmsModel?.DestroyAsync().Wait(timeout);
-                if (all)
-                    CurrentUser?.DestroyAsync().Wait(timeout);
+                if (TresorsModel != null)
+                    stoppedInTime &= TresorsModel.DestroyAsync().Wait(timeout);
+                if (EncryptedLinkManager != null)
+                    stoppedInTime &= EncryptedLinkManager.DestroyAsync().Wait(timeout);
+                if (RmsModel != null)
+                    stoppedInTime &= RmsModel.DestroyAsync().Wait(timeout);
+                if (all && CurrentUser != null)
+                    stoppedInTime &= CurrentUser.DestroyAsync().Wait(timeout);
                 if (disposeGlobal)
                     Global?.CleanGlobal();
             }
@@ -353,6 +357,7 @@ namespace WinGuiV4.GuiModel
                 Stopping = false;
                 Stopped = true;
             }
+            return stoppedInTime;
         }
 
         #endregion

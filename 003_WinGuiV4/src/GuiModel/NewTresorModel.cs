@@ -260,5 +260,37 @@ namespace WinGuiV4.GuiModel
         }
 
         #endregion
+
+        #region invitation links
+
+        /// <summary>A link that lets the ones who open it join the tresor with the given permissions.</summary>
+        internal IGarrimexError CreateInvitationLink(IDictionary<string, TresorPermissionType> constraints, DateTime expirationTime, string message,
+            SecureString password, out IRuntimeId linkId)
+        {
+            return innerOldTresor.CreateInvitationLink(progress, constraints, message, password, expirationTime, out linkId);
+        }
+
+        internal Task<IDictionary<IRuntimeId, IConstSharedOwner<IStateRecord<LinkState, AInvitationLinkData>>>> GetInvitationLinks()
+        {
+            return innerOldTresor.ReadLockActionAsync(rl => rl.GetInvitationLinks().Items);
+        }
+
+        internal async Task<IConstSharedOwner<IStateRecord<LinkState, AInvitationLinkData>>> GetInvitationLink(IRuntimeId linkId)
+        {
+            var links = await GetInvitationLinks();
+            return links.FirstOrDefault(x => x.Key.Id == linkId.Id).Value;
+        }
+
+        internal IGarrimexError RemoveInvitationLink(IRuntimeId linkId)
+        {
+            return innerOldTresor.RemoveInvitationLink(progress, linkId);
+        }
+
+        internal bool IsRmsTresorSlow
+        {
+            get { return innerOldTresor.StateRecordAction(sr => sr.Data.RmsState != TresorDrmStates.NotDrm); }
+        }
+
+        #endregion
     }
 }

@@ -80,7 +80,7 @@ namespace WinGuiV4.GuiModel
             throw new UnsupportedTresorException();
         }
 
-        internal override Task<IGarrimexError> ChangeUserPermission(string changingUserEmail, PermissionType permissionType)
+        internal override Task<IGarrimexError> ChangeUserPermission(string changingUserEmail, TresorPermissionType permissionType)
         {
             throw new UnsupportedTresorException();
         }
@@ -398,7 +398,7 @@ namespace WinGuiV4.GuiModel
             throw new UnsupportedTresorException();
         }
 
-        internal override Task<bool> CanChangeUserPermission(string email, PermissionType permissionType)
+        internal override Task<bool> CanChangeUserPermission(string email, TresorPermissionType permissionType)
         {
             throw new UnsupportedTresorException();
         }

@@ -45,7 +45,7 @@ namespace WinGuiV4.GuiModel
         public abstract Task<bool> IsSpecial { get; }
         internal abstract IGarrimexError RefreshTresor();
         internal abstract IGarrimexError RefreshRmsUserStates();
-        internal abstract Task<IGarrimexError> ChangeUserPermission(string changingUserEmail, PermissionType permissionType);
+        internal abstract Task<IGarrimexError> ChangeUserPermission(string changingUserEmail, TresorPermissionType permissionType);
         internal abstract IGarrimexError InviteUser(string inviting, PermissionType permissionType, SecureString pairPassword, string shareMessage, bool sendRootDirContent);
         internal abstract Task<string> GetUniqueId();
         internal abstract Task<int> GetReadyUserListCount();
@@ -92,7 +92,7 @@ namespace WinGuiV4.GuiModel
         internal abstract Task<bool> CanRemoveUser(string userEmail);
         internal abstract Task<IControllerTransactions> GetControllerD();
         internal abstract IControllerTransactions GetControllerSlow();
-        internal abstract Task<bool> CanChangeUserPermission(string email, PermissionType permissionType);
+        internal abstract Task<bool> CanChangeUserPermission(string email, TresorPermissionType permissionType);
         internal abstract IGarrimexError CanInvite(string NewUserEmail, PermissionType permissionType);
         internal abstract Task<bool> ShouldRefreshOsSpecificStuff();
         internal abstract Task<string> GetInviterName();

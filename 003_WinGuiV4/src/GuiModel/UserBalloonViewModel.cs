@@ -3,8 +3,6 @@ namespace WinGuiV4.GuiModel
     using DotNetApiInterface;
     using DotNetApiInterface.Enums;
     using DRM.ZenlavoRmsLibrary.NegoEx.DataFormat;
-    using Login.ViewModels;
-    using Resources;
     using SmartFormat;
     using SmartFormat.Utilities;
     using System.ComponentModel;

@@ -10,7 +10,7 @@ namespace WinGuiV4.ViewModel
     {
         public MainWindowViewModel()
         {
-            TresorsVM = new TresorsViewModel();
+            TresorsVM = new TresorsViewModel(this);
             OverallSyncInfo = new OverallSyncInfoViewModel();
         }
 
@@ -151,6 +151,57 @@ namespace WinGuiV4.ViewModel
             }
         }
 
+        private bool recentsSelected;
+        public bool RecentsSelected
+        {
+            get { return recentsSelected; }
+            set
+            {
+                if (Equals(recentsSelected, value))
+                    return;
+                recentsSelected = value;
+                NotifyPropertyChanged("RecentsSelected");
+            }
+        }
+
+        private bool contactsSelected;
+        public bool ContactsSelected
+        {
+            get { return contactsSelected; }
+            set
+            {
+                if (Equals(contactsSelected, value))
+                    return;
+                contactsSelected = value;
+                NotifyPropertyChanged("ContactsSelected");
+            }
+        }
+
+        private bool encryptedLinksSelected;
+        public bool EncryptedLinksSelected
+        {
+            get { return encryptedLinksSelected; }
+            set
+            {
+                if (Equals(encryptedLinksSelected, value))
+                    return;
+                encryptedLinksSelected = value;
+                NotifyPropertyChanged("EncryptedLinksSelected");
+            }
+        }
+
+        private bool pendingSelected;
+        public bool PendingSelected
+        {
+            get { return pendingSelected; }
+            set
+            {
+                if (Equals(pendingSelected, value))
+                    return;
+                pendingSelected = value;
+                NotifyPropertyChanged("PendingSelected");
+            }
+        }
         private object selectedContentOperations;
         public object SelectedContentOperations
         {

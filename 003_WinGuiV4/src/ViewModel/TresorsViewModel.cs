@@ -12,10 +12,14 @@ namespace WinGuiV4.ViewModel
     /// </summary>
     public class TresorsViewModel : ViewModelBase
     {
-        public TresorsViewModel()
+        public TresorsViewModel(MainWindowViewModel host)
         {
+            Host = host;
             TresorList = new ObservableCollection<CommonTresorViewModel>();
         }
+
+        /// <summary>The main window the list is part of.</summary>
+        public MainWindowViewModel Host { get; private set; }
 
         public ObservableCollection<CommonTresorViewModel> TresorList { get; private set; }
 
