@@ -1,0 +1,99 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using DotNetApiInterface;
+using DotNetApiInterface.Enums;
+using WinGuiV4.GuiModel;
+using WinGuiV4.ViewModel;
+using Xunit;
+
+namespace Zenlavo.Tests
+{
+    /// <summary>
+    /// The rules of the main window's tresor list that load without WPF: which core states the list shows and how,
+    /// the order of the list, the sync state a tresor's sync stats map to, and the sync totals over the tresors.
+    /// </summary>
+    public class TresorListTests
+    {
+        private class RtId : IRuntimeId
+        {
+            public RtId(ulong id) { this.id = id; }
+            private readonly ulong id;
+            public ulong Id => id;
+            public bool IsInvalid => false;
+            public int CompareTo(object obj) => id.CompareTo(((IRuntimeId)obj).Id);
+        }
+
+        [Fact]
+        public void TheListShowsInvitationsFiredOrDeletedAndLoadedTresorsButNotRemovedOnes()
+        {
+            Assert.Equal(TresorVmType.Invitation, TresorsModel.ListKindOf(TresorState.Invited));
+            Assert.Equal(TresorVmType.Invitation, TresorsModel.ListKindOf(TresorState.InvitationRevoked));
+            Assert.Equal(TresorVmType.FiredOrDeleted, TresorsModel.ListKindOf(TresorState.KickedOut));
+            Assert.Equal(TresorVmType.FiredOrDeleted, TresorsModel.ListKindOf(TresorState.Deleted));
+            Assert.Equal(TresorVmType.Normal, TresorsModel.ListKindOf(TresorState.Loaded));
+            Assert.Equal(TresorVmType.Normal, TresorsModel.ListKindOf(TresorState.Broken));
+            Assert.Null(TresorsModel.ListKindOf(TresorState.Removed));
+            Assert.Null(TresorsModel.ListKindOf(TresorState.NotCreated));
+        }
+
+        [Fact]
+        public void ReSortPutsInvitationsThenPinnedThenTheOtherTresorsEachByNameAndKeepsTheSelection()
+        {
+            var list = new TresorsViewModel(null);
+            var beta = new TresorViewModel("beta", list, new RtId(1), false, true, true);
+            var alpha = new TresorViewModel("Alpha", list, new RtId(2), false, true, true);
+            var pinned = new TresorViewModel("zeta", list, new RtId(3), true, true, true) { IsPinned = true };
+            var invitation = new InvitationTresorViewModel("omega", list, new RtId(4));
+            foreach (var t in new CommonTresorViewModel[] { beta, alpha, pinned, invitation })
+                list.TresorList.Add(t);
+            list.SelectedTresor = alpha;
+
+            list.ReSort();
+
+            Assert.Equal(new[] { "omega", "zeta", "Alpha", "beta" }, list.TresorList.Select(t => t.Name).ToArray());
+            Assert.Same(alpha, list.SelectedTresor);
+            Assert.Same(pinned, list.GetTresorById(new RtId(3)));
+            Assert.Null(list.GetTresorById(new RtId(9)));
+        }
+
+        [Fact]
+        public void ATresorsSyncStatsMapToTheSyncStateTheListShows()
+        {
+            var info = new TresorSyncInfo(new RtId(1));
+            var expected = new Dictionary<SyncStatsStatus, SyncStatus>
+            {
+                { SyncStatsStatus.SYNCING, SyncStatus.Syncing },
+                { SyncStatsStatus.INDEXING, SyncStatus.Indexing },
+                { SyncStatsStatus.WAITING_STARTING_INDEXING, SyncStatus.Indexing },
+                { SyncStatsStatus.WAITING_SCHEDULED, SyncStatus.Waiting },
+                { SyncStatsStatus.CONFLICTED, SyncStatus.Resolving },
+                { SyncStatsStatus.GRACE_PERIOD_BEFORE_START, SyncStatus.Idle },
+                { SyncStatsStatus.LAST_SYNC_TIME_IS_VALID, SyncStatus.Idle },
+            };
+            foreach (var pair in expected)
+            {
+                info.SetSyncState(pair.Key);
+                Assert.Equal(pair.Value, info.SyncStatus);
+            }
+        }
+
+        [Fact]
+        public void TheSyncTotalsHoldEachTresorsLatestStateAndDropARemovedTresor()
+        {
+            var totals = new OverallSyncInfoViewModel();
+            totals.UpdateSyncBasedOnTresor(new RtId(1), 2, 3, 4, false, new List<SyncingFile> { new SyncingFile("a/b.txt", 0.5) });
+            totals.UpdateSyncBasedOnTresor(new RtId(2), 1, 0, 0, true, null);
+            totals.UpdateSyncBasedOnTresor(new RtId(1), 1, 1, 0, false, null);
+
+            Assert.Equal(3, totals.SyncingFileCount);
+            Assert.Equal(0, totals.IndexingAndResolvingCount);
+            Assert.True(totals.AnyTresorBeforeSync);
+            Assert.Empty(totals.NetworkSyncingFileList);
+
+            totals.RemoveSyncBasedOnTresor(new RtId(2));
+            Assert.Equal(2, totals.SyncingFileCount);
+            Assert.False(totals.AnyTresorBeforeSync);
+        }
+    }
+}
