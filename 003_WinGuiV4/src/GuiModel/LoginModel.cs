@@ -123,7 +123,7 @@ namespace WinGuiV4.GuiModel.Login
             }
 
             LoginVM.IsBusy = false;
-            var code = error != null && error.IsError ? error.ErrorString.ToGarrimexErrorCode() : GarrimexErrorCode.Unknown;
+            var code = error != null && error.IsError ? error.ErrorCode : GarrimexErrorCode.Unknown;
             if (error != null && (error.HasCausedByOrSame(GarrimexErrorCode.Http11ClientProtocolError.ToString())
                 || error.HasCausedByOrSame(GarrimexErrorCode.InvalidHttpResponseStatus.ToString())))
             {
@@ -156,6 +156,7 @@ namespace WinGuiV4.GuiModel.Login
                     Global.Log(true, "Certificate error, wrong time!", WinguiErrorCodes.LoginError, LogSeverity.LogInfo, error);
                     break;
                 case GarrimexErrorCode.AuthenticationProxyMissing:
+                case GarrimexErrorCode.NetworkConnectionError:
                 case GarrimexErrorCode.NetworkError:
                 case GarrimexErrorCode.NoInternetConnection:
                 case GarrimexErrorCode.Garrimex_Error_Network_Error:

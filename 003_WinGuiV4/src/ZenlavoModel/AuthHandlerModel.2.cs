@@ -5,7 +5,6 @@ namespace WinGuiV4.ZenlavoModel
     using GuiModel;
     using System;
     using System.Threading;
-    using Utilities;
 
     /// <summary>
     /// The sign-in of the login subsystem (Global.AuthHandlerModel): signs in with e-mail and password through the core's auth handler
@@ -58,7 +57,7 @@ namespace WinGuiV4.ZenlavoModel
         {
             if (error.IsError)
             {
-                switch (error.ErrorString.ToGarrimexErrorCode())
+                switch (error.ErrorCode)
                 {
                     case GarrimexErrorCode.LowLevelTwoFactorRequired:
                         return AuthSessionResult.TwoFactorRequired;
