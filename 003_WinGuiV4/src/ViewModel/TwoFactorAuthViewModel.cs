@@ -262,9 +262,22 @@ namespace WinGuiV4.ViewModel
             return primary;
         }
 
-        /// <summary>Opens the account's default way.</summary>
+        /// <summary>Opens the account's default way; without one, the first available.</summary>
         public void OpenDefault()
         {
+            if (Default == default(TwoFactorType))
+            {
+                if (AvailableSms)
+                    Default = TwoFactorType.Sms;
+                else if (AvailableVoice)
+                    Default = TwoFactorType.Voice;
+                else if (AvailableEmail)
+                    Default = TwoFactorType.Email;
+                else if (AvailableAuthenticator)
+                    Default = TwoFactorType.Authenticator;
+                else if (AvailableOneTimePassword)
+                    Default = TwoFactorType.OneTimePassword;
+            }
             SetMode(Default);
         }
     }
