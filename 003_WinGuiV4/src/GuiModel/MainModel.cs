@@ -8,7 +8,6 @@ using DotNetApiInterface;
 using DotNetApiInterface.Enums;
 using Microsoft.Win32;
 using WinGuiV4.GuiModel.Login;
-using WinGuiV4.Outlook;
 using WinGuiV4.Utilities;
 using WinGuiV4.ViewModel;
 using WinGuiV4.Windows;
@@ -21,12 +20,12 @@ namespace WinGuiV4.GuiModel
     /// the content beside the list, the tray's view of the user, and the way out (sign out, stop).
     /// ModelInitializer.InitializeMainModel sets Global and CurrentUser and calls Prepare at each sign-in.
     /// </summary>
-    public class MainModel : ModelBase
+    public partial class MainModel : ModelBase
     {
         public MainModel()
         {
             MainWindowVM = new MainWindowViewModel();
-            MainWindowVM.DropFile = new DelegateCommand(dropFile);
+            initTresorCommands();
             ContentSwitcher = new AdditionalContentSwitcher(MainWindowVM);
             ZenlavoOsManager = new ZenlavoOsManager();
         }
@@ -40,16 +39,9 @@ namespace WinGuiV4.GuiModel
         public bool IsLazyPrepare { get; set; }
 
         public MainWindowViewModel MainWindowVM { get; private set; }
-        public TresorsModel TresorsModel { get; private set; }
         public SynchronizeModel SyncModel { get; set; }
         public AdditionalContentSwitcher ContentSwitcher { get; private set; }
         public ZenlavoOsManager ZenlavoOsManager { get; private set; }
-        internal RmsModel RmsModel { get; private set; }
-        internal EncryptedLinkManager EncryptedLinkManager { get; private set; }
-        internal FileOpener FileOpener { get; private set; }
-
-        /// <summary>The uploads and downloads of the cloud browsers, per tresor (set where a store is made).</summary>
-        public IUpDownStore UpDownloadStore { get; set; }
 
         public bool LoggedIn { get; private set; }
         public bool Stopping { get; private set; }
@@ -93,20 +85,15 @@ namespace WinGuiV4.GuiModel
             Stopped = false;
 
             SyncModel = new SynchronizeModel(CurrentUser);
-            RmsModel = new RmsModel(CurrentUser, MainWindowVM.Dispatcher);
-            EncryptedLinkManager = new EncryptedLinkManager(CurrentUser, MainWindowVM.Dispatcher);
-            FileOpener = new FileOpener(CurrentUser, SyncModel, UpDownloadStore);
-
             MainWindowVM.TresorsVM.TresorList.Clear();
             MainWindowVM.IsTresorNeverSelected = true;
             MainWindowVM.AllTresorsSelected = true;
-            TresorsModel = new TresorsModel(this, CurrentUser, MainWindowVM.TresorsVM);
-            SyncModel.TresorControllerChanged += TresorsModel.UpdateViewModelInfo;
+            startTresors();
 
             SystemEvents.PowerModeChanged += systemEvents_PowerModeChanged;
             LoggedIn = true;
 
-            TresorsModel.UpdateTresors();
+            loadTresors();
             RaiseSyncStateChanged();
         }
 
@@ -123,7 +110,7 @@ namespace WinGuiV4.GuiModel
             if (!LoggedIn)
                 return;
             GetCloudInfo(forceRefresh: true, onCloudCommand: "reinit", directReturn: false);
-            TresorsModel.UpdateTresors();
+            loadTresors();
         }
 
         public void RaiseSyncStateChanged()
@@ -143,11 +130,6 @@ namespace WinGuiV4.GuiModel
             return Task.Run(() => SyncModel != null && (SyncModel.IsSyncing() || MainWindowVM.CurrentlySyncingFileCount > 0));
         }
 
-        public bool IsSyncOn(IRuntimeId tresorId)
-        {
-            return MainWindowVM.TresorsVM.GetTresorById(tresorId) is TresorViewModel tvm && tvm.IsSyncOn;
-        }
-
         /// <summary>Refreshes the cloud info (subscription, limits, domain state); directReturn waits for it on this thread.</summary>
         public CloudInfo GetCloudInfo(bool forceRefresh, string onCloudCommand, bool directReturn)
         {
@@ -156,25 +138,6 @@ namespace WinGuiV4.GuiModel
                 return CurrentUser.ExecuteGetCloudInfo(mode, onCloudCommand);
             Task.Run(() => CurrentUser.ExecuteGetCloudInfo(mode, onCloudCommand));
             return Global.CloudInfo;
-        }
-
-        /// <summary>Sets the tresor icon of the synced tresors' folders again (all, or those whose tresor asks for it).</summary>
-        public async Task RefreshOsSpecificStuff(bool onlyWhereNeeded, bool refreshExplorer)
-        {
-            foreach (var tvm in MainWindowVM.TresorsVM.TresorList.OfType<TresorViewModel>().Where(x => x.IsSyncOn && !string.IsNullOrEmpty(x.Path)).ToList())
-            {
-                try
-                {
-                    var tresor = CurrentUser.TresorHolder.TresorDict.ContainsKey(tvm.Id) ? CurrentUser.TresorHolder.TresorDict[tvm.Id] : null;
-                    if (onlyWhereNeeded && (tresor == null || !await tresor.ShouldRefreshOsSpecificStuff()))
-                        continue;
-                    ZenlavoOsManager.SetFolderTresorIcon(tvm.Path, false, refreshExplorer);
-                }
-                catch (Exception e)
-                {
-                    Global.Log(true, "Failed to set the tresor icon of a folder.", e, WinguiErrorCodes.LocalError, LogSeverity.Warning);
-                }
-            }
         }
 
         private void systemEvents_PowerModeChanged(object sender, PowerModeChangedEventArgs e)
@@ -212,86 +175,29 @@ namespace WinGuiV4.GuiModel
         {
         }
 
-        #region Explorer and tray requests
-
-        /// <summary>"Zenlavo" on a folder in Explorer: the new-tresor dialog for that folder.</summary>
-        public void CreateTresor(string path, string name)
-        {
-            TresorsModel.NewCreateTresor(true, false, path);
-        }
-
-        public void ShowActivitiesForPath(string path)
-        {
-            string relPath;
-            var tresorId = CurrentUser.GetTresorIDFromLocalPath(path, out relPath);
-            if (tresorId == null || tresorId.IsInvalid)
-                return;
-            if (string.IsNullOrEmpty(relPath))
-            {
-                var tvm = MainWindowVM.TresorsVM.GetTresorById(tresorId);
-                if (tvm != null)
-                    TresorsModel.ShowActivitiesForTresor(tvm.Name, tvm.Id);
-            }
-            else
-            {
-                TresorsModel.ShowFileActivitiesForFilePath(path);
-            }
-        }
-
-        public void ShowFileActivitiesForFilePath(string path)
-        {
-            TresorsModel.ShowFileActivitiesForFilePath(path);
-        }
-
-        public void ShowMembersForPath(string path)
-        {
-            string relPath;
-            var tresorId = CurrentUser.GetTresorIDFromLocalPath(path, out relPath);
-            if (tresorId == null || tresorId.IsInvalid)
-                return;
-            var tvm = MainWindowVM.TresorsVM.GetTresorById(tresorId);
-            if (tvm != null)
-                TresorsModel.OpenShareScreen(tvm.Id, CurrentUser.UserHandler.GetEmail());
-        }
-
-        /// <summary>A "zenlavo://openinvitation/..." link: the invitation of that tresor in the list.</summary>
-        public void ShowMoreInvitationInfoForTresorUri(string tresorUri)
-        {
-            var pending = CurrentUser.GetPendingGuiTresors().Values.FirstOrDefault(p => p.UniqueId == tresorUri);
-            if (pending == null)
-                return;
-            var ivm = MainWindowVM.TresorsVM.GetTresorById(pending.TresorId) as InvitationTresorViewModel;
-            if (ivm == null)
-                return;
-            MainWindowVM.AllTresorsSelected = true;
-            MainWindowVM.TresorsVM.ScrollToTresorId(ivm.Id);
-            MainWindowVM.TresorsVM.MoreInvitationInfoCommand.Execute(ivm);
-        }
-
-        /// <summary>A file dropped on the window or sent from Explorer ("get encrypted link"): its link.</summary>
-        private async void dropFile(object arg)
-        {
-            var path = arg as string;
-            if (string.IsNullOrEmpty(path) || !File.Exists(path) || EncryptedLinkManager == null)
-                return;
-            IRuntimeId tresorId;
-            string relPath;
-            if (EncryptedLinkManager.IsFileInSyncedTresor(path, out tresorId, out relPath))
-                await EncryptedLinkManager.ShareFileInTresor(relPath, tresorId, true);
-            else
-                await EncryptedLinkManager.ShareFileOutOfTresorWithWindow(path);
-        }
-
         public void OpenSettings()
         {
             ModelInitializer.TryShowSettingsWindow();
         }
 
-        /// <summary>Installs or updates the Zenlavo add-in of Outlook.</summary>
-        public void InstallOutlookPlugin()
-        {
-            Task.Run(() => OutlookHelpers.CheckAndUpdatePlugin(true));
-        }
+        #region the tresor list (MainModel.Tresors.cs)
+
+        /// <summary>The tresor part's commands of the window (the dropped file).</summary>
+        partial void initTresorCommands();
+
+        /// <summary>Starts the tresor part of a session: tresor list, DRM, link manager, file opener.</summary>
+        partial void startTresors();
+
+        /// <summary>Reads the tresor list from the core.</summary>
+        partial void loadTresors();
+
+        partial void beforeStopTresors();
+
+        /// <summary>The tresor list no longer follows the sync controllers.</summary>
+        partial void stopTresorSync();
+
+        /// <summary>Ends the tresor part of the session; stoppedInTime turns false if a part did not stop within the timeout.</summary>
+        partial void stopTresors(TimeSpan timeout, ref bool stoppedInTime);
 
         #endregion
 
@@ -316,7 +222,7 @@ namespace WinGuiV4.GuiModel
 
         public void BeforeStopEverything()
         {
-            TresorsModel?.BeforeStopEverything();
+            beforeStopTresors();
             CurrentUser?.BeforeStopEverything();
         }
 
@@ -332,21 +238,11 @@ namespace WinGuiV4.GuiModel
                 SystemEvents.PowerModeChanged -= systemEvents_PowerModeChanged;
                 LoggedIn = false;
 
-                if (SyncModel != null)
-                {
-                    if (TresorsModel != null)
-                        SyncModel.TresorControllerChanged -= TresorsModel.UpdateViewModelInfo;
-                    SyncModel.StopCleanDisposeSync(timeout);
-                }
+                stopTresorSync();
+                SyncModel?.StopCleanDisposeSync(timeout);
 
                 RunOnGui(() => ContentSwitcher.UnloadContent(false, 0));
-                TresorsModel?.Clean();
-                if (TresorsModel != null)
-                    stoppedInTime &= TresorsModel.DestroyAsync().Wait(timeout);
-                if (EncryptedLinkManager != null)
-                    stoppedInTime &= EncryptedLinkManager.DestroyAsync().Wait(timeout);
-                if (RmsModel != null)
-                    stoppedInTime &= RmsModel.DestroyAsync().Wait(timeout);
+                stopTresors(timeout, ref stoppedInTime);
                 if (all && CurrentUser != null)
                     stoppedInTime &= CurrentUser.DestroyAsync().Wait(timeout);
                 if (disposeGlobal)
