@@ -55,6 +55,7 @@ namespace WinGuiV4.GuiModel
                 CurrentUser.Global.Log(true, "Failed to read the tresor list.", e, WinguiErrorCodes.TresorError, LogSeverity.Error);
                 return;
             }
+            subscribeTresorListChanges();
 
             var tcs = new TaskCompletionSource<bool>();
             RunOnGui(async () =>
@@ -84,6 +85,22 @@ namespace WinGuiV4.GuiModel
                 }
             }, DispatcherPriority.ApplicationIdle);
             await tcs.Task;
+        }
+
+        /// <summary>The list follows the core's tresor handler: a change of its state reads the tresors again.</summary>
+        private void subscribeTresorListChanges()
+        {
+            if (mainEventConnections == null || mainEventConnections.Count > 0)
+                return;
+            try
+            {
+                using (var record = CurrentUser.TresorHandler.ReadLockAction(th => th.GetStateRecord()))
+                    mainEventConnections.Add(record.ReadLockAction(sr => sr.OnChanged(changed => UpdateTresors())));
+            }
+            catch (Exception e)
+            {
+                CurrentUser.Global.Log(true, "Failed to follow the changes of the tresor list.", e, WinguiErrorCodes.TresorError, LogSeverity.Warning);
+            }
         }
 
         private async Task updateOneTresor(IRuntimeId tresorId, TresorState state, ATresorData data)
@@ -158,11 +175,8 @@ namespace WinGuiV4.GuiModel
                         vm.Overlay = TresorIconOverlayTypes.Alert;
                         return;
                     }
-                    string mountPath = null;
-                    if (data.IsMounted && CurrentUser.TresorHolder.TresorDict.ContainsKey(tresorId) && CurrentUser.TresorHolder.TresorDict[tresorId] != null)
-                        mountPath = await CurrentUser.TresorHolder.TresorDict[tresorId].GetMountPath();
                     await RefreshTresorAsync(tresorId, data.RmsState != TresorDrmStates.NotDrm, data.DisplayName, data.SizeInBytes, data.IsMounted,
-                        mountPath, data.IsPinned, data.ContainerID, mixedTresorDict[tresorId]);
+                        data.MountPath, data.IsPinned, data.ContainerID, mixedTresorDict[tresorId]);
                     return;
             }
         }
