@@ -48,7 +48,15 @@ namespace WinGuiV4.GuiModel
             try
             {
                 states = CurrentUser.TresorHandler.ReadLockAction(th =>
-                    th.GetTresorStates().Items.ToDictionary(x => x.Key, x => x.Value.ReadLockAction(rl => Tuple.Create(rl.GetState(), rl.Data))));
+                {
+                    var items = th.GetTresorStates().Items;
+                    foreach (var item in items.Where(x => !followedTresors.Contains(x.Key.Id)))
+                    {
+                        followedTresors.Add(item.Key.Id);
+                        mainEventConnections?.Add(item.Value.ReadLockAction(rl => rl.OnChanged(changed => UpdateTresors())));
+                    }
+                    return items.ToDictionary(x => x.Key, x => x.Value.ReadLockAction(rl => Tuple.Create(rl.GetState(), rl.Data)));
+                });
             }
             catch (Exception e)
             {
@@ -87,11 +95,16 @@ namespace WinGuiV4.GuiModel
             await tcs.Task;
         }
 
+        /// <summary>The tresors whose state changes the list follows (tresor ids).</summary>
+        private readonly HashSet<ulong> followedTresors = new HashSet<ulong>();
+        private bool followingTresorHandler;
+
         /// <summary>The list follows the core's tresor handler: a change of its state reads the tresors again.</summary>
         private void subscribeTresorListChanges()
         {
-            if (mainEventConnections == null || mainEventConnections.Count > 0)
+            if (mainEventConnections == null || followingTresorHandler)
                 return;
+            followingTresorHandler = true;
             try
             {
                 using (var record = CurrentUser.TresorHandler.ReadLockAction(th => th.GetStateRecord()))
@@ -251,7 +264,9 @@ namespace WinGuiV4.GuiModel
                 tvm.IsNetworkDriveTresor = mountedPath != null && CommonUtils.IsNetworkPath(mountedPath);
                 tvm.IsSyncEnabled = !tvm.SyncPolicyBlocksSync;
             }
-            return HostModel.SyncModel.UpdateController(tresorId, isMounted ? CurrentUser.TresorHolder.TresorDict[tresorId] : null, mountedPath);
+            TresorModel tresor;
+            CurrentUser.TresorHolder.TresorDict.TryGetValue(tresorId, out tresor);
+            return HostModel.SyncModel.UpdateController(tresorId, isMounted ? tresor : null, mountedPath);
         }
 
         private void showMigrationError(IRuntimeId tresorId, IGarrimexError error)
