@@ -15,14 +15,21 @@ namespace WinGuiV4.Windows
         public MainWindow()
         {
             InitializeComponent();
-            var mainModel = Application.Current.Resources["mainModel"] as MainModel;
-            DataContext = mainModel?.MainWindowVM;
+            attach();
         }
 
         private void MainWindow_Loaded(object sender, RoutedEventArgs e)
         {
+            attach();
+        }
+
+        /// <summary>Shows the main model's window state and lets the list be scrolled to a tresor.</summary>
+        private void attach()
+        {
             var mainModel = Application.Current.Resources["mainModel"] as MainModel;
             DataContext = mainModel?.MainWindowVM;
+            if (mainModel != null)
+                mainModel.MainWindowVM.TresorsVM.ScrollToTresor = tresor => tresorList.ScrollIntoView(tresor);
         }
 
         private void tresorList_ScrollChanged(object sender, ScrollChangedEventArgs e)
