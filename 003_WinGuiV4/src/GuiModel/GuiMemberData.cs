@@ -11,6 +11,7 @@ namespace WinGuiV4.GuiModel
     {
         public GuiMemberData(AUserData user)
         {
+            State = TresorMembershipState.Member;
             if (user == null)
                 return;
             Email = user.UserEmail;
@@ -18,6 +19,15 @@ namespace WinGuiV4.GuiModel
             LastName = user.UserLastName;
             Permission = (TresorPermissionType)user.CurrentPermission;
             HasRmsCredentials = user.HasRmsCredentials;
+        }
+
+        /// <summary>A member from the tresor's member list, in its membership state (pending, member...).</summary>
+        public GuiMemberData(AMemberData member, TresorMembershipState state)
+        {
+            Email = member.Email;
+            Permission = member.Permission;
+            InviterEmail = member.InviterEmail;
+            State = state;
         }
 
         public string Email { get; set; }
@@ -29,6 +39,11 @@ namespace WinGuiV4.GuiModel
         public TresorPermissionType Permission { get; set; }
 
         public bool HasRmsCredentials { get; set; }
+
+        /// <summary>Who invited the member (pending members).</summary>
+        public string InviterEmail { get; set; }
+
+        public TresorMembershipState State { get; set; }
 
         /// <summary>The member's name, or the e-mail address where the name is unknown.</summary>
         public string DisplayName

@@ -261,6 +261,38 @@ namespace WinGuiV4.GuiModel
 
         #endregion
 
+        #region members
+
+        /// <summary>All members, the pending ones too, with their membership state; names as the ready members carry them.</summary>
+        internal override async Task<List<GuiMemberData>> GetFullUserList()
+        {
+            var members = await innerOldTresor.ReadLockActionAsync(rl =>
+                rl.GetMembers().Items.Select(x => x.Value.ReadLockAction(sr => new GuiMemberData(sr.Data, sr.GetState()))).ToList());
+            var ready = await GetReadyUserList();
+            foreach (var member in members)
+            {
+                var readyOne = ready.FirstOrDefault(r => string.Equals(r.Email, member.Email, StringComparison.OrdinalIgnoreCase));
+                if (readyOne == null)
+                    continue;
+                member.FirstName = readyOne.FirstName;
+                member.LastName = readyOne.LastName;
+                member.HasRmsCredentials = readyOne.HasRmsCredentials;
+            }
+            return members;
+        }
+
+        internal override async Task<List<GuiMemberData>> GetPendingUserList()
+        {
+            return (await GetFullUserList()).Where(m => m.State == TresorMembershipState.Pending || m.State == TresorMembershipState.PendingLink).ToList();
+        }
+
+        internal override async Task<int> GetPendingUserListCount()
+        {
+            return (await GetPendingUserList()).Count;
+        }
+
+        #endregion
+
         #region invitation links
 
         /// <summary>A link that lets the ones who open it join the tresor with the given permissions.</summary>
