@@ -31,6 +31,12 @@ namespace WinGuiV4.GuiModel
             get { return true; }
         }
 
+        /// <summary>The tresor's id in the cloud (its container id).</summary>
+        internal override Task<string> GetUniqueId()
+        {
+            return innerOldTresor.StateRecordActionAsync(sr => sr.Data.ContainerID);
+        }
+
         #region mount, pin, rename
 
         internal override Task<string> GetMountPath()
@@ -289,6 +295,80 @@ namespace WinGuiV4.GuiModel
         internal override async Task<int> GetPendingUserListCount()
         {
             return (await GetPendingUserList()).Count;
+        }
+
+        private async Task<IRuntimeId> memberIdOf(string email)
+        {
+            return await innerOldTresor.ReadLockActionAsync(rl => rl.GetMembers().Items
+                .Where(x => x.Value.ReadLockAction(sr => string.Equals(sr.Data.Email, email, StringComparison.OrdinalIgnoreCase)))
+                .Select(x => x.Key).FirstOrDefault());
+        }
+
+        private static IGarrimexError notAMember(string email)
+        {
+            return WinZenlavoError.CreateUnknownError("Not a member of the tresor: " + email);
+        }
+
+        internal override async Task<IGarrimexError> RemoveUser(string email)
+        {
+            var id = await memberIdOf(email);
+            return id == null ? notAMember(email) : await Task.Run(() => innerOldTresor.RemoveMember(progress, id));
+        }
+
+        internal override Task<IGarrimexError> RemovePendingUser(string email)
+        {
+            return RemoveUser(email);
+        }
+
+        internal override async Task<bool> CanRemoveUser(string userEmail)
+        {
+            var id = await memberIdOf(userEmail);
+            return id != null && await innerOldTresor.ReadLockActionAsync(rl => !rl.CanRemoveMember(id).IsError);
+        }
+
+        internal override async Task<IGarrimexError> ChangeUserPermission(string changingUserEmail, TresorPermissionType permissionType)
+        {
+            var id = await memberIdOf(changingUserEmail);
+            return id == null ? notAMember(changingUserEmail) : await Task.Run(() => innerOldTresor.ChangeMemberPermission(progress, id, permissionType));
+        }
+
+        internal override async Task<bool> CanChangeUserPermission(string email, TresorPermissionType permissionType)
+        {
+            var id = await memberIdOf(email);
+            return id != null && !innerOldTresor.CanChangeMemberPermission(id, permissionType).IsError;
+        }
+
+        internal override async Task<bool> CanChangeOwner(string email)
+        {
+            var id = await memberIdOf(email);
+            return id != null && await innerOldTresor.ReadLockActionAsync(rl => !rl.CanChangeOwner(id).IsError);
+        }
+
+        internal override async Task<IGarrimexError> ChangeOwner(IProgressProvider pp, string email)
+        {
+            var id = await memberIdOf(email);
+            return id == null ? notAMember(email) : await Task.Run(() => innerOldTresor.ChangeOwner(pp ?? progress, id));
+        }
+
+        internal override IGarrimexError CanInvite(string NewUserEmail, PermissionType permissionType)
+        {
+            return innerOldTresor.CanInvite(NewUserEmail, (TresorPermissionType)permissionType);
+        }
+
+        internal override IGarrimexError InviteUser(string inviting, PermissionType permissionType, SecureString pairPassword, string shareMessage, bool sendRootDirContent)
+        {
+            IDictionary<string, TresorPermissionType> notInvited;
+            return InviteUsers(new Dictionary<string, TresorPermissionType> { { inviting, (TresorPermissionType)permissionType } },
+                pairPassword, shareMessage, sendRootDirContent, out notInvited);
+        }
+
+        internal override IGarrimexError InviteUsers(IDictionary<string, TresorPermissionType> emailpermissions, SecureString pairPassword, string shareMessage,
+            bool sendRootDirContent, out IDictionary<string, TresorPermissionType> notinviteds)
+        {
+            Dictionary<string, TresorPermissionType> noQuickInvite;
+            var ret = innerOldTresor.InviteUsers(progress, emailpermissions, shareMessage, out noQuickInvite);
+            notinviteds = noQuickInvite;
+            return ret;
         }
 
         #endregion
