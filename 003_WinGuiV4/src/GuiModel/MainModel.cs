@@ -113,10 +113,26 @@ namespace WinGuiV4.GuiModel
             loadTresors();
         }
 
+        /// <summary>The sync state of the user changed: the window's flags and the tray's status line follow.</summary>
         public void RaiseSyncStateChanged()
         {
             MainWindowVM.IsSyncEnabled = CurrentUser != null && CurrentUser.PolicyRestrictions[PolicyRestrictionType.Sync];
+            if (SystrayModel != null)
+                SystrayModel.SystrayNotVM.StatusMessage = syncStatusText();
             SyncStateChanged?.Invoke();
+        }
+
+        private string syncStatusText()
+        {
+            if (SyncModel == null || SyncModel.TresorControllers.Count == 0)
+                return Properties.Resources.Global_SyncNoTresorsConnected;
+            if (SyncModel.TresorControllers.Values.All(h => h.SyncPaused))
+                return Properties.Resources.Global_SyncPaused;
+            if (MainWindowVM.SyncInProgress)
+                return Properties.Resources.MainWindow_SyncingNow;
+            if (MainWindowVM.SyncPending)
+                return Properties.Resources.Global_SyncPreparing;
+            return "";
         }
 
         public void RaiseDrmStatusChanged()
