@@ -13,7 +13,7 @@ using WinGuiV4.Utilities;
 namespace WinGuiV4.WebDAV
 {
 
-    public static class WebDavAdminUtils
+    public static partial class WebDavAdminUtils
     {
         private const string DriveHostsLine = "127.0.0.1 drive.zenlavo.com";
 

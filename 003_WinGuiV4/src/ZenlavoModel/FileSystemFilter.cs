@@ -3,7 +3,7 @@ using System.IO;
 
 namespace WinGuiV4.ZenlavoModel
 {
-    public abstract class FileSystemFilter : IWebDavFileSystem
+    public abstract partial class FileSystemFilter : IWebDavFileSystem
     {
         protected abstract void FilterPath(ref string virtualPath);
         

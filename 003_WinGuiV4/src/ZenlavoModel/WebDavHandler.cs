@@ -62,8 +62,8 @@ namespace WinGuiV4.ZenlavoModel
             }
 
             var webDavPath = "Tresors_" + path;
-            ServerUrl = "http://drive.example:" + port + "/" + webDavPath + "/";
-            ServerNetworkPath = @"\\drive.example@" + port + @"\" + webDavPath + @"\";
+            ServerUrl = "http://drive.zenlavo.com:" + port + "/" + webDavPath + "/";
+            ServerNetworkPath = @"\\drive.zenlavo.com@" + port + @"\" + webDavPath + @"\";
             if (httpLogger == null)
                 httpLogger = new HttpServerLogger(new StreamWriter(AppDomain.CurrentDomain.BaseDirectory + "\\httplog.txt", true) { AutoFlush = true });
             store = new ZenlavoWebDavStore();

@@ -5,6 +5,7 @@ using System.Text;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using DotNetApiInterface.Enums;
+using WebDavUtils = WinGuiV4.WebDAV.WebDavAdminUtils;
 
 namespace WinGuiV4.ZenlavoModel
 {

@@ -3,7 +3,7 @@ using System.IO;
 
 namespace WinGuiV4.WebDAV.WebDAV
 {
-    public interface IWebDavFileSystem
+    public partial interface IWebDavFileSystem
     {
         string DownloadToFile(string virtualPath, string etag);
 
