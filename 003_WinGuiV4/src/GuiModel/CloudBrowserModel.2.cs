@@ -18,7 +18,7 @@ using WinGuiV4.Utilities;
 using WinGuiV4.Utilities.Timed;
 using WinGuiV4.ViewModel;
 using WinGuiV4.Windows;
-using TreeItem = WinGuiV4.ZenlavoModel.TreeItem<WinGuiV4.ZenlavoModel.CloudModelItemData>;
+using TreeItem = WinGuiV4.GuiModel.TreeItem<WinGuiV4.GuiModel.CloudModelItemData>;
 
 namespace WinGuiV4.GuiModel
 {

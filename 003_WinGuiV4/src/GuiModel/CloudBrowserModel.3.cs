@@ -8,10 +8,8 @@ using System.Threading;
 using DotNetApiInterface;
 using DotNetApiInterface.Enums;
 
-using WinGuiV4.Model;
 using WinGuiV4.ZenlavoModel;
 using WinGuiV4.Utilities;
-using WinGuiV4.Utilities.MagiPack;
 using WinGuiV4.View;
 using WinGuiV4.ViewModel;
 using ThreadState = System.Threading.ThreadState;

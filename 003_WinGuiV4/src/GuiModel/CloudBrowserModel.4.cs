@@ -19,7 +19,7 @@ namespace WinGuiV4.GuiModel
     using SmartFormat;
     using ZenlavoModel;
     using Utilities;
-    using Utilities.ThirdParty;
+    using ThirdParty;
     using ViewModel;
     using Windows;
     using WinGuiV4.ThirdParty;

@@ -8,7 +8,6 @@ using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
-using ZenlavoGuiGlobalControls.ExplorerViewer;
 using WinGuiV4.ZenlavoModel;
 using WinGuiV4.Utilities;
 using WinGuiV4.ViewModel;

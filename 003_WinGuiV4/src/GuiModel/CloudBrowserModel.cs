@@ -10,22 +10,12 @@ using System.Windows;
 using Newtonsoft.Json;
 using System.ServiceModel;
 
-using WinGuiV4.Infrastructure;
-using WinGuiV4.Localization;
-using WinGuiV4.PrivateValues;
 using WinGuiV4.ZenlavoModel;
 using WinGuiV4.ViewModel;
 
 using DotNetApiInterface;
-using DotNetApiInterface.Data;
-using DotNetApiInterface.EventParams;
-using DotNetApiInterface.EventParams.GarrimexEvents;
-using DotNetApiInterface.Extensions;
 using SmartFormat;
 using DotNetApiInterface.Enums;
-using WinGuiV4.ViewModel.Utility;
-using ZenlavoCommonLib.Extensions;
-using DotNetApiInterface.Utility.LogUtils;
 using WinGuiV4.Windows;
 
 #endregion

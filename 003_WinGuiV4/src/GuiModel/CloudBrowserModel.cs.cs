@@ -1,6 +1,5 @@
 using DotNetApiInterface;
 using DotNetApiInterface.Enums;
-using DotNetApiInterface.ExistentializedExtra;
 using Microsoft.Win32;
 using SmartFormat;
 using SmartFormat.Core.Extensions;
@@ -13,9 +12,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using System.Windows.Threading;
-using ZenlavoModel;
 using WinGuiV4.Properties;
-using WinGuiV4.Services;
 using WinGuiV4.ZenlavoModel;
 using WinGuiV4.Utilities;
 using WinGuiV4.Utilities.Timed;
