@@ -12,7 +12,7 @@ namespace WinGuiV4.Utilities
     /// <summary>
     /// Where the program and its data live on this computer, and facts of the environment it runs in.
     /// </summary>
-    public static class ContextEnvironment
+    public static partial class ContextEnvironment
     {
         private static readonly string localAppData = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
 

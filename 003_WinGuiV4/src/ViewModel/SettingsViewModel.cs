@@ -7,8 +7,7 @@ using DotNetApiInterface.Enums;
 using Microsoft.Win32;
 using WinGuiV4.GuiModel;
 using WinGuiV4.Utilities;
-using WinGuiV4.Views;
-using WinGuiV4.Views.Contents;
+using WinGuiV4.DataStore;
 using WinGuiV4.Windows;
 using Settings = WinGuiV4.Properties.Settings;
 
@@ -715,6 +714,19 @@ namespace WinGuiV4.ViewModel
 			OpenPrivacyPolicyCommand = new DelegateCommand(param => CommonUtils.NavigateToWebsite("https://zenlavo.example/privacy-policy"));
 			OpenEulaCommand = new DelegateCommand(param => CommonUtils.NavigateToWebsite("https://zenlavo.example/legal/terms-of-use"));
 			GoToZenlavoCommand = new DelegateCommand(param => CommonUtils.NavigateToWebsite("https://zenlavo.example/"));
+			AccountPortalCommand = new DelegateCommand(param => new AccountPortalViewModel(App.Current.Global, this.UserEmail).OpenAccountPortal(AccountPortalSubpage.Main));
+
+			ChangePasswordCommand = new DelegateCommand(param =>
+			{
+				var changer = new ChangePasswordViewModel(App.Current.Global, this.UserEmail) { Dispatcher = this.Dispatcher };
+				changer.PropertyChanged += (sender, e) =>
+				{
+					this.ChangingPassword = changer.ChangingPassword;
+					if (changer.FinishedMode)
+						this.PasswordChangeMode = false;
+				};
+				changer.ChangePasswordCommand.Execute(param);
+			});
 
 			ActivatePasswordChangeCommand = new DelegateCommand(param =>
 			{
@@ -819,7 +831,7 @@ namespace WinGuiV4.ViewModel
 						if (this.settingsWindow != null && this.settingsWindow.Dispatcher != null)
 						{
 							this.settingsWindow.Dispatcher.BeginInvoke(new Action
-								(() =>
+								(async () =>
 								{
 									this.AutodetectingProxy = false;
 
@@ -840,10 +852,10 @@ namespace WinGuiV4.ViewModel
 											ProxyAuthViewModel proxyVM = new ProxyAuthViewModel();
 											proxyVM.InitializeProxyAuthViewModel(detectedProxy.Host, detectedProxy.Port);
 
-											ProxyAuthWindow authW = new ProxyAuthWindow { DataContext = proxyVM };
+											ProxyAuthWindow authW = new ProxyAuthWindow { DataContext = proxyVM, HostWindow = App.Current.MainWindow as IDialogHostWindow };
 
-											var authWinFinished = authW.ShowDialog();
-											if (authWinFinished.GetValueOrDefault() && authWinFinished.HasValue)
+											var authWinFinished = await authW.HostWindow.ShowModalDialogQuestionAsync(authW);
+											if (authWinFinished.IsTrue())
 											{
 												App.Current.Global.SetProxy(detectedProxy, true, false, proxyVM.Username, proxyVM.Password);
 											}
@@ -1192,7 +1204,7 @@ namespace WinGuiV4.ViewModel
 		{
 			get
 			{
-				return CommonUtils.Percentage(this.UsedBytes, this.MaximumBytes);
+				return (int)CommonUtils.Percentage(this.UsedBytes, this.MaximumBytes);
 			}
 		}
 

@@ -9,7 +9,6 @@ using WinGuiV4.ViewModel;
 using System.Windows.Markup;
 using System.Threading.Tasks;
 using WinGuiV4.Properties;
-using WinGuiV4.Model;
 using System.Windows.Interop;
 
 

@@ -151,7 +151,7 @@ namespace WinGuiV4.Windows
             APasswordValidationResult passwordValidationResult;
             var validatePassword = Validator.ValidatePassword(ContextEnvironment.GetPasswordFromPasswordBox(newPass), out passwordValidationResult);
             var patternsViolated = passwordValidationResult.Problems != null && passwordValidationResult.Problems.Length > 0;
-            IValidatorPasswordPattern firstViolatedPattern = IValidatorPasswordPattern.PasswordTooShort;
+            PasswordPattern firstViolatedPattern = PasswordPattern.Bruteforce;
             if (patternsViolated)
             {
                 firstViolatedPattern = passwordValidationResult.Problems[0].Pattern;
@@ -208,39 +208,39 @@ namespace WinGuiV4.Windows
                 {
                     switch (firstViolatedPattern)
                     {
-                        case IValidatorPasswordPattern.DictionaryWordViolation:
+                        case PasswordPattern.Dictionary:
                             newPass.HintTextSecondary = "Contains a common word, name or password";
                             newPass.HintText += ":";
                             break;
-                        case IValidatorPasswordPattern.DictionaryTransformViolation:
+                        case PasswordPattern.Leet:
                             newPass.HintTextSecondary = "Contains character substitutions for a word (eg. p@55w0rd)";
                             newPass.HintText += ":";
                             break;
-                        case IValidatorPasswordPattern.KeyboardViolation:
+                        case PasswordPattern.Spatial:
                             newPass.HintTextSecondary = "Contains a sequence of neighboring keystrokes (eg. qwerty)";
                             newPass.HintText += ":";
                             break;
-                        case IValidatorPasswordPattern.RepeatsViolation:
+                        case PasswordPattern.Repeat:
                             newPass.HintTextSecondary = "Contains a sequence of repeated characters (eg. aaaaaaa)";
                             newPass.HintText += ":";
                             break;
-                        case IValidatorPasswordPattern.SequenceViolation:
+                        case PasswordPattern.Sequence:
                             newPass.HintTextSecondary = "Contains a character sequence (eg. abcdef)";
                             newPass.HintText += ":";
                             break;
-                        case IValidatorPasswordPattern.DigitsOnlyViolation:
+                        case PasswordPattern.Digit:
                             newPass.HintTextSecondary = "Contains only numbers (eg. 15783)";
                             newPass.HintText += ":";
                             break;
-                        case IValidatorPasswordPattern.YearViolation:
+                        case PasswordPattern.Year:
                             newPass.HintTextSecondary = "Contains a birth year (eg. 1989)";
                             newPass.HintText += ":";
                             break;
-                        case IValidatorPasswordPattern.DateViolation:
+                        case PasswordPattern.Date:
                             newPass.HintTextSecondary = "Contains a complete date (eg. 01261987)";
                             newPass.HintText += ":";
                             break;
-                        case IValidatorPasswordPattern.PasswordTooShort:
+                        case PasswordPattern.Bruteforce:
                             newPass.HintTextSecondary = "Too short and vulnerable";
                             newPass.HintText += ":";
                             break;

@@ -47,7 +47,7 @@ namespace WinGuiV4.Windows.SettingsWindow
         {
             if (!(DataContext is ProxySettingsViewModel)) return;
 
-            (DataContext as ProxySettingsViewModel).ProxyPassword = proxyWatermarkedPasswordBox.PasswordBox.SecurePassword;
+            (DataContext as ProxySettingsViewModel).ProxyPassword = proxyWatermarkedPasswordBox.ContentPasswordBox.SecurePassword;
             close(ModalDialogResult.Yes);
         }
 

@@ -1,0 +1,389 @@
+using System;
+using System.Globalization;
+using System.Linq;
+using System.Reflection;
+using System.Threading.Tasks;
+using System.Windows.Input;
+using DotNetApiInterface.Enums;
+using Microsoft.Win32;
+using WinGuiV4.GuiModel;
+using WinGuiV4.Utilities;
+using WinGuiV4.Windows;
+using WinGuiV4.Windows.SettingsWindow;
+using Settings = WinGuiV4.Properties.Settings;
+
+namespace WinGuiV4.ViewModel
+{
+    /// <summary>
+    /// The settings page of the main window (IntegratedSettingsWindow, shown while MainWindowVM.SettingsSelected):
+    /// start with Windows, language, bandwidth limits, proxy, the Zenlavo drive, the password and the account portal.
+    /// Each change is saved and applied at once.
+    /// </summary>
+    public class IntegratedSettingsViewModel : ViewModelBase
+    {
+        private readonly GlobalObjects global;
+        private readonly string selfAutoStartCmd = "\"" + Assembly.GetExecutingAssembly().Location + "\" /tray";
+
+        public IntegratedSettingsViewModel(GlobalObjects global)
+        {
+            this.global = global;
+
+            this.Languages = new[] { SelectableLanguage.English, SelectableLanguage.German, SelectableLanguage.Hungarian, SelectableLanguage.Spanish, SelectableLanguage.French }
+                .Select(l => new ZenlavoLanguage { Language = l, LanguageName = l.ToString(), CountrySpecificLanguageName = l.ToString() }).ToArray();
+            this._selectedLanguage = this.Languages.FirstOrDefault(l => l.Language == global.SelectedZenlavoLanguage) ?? this.Languages[0];
+
+            this._downloadLimit = (int)Settings.Default.MaxDownloadSpeed;
+            this._uploadLimit = (int)Settings.Default.MaxUploadSpeed;
+            this.MinimumBandwidthLimit = readMinimumBandwidthLimit();
+            this.loadProxyFromSavedSettings();
+            this.RefreshIssues();
+
+            ChangePasswordCommand = new DelegateCommand(param =>
+            {
+                var host = App.Current.MainWindow as IDialogHostWindow;
+                if (host == null)
+                    return;
+                var dialog = new ChangePasswordWindow { DataContext = new ChangePasswordViewModel(this.global, this.global.GlobalSpecificData.LastLoggedInEmail), HostWindow = host };
+                host.ShowModalDialog(dialog);
+            });
+            AccountPortalCommand = new DelegateCommand(param =>
+                new AccountPortalViewModel(this.global, this.global.GlobalSpecificData.LastLoggedInEmail).OpenAccountPortal(AccountPortalSubpage.Main));
+        }
+
+        public ICommand ChangePasswordCommand { get; private set; }
+        public ICommand AccountPortalCommand { get; private set; }
+
+        #region Start with Windows
+
+        public bool AutoStart
+        {
+            get
+            {
+                try
+                {
+                    using (RegistryKey rk = Registry.CurrentUser.OpenSubKey(SettingsViewModel.RunRegKey, false))
+                        return rk != null && (rk.GetValue(SettingsViewModel.ZenlavoRegKey) as string) == this.selfAutoStartCmd;
+                }
+                catch (Exception)
+                {
+                    return false;
+                }
+            }
+            set
+            {
+                if (value)
+                {
+                    SettingsViewModel.SetAutoStart(Assembly.GetExecutingAssembly().Location);
+                }
+                else
+                {
+                    try
+                    {
+                        using (RegistryKey rk = Registry.CurrentUser.OpenSubKey(SettingsViewModel.RunRegKey, true))
+                            rk?.DeleteValue(SettingsViewModel.ZenlavoRegKey, false);
+                    }
+                    catch (Exception exc)
+                    {
+                        this.global.Log(true, "Failed to delete regkey.", exc, WinguiErrorCodes.SettingsError, LogSeverity.Error);
+                    }
+                }
+                NotifyPropertyChanged("AutoStart");
+            }
+        }
+
+        #endregion
+
+        #region Language
+
+        public ZenlavoLanguage[] Languages { get; private set; }
+
+        /// <summary>Set by the view: selects <see cref="SelectedLanguage"/> in its list.</summary>
+        public Action DrotSetLanguage { get; set; }
+
+        ZenlavoLanguage _selectedLanguage;
+        public ZenlavoLanguage SelectedLanguage
+        {
+            get { return this._selectedLanguage; }
+            set
+            {
+                if (value == null || this._selectedLanguage == value) return;
+                this._selectedLanguage = value;
+                this.global.SelectedZenlavoLanguage = value.Language;
+                NotifyPropertyChanged("SelectedLanguage");
+                this.DrotSetLanguage.SafeInvoke();
+            }
+        }
+
+        #endregion
+
+        #region Bandwidth
+
+        /// <summary>The smallest limit the core takes, in KB/s.</summary>
+        public long MinimumBandwidthLimit { get; private set; }
+
+        private long readMinimumBandwidthLimit()
+        {
+            try
+            {
+                using (var globalProfile = this.global.Workspace.GetGlobalProfile())
+                    return (long)(globalProfile.GetMinimumBandwidthSettings().MaxDownloadSpeed / 1024);
+            }
+            catch (Exception ex)
+            {
+                this.global.Log(false, "Failed to read the minimum bandwidth limit.", ex, WinguiErrorCodes.SettingsError, LogSeverity.Warning);
+                return 0;
+            }
+        }
+
+        int _downloadLimit;
+        public bool DownloadLimitSet
+        {
+            get { return this._downloadLimit > 0; }
+            set
+            {
+                if (value == this.DownloadLimitSet) return;
+                this._downloadLimit = value ? (int)Math.Max(1, this.MinimumBandwidthLimit) : 0;
+                bandwidthChanged();
+            }
+        }
+
+        public string DownloadLimit_string
+        {
+            get { return this._downloadLimit > 0 ? this._downloadLimit.ToString(CultureInfo.InvariantCulture) : ""; }
+            set
+            {
+                int newVal;
+                if (!int.TryParse(value, NumberStyles.None, CultureInfo.InvariantCulture, out newVal) || newVal < this.MinimumBandwidthLimit || newVal == this._downloadLimit)
+                    return;
+                this._downloadLimit = newVal;
+                bandwidthChanged();
+            }
+        }
+
+        int _uploadLimit;
+        public bool UploadLimitSet
+        {
+            get { return this._uploadLimit > 0; }
+            set
+            {
+                if (value == this.UploadLimitSet) return;
+                this._uploadLimit = value ? (int)Math.Max(1, this.MinimumBandwidthLimit) : 0;
+                bandwidthChanged();
+            }
+        }
+
+        public string UploadLimit_string
+        {
+            get { return this._uploadLimit > 0 ? this._uploadLimit.ToString(CultureInfo.InvariantCulture) : ""; }
+            set
+            {
+                int newVal;
+                if (!int.TryParse(value, NumberStyles.None, CultureInfo.InvariantCulture, out newVal) || newVal < this.MinimumBandwidthLimit || newVal == this._uploadLimit)
+                    return;
+                this._uploadLimit = newVal;
+                bandwidthChanged();
+            }
+        }
+
+        private void bandwidthChanged()
+        {
+            NotifyPropertyChanged("DownloadLimitSet");
+            NotifyPropertyChanged("DownloadLimit_string");
+            NotifyPropertyChanged("UploadLimitSet");
+            NotifyPropertyChanged("UploadLimit_string");
+            this.global.SetBandwidth(this.DownloadLimitSet, this._downloadLimit, this.UploadLimitSet, this._uploadLimit);
+        }
+
+        #endregion
+
+        #region Proxy
+
+        ProxySettingTypes _proxyMode;
+        public ProxySettingTypes ProxyMode
+        {
+            get { return this._proxyMode; }
+            private set
+            {
+                this._proxyMode = value;
+                NotifyPropertyChanged("ProxyMode");
+                NotifyPropertyChanged("NoProxySelected");
+                NotifyPropertyChanged("AutodetectProxySelected");
+                NotifyPropertyChanged("ManualProxySelected");
+            }
+        }
+
+        public bool NoProxySelected { get { return this.ProxyMode == ProxySettingTypes.None; } }
+        public bool AutodetectProxySelected { get { return this.ProxyMode == ProxySettingTypes.Autodetect; } }
+        public bool ManualProxySelected { get { return this.ProxyMode == ProxySettingTypes.Manual; } }
+
+        string _proxyAddress;
+        /// <summary>host:port of the proxy in use, empty without one.</summary>
+        public string ProxyAddress
+        {
+            get { return this._proxyAddress; }
+            private set
+            {
+                this._proxyAddress = value;
+                NotifyPropertyChanged("ProxyAddress");
+            }
+        }
+
+        bool _autodetectingProxy;
+        public bool AutodetectingProxy
+        {
+            get { return this._autodetectingProxy; }
+            private set
+            {
+                if (this._autodetectingProxy == value) return;
+                this._autodetectingProxy = value;
+                NotifyPropertyChanged("AutodetectingProxy");
+            }
+        }
+
+        private void loadProxyFromSavedSettings()
+        {
+            ProxySettingsData saved = this.global.ProxyDetector.GetProxyFromSavedSettings(false);
+            this.ProxyMode = saved.SettingType;
+            this.ProxyAddress = saved.IsEmpty || saved.Type == ProxyType.None ? "" : saved.Host + ":" + saved.Port;
+        }
+
+        /// <summary>
+        /// Sets the proxy mode: none; autodetect (the system's proxy, with a sign-in when it asks for one); manual (the proxy dialog).
+        /// A dialog that is cancelled leaves the saved proxy as it was.
+        /// </summary>
+        public async Task UpdateSelectedProxyMode(ProxySettingTypes mode)
+        {
+            if (this.AutodetectingProxy)
+                return;
+
+            var host = App.Current.MainWindow as IDialogHostWindow;
+            switch (mode)
+            {
+                case ProxySettingTypes.None:
+                    this.global.SetProxy(new ProxySettingsData("", 0, ProxyType.None, ProxySettingTypes.None), false, false, null, null);
+                    break;
+
+                case ProxySettingTypes.Autodetect:
+                    this.ProxyMode = mode;
+                    this.AutodetectingProxy = true;
+                    ProxyData detected = await Task.Run(() => this.global.ProxyDetector.CheckProxyAccessibility());
+                    this.AutodetectingProxy = false;
+
+                    if (detected == null)
+                    {
+                        this.global.SetProxy(new ProxySettingsData("", 0, ProxyType.None, ProxySettingTypes.Autodetect), false, false, null, null);
+                    }
+                    else if (detected.IsCustomPasswordProtected && host != null)
+                    {
+                        var proxyVM = new ProxyAuthViewModel();
+                        proxyVM.InitializeProxyAuthViewModel(detected.Host, detected.Port);
+                        var authW = new ProxyAuthWindow { DataContext = proxyVM, HostWindow = host };
+                        if ((await host.ShowModalDialogQuestionAsync(authW)).IsTrue())
+                            this.global.SetProxy(new ProxySettingsData(detected.Host, detected.Port, detected.Type, ProxySettingTypes.Autodetect, false, true), true, false, proxyVM.Username, proxyVM.Password);
+                    }
+                    else
+                    {
+                        this.global.SetProxy(new ProxySettingsData(detected.Host, detected.Port, detected.Type, ProxySettingTypes.Autodetect), false, false, null, null);
+                    }
+                    break;
+
+                case ProxySettingTypes.Manual:
+                    if (host == null)
+                        break;
+                    var proxySettingsVM = new ProxySettingsViewModel();
+                    proxySettingsVM.Initialize(this.global.ProxyDetector.GetProxyFromSavedSettings(false));
+                    var proxySettingsWin = new ProxySettingsWindow { DataContext = proxySettingsVM, HostWindow = host };
+                    if ((await host.ShowModalDialogQuestionAsync(proxySettingsWin)).IsTrue())
+                    {
+                        var proxy = new ProxySettingsData(proxySettingsVM.ProxyHost, proxySettingsVM.ProxyPort, proxySettingsVM.ProxyType, ProxySettingTypes.Manual, false, proxySettingsVM.AuthenticationRequired);
+                        this.global.SetProxy(proxy, proxySettingsVM.AuthenticationRequired, true, proxySettingsVM.ProxyUserName, proxySettingsVM.ProxyPassword);
+                    }
+                    break;
+            }
+
+            this.loadProxyFromSavedSettings();
+            this.RefreshIssues();
+        }
+
+        #endregion
+
+        #region Zenlavo drive
+
+        /// <summary>The local drive (WebDAV) that opens cloud files directly; read by the drive at its start.</summary>
+        public bool EnableZenlavoDrive
+        {
+            get { return Settings.Default.EnableZenlavoDrive; }
+            set
+            {
+                if (Settings.Default.EnableZenlavoDrive == value) return;
+                Settings.Default.EnableZenlavoDrive = value;
+                this.global.GlobalSpecificData.EnableZenlavoDrive = value;
+                try
+                {
+                    Settings.Default.Save();
+                }
+                catch (Exception ex)
+                {
+                    this.global.Log(true, "Failed to save the drive setting.", ex, WinguiErrorCodes.SettingsError, LogSeverity.Error);
+                }
+                NotifyPropertyChanged("EnableZenlavoDrive");
+            }
+        }
+
+        #endregion
+
+        #region Issues
+
+        NetworkError _networkIssue;
+        /// <summary>The network problem the core's network sentinel reports (NoError without one).</summary>
+        public NetworkError NetworkIssue
+        {
+            get { return this._networkIssue; }
+            private set
+            {
+                this._networkIssue = value;
+                NotifyPropertyChanged("NetworkIssue");
+                NotifyPropertyChanged("IssuesDetected");
+            }
+        }
+
+        public bool IssuesDetected { get { return this.NetworkIssue != NetworkError.NoError; } }
+
+        bool _issueDetailsShown;
+        public bool IssueDetailsShown
+        {
+            get { return this._issueDetailsShown; }
+            private set
+            {
+                this._issueDetailsShown = value;
+                NotifyPropertyChanged("IssueDetailsShown");
+            }
+        }
+
+        public void RefreshIssues()
+        {
+            try
+            {
+                this.NetworkIssue = this.global.NetworkSentinel.StateRecordAction(sr => sr.Data != null ? sr.Data.NetworkError : NetworkError.NoError);
+            }
+            catch (Exception ex)
+            {
+                this.global.Log(false, "Failed to read the network state.", ex, WinguiErrorCodes.SettingsError, LogSeverity.Warning);
+            }
+        }
+
+        /// <summary>Shows or hides what the detected issue is.</summary>
+        public void IssuesDetectedClick()
+        {
+            this.IssueDetailsShown = !this.IssueDetailsShown;
+        }
+
+        /// <summary>A proxy problem is resolved in the proxy dialog, any other by looking for the system's proxy again.</summary>
+        public async void IssuesDetectedResolveNowClick()
+        {
+            await UpdateSelectedProxyMode(this.NetworkIssue == NetworkError.ProxyError ? ProxySettingTypes.Manual : ProxySettingTypes.Autodetect);
+        }
+
+        #endregion
+    }
+}
