@@ -13,7 +13,6 @@ using WinGuiV4.ZenlavoModel;
 using WinGuiV4.Utilities;
 using WinGuiV4.ViewModel;
 using WinGuiV4.Windows;
-using MessageBox = TresorControl.MessagingSystem.MessageBox;
 
 namespace WinGuiV4.GuiModel
 {

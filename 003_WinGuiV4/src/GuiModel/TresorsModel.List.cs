@@ -425,16 +425,22 @@ namespace WinGuiV4.GuiModel
                 await ConnectTresorAsync(tvm.Id, path, true);
         }
 
-        /// <summary>The tresor's folder is gone: offers to sync the tresor with another folder. False if the user did not.</summary>
+        /// <summary>The tresor's folder is gone: the user syncs the tresor with another folder, turns its sync off, or leaves it. False unless it syncs again.</summary>
         private async Task<bool> solvePathNotFound(TresorViewModel tvm, string lostPath, Func<string, FolderTresorStates> isMountedPath)
         {
-            bool relocate = await MessageBoxShows.ShowSomeQuestionDialogAsync(Resources.Tresor_Mount_Failed, Resources.MessageBox_OK, Resources.MessageBox_Cancel, MessageBoxIconTypes.Warning, lostPath ?? "");
-            if (!relocate)
+            var dialog = new PathLostWindow { DataContext = lostPath, HostWindow = App.Current.MainWindow as IDialogHostWindow };
+            if (!(await (App.Current.MainWindow as IDialogHostWindow).ShowModalDialogQuestionAsync(dialog)).IsTrue())
+                return false;
+            var choice = dialog.reconnectRadio.IsChecked == true ? PathLostResult.ReconnectTresor
+                : dialog.disconnectRadio.IsChecked == true ? PathLostResult.DisconnectTresor : PathLostResult.DoNothing;
+            if (choice == PathLostResult.DoNothing)
                 return false;
             var disconnect = await DoTaskAsync(() => DisconnectTresorLong(tvm.Id, false));
             if (disconnect != null && disconnect.IsError)
                 return false;
             tvm.IsSyncOn = false;
+            if (choice == PathLostResult.DisconnectTresor)
+                return false;
             await ConnectTresorWithNewTresorDialog(tvm, isMountedPath, false);
             return tvm.IsSyncOn;
         }

@@ -1,4 +1,3 @@
-using Common.Model;
 
 namespace WinGuiV4.Windows
 {
