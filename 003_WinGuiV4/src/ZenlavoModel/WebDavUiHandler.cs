@@ -22,16 +22,19 @@ namespace WinGuiV4.ZenlavoModel
 
         private DnsHijackDetector hijackDetector;
 
+        /// <summary>The hosts file maps the server's host name to this computer (WebDavAdminUtils' administrator run writes it).</summary>
+        private static bool hostReady;
+
         /// <summary>Files of the cloud can be opened straight through the server (direct file open).</summary>
         public static bool DfoAvailable
         {
-            get { return WebDavHandler.WebDavRunning; }
+            get { return WebDavHandler.WebDavRunning && hostReady; }
         }
 
         /// <summary>Zenlavo Drive is mapped to WebDavMountHelper.DriveLetter.</summary>
         public static bool DriveAvailable
         {
-            get { return WebDavHandler.WebDavRunning && !string.IsNullOrEmpty(WebDavMountHelper.DriveLetter); }
+            get { return DfoAvailable && !string.IsNullOrEmpty(WebDavMountHelper.DriveLetter); }
         }
 
         /// <summary>The server's UNC path (\\host@port\Tresors_...\), under which the tresors lie by name.</summary>
@@ -64,9 +67,10 @@ namespace WinGuiV4.ZenlavoModel
 
             Task.Run(() =>
             {
+                WebDavUtils.Try(() => hostReady = WebDavUtils.IsDriveInHostFile(), "Reading the hosts file");
                 if (!WebDavHandler.WebDavRunning)
                     WebDavHandler.StartWebDav();
-                if (!WebDavHandler.WebDavRunning || !settings.EnableZenlavoDrive)
+                if (!WebDavHandler.WebDavRunning || !hostReady || !settings.EnableZenlavoDrive)
                     return;
 
                 WebDavMountHelper.MountTheZenlavoDrive();
