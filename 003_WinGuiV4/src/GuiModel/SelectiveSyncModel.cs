@@ -94,7 +94,13 @@ namespace WinGuiV4.GuiModel
             bool? isChecked;
             KeyValuePair<bool, bool> entry;
             if (oldConfig != null && oldConfig.Count > 0)
-                isChecked = oldConfig.TryGetValue(relPath, out entry) ? (entry.Value ? true : entry.Key ? (bool?) null : false) : (parent != null ? parent.IsChecked == true : false);
+            {
+                // a folder missing from the set-up syncs if its parent (the root: "") syncs with its new subfolders
+                if (oldConfig.TryGetValue(relPath, out entry))
+                    isChecked = entry.Value ? true : entry.Key ? (bool?) null : false;
+                else
+                    isChecked = parent != null ? parent.IsChecked == true : oldConfig.TryGetValue("", out entry) && entry.Value;
+            }
             else
                 isChecked = parent == null || parent.IsChecked == true;
             var item = new SelectiveSyncItemViewModel(name, relPath, parent, isChecked);
