@@ -1,11 +1,11 @@
 using System;
 using System.Linq;
-using System.ServiceModel;
 using System.Threading;
 using System.Windows;
 using System.Windows.Threading;
 using DotNetApiInterface.Enums;
 using WinGuiV4.GuiModel;
+using WinGuiV4.GuiModel.Login;
 using WinGuiV4.Utilities;
 using WinGuiV4.WebDAV;
 
@@ -24,11 +24,15 @@ namespace WinGuiV4
     public partial class App
     {
         private const string SingleInstanceName = "Local\\ZenlavoSingleInstance";
-        private const string ShellCommunicatorAddress = "net.pipe://localhost/ZenlavoShellCommunicator";
         private const string ProtocolPrefix = "zenlavo://";
 
         private Mutex singleInstance;
-        private ServiceHost shellCommunicatorHost;
+
+        // The Explorer menu service (App.Shell.cs: ShellCommunicator on net.pipe://localhost/ZenlavoShellCommunicator).
+        partial void openShellCommunicator();
+        partial void closeShellCommunicator();
+        partial void handOverToRunningInstance(string protocolLink);
+        partial void handleProtocolLink(string protocolLink);
 
         protected override void OnStartup(StartupEventArgs e)
         {
@@ -73,31 +77,36 @@ namespace WinGuiV4
 
             if (Global.GlobalSpecificData.AutologinEnabled && Global.IsLoggedIn)
             {
-                // remembered sign-in: the main page (Windows.MainWindow) is shown by the main model's issue
-                ModelInitializer.InitializeMainModel(Global, false);
+                // remembered sign-in: the main page
+                var page = new Windows.MainWindow();
+                ModelInitializer.InitializeMainModel(Global, false, () => WindowsSwitcher.Switch(page));
             }
             else if (startScreenOf(e.Args) == StartScreen.Registration)
             {
-                // the registration page (RegisterWindow) is shown by the sign-in issue
+                var page = new Windows.RegisterWindow();
                 ModelInitializer.InitializeRegisterModel(Global, false);
+                WindowsSwitcher.Switch(page);
             }
             else
             {
-                // the sign-in page (LoginWindow) is shown by the sign-in issue
+                var page = new Windows.LoginWindow();
                 ModelInitializer.InitializeLoginModel(Global);
+                WindowsSwitcher.Switch(page);
             }
             host.ShowWindow();
 
             if (protocolLink != null)
-                new ShellCommunicator().HandleProtocolMessage(protocolLink);
+                handleProtocolLink(protocolLink);
         }
 
         /// <summary>
         /// The models that ModelInitializer, ShellCommunicator and the pages look up by key in the application resources.
-        /// "mainModel" (MainModel), "loginModel" (LoginModel) and "verificationModel" (VerificationModel) join them with their issues.
         /// </summary>
         private void addModels()
         {
+            Resources["mainModel"] = new MainModel();
+            Resources["loginModel"] = new LoginModel();
+            Resources["verificationModel"] = new VerificationModel();
             Resources["systrayModel"] = new SystrayModel();
             Resources["registerWindowModel"] = new RegisterModel();
             Resources["twoFactorAuthModel"] = new TwoFactorAuthModel();
@@ -129,41 +138,6 @@ namespace WinGuiV4
             }
         }
 
-        /// <summary>The running program gets the link; without a link its window comes up.</summary>
-        private static void handOverToRunningInstance(string protocolLink)
-        {
-            try
-            {
-                var factory = new ChannelFactory<IShellCommunicator>(new NetNamedPipeBinding(), new EndpointAddress(ShellCommunicatorAddress));
-                var running = factory.CreateChannel();
-                if (protocolLink != null)
-                    running.HandleProtocolMessage(protocolLink);
-                else
-                    running.ExecuteCommandForPath("", "SHOWUP");
-                ((IClientChannel)running).Close();
-                factory.Close();
-            }
-            catch (Exception ex)
-            {
-                logExc("Failed to reach the running Zenlavo: " + ex);
-            }
-        }
-
-        /// <summary>Opens the service that Explorer's Zenlavo menu (RenveTo) and later starts of the program talk to.</summary>
-        private void openShellCommunicator()
-        {
-            try
-            {
-                shellCommunicatorHost = new ServiceHost(typeof(ShellCommunicator));
-                shellCommunicatorHost.AddServiceEndpoint(typeof(IShellCommunicator), new NetNamedPipeBinding(), ShellCommunicatorAddress);
-                shellCommunicatorHost.Open();
-            }
-            catch (Exception ex)
-            {
-                Global.Log(true, "Failed to open the shell communicator service.", ex, WinguiErrorCodes.ShellExtensionError, LogSeverity.Error);
-            }
-        }
-
         private void App_DispatcherUnhandledException(object sender, DispatcherUnhandledExceptionEventArgs e)
         {
             if (Global != null)
@@ -174,13 +148,7 @@ namespace WinGuiV4
 
         protected override void OnExit(ExitEventArgs e)
         {
-            try
-            {
-                shellCommunicatorHost?.Close();
-            }
-            catch
-            {
-            }
+            closeShellCommunicator();
             singleInstance?.Dispose();
             base.OnExit(e);
         }

@@ -158,9 +158,22 @@ namespace WinGuiV4
             return guardedCall(() => AuthHandler.PrepareRegister(GlobalCanRunProvider));
         }
 
-        public IGarrimexError ExecuteRegister(string email, SecureString password, string firstName, string lastName, string languageCode)
+        public IGarrimexError ExecuteRegister(string email, SecureString password, string firstName, string lastName, SelectableLanguage language)
         {
-            return guardedCall(() => AuthHandler.Register(GlobalCanRunProvider, email, password, firstName, lastName, languageCode));
+            return guardedCall(() => AuthHandler.Register(GlobalCanRunProvider, email, password, firstName, lastName, languageCodeOf(language)));
+        }
+
+        /// <summary>The two-letter code of a language (the inverse of languageOf); English where none is chosen.</summary>
+        private static string languageCodeOf(SelectableLanguage language)
+        {
+            switch (language)
+            {
+                case SelectableLanguage.German: return "de";
+                case SelectableLanguage.Hungarian: return "hu";
+                case SelectableLanguage.Spanish: return "es";
+                case SelectableLanguage.French: return "fr";
+                default: return "en";
+            }
         }
 
         public IGarrimexError ExecuteChangePassword(SecureString oldPassword, SecureString newPassword)

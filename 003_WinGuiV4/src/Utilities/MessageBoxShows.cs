@@ -70,14 +70,17 @@ namespace WinGuiV4.Utilities
 
         #region Information (one button)
 
-        public static void ShowUnknownErrorDialog(string text, string okText = null, MessageBoxIconTypes icon = MessageBoxIconTypes.Error, bool showSupportLine = false, string secondLine = "")
+        /// <summary>doSend shows the "contact support" line; description is the second line; dialogIsModal waits until the box is closed.</summary>
+        public static void ShowUnknownErrorDialog(string text, string okText = null, MessageBoxIconTypes icon = MessageBoxIconTypes.Error, bool doSend = false, string description = "", bool dialogIsModal = false)
         {
-            show(model(text, okText ?? Resources.MessageBox_OK, "", true, icon, showSupportLine, secondLine));
+            var shown = show(model(text, okText ?? Resources.MessageBox_OK, "", true, icon, doSend, description));
+            if (dialogIsModal)
+                wait(shown);
         }
 
-        public static Task ShowUnknownErrorDialogAsync(string text, string okText, MessageBoxIconTypes icon = MessageBoxIconTypes.Error, bool showSupportLine = false, string secondLine = "")
+        public static Task ShowUnknownErrorDialogAsync(string text, string okText, MessageBoxIconTypes icon = MessageBoxIconTypes.Error, bool doSend = false, string description = "", bool dialogIsModal = false)
         {
-            return show(model(text, okText, "", true, icon, showSupportLine, secondLine));
+            return show(model(text, okText, "", true, icon, doSend, description));
         }
 
         public static void ShowUnknownErrorMessageBox(string text, string okText, bool showSupportLine = false, string secondLine = "")

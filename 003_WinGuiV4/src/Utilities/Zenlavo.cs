@@ -27,7 +27,6 @@ using System.Runtime.CompilerServices;
 using WinGuiV4.Utilities.Timed;
 using Newtonsoft.Json;
 using WinGuiV4.Controls;
-using WinGuiV4.ZenlavoModel.Objects;
 using System.Management;
 
 namespace WinGuiV4.Utilities
@@ -200,6 +199,7 @@ namespace WinGuiV4.Utilities
             mainModel.IsLazyPrepare = onlyReinit;
 
             mainModel.Prepare();
+            WebDavUiHandler.Instance.StartWebDav();
 
             if (!onlyReinit)
             {
