@@ -29,8 +29,9 @@ namespace WinGuiV4.Utilities
 
         /// <summary>
         /// Runs a long process on its own worker and hands its result to onSuccess; onFail when the process threw (the exception is logged).
+        /// The task gives the result (the type's default after a failure).
         /// </summary>
-        public static Task CallALongRunningProcess<T>(Func<T> process, Action<T> onSuccess = null, Action onFail = null)
+        public static Task<T> CallALongRunningProcess<T>(Func<T> process, Action<T> onSuccess = null, Action onFail = null)
         {
             return Task.Factory.StartNew(() =>
             {
@@ -43,9 +44,10 @@ namespace WinGuiV4.Utilities
                 {
                     logFailure(ex);
                     onFail?.Invoke();
-                    return;
+                    return default(T);
                 }
                 onSuccess?.Invoke(result);
+                return result;
             }, TaskCreationOptions.LongRunning);
         }
 

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Linq;
 using System.Linq.Expressions;
@@ -219,6 +220,17 @@ namespace WinGuiV4.Utilities
             if (Enum.TryParse(token, true, out code) && Enum.IsDefined(typeof(GarrimexErrorCode), code))
                 return code;
             return GarrimexErrorCode.UnknownError;
+        }
+
+        #endregion
+
+        #region Collections
+
+        /// <summary>Adds the items at the end, one by one (each tells the bound list).</summary>
+        public static void AddRange<T>(this ObservableCollection<T> collection, IEnumerable<T> items)
+        {
+            foreach (var item in items)
+                collection.Add(item);
         }
 
         #endregion
