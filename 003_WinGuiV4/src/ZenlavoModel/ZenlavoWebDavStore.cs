@@ -11,11 +11,11 @@ namespace WinGuiV4.ZenlavoModel
 {
     /// <summary>
     /// The file system that the local WebDAV server serves: its root lists the signed-in user's tresors by display name
-    /// (CurrentUser.TresorHolder.TresorDict), and a tresor's items are its files, read and written where the core syncs the tresor
-    /// on this computer (its mount path). A tresor that isn't synced here shows as an empty folder: the core's API hands the GUI
-    /// no cloud directory or file of a tresor by path.
+    /// (CurrentUser.TresorHolder.TresorDict), and a tresor's items are its files: where the core syncs the tresor on this computer
+    /// (its mount path) they are read and written there, else in the cloud through the tresor's CloudBrowserOperations
+    /// (ZenlavoWebDavStore.Cloud.cs).
     /// </summary>
-    public class ZenlavoWebDavStore : IWebDavFileSystem, IDisposable
+    public partial class ZenlavoWebDavStore : IWebDavFileSystem, IDisposable
     {
         private bool disposed;
 
@@ -91,6 +91,9 @@ namespace WinGuiV4.ZenlavoModel
 
         public string DownloadToFile(string virtualPath, string etag)
         {
+            CloudPath cloud;
+            if (inCloud(virtualPath, out cloud))
+                return cloudDownload(cloud);
             var path = localPath(virtualPath);
             if (path == null || !File.Exists(path))
                 throw new FileNotFoundException(virtualPath);
@@ -99,12 +102,30 @@ namespace WinGuiV4.ZenlavoModel
 
         public void GetFileContent(string virtualPath, string etag, Stream outputStream)
         {
-            using (var file = File.OpenRead(DownloadToFile(virtualPath, etag)))
-                file.CopyTo(outputStream);
+            CloudPath cloud;
+            var isCloud = inCloud(virtualPath, out cloud);
+            var path = DownloadToFile(virtualPath, etag);
+            try
+            {
+                using (var file = File.OpenRead(path))
+                    file.CopyTo(outputStream);
+            }
+            finally
+            {
+                if (isCloud)
+                    Directory.Delete(Path.GetDirectoryName(path), true);
+            }
         }
 
         public bool SetFileContent(string virtualPath, ref string etag, Action<Stream> fileWriterAction)
         {
+            CloudPath cloud;
+            if (inCloud(virtualPath, out cloud))
+            {
+                if (cloud.RelPath.Length == 0)
+                    throw new UnauthorizedAccessException("A tresor is no file");
+                return cloudUpload(cloud, ref etag, fileWriterAction);
+            }
             var path = localPath(virtualPath);
             if (path == null)
                 throw new UnauthorizedAccessException("The tresor list is no file");
@@ -131,8 +152,9 @@ namespace WinGuiV4.ZenlavoModel
                 return list.ToArray();
             }
 
-            if (parts.Length == 1 && !findTresor(parts[0]).IsMountedSlow)
-                return new[] { new WebDavFileResponse { VirtualPath = self, IsDirectory = true, Created = DateTime.UtcNow, LastModified = DateTime.UtcNow } };
+            CloudPath cloud;
+            if (inCloud(virtualPath, out cloud))
+                return cloudItemProperties(cloud, depth);
 
             var path = localPath(virtualPath);
             if (File.Exists(path))
@@ -148,15 +170,29 @@ namespace WinGuiV4.ZenlavoModel
 
         public FileMetadata GetFileMetadata(string virtualPath)
         {
+            CloudPath cloud;
+            if (inCloud(virtualPath, out cloud))
+            {
+                var item = cloudItemProperties(cloud, 0)[0];
+                if (item.IsDirectory)
+                    throw new FileNotFoundException("Not a file: " + virtualPath);
+                return new FileMetadata { Length = item.Length, LastModified = item.LastModified, ETag = item.ETag };
+            }
             var file = new FileInfo(DownloadToFile(virtualPath, null));
             return new FileMetadata { Length = file.Length, LastModified = file.LastWriteTimeUtc, ETag = etagOf(file) };
         }
 
         public void CreateDirectory(string virtualPath)
         {
-            var path = localPath(virtualPath);
-            if (path == null || split(virtualPath).Length == 1)
+            if (split(virtualPath).Length <= 1)
                 throw new UnauthorizedAccessException("Tresors are not created here");
+            CloudPath cloud;
+            if (inCloud(virtualPath, out cloud))
+            {
+                cloudCreateDirectory(cloud);
+                return;
+            }
+            var path = localPath(virtualPath);
             if (Directory.Exists(path) || File.Exists(path))
                 throw new IOException("Already exists: " + virtualPath);
             Directory.CreateDirectory(path);
@@ -164,10 +200,20 @@ namespace WinGuiV4.ZenlavoModel
 
         public void CopyMove(string sourceVirtualPath, string destinationVirtualPath, bool overwrite, bool isMove)
         {
+            if (split(sourceVirtualPath).Length <= 1 || split(destinationVirtualPath).Length <= 1)
+                throw new UnauthorizedAccessException("Tresors are not copied or moved here");
+            CloudPath sourceCloud, destinationCloud;
+            var sourceInCloud = inCloud(sourceVirtualPath, out sourceCloud);
+            var destinationInCloud = inCloud(destinationVirtualPath, out destinationCloud);
+            if (sourceInCloud && destinationInCloud)
+            {
+                cloudCopyMove(sourceCloud, destinationCloud, overwrite, isMove);
+                return;
+            }
+            if (sourceInCloud || destinationInCloud)
+                throw new NotSupportedException("Items are not copied or moved between synced and not synced tresors");
             var source = localPath(sourceVirtualPath);
             var destination = localPath(destinationVirtualPath);
-            if (source == null || destination == null || split(sourceVirtualPath).Length == 1 || split(destinationVirtualPath).Length == 1)
-                throw new UnauthorizedAccessException("Tresors are not copied or moved here");
             if (File.Exists(destination) || Directory.Exists(destination))
             {
                 if (!overwrite)
@@ -206,9 +252,15 @@ namespace WinGuiV4.ZenlavoModel
 
         public void Delete(string virtualPath)
         {
-            var path = localPath(virtualPath);
-            if (path == null || split(virtualPath).Length == 1)
+            if (split(virtualPath).Length <= 1)
                 throw new UnauthorizedAccessException("Tresors are not deleted here");
+            CloudPath cloud;
+            if (inCloud(virtualPath, out cloud))
+            {
+                cloudDelete(cloud);
+                return;
+            }
+            var path = localPath(virtualPath);
             if (File.Exists(path))
                 File.Delete(path);
             else if (Directory.Exists(path))
@@ -217,8 +269,12 @@ namespace WinGuiV4.ZenlavoModel
                 throw new FileNotFoundException(virtualPath);
         }
 
+        /// <summary>Sets the time and attributes of a synced file; the cloud keeps its own (the client's PROPPATCH after a PUT changes nothing there).</summary>
         public void SetFileProperties(string virtualPath, DateTime? modificationTime, FileAttributes? fileAttributes)
         {
+            CloudPath cloud;
+            if (inCloud(virtualPath, out cloud))
+                return;
             var path = localPath(virtualPath);
             if (path == null || !(File.Exists(path) || Directory.Exists(path)))
                 throw new FileNotFoundException(virtualPath);
@@ -228,7 +284,7 @@ namespace WinGuiV4.ZenlavoModel
                 File.SetAttributes(path, fileAttributes.Value & (FileAttributes.ReadOnly | FileAttributes.Hidden | FileAttributes.Archive));
         }
 
-        /// <summary>The store takes no locks: its files are the tresor's synced files, which the core watches.</summary>
+        /// <summary>The store takes no locks: the synced files are watched by the core, and the cloud files are replaced whole by each upload.</summary>
         public void Unlock(string virtualPath)
         {
         }
@@ -243,6 +299,7 @@ namespace WinGuiV4.ZenlavoModel
         public void Dispose()
         {
             disposed = true;
+            destroyCloudOperations();
         }
     }
 }
