@@ -55,6 +55,7 @@ namespace WinGuiV4
             try
             {
                 Global = new GlobalObjects();
+                Global.AuthHandlerModel = new ZenlavoModel.AuthHandlerModel(Global);
             }
             catch (Exception ex)
             {
