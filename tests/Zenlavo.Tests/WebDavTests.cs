@@ -127,6 +127,7 @@ namespace Zenlavo.Tests
             var restricted = new RestrictFileExtensions(fs);
 
             Assert.Equal(new[] { "/", "/setup.exe_unsafe_extension", "/notes.txt" }, restricted.GetItemProperties("/", 1).Select(x => x.VirtualPath));
+            Assert.Equal("/setup.exe_unsafe_extension", restricted.GetItemProperties("/setup.exe_unsafe_extension").Single().VirtualPath);
 
             var content = new MemoryStream();
             restricted.GetFileContent("/setup.exe_unsafe_extension", null, content);

@@ -46,6 +46,7 @@ namespace WinGuiV4.ZenlavoModel
 
         public override WebDavFileResponse[] GetItemProperties(string virtualPath, int depth = 0)
         {
+            FilterPath(ref virtualPath);
             var items = BaseFs.GetItemProperties(virtualPath, depth);
 
             foreach (var item in items)
