@@ -9,7 +9,6 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows;
-using WinGuiV4.Gui.View;
 using WinGuiV4.ZenlavoModel;
 using WinGuiV4.Utilities;
 using WinGuiV4.Utilities.Timed;
@@ -19,7 +18,7 @@ using WinGuiV4.Windows;
 namespace WinGuiV4.GuiModel
 {
 	/// <summary> Regfresh implementation: Creates a perpetual wall and sets all events as read whe it is visible</summary>
-	public class RecentsModel : DestroyableTaskGuard, ISelectedContentHost
+	public partial class RecentsModel : DestroyableTaskGuard, ISelectedContentHost
 	{
 		#region fields
 
@@ -537,11 +536,12 @@ namespace WinGuiV4.GuiModel
 		{
 			if (refreshRetryCount++ < 5 && CheckTresorsLoading.Invoke()) return;
 
+			bool release;
 			do
 			{
 				if (Interlocked.Increment(ref isRefreshing) != 1)
 					return;
-				bool release = false;
+				release = false;
 				try
 				{
 					#region fill set

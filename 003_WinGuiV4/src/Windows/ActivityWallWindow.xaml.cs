@@ -9,7 +9,6 @@ using System.Windows.Media.Animation;
 using System.Threading;
 using System.Runtime.CompilerServices;
 using SmartFormat;
-using UILib.Common;
 
 namespace WinGuiV4.Windows
 {
@@ -112,10 +111,10 @@ namespace WinGuiV4.Windows
                         if (avm == null)
                             return;
 
-                        avm?.Dispatcher.BeginInvoke(() =>
+                        avm?.Dispatcher.BeginInvoke((Action)(() =>
                         {
                             avm.LoadSomeHistoryCommand?.Execute(null);
-                        });
+                        }));
 
                     });
                 }

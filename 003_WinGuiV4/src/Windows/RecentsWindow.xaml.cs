@@ -11,15 +11,10 @@ using System.ComponentModel.Composition;
 using System.ComponentModel.Composition.Hosting;
 using WinGuiV4.ViewModel;
 using WinGuiV4.Properties;
-using DllWrapperGeneratedInterface;
-using static Communication.Constants;
 using WinGuiV4.Utilities;
 using System.Threading.Tasks;
 using WinGuiV4.Windows.Components;
-using WinGuiV4.Utilities.Models;
-using WinGuiV4.Enums;
 using WinGuiV4.Controls;
-using WinGuiV4.Integrations;
 
 namespace WinGuiV4.Windows
 {
