@@ -11,7 +11,6 @@ using WinGuiV4.DRM.Helpers;
 using WinGuiV4.GuiModel;
 using WinGuiV4.Properties;
 using WinGuiV4.ServiceInterfaces;
-using WinGuiV4.ShellCommunicator;
 using WinGuiV4.Updater;
 using WinGuiV4.Utilities;
 using DotNetApiInterface.Enums;

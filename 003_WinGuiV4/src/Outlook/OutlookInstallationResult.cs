@@ -5,6 +5,8 @@ namespace WinGuiV4.Outlook
         InstalledButInactive,
         InstalledButDisabled,
         InstalledButNotAdded,
-        NotInstalled    
+        NotInstalled,
+        AdminDisabled,
+        UserDisabled
     }
 }

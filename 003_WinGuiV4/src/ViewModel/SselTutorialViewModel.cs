@@ -187,7 +187,7 @@ namespace WinGuiV4.ViewModel
 				Images.Add(new SliderImage("One", @"pack://application:,,,/Images/tutorial/ssel_tutor00.png"));
 				Images.Add(new SliderImage("Two", @"pack://application:,,,/Images/tutorial/ssel_tutor01.png"));
 
-				if (role == SubscriptionType.Free)
+				if (role == SubscriptionType.Basic)
 					Images.Add(new SliderImage("Three", @"pack://application:,,,/Images/tutorial/ssel_tutor02b.png"));
 				else
 					Images.Add(new SliderImage("Three", @"pack://application:,,,/Images/tutorial/ssel_tutor02.png"));
@@ -211,7 +211,7 @@ namespace WinGuiV4.ViewModel
 							TutorialAuxiliaryImagePath = "pack://application:,,,/Images/tutorial/ssel_tutor_aux_01.png";
 							break;
 						case 2:
-							if (role == SubscriptionType.Free)
+							if (role == SubscriptionType.Basic)
 								TutorialAuxiliaryImagePath = "pack://application:,,,/Images/tutorial/ssel_tutor_aux_02b.png";
 							else
 								TutorialAuxiliaryImagePath = "pack://application:,,,/Images/tutorial/ssel_tutor_aux_02.png";

@@ -8,8 +8,6 @@ using System.Windows.Input;
 using System.Windows.Interop;
 using DotNetApiInterface.Enums;
 using WinGuiV4.ViewModel;
-using GF.VirtualToast;
-using GF.VirtualToast.Containers;
 using WinGuiV4.Controls;
 using WinGuiV4.Utilities;
 

@@ -6,16 +6,12 @@ using System.Windows.Media;
 using WinGuiV4.Controls;
 using WinGuiV4.Utilities;
 using WinGuiV4.ViewModel;
-using WinGuiV4.Resources;
-using HotKeyings;
 using System.ServiceProcess;
 using System.ServiceModel;
-using ZenlavoBackend;
 using System.Windows.Input;
 using System.Windows.Markup;
 using System.Windows.Documents;
 using System.Windows.Interop;
-using WPFFolderBrowser;
 
 
 namespace WinGuiV4.Windows

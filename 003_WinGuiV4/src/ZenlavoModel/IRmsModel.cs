@@ -3,7 +3,6 @@ namespace WinGuiV4.ZenlavoModel
     using DotNetApiInterface;
     using DRM;
     using GuiModel;
-    using Resources;
     using SmartFormat;
     using System;
     using System.Threading.Tasks;

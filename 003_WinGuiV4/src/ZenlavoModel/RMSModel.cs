@@ -14,11 +14,7 @@ namespace WinGuiV4.ZenlavoModel
     using DRM;
     using DRM.Entities;
     using DRM.Helpers;
-    using DRM.ViewModel;
     using DotNetApiInterface;
-    using DotNetApiInterface.Requests;
-    using DotNetApiInterface.Synchronism;
-    using DotNetApiInterface.Users;
     using GuiModel;
     using Microsoft.Win32;
     using Properties;
