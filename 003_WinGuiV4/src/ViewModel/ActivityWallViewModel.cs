@@ -97,6 +97,8 @@ namespace WinGuiV4.ViewModel
             set
             {
                 LoadingItem.Loading = value;
+                if (!value)
+                    LoadingItem.LoadingTodayLong = false;
                 NotifyPropertyChanged("LoadingHistory");
             }
         }
