@@ -15,7 +15,7 @@ namespace WinGuiV4.ViewModel
     public class RecentItemViewModel : ViewModelBase, ISelectedContentOperator
     {
         private bool isHighlighted;
-        private long fileSizeInBytes;
+        private ulong fileSizeInBytes;
         private int versionCount;
         private ImageSource bigFileImage;
         private ImageSource fileImage;
@@ -69,7 +69,7 @@ namespace WinGuiV4.ViewModel
             set { isHighlighted = value; NotifyPropertyChanged("IsHighlighted"); }
         }
 
-        public long FileSizeInBytes
+        public ulong FileSizeInBytes
         {
             get { return fileSizeInBytes; }
             set { fileSizeInBytes = value; NotifyPropertyChanged("FileSizeInBytes"); }
