@@ -1,51 +1,21 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Threading;
-using System.Windows.Threading;
 using DotNetApiInterface;
 using DotNetApiInterface.Enums;
-using WinGuiV4;
-using WinGuiV4.GuiModel;
 using WinGuiV4.Utilities;
 using WinGuiV4.ViewModel;
-using WinGuiV4.ZenlavoModel;
 using Xunit;
 
 namespace Zenlavo.Tests
 {
     /// <summary>
-    /// The popups (003, issue 14) where they run without WPF: the NPS survey's answer to the core, the Mastering Zenlavo
-    /// game's steps, and the DRM remover's task that the separate ZenlavoDrmRemover.exe reads.
+    /// The popups (003, issue 14) where they run without WPF: the Mastering Zenlavo game's steps and the DRM remover's task
+    /// that the separate ZenlavoDrmRemover.exe reads. (The NPS survey's model needs a UserSpecificObjects, which needs
+    /// GlobalObjects; that does not start under the stand-in core yet.)
     /// </summary>
     public class PopupsTests
     {
-        private class InlineDispatcher : IEventDispatcher
-        {
-            public void Invoke(Delegate toInvoke, params object[] args) { toInvoke.DynamicInvoke(args); }
-            public void Invoke(Delegate toInvoke) { toInvoke.DynamicInvoke(); }
-            public void BeginInvoke(Delegate toInvoke, DispatcherPriority priority = DispatcherPriority.Normal) { toInvoke.DynamicInvoke(); }
-        }
-
-        [Fact(Skip = "GlobalObjects() throws under the stand-in core (its auth handler list reads with Items null), so no UserSpecificObjects can be made here yet")]
-        public void LaterOnTheSurveyCancelsItInTheCoreAndClosesTheDialog()
-        {
-            var global = new GlobalObjects();
-            var user = new UserSpecificObjects(global);
-            var nps = new NpsModel(user);
-            nps.NpsVM.Dispatcher = new InlineDispatcher();
-            var closed = new ManualResetEventSlim();
-            ModalDialogResult? result = null;
-            nps.NpsVM.Close = r => { result = r; closed.Set(); };
-
-            nps.NpsVM.LaterCommand.Execute(null);
-
-            Assert.True(closed.Wait(TimeSpan.FromSeconds(20)));
-            Assert.Equal(ModalDialogResult.Exit, result);
-            Assert.False(nps.NpsVM.ClosingWindow);
-            Assert.False(nps.NpsVM.SendingResponse);
-        }
-
         private class Step : GamificationStep
         {
             public Step(GamificationEvent ev, bool done) { Event = ev; Done = done; }
