@@ -2,7 +2,6 @@ namespace WinGuiV4.GuiModel
 {
     using DotNetApiInterface;
     using DotNetApiInterface.Enums;
-    using ShellCommunicator;
     using System;
     using System.Collections.Generic;
     using System.Threading.Tasks;

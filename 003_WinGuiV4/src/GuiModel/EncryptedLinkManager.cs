@@ -14,13 +14,11 @@ using System.Windows.Forms;
 using System.Windows.Threading;
 using DotNetApiInterface;
 using DotNetApiInterface.Enums;
+using LinkState = DotNetApiInterface.Enums.LinkState;
 using SmartFormat;
-using WinGuiV4.ShellCommunicator;
 using WinGuiV4.ZenlavoModel;
-using WinGuiV4.ZenlavoModel.Enums;
 using WinGuiV4.Utilities;
 using WinGuiV4.Utilities.Dummies;
-using WinGuiV4.Utilities.GuiLogic;
 using WinGuiV4.ViewModel;
 using WinGuiV4.Windows;
 
@@ -217,7 +215,7 @@ namespace WinGuiV4.GuiModel
 				return new DummyInvalidRuntimeId();
 			}
 			// do not run this in sequence, just once an id is found return it
-			IDictionary<IRuntimeId, LiveLinkIndexItem> lis = null;
+			IDictionary<IRuntimeId, IConstSharedOwner<IStateRecord<LinkState, ALiveLinkData>>> lis = null;
 			try
 			{
 				lis = await tresor.GetLiveLinks();
@@ -285,7 +283,7 @@ namespace WinGuiV4.GuiModel
 						case CreateFailReason.DrmTresor:
 							MessageBoxShows.ShowUnknownErrorDialog(WinGuiV4.Properties.Resources.LL_DrmProtectedFilesForbidden, WinGuiV4.Properties.Resources.MessageBox_OK, MessageBoxIconTypes.Error);
 							return new DummyInvalidRuntimeId();
-						case CreateFailReason.NoPermission:
+						case CreateFailReason.Permission:
 						default:
 							MessageBoxShows.ShowUnknownErrorDialog(global::WinGuiV4.Properties.Resources.LL_CreateFileLinkNoPermission, WinGuiV4.Properties.Resources.MessageBox_OK, MessageBoxIconTypes.Error);
 							return new DummyInvalidRuntimeId();
@@ -529,7 +527,7 @@ namespace WinGuiV4.GuiModel
 								shellRequestUploads.Add(request.FileName, progressProvider);
 							}
 							var kp = cbop.UploadFileToRandomFolder(request.FileName, out relPath, 5, 500, null, progressProvider);
-							if (kp.IsError && kp.ErrorString.ToGarrimexErrorCode() != Ret.FAIL_CANCEL)
+							if (kp.IsError && kp.ErrorString.ToGarrimexErrorCode() != GarrimexErrorCode.OperationCancelled)
 							{
 									var ret = new EncryptedErrorMessageViewModel(EncryptedErrorType.UploadFailed, kp.ErrorString.ToGarrimexErrorCode());
 
@@ -538,7 +536,7 @@ namespace WinGuiV4.GuiModel
 								errData.Success = false;
 								return errData;
 							}
-							if (kp.ErrorString.ToGarrimexErrorCode() == Ret.FAIL_CANCEL)
+							if (kp.ErrorString.ToGarrimexErrorCode() == GarrimexErrorCode.OperationCancelled)
 							{
 								return null;
 							}
@@ -1059,7 +1057,7 @@ namespace WinGuiV4.GuiModel
 					case CreateFailReason.DrmTresor:
 						return new DummyInvalidRuntimeId();
 
-					case CreateFailReason.NoPermission:
+					case CreateFailReason.Permission:
 					default:
 						MessageBoxShows.ShowUnknownErrorDialog(global::WinGuiV4.Properties.Resources.LL_FailedToPrepareLinkGeneral, WinGuiV4.Properties.Resources.MessageBox_OK, MessageBoxIconTypes.Error);
 						return new DummyInvalidRuntimeId();
@@ -1096,7 +1094,7 @@ namespace WinGuiV4.GuiModel
 
 		public async Task ModifyShare(string fileRelPath, IRuntimeId shareId, IRuntimeId tresorId)
 		{
-			if (CurrentUser.Global.CloudInfo.GetSubscription() == Subscription.Basic)
+			if (CurrentUser.Global.CloudInfo.GetSubscription() == SubscriptionType.Basic)
 			{
 				bool payResp = await
 					MessageBoxShows.ShowUpgradeToProDialog(global::WinGuiV4.Properties.Resources.ELC_ModifyWithBasic, "", global::WinGuiV4.Properties.Resources.MessageBox_Upgrade,

@@ -15,11 +15,7 @@ using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Threading;
 using WinGuiV4.ZenlavoModel;
-using WindowsAPIs;
-using WinGuiV4.ControlLibrary;
 using WinGuiV4.Converters;
-using WinGuiV4.Justware.JustCode.Core;
-using WinGuiV4.Models;
 using WinGuiV4.Properties;
 using WinGuiV4.Utilities;
 using WinGuiV4.ViewModel;
@@ -34,7 +30,7 @@ namespace WinGuiV4.GuiModel
 
 		public ShareViewModel ShareVM { get; set; }
 
-		public IRuntimeId preparedLinkId = new Dummies.DummyInvalidRuntimeId();
+		public IRuntimeId preparedLinkId = new Utilities.Dummies.DummyInvalidRuntimeId();
 		private IGarrimexError preparedResult = null;
 		private IConstSharedOwner<IStateRecord<LinkState, ALiveLinkData>> preparedLinkData = null;
 
@@ -55,7 +51,7 @@ namespace WinGuiV4.GuiModel
 			Environment.NewLine + Environment.NewLine + "Once in you will have access to all files and file updates for this secure folder.";
 
 		public ShareModel(UserSpecificObjects currentUser, IRuntimeId trId, IEncryptedLinkManager linkMgr, string tresorName, bool isRms, string myEmail
-			, bool isLinkDirectory, bool isLinkTresor, string tresorNameIfTresorLink, IRuntimeId editingLinkId, ALiveLinkData editingLinkData) : base(true)
+			, bool isLinkDirectory, bool isLinkTresor, string tresorNameIfTresorLink, IRuntimeId editingLinkId = null, ALiveLinkData editingLinkData = null) : base(true)
 		{
 			encryptedLinkManager = linkMgr;
 
@@ -126,7 +122,7 @@ namespace WinGuiV4.GuiModel
                     }
 					try
 					{
-						UserSessionLogger.Instance.LogLinkMetricFullAlways(ExtendedMetricsType.ExtendedMetrics_v5_SSLL_Activate, ShareVM.CreateLiveLinksVM.IsTresor ? LinkMetricType.tresor : ShareVM.CreateLiveLinksVM.IsDirectory ? LinkMetricType.directory : LinkMetricType.file, ShareVM.CreateLiveLinksVM.IsPasswordForLink
+						UserSessionLogger.Instance.LogLinkMetricFullAlways(ExtendedMetricsType.ExtendedMetrics_v5_SSLL_Activate, ShareVM.CreateLiveLinksVM.IsTresor ? LinkMetricType.tresor : ShareVM.CreateLiveLinksVM.IsDirectory ? LinkMetricType.folder : LinkMetricType.file, ShareVM.CreateLiveLinksVM.IsPasswordForLink
 							, ShareVM.CreateLiveLinksVM.IsExpirationDateSet ? ShareVM.CreateLiveLinksVM.GetExpireDays() : 0, ShareVM.CreateLiveLinksVM.HasDownloadCount ? ShareVM.CreateLiveLinksVM.GetDownloadCount() : 0, false);
 					}
 					catch { }

@@ -2,7 +2,7 @@ using System;
 
 namespace WinGuiV4.ViewModel
 {
-    public class SeparatorLinkViewModel : ViewModelBase, ILinkViewModel
+    public partial class SeparatorLinkViewModel : ViewModelBase, ILinkViewModel
     {
         public string Header
         {

@@ -68,7 +68,7 @@ namespace WinGuiV4.Windows
         {
             var model = this.DataContext as SendLinkInEmailViewModel;
             model?.Host?.CloseDialog();
-            UserSessionLogger.Instance.LogLinkMetricAlways(ExtendedMetricsType.ExtendedMetrics_v5_SSLL_DontSend, model.IsTresorLink ? LinkMetricType.LinkMetricType_Tresor : (model.IsDirectoryLink ? LinkMetricType.LinkMetricType_Directory : LinkMetricType.LinkMetricType_OneTime), false);
+            UserSessionLogger.Instance.LogLinkMetricAlways(ExtendedMetricsType.ExtendedMetrics_v5_SSLL_DontSend, model.IsTresorLink ? LinkMetricType.tresor : (model.IsDirectoryLink ? LinkMetricType.folder : LinkMetricType.file), false);
         }
 
         private void TextBox_TextChanged(object sender, TextChangedEventArgs e)

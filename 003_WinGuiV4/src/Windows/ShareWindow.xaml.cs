@@ -58,7 +58,7 @@ namespace WinGuiV4.Windows
         public bool CanClose()
         {
             var vm = DataContext as ShareViewModel;
-            if (vm != null && vm.CurrentShareState == ShareState.NotShared)
+            if (vm != null && vm.CurrentShareState == ShareState.ShareMain)
                 return true;
 
             if (vm?.CurrentShareState == ShareState.SendLinkInEmail)

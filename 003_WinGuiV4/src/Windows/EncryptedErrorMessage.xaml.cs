@@ -1,0 +1,33 @@
+using System;
+using System.Windows;
+using WinGuiV4.ViewModel;
+
+namespace WinGuiV4.Windows
+{
+    /// <summary>
+    /// The error of an encrypted link (EncryptedErrorMessageViewModel): OK answers true (for an upload: try again), close answers false.
+    /// </summary>
+    public partial class EncryptedErrorMessage : Window
+    {
+        public EncryptedErrorMessage()
+        {
+            InitializeComponent();
+            Loaded += (sender, e) =>
+            {
+                var vm = DataContext as EncryptedErrorMessageViewModel;
+                closeButton.Visibility = string.IsNullOrEmpty(vm?.CloseText) ? Visibility.Collapsed : Visibility.Visible;
+                upgradeButton.Visibility = vm != null && vm.IsUpgradableOkay ? Visibility.Visible : Visibility.Collapsed;
+            };
+        }
+
+        private void okButton_Click(object sender, RoutedEventArgs e)
+        {
+            DialogResult = true;
+        }
+
+        private void closeButton_Click(object sender, RoutedEventArgs e)
+        {
+            DialogResult = false;
+        }
+    }
+}
