@@ -4,7 +4,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using DotNetApiInterface;
 using DotNetApiInterface.Enums;
-using WinGuiV4.Outlook;
 using WinGuiV4.Utilities;
 using WinGuiV4.ViewModel;
 using WinGuiV4.ZenlavoModel;
@@ -158,12 +157,6 @@ namespace WinGuiV4.GuiModel
                 await EncryptedLinkManager.ShareFileInTresor(relPath, tresorId, true);
             else
                 await EncryptedLinkManager.ShareFileOutOfTresorWithWindow(path);
-        }
-
-        /// <summary>Installs or updates the Zenlavo add-in of Outlook.</summary>
-        public void InstallOutlookPlugin()
-        {
-            Task.Run(() => OutlookHelpers.CheckAndUpdatePlugin(true));
         }
 
         #endregion

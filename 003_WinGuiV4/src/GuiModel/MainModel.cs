@@ -181,14 +181,47 @@ namespace WinGuiV4.GuiModel
             return false;
         }
 
-        /// <summary>The coachmark tour after registration: its screens (Mastering Zenlavo game, tutorials) come with their own issue.</summary>
+        /// <summary>The Mastering Zenlavo game after registration (the coach marks of its steps are GamificationHandler, out).</summary>
         public void ShowCoachmarksTutorial(bool suppressConfigFileChange, bool offerTheTour)
         {
+            if (!suppressConfigFileChange)
+                Global.GlobalSpecificData.CoachmarksTutorialShown = true;
+            if (!offerTheTour)
+                return;
+            RunOnGui(() => new MasteringZenlavoGameWindow
+            {
+                Owner = Application.Current.MainWindow,
+                DataContext = new MasteringZenlavoGameViewModel(() => Global.CloudInfo)
+            }.Show());
         }
 
-        /// <summary>The what's-new or NPS popup after sign-in: its screens come with their own issue.</summary>
+        /// <summary>The NPS survey after sign-in, when the cloud offers it and the core says to ask now.</summary>
         public void MaybeShowGeneralPopup(bool suppressConfigFileChange)
         {
+            if (Global.CloudInfo == null || Global.CloudInfo.NpsStatus != NpsStatus.Available)
+                return;
+            Task.Run(() =>
+            {
+                bool showSurvey;
+                var err = CurrentUser.ExecuteRequestNpsSurvey(CurrentUser.GlobalCanRunProvider, out showSurvey);
+                if (err.IsError || !showSurvey)
+                    return;
+                RunOnGui(() =>
+                {
+                    var host = Application.Current.MainWindow as IDialogHostWindow;
+                    if (host == null)
+                        return;
+                    var nps = new NpsModel(CurrentUser);
+                    nps.NpsVM.Dispatcher = MainWindowVM.Dispatcher;
+                    host.ShowModalDialog(new NpsWindow { DataContext = nps.NpsVM, HostWindow = host });
+                });
+            });
+        }
+
+        /// <summary>Installs or updates the Zenlavo add-in of Outlook.</summary>
+        public void InstallOutlookPlugin()
+        {
+            Task.Run(() => Outlook.OutlookHelpers.CheckAndUpdatePlugin(true));
         }
 
         public void OpenSettings()
