@@ -179,8 +179,8 @@ namespace WinGuiV4.GuiModel
                 string[] theItems = sender as string[];
                 if (theItems.Length == 0) return;
                 UserSessionLogger.Instance.LogMetricAlways(theItems.Length > 1 ?
-                    ExtendedMetricsType.ExtendedMetrics_v2_CloudBrowser_UploadMultiple :
-                    ExtendedMetricsType.ExtendedMetrics_v2_CloudBrowser_UploadSingle);
+                    ExtendedMetricsType.ExtendedMetrics_v2_CloudBrowser_Upload_MultipleFiles :
+                    ExtendedMetricsType.ExtendedMetrics_v2_CloudBrowser_Upload_SingleFile);
                 uploadTheDropped(theItems, null);
             });
 

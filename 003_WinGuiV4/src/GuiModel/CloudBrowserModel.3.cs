@@ -122,7 +122,7 @@ namespace WinGuiV4.GuiModel {
                                     }
                                     else
                                     {
-                                        this.CurrentUser.Global.Log(true, "Can't get file. " + err.ErrorString, WinguiErrorCodes.CloudBrowserError, LogSeverity.Debug, err: err);
+                                        this.CurrentUser.Global.Log(true, "Can't get file. " + err.ErrorString, WinguiErrorCodes.CloudBrowserError, LogSeverity.Debug, error: err);
                                     }
                                 }
                                 if (fileTrans == null)
@@ -355,7 +355,7 @@ namespace WinGuiV4.GuiModel {
                 err = this.UploaderDownloader.CloudOperations.GetFile(nameAndRelPath, out fileTrans);
                 if (err.IsError)
                 {
-                    this.CurrentUser.Global.Log(true, "Can't get file. " + err.ErrorString, WinguiErrorCodes.CloudBrowserError, LogSeverity.Debug, err: err);
+                    this.CurrentUser.Global.Log(true, "Can't get file. " + err.ErrorString, WinguiErrorCodes.CloudBrowserError, LogSeverity.Debug, error: err);
                 }
                 if (fileTrans == null)
                 {
@@ -529,7 +529,7 @@ namespace WinGuiV4.GuiModel {
             {
                 this.CurrentUser.Global.Log(true,
                                             String.Format("Failed to upload/download file {1} because of {0} and bytes swaped",
-                                                          error.ErrorString, filePathFull), WinguiErrorCodes.CloudBrowserError, LogSeverity.Debug, err: error);
+                                                          error.ErrorString, filePathFull), WinguiErrorCodes.CloudBrowserError, LogSeverity.Debug, error: error);
 
 
                 if (this.CloudBrowserVM.AdhocErrorFiles.Any(x => CommonUtils.RelPathEquals(filePathFull, x.FullFsPath)))
@@ -557,7 +557,7 @@ namespace WinGuiV4.GuiModel {
                     {
                         this.CurrentUser.Global.Log(true,
                                                     String.Format("Failed to up/download in folder a file called because of {0}",
-                                                                  errorPair.Value.ErrorString, errorPair.Key), WinguiErrorCodes.CloudBrowserError, LogSeverity.Debug, err: errorPair.Value);
+                                                                  errorPair.Value.ErrorString, errorPair.Key), WinguiErrorCodes.CloudBrowserError, LogSeverity.Debug, error: errorPair.Value);
 
                         if (this.CloudBrowserVM.AdhocErrorFiles.Any(x => CommonUtils.RelPathEquals(errorPair.Key, x.FullFsPath)))
                         {

@@ -148,7 +148,7 @@ namespace WinGuiV4.GuiModel
         {
             if (CloudBrowserVM.IsRmsTresor)
             {
-                UserSessionLogger.Instance.LogMetricAlways(fsFile.IsRmsDocument ? ExtendedMetricsType.ExtendedMetrics_DRM_CloudBrowser_Access_Protected : ExtendedMetricsType.ExtendedMetrics_DRM_CloudBrowser_Access_NotProtected, false);
+                UserSessionLogger.Instance.LogMetricAlways(fsFile.IsRmsDocument ? ExtendedMetricsType.ExtendedMetrics_DRM_CloudBrowserFileOpen_Rms : ExtendedMetricsType.ExtendedMetrics_DRM_CloudBrowserFileOpen_NonRms, false);
                 if (fsFile.IsRmsDocument)
                     UserSessionLogger.Instance.LogMetricAlways(getRmsLog(fsFile, true), false);
             }
@@ -291,7 +291,7 @@ namespace WinGuiV4.GuiModel
             {
                 (dlitem as FsFileViewModel).Downloading = true;
                 if (CloudBrowserVM.IsRmsTresor)
-                    UserSessionLogger.Instance.LogMetricAlways(dlitem.IsRmsDocument ? ExtendedMetricsType.ExtendedMetrics_DRM_CloudBrowser_Download_Protected : ExtendedMetricsType.ExtendedMetrics_DRM_CloudBrowser_Download_NotProtected, false);
+                    UserSessionLogger.Instance.LogMetricAlways(dlitem.IsRmsDocument ? ExtendedMetricsType.ExtendedMetrics_DRM_CloudBrowserFileDownload_Rms : ExtendedMetricsType.ExtendedMetrics_DRM_CloudBrowserFileDownload_NonRms, false);
             }
 
             AsyncExtension.CallALongRunningProcess(() =>

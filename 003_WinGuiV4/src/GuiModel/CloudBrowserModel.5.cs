@@ -18,7 +18,7 @@ namespace WinGuiV4.GuiModel
     internal partial class CloudBrowserModel : DestroyableTaskGuard, ISelectedContentHost
     {
         internal Task<Tuple<IGarrimexError, IDirectoryTransactions, HashSet<TreeItem<CloudModelItemData>>>> LoadDirContentToVm
-            (string dirRelPath, bool shouldRefreshAfter, bool firstRootLoad = false)
+            (string dirRelPath, bool shouldRefreshAfter = true, bool firstRootLoad = false)
         {
             // IF it is just navigating without refresh, we must disable Copy/Move while items are changing
             CloudBrowserVM.CanBeSorted = false;
@@ -251,7 +251,7 @@ namespace WinGuiV4.GuiModel
         }
 
 
-        private void updateUIWithDifference(TreeItem<CloudModelItemData> originalBrowsed, IEnumerable<TreeItem<CloudModelItemData>> addedItems, IEnumerable<TreeItem<CloudModelItemData>> removingItems)
+        private void updateUIWithDifference(TreeItem<CloudModelItemData> originalBrowsed, IEnumerable<TreeItem<CloudModelItemData>> addedItems, IEnumerable<TreeItem<CloudModelItemData>> removingItems = null)
         {
             if (!actualBrowsingItem.Item.NameAndRelPath.RelPathEquals(originalBrowsed.Item.NameAndRelPath))
                 return;
@@ -663,7 +663,7 @@ namespace WinGuiV4.GuiModel
 
             await this.DoTaskAsync(() =>
             {
-                var res = UploaderDownloader.FileSyncHandler.CreateDirectory(complPath);
+                var res = UploaderDownloader.CloudOperations.CreateDirectory(newName, actualBrowsingItem.Item.NameAndRelPath, null);
 
                 if (res.IsError)
                 {
@@ -671,7 +671,7 @@ namespace WinGuiV4.GuiModel
                 }
                 else
                 {
-                    CurrentUser.Global.Log(FormatHelper.Format(Properties.Resources.Logging_LogMessage_CreatedCloudFolder, complPath), WinguiErrorCodes.CloudBrowserInfo);
+                    CurrentUser.Global.Log(Smart.Format(Properties.Resources.Logging_LogMessage_CreatedCloudFolder, complPath), WinguiErrorCodes.CloudBrowserInfo);
                 }
 
             }, () =>

@@ -20,7 +20,7 @@ namespace WinGuiV4.GuiModel
                 children = value;
             }
         }
-        public TreeItem(T item, TreeItem<T> parent, params T[] items)
+        public TreeItem(T item, TreeItem<T> parent = null, params T[] items)
         {
             Item = item;
             Parent = parent;

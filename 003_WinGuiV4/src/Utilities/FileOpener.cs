@@ -255,7 +255,7 @@ namespace WinGuiV4.Utilities
                 {
                     string openingPath = "";
                     var savingName = saveToTargetFullOneFile;
-                    IGarrimexError dlRes = upDownStore.CreateOrGetUploaderDownloader(tresor.Id, await tresor.GetUniqueId(), CurrentUser).DownloadFile(relPath, savingName, dlExists: true);
+                    IGarrimexError dlRes = upDownStore.CreateOrGetUploaderDownloader(tresor.Id, await tresor.GetUniqueId(), CurrentUser).DownloadFile(relPath, savingName, statusNotify: true);
                     if (!dlRes.IsError)
                     {
                         openingPath = savingName;

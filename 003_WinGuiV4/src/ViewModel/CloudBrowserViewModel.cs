@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using System.IO;
 using System.Linq;
+using System.Threading.Tasks;
 using System.Windows.Input;
 using DotNetApiInterface;
 using DotNetApiInterface.Enums;
@@ -417,6 +419,43 @@ namespace WinGuiV4.ViewModel
             }
             if (saved != null && saved.Count > 0)
                 RestoreSelected?.Invoke(saved);
+        }
+
+        /// <summary>
+        /// Uploads a dropped file or folder of a synced tresor by putting it into the tresor's folder (the sync uploads it),
+        /// in place of the item that is there
+        /// </summary>
+        public void UploadReturn(string sourceFullPath, string relPath, string mountedPath, CloudModelItemData itemToBeReplaced)
+        {
+            var target = Path.Combine(mountedPath, relPath.Replace('/', '\\').TrimStart('\\'));
+            Task.Run(() =>
+            {
+                try
+                {
+                    if (itemToBeReplaced is CloudModelDirectoryData && Directory.Exists(target))
+                        Directory.Delete(target, true);
+                    else if (itemToBeReplaced is CloudModelFileData && File.Exists(target))
+                        File.Delete(target);
+                    if (Directory.Exists(sourceFullPath))
+                        copyDirectory(sourceFullPath, target);
+                    else
+                        File.Copy(sourceFullPath, target, true);
+                }
+                catch (Exception ex)
+                {
+                    App.Current.Global.Log(true, "Failed to put " + sourceFullPath + " into the synced folder.", ex, WinguiErrorCodes.CloudBrowserError, LogSeverity.Error);
+                    Dispatcher?.BeginInvoke(new Action(() => AdhocErrorFiles.Add(new FileInAdhocError(sourceFullPath) { ErrorType = AdhocErrorType.FileOpenProblem })));
+                }
+            });
+        }
+
+        private static void copyDirectory(string source, string target)
+        {
+            Directory.CreateDirectory(target);
+            foreach (var file in Directory.GetFiles(source))
+                File.Copy(file, Path.Combine(target, Path.GetFileName(file)), true);
+            foreach (var dir in Directory.GetDirectories(source))
+                copyDirectory(dir, Path.Combine(target, Path.GetFileName(dir)));
         }
 
         public AdhocErrorType ConvertErrorToAdhocError(GarrimexErrorCode code)

@@ -107,6 +107,26 @@ namespace WinGuiV4.ViewModel
         }
         private bool _isEditingName;
 
+        /// <summary>
+        /// True if the entry is protected in an rms tresor
+        /// </summary>
+        public bool IsRmsDocument
+        {
+            get { return _isRmsDocument; }
+            set
+            {
+                if (_isRmsDocument == value) return;
+                _isRmsDocument = value;
+                NotifyPropertyChanged("IsRmsDocument");
+            }
+        }
+
+        /// <summary>
+        /// True if a link can be made to it
+        /// </summary>
+        public virtual bool CanBeShared { get { return !IsPlaceholder; } }
+        private bool _isRmsDocument;
+
         #region link
         public bool HasLink
         {

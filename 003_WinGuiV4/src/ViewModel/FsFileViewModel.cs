@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Windows.Input;
 using System.Windows.Media;
 using DotNetApiInterface.Enums;
@@ -21,7 +22,8 @@ namespace WinGuiV4.ViewModel
         private bool _hasLoadedValidThumbnail;
         private bool _hasLoadedFileInfo;
         private bool _isNotExists;
-        private bool _isRmsDocument;
+        private bool _downloading;
+        private string _guiName;
 
         #region commands
         /// <summary>
@@ -139,21 +141,68 @@ namespace WinGuiV4.ViewModel
             }
         }
 
+        public bool CanCreateLiveLink { get; set; }
+
+        public override bool CanBeShared { get { return CanCreateLiveLink && !IsPlaceholder; } }
+
+        public bool CanOpen { get { return !IsPlaceholder; } }
+
         /// <summary>
-        /// True if the file is protected in an rms tresor
+        /// True while the file is being downloaded
         /// </summary>
-        public bool IsRmsDocument
+        public bool Downloading
         {
-            get { return _isRmsDocument; }
+            get { return _downloading; }
             set
             {
-                if (_isRmsDocument == value) return;
-                _isRmsDocument = value;
-                NotifyPropertyChanged("IsRmsDocument");
+                if (_downloading == value) return;
+                _downloading = value;
+                NotifyPropertyChanged("Downloading");
             }
         }
 
-        public bool CanCreateLiveLink { get; set; }
+        /// <summary>
+        /// The name shown (and used in the synced folder)
+        /// </summary>
+        public string GuiName
+        {
+            get { return _guiName ?? Name; }
+            set
+            {
+                if (_guiName == value) return;
+                _guiName = value;
+                NotifyPropertyChanged("GuiName");
+            }
+        }
+
+        public bool IsReader { get { return Host != null && Host.IsReader; } }
+        public bool IsMultiSelect { get { return Host != null && Host.IsMultiSelectionActive; } }
+
+        /// <summary>
+        /// True if only files are selected
+        /// </summary>
+        public bool IsFileSelect { get { return Host != null && (Host.SelectedItems == null || Host.SelectedItems.All(x => x is FsFileViewModel)); } }
+
+        /// <summary>
+        /// True if the user may remove the file's DRM protection
+        /// </summary>
+        public bool IsRmsRemoveable
+        {
+            get
+            {
+                return IsRmsDocument && Host != null && Host.IsRmsTresor
+                    && (Host.Permission == TresorPermissionType.AdminType || Host.Permission == TresorPermissionType.UserType);
+            }
+        }
+
+        /// <summary>
+        /// Forwards to its viewmodel
+        /// </summary>
+        public ICommand OpenExplorerAndSelectCommand { get; set; }
+        /// <summary>
+        /// Forwards to its viewmodel
+        /// </summary>
+        public ICommand RemoveDrmIndividuallyCommand { get; set; }
 
         /// <summary>
         /// True if its thumbnail is loaded only when it is scrolled into view
@@ -183,6 +232,8 @@ namespace WinGuiV4.ViewModel
             GetLinkUrlCommand = new DelegateCommand(sender => Host.GetLinkUrlCommand.Execute(this));
             EditLinkCommand = new DelegateCommand(sender => Host.EditLinkCommand.Execute(this));
             RevokeLinkCommand = new DelegateCommand(sender => Host.RevokeLinkCommand.Execute(this));
+            OpenExplorerAndSelectCommand = new DelegateCommand(sender => Host.OpenExplorerAndSelectCommand.Execute(this));
+            RemoveDrmIndividuallyCommand = new DelegateCommand(sender => Host.RemoveDrmIndividuallyFromFileCommand.Execute(this));
         }
 
         /// <summary>

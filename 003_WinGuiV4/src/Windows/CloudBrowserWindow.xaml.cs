@@ -505,7 +505,7 @@ namespace WinGuiV4.Windows
 
             FileListBox.SelectedItem = btn.DataContext;
 
-            UserSessionLogger.Instance.LogLinkMetricAlways(ExtendedMetricsType.ExtendedMetrics_v5_SSLL_FromContextMenu, btn.DataContext is FsFileViewModel ? LinkMetricType.fileMetricType : LinkMetricType.directoryMetricType);
+            UserSessionLogger.Instance.LogLinkMetricAlways(ExtendedMetricsType.ExtendedMetrics_v5_SSLL_FromContextMenu, btn.DataContext is FsFileViewModel ? LinkMetricType.file : LinkMetricType.folder);
         }
 
         private void Button_Click_1(object sender, RoutedEventArgs e)
@@ -536,7 +536,7 @@ namespace WinGuiV4.Windows
         {
             var mi = sender as MenuItem;
             UserSessionLogger.Instance.LogLinkMetricAlways(ExtendedMetricsType.ExtendedMetrics_v5_SSLL_FromContextMenu,
-                mi?.DataContext is FsFileViewModel ? LinkMetricType.fileMetricType : LinkMetricType.directoryMetricType);
+                mi?.DataContext is FsFileViewModel ? LinkMetricType.file : LinkMetricType.folder);
         }
 
         private void MenuItem_Click_3(object sender, RoutedEventArgs e)
@@ -1407,43 +1407,43 @@ namespace WinGuiV4.Windows
         private void MenuItem_Click_5(object sender, RoutedEventArgs e)
         {
             var vm = (sender as MenuItem).DataContext as FsEntryViewModel;
-            UserSessionLogger.Instance.LogLinkMetricAlways(ExtendedMetricsType.ExtendedMetrics_191_Open_GetLink, vm is FsDirectoryViewModel ? LinkMetricType.directoryMetricType : LinkMetricType.fileMetricType);
+            UserSessionLogger.Instance.LogLinkMetricAlways(ExtendedMetricsType.ExtendedMetrics_v5_SSLL_GetLink_FromContextMenu, vm is FsDirectoryViewModel ? LinkMetricType.folder : LinkMetricType.file);
         }
 
         private void MenuItem_Click(object sender, RoutedEventArgs e)
         {
             var vm = (sender as MenuItem).DataContext as FsEntryViewModel;
-            UserSessionLogger.Instance.LogLinkMetricAlways(ExtendedMetricsType.ExtendedMetrics_195_Open_EditLink, vm is FsDirectoryViewModel ? LinkMetricType.directoryMetricType : LinkMetricType.fileMetricType);
+            UserSessionLogger.Instance.LogLinkMetricAlways(ExtendedMetricsType.ExtendedMetrics_v5_SSLL_Modify_FromContextMenu, vm is FsDirectoryViewModel ? LinkMetricType.folder : LinkMetricType.file);
         }
 
         private void MenuItem_Click_6(object sender, RoutedEventArgs e)
         {
             var vm = (sender as MenuItem).DataContext as FsEntryViewModel;
-            UserSessionLogger.Instance.LogLinkMetricAlways(ExtendedMetricsType.ExtendedMetrics_191_Open_GetLink, vm is FsDirectoryViewModel ? LinkMetricType.directoryMetricType : LinkMetricType.fileMetricType);
+            UserSessionLogger.Instance.LogLinkMetricAlways(ExtendedMetricsType.ExtendedMetrics_v5_SSLL_GetLink_FromContextMenu, vm is FsDirectoryViewModel ? LinkMetricType.folder : LinkMetricType.file);
         }
 
         private void MenuItem_Click_7(object sender, RoutedEventArgs e)
         {
             var vm = (sender as MenuItem).DataContext as FsEntryViewModel;
-            UserSessionLogger.Instance.LogLinkMetricAlways(ExtendedMetricsType.ExtendedMetrics_195_Open_EditLink, vm is FsDirectoryViewModel ? LinkMetricType.directoryMetricType : LinkMetricType.fileMetricType);
+            UserSessionLogger.Instance.LogLinkMetricAlways(ExtendedMetricsType.ExtendedMetrics_v5_SSLL_Modify_FromContextMenu, vm is FsDirectoryViewModel ? LinkMetricType.folder : LinkMetricType.file);
         }
 
         private void MenuItem_Click_8(object sender, RoutedEventArgs e)
         {
             var vm = (sender as MenuItem).DataContext as FsEntryViewModel;
-            UserSessionLogger.Instance.LogLinkMetricAlways(ExtendedMetricsType.ExtendedMetrics_173_Open_NoLink_Details, vm is FsDirectoryViewModel ? LinkMetricType.directoryMetricType : LinkMetricType.fileMetricType);
+            UserSessionLogger.Instance.LogLinkMetricAlways(ExtendedMetricsType.ExtendedMetrics_v5_SSLL_FromContextMenu, vm is FsDirectoryViewModel ? LinkMetricType.folder : LinkMetricType.file);
         }
 
         private void MenuItem_Click_9(object sender, RoutedEventArgs e)
         {
             var vm = (sender as MenuItem).DataContext as FsEntryViewModel;
-            UserSessionLogger.Instance.LogLinkMetricAlways(ExtendedMetricsType.ExtendedMetrics_202_Open_Revoke, vm is FsDirectoryViewModel ? LinkMetricType.directoryMetricType : LinkMetricType.fileMetricType);
+            UserSessionLogger.Instance.LogLinkMetricAlways(ExtendedMetricsType.ExtendedMetrics_v5_SSLL_Revoke_FromContextMenu, vm is FsDirectoryViewModel ? LinkMetricType.folder : LinkMetricType.file);
         }
 
         private void MenuItem_Click_10(object sender, RoutedEventArgs e)
         {
             var vm = (sender as MenuItem).DataContext as FsEntryViewModel;
-            UserSessionLogger.Instance.LogLinkMetricAlways(ExtendedMetricsType.ExtendedMetrics_202_Open_Revoke, vm is FsDirectoryViewModel ? LinkMetricType.directoryMetricType : LinkMetricType.fileMetricType);
+            UserSessionLogger.Instance.LogLinkMetricAlways(ExtendedMetricsType.ExtendedMetrics_v5_SSLL_Revoke_FromContextMenu, vm is FsDirectoryViewModel ? LinkMetricType.folder : LinkMetricType.file);
         }
 
         private void Grid_Loaded(object sender, RoutedEventArgs e)
