@@ -1,0 +1,12 @@
+using System.Windows.Controls;
+
+namespace WinGuiV4.Windows.Components
+{
+    /// <summary>
+    /// The main window's navigation bar (x:Name "navigationBar"): its Content is a Grid that holds the AllTresorsButton,
+    /// MyAccountButton and AdminCenterButton that the coach marks of the Mastering Zenlavo game point at.
+    /// </summary>
+    public class NavigationBar : ContentControl
+    {
+    }
+}
