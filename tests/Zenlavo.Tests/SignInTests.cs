@@ -1,6 +1,8 @@
 using System.Security;
 using System.Threading;
 using DotNetApiInterface;
+using DotNetApiInterface.Enums;
+using WinGuiV4;
 using WinGuiV4.GuiModel;
 using WinGuiV4.ZenlavoModel;
 using Xunit;
@@ -8,10 +10,28 @@ using Xunit;
 namespace Zenlavo.Tests
 {
     /// <summary>
-    /// The sign-in (003, issue 6) where it runs without WPF: what the auth handler model does before a sign-in reaches the core.
+    /// The sign-in (003, issue 6) where it runs without WPF: the auth handler model (Global.AuthHandlerModel) that the sign-in,
+    /// registration, verification and two-factor pages sign in through.
     /// </summary>
     public class SignInTests
     {
+        [Fact]
+        public void ASignInReachesTheCoreAndAnUnreachableCloudLeavesNoUserSignedIn()
+        {
+            var global = new GlobalObjects();
+            var auth = new AuthHandlerModel(global);
+            var password = new SecureString();
+            password.AppendChar('x');
+
+            IGarrimexError error;
+            var result = auth.LoginWithCredentials(new RegisterCredentials { UserEmail = "user@example.invalid", Password = password }, ReasonToUseAuthHandler.LoginWithPasswordFailed, out error);
+
+            // the sign-in page shows a network error for it
+            Assert.Equal(AuthSessionResult.GeneralError, result);
+            Assert.Equal(GarrimexErrorCode.NetworkConnectionError, error.ErrorCode);
+            Assert.False(auth.IsLoggedIn);
+        }
+
         [Fact]
         public void ASignInWithoutEmailOrPasswordIsRefusedBeforeItReachesTheCore()
         {
