@@ -11,8 +11,8 @@ namespace Zenlavo.Tests
 {
     /// <summary>
     /// The popups (003, issue 14) where they run without WPF: the Mastering Zenlavo game's steps and the DRM remover's task
-    /// that the separate ZenlavoDrmRemover.exe reads. (OutlookHelpers' checks log through App, a WPF type: they don't load here.) (The NPS survey's model needs a UserSpecificObjects, which needs
-    /// GlobalObjects; that does not start under the stand-in core yet.)
+    /// that the separate ZenlavoDrmRemover.exe reads. (The NPS survey's model needs a UserSpecificObjects, which needs
+    /// GlobalObjects; that does not start under the stand-in core yet. OutlookHelpers' checks log through App, a WPF type.)
     /// </summary>
     public class PopupsTests
     {
