@@ -122,7 +122,7 @@ namespace WinGuiV4.ViewModel
         /// <summary>The link has an expiration date that has passed.</summary>
         public bool IsExpired { get { return HasExpirationDate && ExpirationDate.ToUniversalTime() < DateTime.UtcNow; } }
 
-        internal InvitationLinkMemberViewModel(AInvitationLinkData data, IRuntimeId id, string tresorName, IRuntimeId tresorId, IMemberHost host, TresorPermissionType perm
+        public InvitationLinkMemberViewModel(AInvitationLinkData data, IRuntimeId id, string tresorName, IRuntimeId tresorId, IMemberHost host, TresorPermissionType perm
             , TresorPermissionType myPerm, bool isSelf, string creatorFirstName, string creatorLastName, string creatorDisplayName)
         {
             Host = host;

@@ -115,6 +115,9 @@ namespace WinGuiV4.ViewModel
         /// <summary>There is someone to invite.</summary>
         public bool HasNewUsers { get { return NewUsers.Count > 0; } }
 
+        /// <summary>E-mails or a message were entered and not sent.</summary>
+        public bool HasUnsavedChanges { get { return NewUsers.Count > 0 || !string.IsNullOrEmpty(OptionalShareMessage); } }
+
         /// <summary>Adds an e-mail to those to invite, once.</summary>
         public void AddNewUser(string email)
         {

@@ -139,6 +139,9 @@ namespace WinGuiV4.ViewModel
         }
 
 
+        /// <summary>The role box is being set from code (older members screen), not by the user.</summary>
+        public bool IsRoleModificationDisabled { get; set; }
+
         /// <summary>The name shown: the display name, else first and last name, else the e-mail.</summary>
         public string GuiName
         {

@@ -159,6 +159,30 @@ namespace WinGuiV4.ViewModel
         }
 
 
+        // The older members screen (old_Members): adding an e-mail, applying the role changes, the link button, its answer.
+        public ICommand InsertInviteCommand { get; set; }
+
+        public ICommand ApplyChangesCommand { get; set; }
+
+        public ICommand GetLinkCommand { get; set; }
+
+        public bool MyDialogResult { get; set; }
+
+        private bool acceptEnabled;
+        public bool AcceptEnabled
+        {
+            get { return this.acceptEnabled; }
+            set { if (this.acceptEnabled != value) { this.acceptEnabled = value; NotifyPropertyChanged("AcceptEnabled"); } }
+        }
+
+        /// <summary>The changes of the older members screen were accepted.</summary>
+        public event Action ChangesAccepted;
+
+        public void FireChangesAccepted()
+        {
+            ChangesAccepted?.Invoke();
+        }
+
         public bool IsOwnerEnabled { get { return AvailableRoles.Any(x => x.Role == Roles.Owner && x.IsEnabled); } }
         public bool IsManagerEnabled { get { return AvailableRoles.Any(x => x.Role == Roles.Manager && x.IsEnabled); } }
         public bool IsEditorEnabled { get { return AvailableRoles.Any(x => x.Role == Roles.Editor && x.IsEnabled); } }

@@ -10,8 +10,8 @@ namespace WinGuiV4.ViewModel
     /// </summary>
     public class ShareViewModel : ViewModelBase
     {
-        /// <summary>Closes the dialog (set by ShareWindow).</summary>
-        public Action CloseDialog { get; set; }
+        /// <summary>Closes the dialog (set by ShareWindow once it is shown; before that there is nothing to close).</summary>
+        public Action CloseDialog { get; set; } = () => { };
 
         private ShareState currentShareState;
         public ShareState CurrentShareState
@@ -99,7 +99,6 @@ namespace WinGuiV4.ViewModel
         /// <summary>Lets go of the children when the dialog's model is disposed.</summary>
         public void Clear()
         {
-            CloseDialog = null;
             ShareMainVM?.Members.Clear();
             InviteMembersVM?.NewUsers.Clear();
             InviteMembersVM?.FriendsesEmail?.Clear();

@@ -5,7 +5,7 @@ using WinGuiV4.ViewModel;
 namespace WinGuiV4.Windows
 {
     /// <summary>
-    /// The error of an encrypted link (EncryptedErrorMessageViewModel): OK answers true (for an upload: try again), close answers false.
+    /// The error of an encrypted link (EncryptedErrorMessageViewModel): OK answers true (for an upload: try again; where upgrading helps it opens the upgrade page), close answers false.
     /// </summary>
     public partial class EncryptedErrorMessage : Window
     {
@@ -16,12 +16,16 @@ namespace WinGuiV4.Windows
             {
                 var vm = DataContext as EncryptedErrorMessageViewModel;
                 closeButton.Visibility = string.IsNullOrEmpty(vm?.CloseText) ? Visibility.Collapsed : Visibility.Visible;
-                upgradeButton.Visibility = vm != null && vm.IsUpgradableOkay ? Visibility.Visible : Visibility.Collapsed;
             };
         }
 
         private void okButton_Click(object sender, RoutedEventArgs e)
         {
+            var vm = DataContext as EncryptedErrorMessageViewModel;
+            if (vm != null && vm.IsUpgradableOkay)
+            {
+                vm.UpgradeCommand?.Execute(null);
+            }
             DialogResult = true;
         }
 
