@@ -37,7 +37,7 @@ namespace WinGuiV4.ViewModel
             set { if (!string.Equals(this.expireDays, value, StringComparison.Ordinal)) { this.expireDays = value; NotifyPropertyChanged("ExpireDays"); } }
         }
 
-        private int expireDaysLimit = 1;
+        private int expireDaysLimit = int.MaxValue;
         public int ExpireDaysLimit
         {
             get { return this.expireDaysLimit; }
