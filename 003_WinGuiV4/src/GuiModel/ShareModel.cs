@@ -92,6 +92,7 @@ namespace WinGuiV4.GuiModel
 			initCommands();
 			initInviteCommands();
 			initLinkCommands();
+			refreshLinkInfo();
 		}
 
 		private void initLinkCommands()

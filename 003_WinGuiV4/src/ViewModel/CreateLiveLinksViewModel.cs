@@ -77,9 +77,10 @@ namespace WinGuiV4.ViewModel
         }
 
         private IRuntimeId idIfModified;
+        /// <summary>The link that is changed: the one given, else the tresor's link shown on the share dialog's first page.</summary>
         public IRuntimeId IdIfModified
         {
-            get { return this.idIfModified; }
+            get { return this.idIfModified ?? HostVM?.ShareMainVM?.LinkId; }
             set { if (!ReferenceEquals(this.idIfModified, value)) { this.idIfModified = value; NotifyPropertyChanged("IdIfModified"); } }
         }
 
