@@ -12,7 +12,7 @@ namespace Zenlavo.Tests
     /// <summary>
     /// The popups (003, issue 14) where they run without WPF: the Mastering Zenlavo game's steps and the DRM remover's task
     /// that the separate ZenlavoDrmRemover.exe reads. (The NPS survey's model needs a UserSpecificObjects, which needs
-    /// GlobalObjects; that does not start under the stand-in core yet. OutlookHelpers' checks log through App, a WPF type.)
+    /// a signed-in user; under the stand-in core, whose cloud can't be reached, nobody signs in. OutlookHelpers' checks log through App, a WPF type.)
     /// </summary>
     public class PopupsTests
     {
