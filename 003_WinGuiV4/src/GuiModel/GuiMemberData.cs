@@ -27,6 +27,7 @@ namespace WinGuiV4.GuiModel
             Email = member.Email;
             Permission = member.Permission;
             InviterEmail = member.InviterEmail;
+            LinkData = member.InvitationLink;
             State = state;
         }
 
@@ -44,6 +45,9 @@ namespace WinGuiV4.GuiModel
         public string InviterEmail { get; set; }
 
         public TresorMembershipState State { get; set; }
+
+        /// <summary>The invitation link the member came by (guest members), else null.</summary>
+        public AAdditionalInvitationLinkData LinkData { get; set; }
 
         /// <summary>The member's name, or the e-mail address where the name is unknown.</summary>
         public string DisplayName

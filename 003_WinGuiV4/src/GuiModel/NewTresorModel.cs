@@ -14,7 +14,7 @@ namespace WinGuiV4.GuiModel
     /// A tresor of the current format, over the core's ITresorTransactions: what OldTresorModel does over them,
     /// and what the old format could not do (mount state, pinning, renaming, links, sync controller, invitation data, selective sync).
     /// </summary>
-    public class NewTresorModel : OldTresorModel
+    public partial class NewTresorModel : OldTresorModel
     {
         public NewTresorModel(ITresorTransactions tresor, UserSpecificObjects currentUser, IRuntimeId id)
             : base(tresor, currentUser, id)

@@ -322,9 +322,17 @@ namespace WinGuiV4.Utilities
 
         #region Clipboard, dialogs, images
 
-        public static void ClipboardSetText(string text)
+        public static bool ClipboardSetText(string text)
         {
-            Clipboard.SetText(text ?? "");
+            try
+            {
+                Clipboard.SetText(text ?? "");
+                return true;
+            }
+            catch (Exception)
+            {
+                return false;
+            }
         }
 
         public static string ChooseFolderPath(string initialPath, Window owner = null, bool showNewFolderButton = true)

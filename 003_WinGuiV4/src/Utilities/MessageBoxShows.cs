@@ -89,7 +89,7 @@ namespace WinGuiV4.Utilities
         }
 
         /// <summary>The error of a failed file share (encrypted link), worded by the core's error code.</summary>
-        public static void ShowFileShareErrorDialog(GarrimexErrorCode errorCode, string fileName, ulong maximumFileSize, uint maximumLinkCount)
+        public static void ShowFileShareErrorDialog(GarrimexErrorCode errorCode, string fileName, ulong maximumFileSize, ulong maximumLinkCount)
         {
             string header, description;
             switch (errorCode)
