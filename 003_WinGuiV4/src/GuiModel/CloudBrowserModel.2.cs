@@ -18,7 +18,7 @@ using WinGuiV4.Utilities;
 using WinGuiV4.Utilities.Timed;
 using WinGuiV4.ViewModel;
 using WinGuiV4.Windows;
-using TreeItem = WinGuiV4.ZenlavoModel.TreeItem<WinGuiV4.ZenlavoModel.CloudModelItemData>;
+using TreeItem = WinGuiV4.GuiModel.TreeItem<WinGuiV4.GuiModel.CloudModelItemData>;
 
 namespace WinGuiV4.GuiModel
 {
@@ -179,8 +179,8 @@ namespace WinGuiV4.GuiModel
                 string[] theItems = sender as string[];
                 if (theItems.Length == 0) return;
                 UserSessionLogger.Instance.LogMetricAlways(theItems.Length > 1 ?
-                    ExtendedMetricsType.ExtendedMetrics_v2_CloudBrowser_UploadMultiple :
-                    ExtendedMetricsType.ExtendedMetrics_v2_CloudBrowser_UploadSingle);
+                    ExtendedMetricsType.ExtendedMetrics_v2_CloudBrowser_Upload_MultipleFiles :
+                    ExtendedMetricsType.ExtendedMetrics_v2_CloudBrowser_Upload_SingleFile);
                 uploadTheDropped(theItems, null);
             });
 

@@ -80,7 +80,7 @@ namespace WinGuiV4.GuiModel
             throw new UnsupportedTresorException();
         }
 
-        internal override Task<IGarrimexError> ChangeUserPermission(string changingUserEmail, PermissionType permissionType)
+        internal override Task<IGarrimexError> ChangeUserPermission(string changingUserEmail, TresorPermissionType permissionType)
         {
             throw new UnsupportedTresorException();
         }
@@ -162,14 +162,14 @@ namespace WinGuiV4.GuiModel
             return sthDoesntLetYou;
         }
 
-        internal override async Task<PermissionType> GetMyPermission()
+        internal override async Task<TresorPermissionType> GetMyPermission()
         {
-            return await this.innerOldTresor.ReadLockActionAsync(rl => rl.GetMyPermission());
+            return (TresorPermissionType)await this.innerOldTresor.ReadLockActionAsync(rl => rl.GetMyPermission());
         }
 
-        internal override PermissionType GetMyPermissionSlow()
+        internal override TresorPermissionType GetMyPermissionSlow()
         {
-            return this.innerOldTresor.ReadLockAction(rl => rl.GetMyPermission());
+            return (TresorPermissionType)this.innerOldTresor.ReadLockAction(rl => rl.GetMyPermission());
         }
 
         internal override async Task<GuiMemberData> GetOwner()
@@ -398,7 +398,7 @@ namespace WinGuiV4.GuiModel
             throw new UnsupportedTresorException();
         }
 
-        internal override Task<bool> CanChangeUserPermission(string email, PermissionType permissionType)
+        internal override Task<bool> CanChangeUserPermission(string email, TresorPermissionType permissionType)
         {
             throw new UnsupportedTresorException();
         }

@@ -5,13 +5,12 @@ using System.Threading.Tasks;
 using System.Windows.Threading;
 using DotNetApiInterface;
 using DotNetApiInterface.Enums;
-using ModernWPF;
 using WinGuiV4.Properties;
 using WinGuiV4.ZenlavoModel;
 using WinGuiV4.Utilities;
 using WinGuiV4.Utilities.Timed;
+using WinGuiV4.GuiModel.Login;
 using WinGuiV4.ViewModel;
-using Language = WinGuiV4.ViewModel.Language;
 
 namespace WinGuiV4.GuiModel
 {
@@ -138,7 +137,7 @@ namespace WinGuiV4.GuiModel
             App.Current.Global.Log(true, "Validating password...", WinguiErrorCodes.RegisterError, DotNetApiInterface.Enums.LogSeverity.LogInfo, null);
             APasswordValidationResult validationResult;
             var strength = Validator.ValidatePassword(password, out validationResult);
-            if (strength == PasswordValidationResult.BadPassword)
+            if (strength == PasswordValidationResult.Weak)
             {
                 App.Current.Global.Log(true, "Result validating is " + strength, WinguiErrorCodes.RegisterError, DotNetApiInterface.Enums.LogSeverity.LogInfo, null);
                 this.RegisterWindowVM.IsBusy = false;
@@ -340,7 +339,7 @@ namespace WinGuiV4.GuiModel
             Action goToVerification = () =>
             {
                 WinGuiV4.Windows.VerificationWindow windows = new WinGuiV4.Windows.VerificationWindow();
-                ModelInitializer.InitializeVerificationModel(this.Global, creds, fromMainWindow: false);
+                ModelInitializer.InitializeVerificationModel(this.Global, creds, shouldSendVerificationEmail: false);
                 WindowsSwitcher.Switch(windows);
             };
 

@@ -5,7 +5,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
-using Utility;
 using WinGuiV4.Properties;
 using WinGuiV4.ZenlavoModel;
 using WinGuiV4.Utilities;
@@ -20,7 +19,7 @@ namespace WinGuiV4.GuiModel
 
         #region sync changes
 
-        private void iin(Object sender)
+        private void DeleteSelectiveSync(Object sender)
         {
             TresorViewModel tvm = sender as TresorViewModel;
             if (tvm == null)
@@ -28,7 +27,7 @@ namespace WinGuiV4.GuiModel
 
             if (!CurrentUser.PolicyRestrictions[PolicyRestrictionType.Sync]) /////!!!! DONT USE canSync!!!! unless you change it!!!!!
             {
-                if (CurrentUser.Global.CloudInfo.GetSubscription() == Subscription.Freebasic)
+                if (CurrentUser.Global.CloudInfo.GetSubscription() == SubscriptionType.Basic)
                 {
                     MessageBoxShows.ShowUnknownErrorDialog(Resources.SyncPolicy_CannotSyncBasicHeader, Resources.MessageBox_OK, MessageBoxIconTypes.Error,
                         true, Resources.SyncPolicy_CannotSyncBasicBody);
@@ -93,7 +92,7 @@ namespace WinGuiV4.GuiModel
                     true, "");
             }
         }
-        private async Task iip(Object sender)
+        private async Task CommandCloudBrowser(Object sender)
         {
             UserSessionLogger.Instance.LogMetricAlways(ExtendedMetricsType.ExtendedMetrics_Tresor_CloudBrowserScreen);
             var tvm = sender as TresorViewModel;
@@ -104,10 +103,10 @@ namespace WinGuiV4.GuiModel
             else if (tvm != null && tvm.IsRmsEnabledButBroken)
             {
                 await ShowCloudBrowserForTresor(tvm.Name, tvm.Id, tvm.IsRmsEnabledButBroken, tvm.IsRmsEnabledButSettingPermission, false, false);
-                HostModel.RmsModel.CheckAndInitRms(forceInitIfRuleIsOn: true);
+                HostModel.RmsModel.CheckAndInitRms(userAsks: true, forced: true);
             }
         }
-        private async Task iiq(Object sender)
+        private async Task CommandDisconnectSync(Object sender)
         {
             var tvm = sender as TresorViewModel;
             if (tvm == null)
@@ -144,7 +143,7 @@ namespace WinGuiV4.GuiModel
 
             turnSyncOffAsync(tvm, deleteLocalFiles, true);
         }
-        private async void iir(object sender)
+        private async void CommandSyncOn(object sender)
         {
             UserSessionLogger.Instance.LogMetricAlways(ExtendedMetricsType.ExtendedMetrics_Tresor_SyncOn);
 
@@ -189,26 +188,26 @@ namespace WinGuiV4.GuiModel
 
         #region pin/unpin
 
-        private void iis(Object sender)
+        private void CommandSetAlwaysOnline(Object sender)
         {
             if (sender is TresorViewModel)
             {
                 TresorViewModel tvm = sender as TresorViewModel;
-                pinTresor(tvm);
+                OnPinTresor(tvm);
             }
         }
-        private void iit(Object sender)
+        private void CommandIsPinnedRemoved(Object sender)
         {
             if (sender is TresorViewModel)
             {
                 TresorViewModel tvm = sender as TresorViewModel;
-                unpinTresor(tvm);
+                OnUnpinTresor(tvm);
             }
         }
         #endregion
 
         #region sync now
-        private void iiu(Object sender)
+        private void CommandSyncNow(Object sender)
         {
             UserSessionLogger.Instance.LogMetricAlways(ExtendedMetricsType.ExtendedMetrics_Tresor_SyncNow);
             if (sender is TresorViewModel)
@@ -218,7 +217,7 @@ namespace WinGuiV4.GuiModel
             }
         }
 
-        private void iiv(Object sender)
+        private void CommandOpenActivityWallWindow(Object sender)
         {
             UserSessionLogger.Instance.LogMetricAlways(ExtendedMetricsType.ExtendedMetrics_Tresor_ActivityScreen);
             if (sender is TresorViewModel)
@@ -230,7 +229,7 @@ namespace WinGuiV4.GuiModel
         #endregion
 
         #region leave tresor
-        private async Task iiw(Object sender)
+        private async Task CommandLeaveBecauseOfFireOrDeleteTresor(Object sender)
         {       
             UserSessionLogger.Instance.LogMetricAlways(ExtendedMetricsType.ExtendedMetrics_Tresor_LeaveFiredOrDeletedTresor);
             if (sender is CommonTresorViewModel && !(sender is InvitationTresorViewModel))
@@ -247,7 +246,7 @@ namespace WinGuiV4.GuiModel
         #endregion
 
         #region invitation
-        private void iix(Object sender)
+        private void CommandAcceptInvitation(Object sender)
         {
             if (sender is InvitationTresorViewModel)
             {
@@ -255,7 +254,7 @@ namespace WinGuiV4.GuiModel
                 AcceptTheInvitation((sender as InvitationTresorViewModel).Id);
             }
         }
-        private void iiy(Object sender)
+        private void CommandDeclineInvitation(Object sender)
         {
             UserSessionLogger.Instance.LogMetricAlways(ExtendedMetricsType.ExtendedMetrics_Invitation_Decline);
             if (sender is InvitationTresorViewModel)
@@ -263,7 +262,7 @@ namespace WinGuiV4.GuiModel
                 declinePendingInvitation(sender as InvitationTresorViewModel);
             }
         }
-        private void iiz(Object sender)
+        private void CommandMoreInvitationInfo(Object sender)
         {
             UserSessionLogger.Instance.LogMetricAlways(ExtendedMetricsType.ExtendedMetrics_Invitation_Info);
             if (sender is InvitationTresorViewModel)
@@ -286,7 +285,7 @@ namespace WinGuiV4.GuiModel
         }
         #endregion
         #region share
-        private void ija(Object sender)
+        private void CommandShareFile(Object sender)
         {
             UserSessionLogger.Instance.LogMetricAlways(ExtendedMetricsType.ExtendedMetrics_Tresor_ShareScreen);
             if (sender is CommonTresorViewModel)
@@ -295,7 +294,7 @@ namespace WinGuiV4.GuiModel
                 ShowMembersWindowForTresor(id);
             }
         }
-        private void ijb(Object sender)
+        private void CommandShareFileTrue(Object sender)
         {
             UserSessionLogger.Instance.LogMetricAlways(ExtendedMetricsType.ExtendedMetrics_Tresor_ShareScreen);
             if (sender is CommonTresorViewModel)
@@ -304,7 +303,7 @@ namespace WinGuiV4.GuiModel
                 ShowShareForTresor(id, false);
             }
         }
-        private void ijc(Object sender)
+        private void CommandShareFileGetLink(Object sender)
         {
             UserSessionLogger.Instance.LogMetricAlways(ExtendedMetricsType.ExtendedMetrics_Tresor_ShareScreen);
             if (sender is CommonTresorViewModel)
@@ -313,7 +312,7 @@ namespace WinGuiV4.GuiModel
                 ShowShareForTresor(id, true);
             }
         }
-        private async void ijd(Object sender)
+        private async void CommandCopyTresorPathLink(Object sender)
         {
             if (sender is CommonTresorViewModel)
             {
@@ -324,11 +323,11 @@ namespace WinGuiV4.GuiModel
 
         #endregion
 
-        private void ije()
+        private void IldSearchTextChanged()
         {
            TresorsVM.FileSearchCommand.Execute(null);
         }
-        private void ijf(Object arg)
+        private void CommandHandleSearch(Object arg)
         {
             if (FileSearcher.oldFileSearcher != null)
             {
@@ -356,7 +355,7 @@ namespace WinGuiV4.GuiModel
         {
             App.Current.MainWindow.ShowWindow();
             App.Current.MainWindow.Activate();
-            HostModel.RmsModel.CheckAndInitRms(forceInitIfRuleIsOn: true);
+            HostModel.RmsModel.CheckAndInitRms(userAsks: true, forced: true);
         }
         private void ijn()
         {

@@ -1,0 +1,41 @@
+using System.Windows;
+using System.Windows.Controls;
+using WinGuiV4.GuiModel;
+
+namespace WinGuiV4.Windows
+{
+    /// <summary>
+    /// The main page: the tresor list of the signed-in user and the content of the selected tresor.
+    /// </summary>
+    public partial class MainWindow : UserControl
+    {
+        /// <summary>The width of the tresor list column.</summary>
+        public static double szentWidth = 300;
+
+        public MainWindow()
+        {
+            InitializeComponent();
+            attach();
+        }
+
+        private void MainWindow_Loaded(object sender, RoutedEventArgs e)
+        {
+            attach();
+        }
+
+        /// <summary>Shows the main model's window state and lets the list be scrolled to a tresor.</summary>
+        private void attach()
+        {
+            var mainModel = Application.Current.Resources["mainModel"] as MainModel;
+            DataContext = mainModel?.MainWindowVM;
+            if (mainModel != null)
+                mainModel.MainWindowVM.TresorsVM.ScrollToTresor = tresor => tresorList.ScrollIntoView(tresor);
+        }
+
+        private void tresorList_ScrollChanged(object sender, ScrollChangedEventArgs e)
+        {
+            if (e.VerticalChange > 0 && e.VerticalOffset + e.ViewportHeight >= e.ExtentHeight)
+                (Application.Current.Resources["mainModel"] as MainModel)?.MainWindowVM.TresorsVM.RaiseScrolledToEnd();
+        }
+    }
+}
