@@ -1,6 +1,9 @@
 using WinGuiV4;
 using Xunit;
 
+// The GUI's tests share the machine-wide settings file (GlobalData.xml) and the core's counters: one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Zenlavo.Tests
 {
     /// <summary>
