@@ -1,12 +1,13 @@
 using System;
 using System.Collections.Generic;
+using System.Security;
 using DotNetApiInterface.Enums;
 
 namespace DotNetApiInterface
 {
 	public abstract class ALiveLinkData
 	{
-		public string Url { get; protected set; }
+		public SecureString Url { get; protected set; }
 		public string CreatorEmail { get; protected set; }
 		public string CreatorFirstName { get; protected set; }
 		public string CreatorLastName { get; protected set; }
@@ -24,7 +25,7 @@ namespace DotNetApiInterface
 
 	public abstract class AEncryptedLinkData
 	{
-		public string Url { get; protected set; }
+		public SecureString Url { get; protected set; }
 		public string CreatorEmail { get; protected set; }
 		public string CreatorFirstName { get; protected set; }
 		public string CreatorLastName { get; protected set; }
@@ -47,7 +48,7 @@ namespace DotNetApiInterface
 
 	public abstract class AInvitationLinkData
 	{
-		public string Url { get; protected set; }
+		public SecureString Url { get; protected set; }
 		public string CreatorEmail { get; protected set; }
 		public string CreatorFirstName { get; protected set; }
 		public string CreatorLastName { get; protected set; }

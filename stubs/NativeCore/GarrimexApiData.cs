@@ -168,7 +168,7 @@ namespace Garrimex.API
 		[NativeCppClass]
 		public struct Data
 		{
-			[FieldOffset(0)] public std.StringData url;
+			[FieldOffset(0)] public Garrimex.Util.fv url;
 			[FieldOffset(24)] public std.fp creatorEmail;
 			[FieldOffset(48)] public std.fp creatorFirstName;
 			[FieldOffset(72)] public std.fp creatorLastName;
@@ -192,7 +192,7 @@ namespace Garrimex.API
 		[NativeCppClass]
 		public struct Data
 		{
-			[FieldOffset(0)] public std.StringData url;
+			[FieldOffset(0)] public Garrimex.Util.fv url;
 			[FieldOffset(24)] public std.fp creatorEmail;
 			[FieldOffset(48)] public std.fp creatorFirstName;
 			[FieldOffset(72)] public std.fp creatorLastName;
@@ -213,7 +213,7 @@ namespace Garrimex.API
 		[NativeCppClass]
 		public struct Data
 		{
-			[FieldOffset(0)] public std.StringData url;
+			[FieldOffset(0)] public Garrimex.Util.fv url;
 			[FieldOffset(24)] public std.fp creatorEmail;
 			[FieldOffset(48)] public std.fp creatorFirstName;
 			[FieldOffset(72)] public std.fp creatorLastName;

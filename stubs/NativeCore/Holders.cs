@@ -146,8 +146,8 @@ namespace CoreNativeWrapper
 	{
 		public static class NativeToManagedConverter
 		{
-			public static string ToString(std.StringData* a) => Native.ReadString((std.fp*)a);
 			public static std.fp* ToString(std.fp* a) => a;
+			public static System.Security.SecureString ToString(Garrimex.Util.fv* a) => Module1.gzp(a);
 			public static System.DateTime ToDateTime(Garrimex.Util.DateTime* a) => Module1.gzw(a);
 			public static std.fp* ToPathString(RelPath* a) => Module1.knh(a);
 			public static Garrimex.Util.PathType ToPathType(RelPath* a) => (Garrimex.Util.PathType)Native.PathKind(a);

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using DotNetApiInterface;
 using DotNetApiInterface.Enums;
+using WinGuiV4.Utilities;
 using WinGuiV4.ViewModel;
 using Xunit;
 using Resources = WinGuiV4.Properties.Resources;
@@ -27,7 +28,7 @@ namespace Zenlavo.Tests
 
         private class InvitationLink : AInvitationLinkData
         {
-            public InvitationLink(string url) { Url = url; CreatorEmail = "oscar@x.com"; }
+            public InvitationLink(string url) { Url = url.ToSecureString(); CreatorEmail = "oscar@x.com"; }
         }
 
         [Fact]

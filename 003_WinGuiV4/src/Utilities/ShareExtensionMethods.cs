@@ -8,12 +8,6 @@ namespace WinGuiV4.Utilities
     /// </summary>
     public static class ShareExtensionMethods
     {
-        /// <summary>The URL of a link: 002's link data hold it as a plain string, the callers read it as from a SecureString.</summary>
-        public static string ToStringFromSecureString(this string url)
-        {
-            return url;
-        }
-
         /// <summary>Shows the window as a dialog centred on its owner.</summary>
         public static bool? ShowDialogEx(this Window window, Window owner)
         {

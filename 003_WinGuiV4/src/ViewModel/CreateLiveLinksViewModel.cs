@@ -1,3 +1,4 @@
+using WinGuiV4.Utilities;
 using System;
 using System.Security;
 using System.Windows.Input;
@@ -232,7 +233,7 @@ namespace WinGuiV4.ViewModel
         internal void LoadFromLink(IRuntimeId linkId, ALiveLinkData data)
         {
             IdIfModified = linkId;
-            PreparedLinkUrl = data.Url;
+            PreparedLinkUrl = data.Url.ToStringFromSecureString();
             RelPath = data.RelPath;
             IsPasswordForLink = data.IsPasswordProtected;
             PasswordSetAndModification = data.IsPasswordProtected;

@@ -1,3 +1,4 @@
+using WinGuiV4.Utilities;
 using System;
 using DotNetApiInterface;
 using DotNetApiInterface.Enums;
@@ -129,7 +130,7 @@ namespace WinGuiV4.ViewModel
             Id = id;
             TresorId = tresorId;
             TresorName = tresorName;
-            Url = data.Url;
+            Url = data.Url.ToStringFromSecureString();
             CreationDate = data.CreationDate;
             HasExpirationDate = data.HasExpirationDate;
             ExpirationDate = data.ExpirationDate;

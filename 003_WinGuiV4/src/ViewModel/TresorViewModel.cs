@@ -584,7 +584,7 @@ namespace WinGuiV4.ViewModel
         public void LoadLinkInfo(LinkState state, ALiveLinkData linkData, IRuntimeId linkId)
         {
             LinkId = linkId;
-            LinkUrl = linkData.Url;
+            LinkUrl = linkData.Url.ToStringFromSecureString();
             LinkHasPassword = linkData.IsPasswordProtected;
             LinkHasExpiration = linkData.HasExpirationDate;
             LinkCreationDate = linkData.CreationDate;
