@@ -25,6 +25,12 @@ namespace WinGuiV4.GuiModel
 
         public UserSpecificObjects CurrentUser { get; protected set; }
 
+        /// <summary>
+        /// A file of the tresor finished syncing (its path in the tresor). The core's sync stats count files and name none,
+        /// so nothing raises it under the present core; the cloud browser's refresh comes from the folder watcher meanwhile.
+        /// </summary>
+        public event Action<string> FileSyncFinished;
+
         /// <summary>The selective sync set-up of the tresor (folder: sync on, apply to new subfolders); null when the whole tresor syncs.</summary>
         internal IDictionary<string, KeyValuePair<bool, bool>> SelectiveSyncConfig { get; set; }
 

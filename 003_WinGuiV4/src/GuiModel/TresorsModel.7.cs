@@ -7,7 +7,7 @@ using System.Windows.Threading;
 using DotNetApiInterface;
 using DotNetApiInterface.Enums;
 
-
+using WinGuiV4.Windows;
 using WinGuiV4.ZenlavoModel;
 using WinGuiV4.Utilities;
 using WinGuiV4.ViewModel;

@@ -233,7 +233,14 @@ namespace WinGuiV4.ViewModel
                     return;
                 permission = value;
                 NotifyPropertyChanged("Permission");
+                NotifyPropertyChanged("YourTresor");
             }
+        }
+
+        /// <summary>The user owns the tresor.</summary>
+        public bool YourTresor
+        {
+            get { return Permission == TresorPermissionType.Owner; }
         }
 
         private List<string> highlights;
