@@ -148,10 +148,9 @@ namespace WinGuiV4.GuiModel
                 MessageBoxShows.ShowUnknownErrorDialog(Properties.Resources.CloudBrowser_ErrorPanel_FileOrDirectoryAlreadyExists, Properties.Resources.MessageBox_OK, MessageBoxIconTypes.Error);
                 return;
             }
-            var folder = actualBrowsingItem.Item.NameAndRelPath;
             DoTaskAsync(() =>
             {
-                var err = UploaderDownloader.CloudOperations.MoveFile(file.RelPath, folder, newName, false);
+                var err = UploaderDownloader.CloudOperations.RenameFile(file.RelPath, newName);
                 if (err.IsError)
                 {
                     CurrentUser.Global.Log(true, "Failed to rename " + file.RelPath + " to " + newName + ": " + err.ErrorString, WinguiErrorCodes.CloudBrowserError, LogSeverity.Error, err);

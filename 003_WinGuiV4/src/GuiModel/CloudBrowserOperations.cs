@@ -194,14 +194,21 @@ namespace WinGuiV4.GuiModel
             return missing("DeleteFilesAndDirectories");
         }
 
-        public IGarrimexError CopyFile(string sourceRelPath, string targetFolderRelPath, string fileName, bool overwrite)
+        /// <param name="keepBoth">true: a file of the same name in the target folder is kept and the copy gets another name</param>
+        public IGarrimexError CopyFile(string sourceFolderRelPath, string targetFolderRelPath, string fileName, bool keepBoth)
         {
             return missing("CopyFile");
         }
 
-        public IGarrimexError MoveFile(string sourceRelPath, string targetFolderRelPath, string fileName, bool overwrite)
+        /// <param name="keepBoth">true: a file of the same name in the target folder is kept and the moved one gets another name</param>
+        public IGarrimexError MoveFile(string sourceFolderRelPath, string targetFolderRelPath, string fileName, bool keepBoth)
         {
             return missing("MoveFile");
+        }
+
+        public IGarrimexError RenameFile(string fileRelPath, string newName)
+        {
+            return missing("RenameFile");
         }
         #endregion
 

@@ -428,7 +428,7 @@ namespace WinGuiV4.GuiModel
                         //we have more directories
                         List<ClassicTreeItemViewModel> newNodes = new List<ClassicTreeItemViewModel>();
 
-                        int checkpoint = Timed.Time.GetTime();//this block is possibly huge, this is a timeout before starting looking for swaps.
+                        int checkpoint = Utilities.Timed.Time.GetTime();//this block is possibly huge, this is a timeout before starting looking for swaps.
                         bool startLookForUnswaps = false;//once we see that this whole block takes too long, we lookup swaps as well
                         foreach (Tuple<string, PathType> data in subnames)
                         {
@@ -456,7 +456,7 @@ namespace WinGuiV4.GuiModel
                                 //we only do this if we are already crazy, could be millions of children, if a folder was locked
                                 if(!startLookForUnswaps)
                                 {
-                                    startLookForUnswaps = Timed.Time.GetTime() - checkpoint > 3000;//after 3 seconds, give up on checking hasChildren, we can't afford to wait for everything
+                                    startLookForUnswaps = Utilities.Timed.Time.GetTime() - checkpoint > 3000;//after 3 seconds, give up on checking hasChildren, we can't afford to wait for everything
 
                                     try
                                     {

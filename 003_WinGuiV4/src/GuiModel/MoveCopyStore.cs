@@ -102,9 +102,10 @@ namespace WinGuiV4.GuiModel
                 foreach (var sourceRel in sourceFiles)
                 {
                     string fileName = Path.GetFileName(sourceRel.Replace('/', '\\'));
+                    string sourceFolder = Path.GetDirectoryName(sourceRel.Replace('/', '\\')) ?? "";
                     IGarrimexError error = await Task.Run(() => operation == MoveCopyOperation.Copy
-                        ? operations.CopyFile(sourceRel, targetFolder, fileName, false)
-                        : operations.MoveFile(sourceRel, targetFolder, fileName, false));
+                        ? operations.CopyFile(sourceFolder, targetFolder, fileName, true)
+                        : operations.MoveFile(sourceFolder, targetFolder, fileName, true));
                     if (error.IsError)
                     {
                         currentUser.Global.Log(true, "Failed to " + operation + " " + sourceRel + " to " + targetFolder + ": " + error.ErrorString, WinguiErrorCodes.FileMoveCopyError, LogSeverity.Error, error);
