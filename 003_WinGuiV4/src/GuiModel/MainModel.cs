@@ -260,8 +260,9 @@ namespace WinGuiV4.GuiModel
             var ret = await Task.Run(() => Global.ExecuteLogout(mode));
             if (ret != null && ret.IsError)
                 Global.Log(true, "Sign out failed in the core.", WinguiErrorCodes.LogoutError, LogSeverity.Error, ret);
+            var page = new LoginWindow();
             ModelInitializer.InitializeLoginModel(Global);
-            WindowsSwitcher.Switch(new LoginWindow());
+            WindowsSwitcher.Switch(page);
         }
 
         public override string ToString()
