@@ -139,12 +139,12 @@ namespace WinGuiV4.GuiModel
                 return;
             if (!checkFolderName(newName))
             {
-                file.Name = oldName;
+                file.ResetGuiName();
                 return;
             }
             if (isNameUsedInCurrentDirectory(newName))
             {
-                file.Name = oldName;
+                file.ResetGuiName();
                 MessageBoxShows.ShowUnknownErrorDialog(Properties.Resources.CloudBrowser_ErrorPanel_FileOrDirectoryAlreadyExists, Properties.Resources.MessageBox_OK, MessageBoxIconTypes.Error);
                 return;
             }
@@ -156,7 +156,7 @@ namespace WinGuiV4.GuiModel
                     CurrentUser.Global.Log(true, "Failed to rename " + file.RelPath + " to " + newName + ": " + err.ErrorString, WinguiErrorCodes.CloudBrowserError, LogSeverity.Error, err);
                     RunOnGui(() =>
                     {
-                        file.Name = oldName;
+                        file.ResetGuiName();
                         MessageBoxShows.ShowUnknownErrorDialog(Smart.Format(Properties.Resources.MoveCopy_FailedToMoveCopy, oldName, err.ErrorString), Properties.Resources.MessageBox_OK, MessageBoxIconTypes.Error);
                     });
                 }

@@ -162,17 +162,29 @@ namespace WinGuiV4.ViewModel
         }
 
         /// <summary>
-        /// The name shown (and used in the synced folder)
+        /// The name shown and edited in the list: a new name renames the file (RenameFileCommand with the file, the old and the new name)
         /// </summary>
         public string GuiName
         {
             get { return _guiName ?? Name; }
             set
             {
-                if (_guiName == value) return;
+                var old = GuiName;
+                if (old == value) return;
                 _guiName = value;
                 NotifyPropertyChanged("GuiName");
+                if (!string.IsNullOrEmpty(value))
+                    Host?.RenameFileCommand?.Execute(new Tuple<FsFileViewModel, string, string>(this, old, value));
             }
+        }
+
+        /// <summary>
+        /// Shows the file's name again (a rename failed)
+        /// </summary>
+        public void ResetGuiName()
+        {
+            _guiName = null;
+            NotifyPropertyChanged("GuiName");
         }
 
         public bool IsReader { get { return Host != null && Host.IsReader; } }
