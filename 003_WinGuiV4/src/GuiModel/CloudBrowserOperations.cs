@@ -1,5 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading;
 using System.Threading.Tasks;
 using DotNetApiInterface;
 using DotNetApiInterface.Enums;
@@ -11,8 +14,7 @@ namespace WinGuiV4.GuiModel
     /// <summary>
     /// The cloud file and directory operations of one tresor (list, upload, download, create, delete, move, copy),
     /// over the core's cloud browser of the tresor (ITresorTransactions.GetCloudBrowser) and its file and directory transactions.
-    /// 002's ICloudBrowser does not carry the core's cloud browser functions yet (getting a directory by path, upload,
-    /// download, create, delete, move, copy, header refresh): those operations answer with an error that names the missing call.
+    /// Each core call runs under a child of the user's stoppable provider; a progress callback follows its OnProgressChanged.
     /// </summary>
     public class CloudBrowserOperations
     {
@@ -48,9 +50,24 @@ namespace WinGuiV4.GuiModel
             }
         }
 
-        private static IGarrimexError missing(string call)
+        /// <summary>
+        /// Runs the core call under <paramref name="progressProvider"/>, or else under a child of the user's provider made for the call;
+        /// <paramref name="progressChanged"/> gets the provider's progress meanwhile.
+        /// </summary>
+        private IGarrimexError run(Action<double> progressChanged, Func<IProgressProvider, IGarrimexError> call, IProgressProvider progressProvider = null)
         {
-            return WinZenlavoError.CreateUnknownError("The core's cloud browser offers no " + call + " through DotNetApiInterface.ICloudBrowser.");
+            var pp = progressProvider ?? currentUser.GlobalCanRunProvider.CreateChild();
+            var connection = progressChanged == null ? null : pp.OnProgressChanged(progress => progressChanged(progress));
+            try
+            {
+                return call(pp);
+            }
+            finally
+            {
+                connection.SafeDispose();
+                if (progressProvider == null)
+                    pp.SafeDispose();
+            }
         }
 
         #region refresh
@@ -63,7 +80,7 @@ namespace WinGuiV4.GuiModel
         {
             if (dir == null)
                 return WinZenlavoError.CreateUnknownError("No directory to refresh.");
-            return missing("RefreshDirectory");
+            return run(null, pp => CloudBrowser.RefreshDirectory(pp, dir));
         }
 
         public IGarrimexError RefreshDirectoryIfNeeded(IDirectoryTransactions dir, out bool wasChanged)
@@ -71,14 +88,17 @@ namespace WinGuiV4.GuiModel
             wasChanged = false;
             if (dir == null)
                 return WinZenlavoError.CreateUnknownError("No directory to refresh.");
-            return missing("RefreshDirectoryIfNeeded");
+            bool changed = false;
+            var err = run(null, pp => CloudBrowser.RefreshDirectoryIfNeeded(pp, dir, out changed));
+            wasChanged = changed;
+            return err;
         }
 
         public IGarrimexError RefreshFileHeader(IFileTransactions file, ulong version = 0)
         {
             if (file == null)
                 return WinZenlavoError.CreateUnknownError("No file to refresh.");
-            return missing("RefreshFileHeader");
+            return run(null, pp => CloudBrowser.RefreshFileHeader(pp, file, version));
         }
 
         public IGarrimexError RefreshFileHeaderIfNeeded(IFileTransactions file, out bool refreshNeeded)
@@ -86,32 +106,29 @@ namespace WinGuiV4.GuiModel
             refreshNeeded = false;
             if (file == null)
                 return WinZenlavoError.CreateUnknownError("No file to refresh.");
-            return missing("RefreshFileHeaderIfNeeded");
+            bool needed = false;
+            var err = run(null, pp => CloudBrowser.RefreshFileHeaderIfNeeded(pp, file, out needed));
+            refreshNeeded = needed;
+            return err;
         }
         #endregion
 
         #region directories and files
         public IGarrimexError GetRootDirectory(out IDirectoryTransactions dir, out bool contentChanged)
         {
-            dir = null;
-            contentChanged = false;
-            return missing("GetRootDirectory");
+            return CloudBrowser.GetRootDirectory(out dir, out contentChanged);
         }
 
         public IGarrimexError GetChildDirectory(string name, IDirectoryTransactions parent, out IDirectoryTransactions dir, out bool contentChanged)
         {
-            dir = null;
-            contentChanged = false;
-            return missing("GetChildDirectory");
+            return CloudBrowser.GetChildDirectory(name, parent, out dir, out contentChanged);
         }
 
         public IGarrimexError GetDirectory(string relPath, out IDirectoryTransactions dir, out bool contentChanged)
         {
             if (CommonUtils.RelPathEquals(relPath ?? "", ""))
                 return GetRootDirectory(out dir, out contentChanged);
-            dir = null;
-            contentChanged = false;
-            return missing("GetDirectory");
+            return CloudBrowser.GetDirectory(relPath, out dir, out contentChanged);
         }
 
         public IGarrimexError GetFreshDirectory(string relPath, out IDirectoryTransactions dir)
@@ -144,71 +161,108 @@ namespace WinGuiV4.GuiModel
         #endregion
 
         #region operations
+        /// <param name="stateChanged">not called: the core's upload reports its progress only, not a batch state record</param>
         public IDictionary<Tuple<string, PathType>, IGarrimexError> UploadFilesAndDirectories(IDictionary<string, Tuple<string, bool>> namesToPathAndIsDir,
             string targetRelPath, bool resurrected, bool mergeDirs, AdhocFileCollisionHandling handling,
             Action<IStateRecord<AdhocState, ABatchAdhocData>> stateChanged, Action<double> progressChanged)
         {
-            var results = new Dictionary<Tuple<string, PathType>, IGarrimexError>();
+            IDictionary<Tuple<string, PathType>, IGarrimexError> results = null;
+            var err = run(progressChanged, pp => CloudBrowser.UploadFilesAndDirectories(pp, namesToPathAndIsDir, targetRelPath, resurrected, mergeDirs, handling, out results));
+            if (results != null)
+                return results;
+            results = new Dictionary<Tuple<string, PathType>, IGarrimexError>();
             foreach (var item in namesToPathAndIsDir)
             {
-                results.Add(new Tuple<string, PathType>(CommonUtils.FixPath(targetRelPath) + item.Key, item.Value.Item2 ? PathType.Directory : PathType.File),
-                    missing("UploadFilesAndDirectories"));
+                results.Add(new Tuple<string, PathType>(CommonUtils.FixPath(targetRelPath) + item.Key, item.Value.Item2 ? PathType.Directory : PathType.File), err);
             }
             return results;
         }
 
+        /// <summary>
+        /// Uploads the file into a new folder of a random name in the tresor's root; a failed upload (not a cancelled one) is tried again,
+        /// at most <paramref name="retries"/> times, <paramref name="retryDelayMs"/> apart.
+        /// </summary>
         public IGarrimexError UploadFileToRandomFolder(string fullPath, out string uploadedRelPath, int retries, int retryDelayMs,
             Action<double> progressChanged, IProgressProvider progressProvider)
         {
-            uploadedRelPath = null;
-            return missing("UploadFileToRandomFolder");
+            string folder = Guid.NewGuid().ToString("N");
+            string name = Path.GetFileName(fullPath);
+            uploadedRelPath = folder + "/" + name;
+            bool created = false;
+            for (int attempt = 0; ; attempt++)
+            {
+                var err = run(progressChanged, pp =>
+                {
+                    if (!created)
+                    {
+                        var createErr = CloudBrowser.CreateDirectory(pp, folder, "");
+                        if (createErr.IsError)
+                            return createErr;
+                        created = true;
+                    }
+                    IDictionary<Tuple<string, PathType>, IGarrimexError> results;
+                    var uploadErr = CloudBrowser.UploadFilesAndDirectories(pp, new Dictionary<string, Tuple<string, bool>> { { name, Tuple.Create(fullPath, false) } },
+                        folder, false, false, AdhocFileCollisionHandling.Overwrite, out results);
+                    return uploadErr.IsError || results == null ? uploadErr : results.Values.FirstOrDefault(r => r.IsError) ?? uploadErr;
+                }, progressProvider);
+                if (!err.IsError || attempt >= retries || err.ErrorString.ToGarrimexErrorCode() == GarrimexErrorCode.OperationCancelled)
+                    return err;
+                Thread.Sleep(retryDelayMs);
+            }
         }
 
         public IGarrimexError DownloadFile(string fileRelPath, string fullPathToSave, Action<double> progressChanged)
         {
-            return missing("DownloadFile");
+            return run(progressChanged, pp => CloudBrowser.DownloadFile(pp, fileRelPath, fullPathToSave));
         }
 
+        /// <param name="stateChanged">not called: the core's download reports its progress only, not a batch state record</param>
         public IGarrimexError DownloadDirectory(string dirRelPath, string targetFolder, Action<BatchProgress> stateChanged)
         {
-            return missing("DownloadDirectory");
+            return run(null, pp => CloudBrowser.DownloadDirectory(pp, dirRelPath, targetFolder));
         }
 
+        /// <param name="progressChanged">gets the relative path of the new directory and the progress</param>
         public IGarrimexError CreateDirectory(string name, string parentRelPath, Action<string, double> progressChanged)
         {
-            return missing("CreateDirectory");
+            string relPath = Path.Combine(parentRelPath ?? "", name);
+            return run(progressChanged == null ? (Action<double>)null : progress => progressChanged(relPath, progress),
+                pp => CloudBrowser.CreateDirectory(pp, name, parentRelPath));
         }
 
         public IGarrimexError DeleteFile(string relPath)
         {
-            return missing("DeleteFile");
+            return DeleteFilesAndDirectories(new List<Tuple<string, bool>> { Tuple.Create(relPath, false) });
         }
 
         public IGarrimexError DeleteDirectory(string relPath)
         {
-            return missing("DeleteDirectory");
+            return DeleteFilesAndDirectories(new List<Tuple<string, bool>> { Tuple.Create(relPath, true) });
         }
 
         public IGarrimexError DeleteFilesAndDirectories(List<Tuple<string, bool>> relPathsAndIsDir)
         {
-            return missing("DeleteFilesAndDirectories");
+            return run(null, pp => CloudBrowser.DeleteFilesAndDirectories(pp, relPathsAndIsDir));
         }
 
-        /// <param name="keepBoth">true: a file of the same name in the target folder is kept and the copy gets another name</param>
+        /// <param name="keepBoth">true: a file of the same name in the target folder is kept and the copy gets another name; else it is overwritten</param>
         public IGarrimexError CopyFile(string sourceFolderRelPath, string targetFolderRelPath, string fileName, bool keepBoth)
         {
-            return missing("CopyFile");
+            return run(null, pp => CloudBrowser.CopyFile(pp, Path.Combine(sourceFolderRelPath ?? "", fileName), targetFolderRelPath, fileName, !keepBoth));
         }
 
-        /// <param name="keepBoth">true: a file of the same name in the target folder is kept and the moved one gets another name</param>
+        /// <param name="keepBoth">true: a file of the same name in the target folder is kept and the moved one gets another name; else it is overwritten</param>
         public IGarrimexError MoveFile(string sourceFolderRelPath, string targetFolderRelPath, string fileName, bool keepBoth)
         {
-            return missing("MoveFile");
+            return run(null, pp => CloudBrowser.MoveFile(pp, Path.Combine(sourceFolderRelPath ?? "", fileName), targetFolderRelPath, fileName, !keepBoth));
         }
 
+        /// <summary>
+        /// The file is moved within its folder under the new name (no file of that name is overwritten)
+        /// </summary>
         public IGarrimexError RenameFile(string fileRelPath, string newName)
         {
-            return missing("RenameFile");
+            return run(null, pp => CloudBrowser.MoveFile(pp, fileRelPath, Path.GetDirectoryName(fileRelPath) ?? "", newName, false));
         }
         #endregion
 
@@ -219,17 +273,6 @@ namespace WinGuiV4.GuiModel
                 cloudBrowser.SafeDispose();
                 cloudBrowser = null;
             });
-        }
-    }
-
-    public static class ICloudBrowserExtensionMethods
-    {
-        /// <summary>
-        /// True if the core protects the file with DRM in an rms tresor. 002's ICloudBrowser carries no such call yet: no file counts as protected.
-        /// </summary>
-        public static bool IsFileSubjectToDrm(this ICloudBrowser cloudBrowser, string fileName)
-        {
-            return false;
         }
     }
 }

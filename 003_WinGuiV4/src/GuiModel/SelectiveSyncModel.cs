@@ -140,8 +140,7 @@ namespace WinGuiV4.GuiModel
             try
             {
                 IDirectoryTransactions dir;
-                bool refreshed;
-                var err = cloudOperations.GetDirectory(relPath, out dir, out refreshed);
+                var err = cloudOperations.GetFreshDirectory(relPath, out dir);
                 if (err.IsError || dir == null)
                 {
                     tresor.CurrentUser.Global.Log(true, "Failed to get directory for selective sync tree! " + err.ErrorString, WinguiErrorCodes.SelectiveSyncError, LogSeverity.Error, err);

@@ -163,16 +163,25 @@ namespace WinGuiV4.ZenlavoModel
             throwIfError(isDirectory ? cloud.Operations.DeleteDirectory(cloud.RelPath) : cloud.Operations.DeleteFile(cloud.RelPath), cloud.Self, false);
         }
 
-        /// <summary>Files are copied and moved within one tresor; the cloud browser operations copy and move no folders.</summary>
+        /// <summary>Files are copied and moved within one tresor, keeping their name, or renamed in their folder; the cloud browser operations copy and move no folders.
+        /// Without overwrite, a file of the name in the target folder is kept beside the new one.</summary>
         private void cloudCopyMove(CloudPath source, CloudPath destination, bool overwrite, bool isMove)
         {
             if (source.Operations != destination.Operations || cloudItemProperties(source, 0)[0].IsDirectory)
                 throw new NotSupportedException("Only files are copied or moved in the cloud, within one tresor");
+            var sourceFolder = parentOf(source.RelPath);
             var targetFolder = parentOf(destination.RelPath);
             var name = Path.GetFileName(destination.RelPath);
+            if (isMove && sourceFolder == targetFolder)
+            {
+                throwIfError(source.Operations.RenameFile(source.RelPath, name), destination.Self, false);
+                return;
+            }
+            if (name != Path.GetFileName(source.RelPath))
+                throw new NotSupportedException("A file copied or moved to another folder in the cloud keeps its name");
             throwIfError(isMove
-                ? source.Operations.MoveFile(source.RelPath, targetFolder, name, overwrite)
-                : source.Operations.CopyFile(source.RelPath, targetFolder, name, overwrite), destination.Self, false);
+                ? source.Operations.MoveFile(sourceFolder, targetFolder, name, !overwrite)
+                : source.Operations.CopyFile(sourceFolder, targetFolder, name, !overwrite), destination.Self, false);
         }
 
         private void destroyCloudOperations()
