@@ -36,6 +36,7 @@ namespace WinGuiV4.GuiModel
             FileOpener = new FileOpener(CurrentUser, SyncModel, UpDownloadStore);
             TresorsModel = new TresorsModel(this, CurrentUser, MainWindowVM.TresorsVM);
             SyncModel.TresorControllerChanged += TresorsModel.UpdateViewModelInfo;
+            startContent();
         }
 
         partial void loadTresors()
