@@ -38,6 +38,8 @@ namespace WinGuiV4.GuiModel
                 MainWindowVM.PropertyChanged += mainWindowVM_PropertyChanged;
                 contentFlagsFollowed = true;
             }
+            // Prepare selected the tresors; a screen of the last session is chosen no more
+            onlySelected("AllTresorsSelected");
 
             if (RecentsModel != null)
             {
@@ -126,12 +128,12 @@ namespace WinGuiV4.GuiModel
                 MainWindowVM.SettingsSelected = false;
         }
 
-        /// <summary>Refreshes the contacts in the core and lists them on the contacts page in its sort order.</summary>
+        /// <summary>Refreshes the contacts in the core and lists them on the contacts page in its sort order, each with the tresors shared with them.</summary>
         private void loadContacts()
         {
             var contactsVM = ContactsVM;
             var user = CurrentUser;
-            Task.Run(() =>
+            Task.Run(async () =>
             {
                 try
                 {
@@ -141,8 +143,17 @@ namespace WinGuiV4.GuiModel
                     var users = user.UserHandler.ReadLockAction(rl => rl.GetContacts()).Items.Values
                         .Select(c => new UserViewModel(
                             ((c.ReadLockAction(rl => rl.Data.UserFirstName) ?? "") + " " + (c.ReadLockAction(rl => rl.Data.UserLastName) ?? "")).Trim(),
-                            c.ReadLockAction(rl => rl.Data.UserEmail)))
+                            c.ReadLockAction(rl => rl.Data.UserEmail)) { TresorCommand = new DelegateCommand(openTresorOfContact) })
                         .ToList();
+                    foreach (var pair in user.TresorHolder.TresorDict.ToArray())
+                    {
+                        var members = await pair.Value.GetReadyUserList();
+                        if (members == null)
+                            continue;
+                        var name = await pair.Value.DisplayNameD;
+                        foreach (var u in users.Where(u => members.Any(m => string.Equals(m.Email, u.Email, StringComparison.OrdinalIgnoreCase))))
+                            u.SharedTresors.Add(new SharedTresorViewModel(pair.Key, name));
+                    }
                     RunOnGui(() =>
                     {
                         contactsVM.Users.Clear();
@@ -154,6 +165,16 @@ namespace WinGuiV4.GuiModel
                     user.Global.Log(true, "Failed to refresh contacts!", e, WinguiErrorCodes.UserListError, LogSeverity.RuntimeError);
                 }
             });
+        }
+
+        /// <summary>A tresor shared with a contact: back to the tresors, that tresor's content.</summary>
+        private async void openTresorOfContact(object arg)
+        {
+            var tresorId = arg as IRuntimeId;
+            if (tresorId == null)
+                return;
+            MainWindowVM.AllTresorsSelected = true;
+            await TresorsModel.ShowCloudBrowserForTresor(tresorId, false);
         }
     }
 }
