@@ -178,7 +178,7 @@ namespace WinGuiV4.ZenlavoModel
                 return;
             }
             if (name != Path.GetFileName(source.RelPath))
-                throw new NotSupportedException("A file copied or moved to another folder in the cloud keeps its name");
+                throw new NotSupportedException("A file copied or moved in the cloud keeps its name; only a move within its folder renames it");
             throwIfError(isMove
                 ? source.Operations.MoveFile(sourceFolder, targetFolder, name, !overwrite)
                 : source.Operations.CopyFile(sourceFolder, targetFolder, name, !overwrite), destination.Self, false);
