@@ -139,25 +139,24 @@ namespace WinGuiV4.GuiModel
                 return;
             if (!checkFolderName(newName))
             {
-                file.Name = oldName;
+                file.ResetGuiName();
                 return;
             }
             if (isNameUsedInCurrentDirectory(newName))
             {
-                file.Name = oldName;
+                file.ResetGuiName();
                 MessageBoxShows.ShowUnknownErrorDialog(Properties.Resources.CloudBrowser_ErrorPanel_FileOrDirectoryAlreadyExists, Properties.Resources.MessageBox_OK, MessageBoxIconTypes.Error);
                 return;
             }
-            var folder = actualBrowsingItem.Item.NameAndRelPath;
             DoTaskAsync(() =>
             {
-                var err = UploaderDownloader.CloudOperations.MoveFile(file.RelPath, folder, newName, false);
+                var err = UploaderDownloader.CloudOperations.RenameFile(file.RelPath, newName);
                 if (err.IsError)
                 {
                     CurrentUser.Global.Log(true, "Failed to rename " + file.RelPath + " to " + newName + ": " + err.ErrorString, WinguiErrorCodes.CloudBrowserError, LogSeverity.Error, err);
                     RunOnGui(() =>
                     {
-                        file.Name = oldName;
+                        file.ResetGuiName();
                         MessageBoxShows.ShowUnknownErrorDialog(Smart.Format(Properties.Resources.MoveCopy_FailedToMoveCopy, oldName, err.ErrorString), Properties.Resources.MessageBox_OK, MessageBoxIconTypes.Error);
                     });
                 }
