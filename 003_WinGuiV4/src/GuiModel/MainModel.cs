@@ -188,11 +188,20 @@ namespace WinGuiV4.GuiModel
                 Global.GlobalSpecificData.CoachmarksTutorialShown = true;
             if (!offerTheTour)
                 return;
-            RunOnGui(() => new MasteringZenlavoGameWindow
+            RunOnGui(() =>
             {
-                Owner = Application.Current.MainWindow,
-                DataContext = new MasteringZenlavoGameViewModel(() => Global.CloudInfo)
-            }.Show());
+                var game = new MasteringZenlavoGameViewModel(() => Global.CloudInfo);
+                var coach = new GamificationHandler(Application.Current.MainWindow as WindowHost, this);
+                game.ShowNewTresorCommand = new DelegateCommand(_ => coach.ShowNewTresor());
+                game.UploadFileCommand = new DelegateCommand(_ => coach.ShowUploadFiles());
+                game.ShowTresorShareCommand = new DelegateCommand(_ => coach.ShowTresorShare());
+                game.ShowFileLinkSendCommand = new DelegateCommand(_ => coach.ShowFileLinkSend());
+                game.ShowVisitMyAccountCommand = new DelegateCommand(_ => coach.ShowVisitMyAccount());
+                game.ShowAdminCenterCommand = new DelegateCommand(_ => coach.ShowAdminCenter());
+                game.ShowUserAssignCommand = new DelegateCommand(_ => coach.ShowAdminCenter(true));
+                game.HideTooltipCommand = new DelegateCommand(_ => coach.CloseAll());
+                new MasteringZenlavoGameWindow { Owner = Application.Current.MainWindow, DataContext = game }.Show();
+            });
         }
 
         /// <summary>The NPS survey after sign-in, when the cloud offers it and the core says to ask now.</summary>
