@@ -63,8 +63,8 @@ namespace WinGuiV4
             using (var versionSentinel = Workspace.GetVersionSentinel())
                 Version = versionSentinel.StateRecordAction(sr => sr.Data.VersionNumber);
 
-            // the stand-in core lists no auth handlers (the list's Items stay unset): a new one is made then
-            authHandlerId = Workspace.GetAuthHandlerList().ReadLockAction(map => map.Items == null ? null : map.Items.Keys.FirstOrDefault());
+            // the remembered auth handler, else a new one
+            authHandlerId = Workspace.GetAuthHandlerList().ReadLockAction(map => map.Items.Keys.FirstOrDefault());
             AuthHandler = authHandlerId != null ? Workspace.GetAuthHandler(authHandlerId) : Workspace.CreateAuthHandler(out authHandlerId);
         }
 
