@@ -4,6 +4,10 @@
 // the stand-in core never raises them, since its cloud can't be reached (nothing changes state).
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
+using DotNetApiInterface.Enums;
 using NativeCore;
 
 internal partial class Module1
@@ -117,22 +121,49 @@ internal partial class Module1
 	}
 }
 
-// The validator (Garrimex::API::Validator): its rules are the core's own and come with the core's data, which the
-// stand-in doesn't have; it answers with the core's error and an empty password rating.
+// The validator (Garrimex::API::Validator): its checks need no cloud, so the stand-in makes them by plain rules. An address
+// is local@domain.tld; a user, device or tresor name is non-empty and holds no character that a folder name can't; a
+// relative path is such names joined by '/'; a file-system path is rooted and holds no character a path can't. A password
+// is invalid when empty and weak while it misses the criteria (8 characters, a lower-case and an upper-case letter, a
+// digit); past them it rates fair, good when it has 12 characters or other kinds of characters too, great with both.
 internal partial class Module1
 {
-	internal static unsafe Garrimex.Util.ResultBase* Validator_ValidateUserName(Garrimex.Util.ResultBase* result, Garrimex.Util.NativeValidator* a, std.fp* first, std.fp* last) => Offline.Error(result);
-	internal static unsafe Garrimex.Util.ResultBase* Validator_ValidateDeviceName(Garrimex.Util.ResultBase* result, Garrimex.Util.NativeValidator* a, std.fp* name) => Offline.Error(result);
-	internal static unsafe Garrimex.Util.ResultBase* Validator_ValidateTresorName(Garrimex.Util.ResultBase* result, Garrimex.Util.NativeValidator* a, std.fp* name) => Offline.Error(result);
-	internal static unsafe Garrimex.Util.ResultBase* Validator_ValidateEmailAddress(Garrimex.Util.ResultBase* result, Garrimex.Util.NativeValidator* a, std.fp* email) => Offline.Error(result);
-	internal static unsafe Garrimex.Util.ResultBase* Validator_ValidateDomain(Garrimex.Util.ResultBase* result, Garrimex.Util.NativeValidator* a, std.fp* domain) => Offline.Error(result);
-	internal static unsafe Garrimex.Util.ResultBase* Validator_ValidateRelPath(Garrimex.Util.ResultBase* result, Garrimex.Util.NativeValidator* a, std.fp* relPath) => Offline.Error(result);
-	internal static unsafe Garrimex.Util.ResultBase* Validator_ValidateFSPath(Garrimex.Util.ResultBase* result, Garrimex.Util.NativeValidator* a, std.fp* fsPath) => Offline.Error(result);
+	private const string DomainPattern = @"([^@\s.]+\.)+[^@\s.]{2,}";
+
+	internal static unsafe Garrimex.Util.ResultBase* Validator_ValidateUserName(Garrimex.Util.ResultBase* result, Garrimex.Util.NativeValidator* a, std.fp* first, std.fp* last) => Validation(result, IsName(Native.ReadString(first)) && IsName(Native.ReadString(last)), GarrimexErrorCode.ValidationUsernameInvalid);
+	internal static unsafe Garrimex.Util.ResultBase* Validator_ValidateDeviceName(Garrimex.Util.ResultBase* result, Garrimex.Util.NativeValidator* a, std.fp* name) => Validation(result, IsName(Native.ReadString(name)), GarrimexErrorCode.ValidationDeviceNameInvalid);
+	internal static unsafe Garrimex.Util.ResultBase* Validator_ValidateTresorName(Garrimex.Util.ResultBase* result, Garrimex.Util.NativeValidator* a, std.fp* name) => Validation(result, IsName(Native.ReadString(name)), GarrimexErrorCode.ValidationTresorNameInvalid);
+	internal static unsafe Garrimex.Util.ResultBase* Validator_ValidateEmailAddress(Garrimex.Util.ResultBase* result, Garrimex.Util.NativeValidator* a, std.fp* email) => Validation(result, Regex.IsMatch(Native.ReadString(email), @"^[^@\s]+@" + DomainPattern + "$"), GarrimexErrorCode.ValidationEmailInvalid);
+	internal static unsafe Garrimex.Util.ResultBase* Validator_ValidateDomain(Garrimex.Util.ResultBase* result, Garrimex.Util.NativeValidator* a, std.fp* domain) => Validation(result, Regex.IsMatch(Native.ReadString(domain), "^" + DomainPattern + "$"), GarrimexErrorCode.ValidationDomainInvalid);
+	internal static unsafe Garrimex.Util.ResultBase* Validator_ValidateRelPath(Garrimex.Util.ResultBase* result, Garrimex.Util.NativeValidator* a, std.fp* relPath) => Validation(result, Array.TrueForAll(Native.ReadString(relPath).Split('/'), IsName), GarrimexErrorCode.PathInvalidRelPathError);
+	internal static unsafe Garrimex.Util.ResultBase* Validator_ValidateFSPath(Garrimex.Util.ResultBase* result, Garrimex.Util.NativeValidator* a, std.fp* fsPath) => Validation(result, Native.ReadString(fsPath).IndexOfAny(Path.GetInvalidPathChars()) < 0 && Path.IsPathRooted(Native.ReadString(fsPath)), GarrimexErrorCode.PathWeirdWindowsPathError);
 
 	internal static unsafe Garrimex.Util.ResultBase* Validator_ValidatePassword(Garrimex.Util.ResultBase* result, Garrimex.Util.NativeValidator* a, Garrimex.Util.fv* password, Garrimex.API.APasswordValidationResult* strength)
 	{
+		string text = new System.Net.NetworkCredential(string.Empty, Native.ReadSecret(password)).Password;
+		int upper = text.Count(char.IsUpper), lower = text.Count(char.IsLower), digits = text.Count(char.IsDigit);
+		bool isLong = text.Length >= 12, hasOthers = text.Length > upper + lower + digits;
 		Native.Clear(strength, sizeof(Garrimex.API.APasswordValidationResult));
-		return Offline.Error(result);
+		strength->criteria = new Garrimex.API.APasswordCriteria { _actual_character_count = text.Length, _minimum_character_count = 8, _actual_uppercase_character_count = upper, _actual_lowercase_character_count = lower,
+			_actual_digit_count = digits, _minimum_uppercase_character_count = 1, _minimum_lowercase_character_count = 1, _minimum_digit_count = 1 };
+		if (text.Length < 8 || upper == 0 || lower == 0 || digits == 0)
+			strength->strength = (int)PasswordStrength.Weak;
+		else
+			strength->strength = (int)(isLong && hasOthers ? PasswordStrength.Great : isLong || hasOthers ? PasswordStrength.Good : PasswordStrength.Fair);
+		return Validation(result, text.Length > 0, GarrimexErrorCode.ValidationPasswordInvalid);
+	}
+
+	private static bool IsName(string name) => name.Trim('.', ' ').Length > 0 && name.IndexOfAny(Path.GetInvalidFileNameChars()) < 0;
+
+	// a failed check: the core's error, its text starting with the code's name, which the GUI reads back
+	private static unsafe Garrimex.Util.ResultBase* Validation(Garrimex.Util.ResultBase* result, bool valid, GarrimexErrorCode code)
+	{
+		if (valid)
+			return ApiObjects.NoError(result);
+		result->hasError = 1;
+		result->error.code = (int)code;
+		Native.WriteString(&result->error.message, code + ": the entry is not valid.");
+		return result;
 	}
 }
 
