@@ -490,7 +490,7 @@ namespace WinGuiV4.Utilities
         internal static async void ExitFromZenlavo()
         {
             bool isSyncing = await checkMainModelIsSyncing();
-            if (isSyncing)
+            if (isSyncing && !await MessageBoxShows.ShowSomeQuestionDialogAsync(Resources.Global_ShutdownStillSyncing, Resources.MessageBox_Yes, Resources.MessageBox_No, secondLine: Resources.Global_ShutdownStillSyncingDescription))
                 return;
 
             if (Application.Current.Resources["systrayModel"] is SystrayModel)
