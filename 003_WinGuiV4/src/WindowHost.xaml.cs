@@ -91,6 +91,23 @@ namespace WinGuiV4
             Hide();
         }
 
+        /// <summary>The caption of the borderless sign-in pages: minimise, close (hides to the tray), and a mouse-down drags the window.</summary>
+        private void minimizeButton_Click(object sender, RoutedEventArgs e)
+        {
+            WindowState = WindowState.Minimized;
+        }
+
+        private void closeButton_Click(object sender, RoutedEventArgs e)
+        {
+            Close();
+        }
+
+        private void WindowHost_MouseDown(object sender, MouseButtonEventArgs e)
+        {
+            if (e.ChangedButton == MouseButton.Left && WindowStyle == WindowStyle.None)
+                DragMove();
+        }
+
         #endregion
 
         #region Dialogs
