@@ -145,6 +145,7 @@ namespace WinGuiV4
                 Global.Log(true, "Unhandled exception on the GUI thread.", e.Exception, WinguiErrorCodes.MainModelError, LogSeverity.Critical);
             else
                 logExc("Unhandled exception on the GUI thread: " + e.Exception);
+            e.Handled = true;
         }
 
         protected override void OnExit(ExitEventArgs e)
