@@ -15,9 +15,9 @@ namespace WinGuiV4
     /// The start of the program:
     /// 1. "/zenlavodriveadmin|k=v…" (the elevated re-launch for Zenlavo Drive) does its work and ends the process;
     /// 2. one program per user: a second start hands a "zenlavo://…" link to the running one (or brings its window up) and ends;
-    ///    "/restart" and the other "/…" arguments of KillAndHardRestartClientNow wait for the old process to end first;
+    ///    "/restart" (KillAndHardRestartClientNow) waits for the old process to end first;
     /// 3. the models in the application resources, the core (GlobalObjects), the Explorer menu service (ShellCommunicator on net.pipe://localhost/ZenlavoShellCommunicator),
-    ///    the host window and the tray;
+    ///    the host window (not shown with "/tray", the autostart's argument: the program starts in the tray) and the tray;
     /// 4. with a remembered sign-in the main model, else the sign-in model ("/registration": the registration model).
     /// Shutdown, exit and restart run through ModelInitializer (DeinitializeAllModelsAsync, ShutdownCall, ExitFromZenlavo, KillAndHardRestartClientNow).
     /// </summary>
@@ -42,7 +42,7 @@ namespace WinGuiV4
             WebDavAdminUtils.HandleZenlavoDriveAdminArgument(message => logExc(message.ToString()));
 
             var protocolLink = e.Args.FirstOrDefault(a => a.StartsWith(ProtocolPrefix, StringComparison.OrdinalIgnoreCase));
-            bool restarted = e.Args.Any(a => a.StartsWith("/"));
+            bool restarted = e.Args.Contains("/restart", StringComparer.OrdinalIgnoreCase);
             if (!takeSingleInstance(restarted))
             {
                 handOverToRunningInstance(protocolLink);
@@ -94,7 +94,8 @@ namespace WinGuiV4
                 ModelInitializer.InitializeLoginModel(Global);
                 WindowsSwitcher.Switch(page);
             }
-            host.ShowWindow();
+            if (!e.Args.Contains("/tray", StringComparer.OrdinalIgnoreCase))
+                host.ShowWindow();
 
             if (protocolLink != null)
                 handleProtocolLink(protocolLink);
