@@ -57,10 +57,10 @@ namespace WinGuiV4.GuiModel
             return new Forms.ContextMenu(new[]
             {
                 accountItem,
-                new Forms.MenuItem("Open Zenlavo", (sender, e) => RunOnGui(showWindow, DispatcherPriority.Normal)) { DefaultItem = true },
+                new Forms.MenuItem(Properties.Resources.Systray_OpenZenlavo, (sender, e) => RunOnGui(showWindow, DispatcherPriority.Normal)) { DefaultItem = true },
                 new Forms.MenuItem("-"),
-                new Forms.MenuItem("Restart", (sender, e) => ModelInitializer.KillAndHardRestartClientNow()),
-                new Forms.MenuItem("Exit", (sender, e) => ModelInitializer.ExitFromZenlavo()),
+                new Forms.MenuItem(Properties.Resources.Systray_Restart, (sender, e) => ModelInitializer.KillAndHardRestartClientNow()),
+                new Forms.MenuItem(Properties.Resources.Systray_Exit, (sender, e) => ModelInitializer.ExitFromZenlavo()),
             });
         }
 

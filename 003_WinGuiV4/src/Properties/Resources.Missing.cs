@@ -346,6 +346,21 @@ namespace WinGuiV4.Properties {
                 return ResourceManager.GetString("SyncPolicy_TresorsUnmountedHeader", resourceCulture);
             }
         }
+        public static string Systray_Exit {
+            get {
+                return ResourceManager.GetString("Systray_Exit", resourceCulture);
+            }
+        }
+        public static string Systray_OpenZenlavo {
+            get {
+                return ResourceManager.GetString("Systray_OpenZenlavo", resourceCulture);
+            }
+        }
+        public static string Systray_Restart {
+            get {
+                return ResourceManager.GetString("Systray_Restart", resourceCulture);
+            }
+        }
         public static string Time_SetTime {
             get {
                 return ResourceManager.GetString("Time_SetTime", resourceCulture);
