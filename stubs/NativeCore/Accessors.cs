@@ -153,7 +153,8 @@ internal partial class Module1
 		return Validation(result, text.Length > 0, GarrimexErrorCode.ValidationPasswordInvalid);
 	}
 
-	private static bool IsName(string name) => name.Trim('.', ' ').Length > 0 && name.IndexOfAny(Path.GetInvalidFileNameChars()) < 0;
+	// the characters that a Windows folder name can't hold (Mono's Path.GetInvalidFileNameChars knows only '/' and NUL)
+	private static bool IsName(string name) => name.Trim('.', ' ').Length > 0 && name.IndexOfAny("\\/:*?\"<>|".ToCharArray()) < 0 && !name.Any(char.IsControl);
 
 	// a failed check: the core's error, its text starting with the code's name, which the GUI reads back
 	private static unsafe Garrimex.Util.ResultBase* Validation(Garrimex.Util.ResultBase* result, bool valid, GarrimexErrorCode code)
