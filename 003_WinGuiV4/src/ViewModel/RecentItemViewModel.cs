@@ -43,7 +43,7 @@ namespace WinGuiV4.ViewModel
             LoadFileDataCommand = new DelegateCommand(arg => Host.LoadFileDataCommand?.Execute(this));
         }
 
-        internal RecentsViewModel Host { get; private set; }
+        public RecentsViewModel Host { get; private set; }
         public RecentGroupViewModel HostIfAny { get; private set; }
         public AActivityChangestamps Changestamps { get; private set; }
         public IRuntimeId TresorId { get; private set; }
