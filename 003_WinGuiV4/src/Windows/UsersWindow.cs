@@ -154,6 +154,14 @@ namespace WinGuiV4.Windows
 			}
 		}
 
+		private void sharedTresorsButton_Click(object sender, RoutedEventArgs e)
+		{
+			if ((sender as Button)?.DataContext is UserViewModel userViewModel)
+			{
+				(App.Current.MainWindow as IDialogHostWindow).ShowModalDialog(new SharedTresorsWindow { DataContext = userViewModel });
+			}
+		}
+
 		private void nameHeader_IsIncreasingChanged(object sender, TriBoolChangedEventArgs arg)
 		{
 			changeSortingMode(UserSortTpye.name, arg.NewValue);
