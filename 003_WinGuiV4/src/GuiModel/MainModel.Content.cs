@@ -156,8 +156,7 @@ namespace WinGuiV4.GuiModel
                     }
                     RunOnGui(() =>
                     {
-                        contactsVM.Users.Clear();
-                        contactsVM.Users.AddRange(UsersViewModel.Sort(users, contactsVM.EmailSort, contactsVM.SortIncreasing));
+                        contactsVM.SetUsers(users);
                     });
                 }
                 catch (Exception e)

@@ -6,11 +6,14 @@ using System.Linq;
 namespace WinGuiV4.ViewModel
 {
     /// <summary>
-    /// The contacts page: the current user's contacts, sorted by name, e-mail or the number of tresors shared with them.
+    /// The contacts page: the current user's contacts, sorted by name, e-mail or the number of tresors shared with them;
+    /// the search text narrows them to those whose name or e-mail holds it.
     /// </summary>
     public class UsersViewModel : ViewModelBase
     {
         private UserViewModel selectedUser;
+        private List<UserViewModel> allUsers = new List<UserViewModel>();
+        private string searchText;
 
         public UsersViewModel()
         {
@@ -34,6 +37,41 @@ namespace WinGuiV4.ViewModel
                     selectedUser.IsHighlighted = true;
                 NotifyPropertyChanged("SelectedUser");
             }
+        }
+
+        public string SearchText
+        {
+            get { return searchText; }
+            set
+            {
+                if (searchText == value)
+                    return;
+                searchText = value;
+                NotifyPropertyChanged("SearchText");
+                showUsers();
+            }
+        }
+
+        /// <summary> The contacts of the user: those that the search text matches are listed, in the sort order. </summary>
+        public void SetUsers(IEnumerable<UserViewModel> users)
+        {
+            allUsers = users.ToList();
+            showUsers();
+        }
+
+        private void showUsers()
+        {
+            Users.Clear();
+            foreach (var user in Sort(allUsers.Where(x => Matches(x, SearchText)), EmailSort, SortIncreasing))
+                Users.Add(user);
+        }
+
+        /// <summary> The contact's name or e-mail holds the search text, in any case; an empty search matches every contact. </summary>
+        internal static bool Matches(UserViewModel user, string search)
+        {
+            return string.IsNullOrEmpty(search)
+                || user.Name.IndexOf(search, StringComparison.CurrentCultureIgnoreCase) >= 0
+                || user.Email.IndexOf(search, StringComparison.CurrentCultureIgnoreCase) >= 0;
         }
 
         /// <summary> Sorts by the given column, increasing unless told False; resort sorts the list at once. </summary>
