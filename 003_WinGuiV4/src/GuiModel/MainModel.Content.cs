@@ -14,13 +14,16 @@ namespace WinGuiV4.GuiModel
 {
     /// <summary>
     /// The screens of the main page beside the tresor list, chosen by the window's flags: the tresor's content (AllTresorsSelected),
-    /// the recents (RecentsSelected), the contacts (ContactsSelected) and the settings (SettingsSelected). One flag is on at a time;
-    /// the chosen screen goes into the content switcher, so the screen it replaces is destroyed as with a tresor's content.
+    /// the recents (RecentsSelected), the contacts (ContactsSelected), the pending items (PendingSelected) and the settings (SettingsSelected).
+    /// One flag is on at a time; the chosen screen goes into the content switcher, so the screen it replaces is destroyed as with a tresor's content.
     /// </summary>
     public partial class MainModel
     {
         /// <summary>The recents of the session, made once the tresors are up; the switcher's destroy only deactivates it (TrueDestroy).</summary>
         internal RecentsModel RecentsModel { get; private set; }
+
+        /// <summary>The pending items of the session (invitations to the user, the user's sent invitations); it lives until the next sign-in.</summary>
+        internal PendingModel PendingModel { get; private set; }
 
         /// <summary>The contacts page, read from the core's user handler each time it is shown.</summary>
         public UsersViewModel ContactsVM { get; private set; }
@@ -52,8 +55,27 @@ namespace WinGuiV4.GuiModel
             RecentsModel.RecentsVM = new RecentsViewModel { Dispatcher = MainWindowVM.Dispatcher };
             RecentsModel.LoadAllItems();
 
+            if (PendingModel != null)
+            {
+                PendingModel.BeforeStopEverything();
+                PendingModel.DestroyAsync();
+            }
+            PendingModel = new PendingModel(CurrentUser,
+                tresorId => MainWindowVM.TresorsVM.MoreInvitationInfoCommand.Execute(MainWindowVM.TresorsVM.GetTresorById(tresorId)),
+                ContentSwitcher, () => MainWindowVM.AllTresorsSelected = true, TresorsModel);
+            PendingModel.PendingVM.Dispatcher = MainWindowVM.Dispatcher;
+            CurrentUser.PendingCountChanged += pendingCountChanged;
+            CurrentUser.UpdatePendingCount();
+
             ContactsVM = new UsersViewModel();
             SettingsVM = new IntegratedSettingsViewModel(Global);
+        }
+
+        /// <summary>The pending toggle shows the number of pending items.</summary>
+        private void pendingCountChanged(Tuple<int, int, int> counts)
+        {
+            if (counts != null)
+                RunOnGui(() => MainWindowVM.PendingCount = counts.Item1 + counts.Item2 + counts.Item3);
         }
 
         /// <summary>A recent file's location or versions: its tresor's cloud browser at the file.</summary>
@@ -106,6 +128,14 @@ namespace WinGuiV4.GuiModel
                     ContentSwitcher.SwitchContent(null, new UsersWindow { DataContext = ContactsVM }, null);
                     loadContacts();
                     break;
+                case "PendingSelected":
+                    if (!MainWindowVM.PendingSelected || PendingModel == null)
+                        break;
+                    onlySelected("PendingSelected");
+                    // the pending model is no content model: it stays when another screen replaces its page
+                    ContentSwitcher.SwitchContent(null, new PendingWindow { DataContext = PendingModel.PendingVM }, null);
+                    CurrentUser.UpdatePendingCount();
+                    break;
                 case "SettingsSelected":
                     if (!MainWindowVM.SettingsSelected || SettingsVM == null)
                         break;
@@ -124,6 +154,8 @@ namespace WinGuiV4.GuiModel
                 MainWindowVM.RecentsSelected = false;
             if (flag != "ContactsSelected")
                 MainWindowVM.ContactsSelected = false;
+            if (flag != "PendingSelected")
+                MainWindowVM.PendingSelected = false;
             if (flag != "SettingsSelected")
                 MainWindowVM.SettingsSelected = false;
         }

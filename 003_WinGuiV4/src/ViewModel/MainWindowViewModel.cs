@@ -202,6 +202,20 @@ namespace WinGuiV4.ViewModel
                 NotifyPropertyChanged("PendingSelected");
             }
         }
+
+        /// <summary>The number of pending items (UserSpecificObjects.PendingCountChanged), shown on the pending toggle.</summary>
+        private int pendingCount;
+        public int PendingCount
+        {
+            get { return pendingCount; }
+            set
+            {
+                if (Equals(pendingCount, value))
+                    return;
+                pendingCount = value;
+                NotifyPropertyChanged("PendingCount");
+            }
+        }
         private object selectedContentOperations;
         public object SelectedContentOperations
         {
