@@ -16,11 +16,22 @@ namespace WinGuiV4
     /// </summary>
     public partial class WindowHost : Window, IDialogHostWindow
     {
-        private class ShownDialog
+        /// <summary>A shown dialog's entry; it is the dialog's HostWindow, so that the dialog closes its own entry, not whichever is on top.</summary>
+        private class ShownDialog : IDialogHostWindow
         {
+            public WindowHost Host;
             public IDialogUserControl Content;
             public TaskCompletionSource<ModalDialogResult> Result;
             public bool SuperBlocking;
+
+            public bool IsModalDialogShowing() { return Host.IsModalDialogShowing(); }
+            public Task<ModalDialogResult> ShowModalDialogQuestionAsync(IDialogUserControl dialogContent) { return Host.ShowModalDialogQuestionAsync(dialogContent); }
+            public Task<ModalDialogResult> ShowSuperBlockingModalDialogQuestionAsync(IDialogUserControl dialogContent) { return Host.ShowSuperBlockingModalDialogQuestionAsync(dialogContent); }
+            public void ShowModalDialogQuestion(IDialogUserControl dialogContent) { Host.ShowModalDialogQuestion(dialogContent); }
+            public Task<ModalDialogResult> ShowModalDialogAsync(IDialogUserControl dialogContent) { return Host.ShowModalDialogAsync(dialogContent); }
+            public void ShowModalDialog(IDialogUserControl dialogContent) { Host.ShowModalDialog(dialogContent); }
+            public void ReportBlockingDialogResultAndClose(ModalDialogResult result) { Host.close(this, result); }
+            public void CloseWithoutReportingNonblockingDialogResult() { Host.close(this, ModalDialogResult.Exit); }
         }
 
         private readonly List<ShownDialog> dialogs = new List<ShownDialog>();
@@ -125,35 +136,33 @@ namespace WinGuiV4
             show(dialogContent, false);
         }
 
-        /// <summary>The top dialog answered: its caller gets the result and the dialog goes.</summary>
+        /// <summary>The top dialog answered: its caller gets the result and the dialog goes. A shown dialog reports through its own entry (its HostWindow).</summary>
         public void ReportBlockingDialogResultAndClose(ModalDialogResult result)
         {
-            closeTop(result);
+            close(dialogs.LastOrDefault(), result);
         }
 
         /// <summary>The top dialog goes without an answer (its caller gets Exit).</summary>
         public void CloseWithoutReportingNonblockingDialogResult()
         {
-            closeTop(ModalDialogResult.Exit);
+            close(dialogs.LastOrDefault(), ModalDialogResult.Exit);
         }
 
         private Task<ModalDialogResult> show(IDialogUserControl content, bool superBlocking)
         {
-            var shown = new ShownDialog { Content = content, Result = new TaskCompletionSource<ModalDialogResult>(), SuperBlocking = superBlocking };
-            content.HostWindow = this;
+            var shown = new ShownDialog { Host = this, Content = content, Result = new TaskCompletionSource<ModalDialogResult>(), SuperBlocking = superBlocking };
+            content.HostWindow = shown;
             dialogs.Add(shown);
             showTop();
             return shown.Result.Task;
         }
 
-        private void closeTop(ModalDialogResult result)
+        private void close(ShownDialog shown, ModalDialogResult result)
         {
-            var top = dialogs.LastOrDefault();
-            if (top == null)
+            if (shown == null || !dialogs.Remove(shown))
                 return;
-            dialogs.Remove(top);
             showTop();
-            top.Result.TrySetResult(result);
+            shown.Result.TrySetResult(result);
         }
 
         private void showTop()

@@ -217,9 +217,11 @@ namespace WinGuiV4.GuiModel
             };
             sm.ShareVM.Dispatcher = new WpfEventDispatcher(sw.Dispatcher);
             sm.ShareVM.CreateLiveLinksVM.RelPath = folderRelPath;
-            await sm.PrepareLink();
+            sm.ShareVM.CloseDialog = sw.CloseTheDialog;
             sm.ShareVM.CurrentShareState = ShareState.CreateLiveLink;
-            await (App.Current.MainWindow as IDialogHostWindow).ShowModalDialogAsync(sw);
+            var shown = (App.Current.MainWindow as IDialogHostWindow).ShowModalDialogAsync(sw);
+            await sm.PrepareLink();
+            await shown;
             await sm.DestroyAsync();
             await refreshLinksOfActualDirectory();
         }

@@ -589,11 +589,13 @@ namespace WinGuiV4.GuiModel
                     DataContext = sm.ShareVM
                 };
                 sm.ShareVM.Dispatcher = new WpfEventDispatcher(sw.Dispatcher);
-                if (state == ShareState.CreateLiveLink)
-                    await sm.PrepareLink();
+                sm.ShareVM.CloseDialog = sw.CloseTheDialog;
                 sm.ShareVM.CurrentShareState = state;
                 sm.LiveLinkChanged += ShareModel_LiveLinkChanged;
-                await (App.Current.MainWindow as IDialogHostWindow).ShowModalDialogAsync(sw);
+                var shown = (App.Current.MainWindow as IDialogHostWindow).ShowModalDialogAsync(sw);
+                if (state == ShareState.CreateLiveLink)
+                    await sm.PrepareLink();
+                await shown;
                 sm.LiveLinkChanged -= ShareModel_LiveLinkChanged;
                 await sm.DestroyAsync();
             }
