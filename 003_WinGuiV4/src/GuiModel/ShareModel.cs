@@ -1082,6 +1082,7 @@ namespace WinGuiV4.GuiModel
 			});
 			ShareVM.ShareMainVM.ExitMembersCommand = new DelegateCommand(arg =>
 			{
+				ShareVM.CloseDialog();
 			});
 			ShareVM.ShareMainVM.EditInvitationLinkCommand = new AsyncDelegateCommand(async arg =>
 			{
@@ -1544,7 +1545,7 @@ namespace WinGuiV4.GuiModel
             {
 				var userRole = await tresor.GetMyPermission();
 				ShareVM.ShareMainVM.CanInviteAtAll = userRole == TresorPermissionType.Manager || userRole == TresorPermissionType.Owner;
-				ShareVM.InviteMembersVM.RefreshAvailableRoles(tresor);
+				ShareVM.InviteMembersVM.RefreshAvailableRoles(tresor, isFree, upgradeWnd);
 				try
 				{
 					members = await tresor.GetFullUserList();

@@ -128,19 +128,16 @@ namespace WinGuiV4.ViewModel
         }
 
         /// <summary>
-        /// The roles the user may hand out in this tresor: viewer and editor, and manager for the owner.
+        /// The roles the user may hand out in this tresor: manager for the owner; editor and viewer, which a Basic plan doesn't allow (they run the upgrade prompt).
         /// </summary>
-        internal async Task RefreshAvailableRoles(TresorModel tresor)
+        internal async Task RefreshAvailableRoles(TresorModel tresor, bool isFree, Func<Task> upgrade)
         {
             var perm = await tresor.GetMyPermission();
-            var roles = new ObservableCollection<RolesViewModel> { new RolesViewModel(Roles.Viewer), new RolesViewModel(Roles.Editor) };
-            if (perm == TresorPermissionType.Owner)
-            {
-                roles.Add(new RolesViewModel(Roles.Manager));
-            }
+            var roles = new ObservableCollection<RolesViewModel> { new RolesViewModel(Roles.Manager, perm == TresorPermissionType.Owner),
+                new RolesViewModel(Roles.Editor, !isFree, upgrade), new RolesViewModel(Roles.Viewer, !isFree, upgrade) };
             var selected = SelectedNewRole?.Role ?? Roles.Editor;
             AvailableRoles = roles;
-            SelectedNewRole = roles.FirstOrDefault(x => x.Role == selected) ?? roles.First(x => x.Role == Roles.Editor);
+            SelectedNewRole = roles.FirstOrDefault(x => x.Role == selected && x.IsEnabled) ?? roles.FirstOrDefault(x => x.IsEnabled) ?? roles.First(x => x.Role == selected);
         }
     }
 }
