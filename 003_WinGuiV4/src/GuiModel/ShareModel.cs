@@ -45,7 +45,7 @@ namespace WinGuiV4.GuiModel
 		private TresorPermissionType userPermission;
 		private bool isDrmTresor;
 		private List<IConnection> fullUserconnections;
-		private string InviteEmailBody = "I would like to share my secure Zenlavo folder with you named: \"{0}\"" +
+		internal static readonly string InviteEmailBody = "I would like to share my secure Zenlavo folder with you named: \"{0}\"" +
 			Environment.NewLine + Environment.NewLine +"To access this folder click here: {1}" + 
 			Environment.NewLine + Environment.NewLine + "You will be prompted to create a Zenlavo account. Remember to use the same email this invitation was sent to." +
 			Environment.NewLine + Environment.NewLine + "Once in you will have access to all files and file updates for this secure folder.";

@@ -107,29 +107,35 @@ namespace WinGuiV4.ViewModel
         {
             SendMethods = new ObservableCollection<LinkSendMethodViewModel>
             {
-                new LinkSendMethodViewModel(MailProviders.OutlookApp, Resources.LL_Mail_Outlook, () => CommonUtils.MailtoEmailAddress(OptionalRecipients, Subject, Body, false)),
+                new LinkSendMethodViewModel(MailProviders.OutlookApp, Resources.LL_Mail_Outlook, () => CommonUtils.MailtoEmailAddress(OptionalRecipients, Subject, Body, IsInvitationLinkMode)),
                 new LinkSendMethodViewModel(MailProviders.Gmail, Resources.LL_Mail_Gmail, () => CommonUtils.NavigateToWebsite(
-                    "https://mail.google.com/mail/?view=cm&fs=1&to=" + esc(OptionalRecipients) + "&su=" + esc(Subject) + "&body=" + esc(Body))),
+                    "https://mail.google.com/mail/?view=cm&fs=1&" + Recipients + "&su=" + esc(Subject) + "&body=" + esc(Body))),
                 new LinkSendMethodViewModel(MailProviders.OutlookWeb, Resources.LL_Mail_OutlookWebApp, () => CommonUtils.NavigateToWebsite(
-                    "https://outlook.live.com/owa/?path=/mail/action/compose&to=" + esc(OptionalRecipients) + "&subject=" + esc(Subject) + "&body=" + esc(Body))),
+                    "https://outlook.live.com/owa/?path=/mail/action/compose&" + Recipients + "&subject=" + esc(Subject) + "&body=" + esc(Body))),
                 new LinkSendMethodViewModel(MailProviders.YahooMail, Resources.LL_Mail_Yahoo, () => CommonUtils.NavigateToWebsite(
-                    "https://compose.mail.yahoo.com/?to=" + esc(OptionalRecipients) + "&subject=" + esc(Subject) + "&body=" + esc(Body))),
+                    "https://compose.mail.yahoo.com/?" + Recipients + "&subject=" + esc(Subject) + "&body=" + esc(Body))),
                 new LinkSendMethodViewModel(MailProviders.None, Resources.LL_Mail_Manual, () => { CommonUtils.ClipboardSetText(LinkUrl); SetFocus?.Invoke(); }),
             };
         }
 
-        /// <summary>The subject of the mail: of a tresor, a folder or a file link, with its name.</summary>
+        /// <summary>The subject of the mail: of a tresor's invitation link, else of a tresor, a folder or a file link, with its name.</summary>
         public string Subject
         {
-            get { return Smart.Format(IsTresorLink ? Resources.LL_MailSubject_Tresor : IsDirectoryLink ? Resources.LL_MailSubject_Folder : Resources.LL_MailSubject_File, System.IO.Path.GetFileName(RelPath ?? "")); }
+            get { return IsInvitationLinkMode ? Resources.InvitationLink_SendEmailSubject : Smart.Format(IsTresorLink ? Resources.LL_MailSubject_Tresor : IsDirectoryLink ? Resources.LL_MailSubject_Folder : Resources.LL_MailSubject_File, System.IO.Path.GetFileName(RelPath ?? "")); }
         }
 
-        /// <summary>The body of the mail: the optional message, then the text of the link's kind with its name and URL.</summary>
+        /// <summary>The recipients of a web mail: an invitation link goes to them in Bcc, a link in To.</summary>
+        internal string Recipients
+        {
+            get { return (IsInvitationLinkMode ? "bcc=" : "to=") + esc(OptionalRecipients); }
+        }
+
+        /// <summary>The body of the mail: the optional message, then the invitation's text or the text of the link's kind, with its name and URL.</summary>
         public string Body
         {
             get
             {
-                var text = Smart.Format(IsTresorLink ? Resources.LL_MailBody_Tresor : IsDirectoryLink ? Resources.LL_MailBody_Folder : Resources.LL_MailBody_File, System.IO.Path.GetFileName(RelPath ?? ""), LinkUrl);
+                var text = Smart.Format(IsInvitationLinkMode ? GuiModel.ShareModel.InviteEmailBody : IsTresorLink ? Resources.LL_MailBody_Tresor : IsDirectoryLink ? Resources.LL_MailBody_Folder : Resources.LL_MailBody_File, System.IO.Path.GetFileName(RelPath ?? ""), LinkUrl);
                 if (!text.Contains(LinkUrl ?? ""))
                     text += Environment.NewLine + LinkUrl;
                 return string.IsNullOrEmpty(OptionalShareMessage) ? text : OptionalShareMessage + Environment.NewLine + Environment.NewLine + text;
