@@ -337,6 +337,7 @@ namespace WinGuiV4.GuiModel
 			}
 			if(ShareVM.EditLiveLinksVM != null)
             {
+				ShareVM.EditLiveLinksVM.GoToShareEmailsCommand = ShareVM.CreateLiveLinksVM.GoToShareEmailsCommand;
 				ShareVM.EditLiveLinksVM.EditCommand = new DelegateCommand(arg =>
 				{
 					var exp = ShareVM.EditLiveLinksVM.GetExpireDays();
@@ -1102,7 +1103,10 @@ namespace WinGuiV4.GuiModel
 					ShowErrorState(Resources.LL_EditLinkFailedHeader, aq, false, "", Resources.MessageBox_Cancel, null, ShareVM.CloseDialog);
 					return;
 				}
-				ShareVM.EditLiveLinksVM.PreparedLinkUrl = ShareVM.ShareMainVM.LinkUrl;
+				using (var res = await tresor.GetLiveLink(ShareVM.ShareMainVM.LinkId))
+				{
+					ShareVM.EditLiveLinksVM.LoadFromLink(ShareVM.ShareMainVM.LinkId, await res.ReadLockActionAsync(rl => rl.Data));
+				}
 				ShareVM.CurrentShareState = ShareState.EditLiveLink;
 			});
 			ShareVM.ShareMainVM.RevokeLinkCommand = new AsyncDelegateCommand(async arg =>
