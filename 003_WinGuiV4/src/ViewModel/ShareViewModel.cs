@@ -10,7 +10,7 @@ namespace WinGuiV4.ViewModel
     /// </summary>
     public class ShareViewModel : ViewModelBase
     {
-        /// <summary>Closes the dialog (set by ShareWindow once it is shown; before that there is nothing to close).</summary>
+        /// <summary>Closes the dialog (ShareWindow.CloseTheDialog, set by the window once loaded, or by an opener that runs PrepareLink while it is shown).</summary>
         public Action CloseDialog { get; set; } = () => { };
 
         private ShareState currentShareState;
