@@ -45,7 +45,7 @@ namespace WinGuiV4.GuiModel
 		private TresorPermissionType userPermission;
 		private bool isDrmTresor;
 		private List<IConnection> fullUserconnections;
-		private string InviteEmailBody = "I would like to share my secure Zenlavo folder with you named: \"{0}\"" +
+		internal static readonly string InviteEmailBody = "I would like to share my secure Zenlavo folder with you named: \"{0}\"" +
 			Environment.NewLine + Environment.NewLine +"To access this folder click here: {1}" + 
 			Environment.NewLine + Environment.NewLine + "You will be prompted to create a Zenlavo account. Remember to use the same email this invitation was sent to." +
 			Environment.NewLine + Environment.NewLine + "Once in you will have access to all files and file updates for this secure folder.";
@@ -337,6 +337,7 @@ namespace WinGuiV4.GuiModel
 			}
 			if(ShareVM.EditLiveLinksVM != null)
             {
+				ShareVM.EditLiveLinksVM.GoToShareEmailsCommand = ShareVM.CreateLiveLinksVM.GoToShareEmailsCommand;
 				ShareVM.EditLiveLinksVM.EditCommand = new DelegateCommand(arg =>
 				{
 					var exp = ShareVM.EditLiveLinksVM.GetExpireDays();
@@ -1082,6 +1083,7 @@ namespace WinGuiV4.GuiModel
 			});
 			ShareVM.ShareMainVM.ExitMembersCommand = new DelegateCommand(arg =>
 			{
+				ShareVM.CloseDialog();
 			});
 			ShareVM.ShareMainVM.EditInvitationLinkCommand = new AsyncDelegateCommand(async arg =>
 			{
@@ -1101,7 +1103,10 @@ namespace WinGuiV4.GuiModel
 					ShowErrorState(Resources.LL_EditLinkFailedHeader, aq, false, "", Resources.MessageBox_Cancel, null, ShareVM.CloseDialog);
 					return;
 				}
-				ShareVM.EditLiveLinksVM.PreparedLinkUrl = ShareVM.ShareMainVM.LinkUrl;
+				using (var res = await tresor.GetLiveLink(ShareVM.ShareMainVM.LinkId))
+				{
+					ShareVM.EditLiveLinksVM.LoadFromLink(ShareVM.ShareMainVM.LinkId, await res.ReadLockActionAsync(rl => rl.Data));
+				}
 				ShareVM.CurrentShareState = ShareState.EditLiveLink;
 			});
 			ShareVM.ShareMainVM.RevokeLinkCommand = new AsyncDelegateCommand(async arg =>
@@ -1544,7 +1549,7 @@ namespace WinGuiV4.GuiModel
             {
 				var userRole = await tresor.GetMyPermission();
 				ShareVM.ShareMainVM.CanInviteAtAll = userRole == TresorPermissionType.Manager || userRole == TresorPermissionType.Owner;
-				ShareVM.InviteMembersVM.RefreshAvailableRoles(tresor);
+				ShareVM.InviteMembersVM.RefreshAvailableRoles(tresor, isFree, upgradeWnd);
 				try
 				{
 					members = await tresor.GetFullUserList();
