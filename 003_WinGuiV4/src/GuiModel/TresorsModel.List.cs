@@ -455,7 +455,7 @@ namespace WinGuiV4.GuiModel
                 path = Path.Combine(path, folderRel);
             if (string.IsNullOrEmpty(path))
             {
-                MessageBoxShows.ShowUnknownErrorDialog(Resources.Tresor_Mount_Failed, Resources.MessageBox_OK, MessageBoxIconTypes.Error, false);
+                MessageBoxShows.ShowUnknownErrorDialog(Resources.DrmRemover_FailedToStart, Resources.MessageBox_OK, MessageBoxIconTypes.Error, false);
                 return;
             }
             try
@@ -466,7 +466,7 @@ namespace WinGuiV4.GuiModel
             catch (Exception e)
             {
                 CurrentUser.Global.Log(true, "Failed to start the DRM remover.", e, WinguiErrorCodes.LocalError, LogSeverity.Error);
-                MessageBoxShows.ShowUnknownErrorDialog(Resources.Tresor_Mount_Failed, Resources.MessageBox_OK, MessageBoxIconTypes.Error, false);
+                MessageBoxShows.ShowUnknownErrorDialog(Resources.RemoveDrm_NotInstalled, Resources.MessageBox_OK, MessageBoxIconTypes.Error, false);
             }
         }
 
@@ -485,6 +485,7 @@ namespace WinGuiV4.GuiModel
             if (tvm == null || !removingTresors.TryAdd(tvm.Id, true))
                 return;
             tvm.InSpecialState = true;
+            tvm.StateString = delete ? Resources.Tresor_State_Removing : Resources.Tresor_State_Leaving;
             var id = tvm.Id;
             var name = tvm.Name;
             AsyncExtension.CallALongRunningProcess(() =>
@@ -504,10 +505,11 @@ namespace WinGuiV4.GuiModel
                 RunOnGui(() =>
                 {
                     tvm.InSpecialState = false;
+                    tvm.StateString = "";
                     if (ret != null && ret.IsError)
                     {
                         CurrentUser.Global.Log(true, (delete ? "Failed to delete tresor: " : "Failed to leave tresor: ") + ret.ErrorString, WinguiErrorCodes.TresorError, LogSeverity.Error, ret);
-                        MessageBoxShows.ShowUnknownErrorDialog(Resources.Tresor_SyncOffFailed, Resources.MessageBox_OK, MessageBoxIconTypes.Error, true);
+                        MessageBoxShows.ShowUnknownErrorDialog(delete ? Resources.Tresor_RemoveFailed : Resources.Tresor_LeaveFailed, Resources.MessageBox_OK, MessageBoxIconTypes.Error, true);
                         return;
                     }
                     UpdateTresors();
@@ -519,9 +521,9 @@ namespace WinGuiV4.GuiModel
             });
         }
 
-        private void declinePendingInvitation(InvitationTresorViewModel ivm)
+        private async void declinePendingInvitation(InvitationTresorViewModel ivm)
         {
-            if (ivm == null)
+            if (ivm == null || !await MessageBoxShows.ShowSomeQuestionDialogAsync(Resources.Invitation_DeclineConfirm, Resources.Invitation_DeclineConfirmButton, Resources.Invitation_DeclineConfirmCancel))
                 return;
             ivm.IsBusy = true;
             var id = ivm.Id;
@@ -533,7 +535,7 @@ namespace WinGuiV4.GuiModel
                     if (ret != null && ret.IsError)
                     {
                         CurrentUser.Global.Log(true, "Failed to decline the invitation: " + ret.ErrorString, WinguiErrorCodes.AcceptTresorInvitationError, LogSeverity.Error, ret);
-                        MessageBoxShows.ShowUnknownErrorDialog(Resources.Invitation_AcceptFailed, Resources.MessageBox_OK, MessageBoxIconTypes.Error, true, "");
+                        MessageBoxShows.ShowUnknownErrorDialog(Resources.Invitation_DeclineFailed, Resources.MessageBox_OK, MessageBoxIconTypes.Error, true, "");
                         return;
                     }
                     CurrentUser.UpdatePendingCount();
