@@ -272,7 +272,7 @@ namespace WinGuiV4.GuiModel
 					await DoTaskAsync(
 						() =>
 						{
-							turnSyncOnAsync(tvm);
+							turnSyncOnAsync(tvm, sm.SelectiveSyncVM.FolderPath);
 							CurrentUser.TresorHolder.TresorDict[tvm.Id].SelectiveSyncConfig = ((IDictionary<string, KeyValuePair<bool, bool>>)(ssc as IDictionary));
 						});
 				}

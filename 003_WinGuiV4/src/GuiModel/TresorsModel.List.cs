@@ -414,15 +414,10 @@ namespace WinGuiV4.GuiModel
             }
         }
 
-        /// <summary>Turns the sync of a tresor back on at its folder (after the selective sync set-up).</summary>
-        private async void turnSyncOnAsync(TresorViewModel tvm)
+        /// <summary>Turns the sync of a tresor on at the folder chosen in the selective sync set-up.</summary>
+        private async void turnSyncOnAsync(TresorViewModel tvm, string path)
         {
-            var tresor = CurrentUser.TresorHolder.TresorDict[tvm.Id];
-            var path = await tresor.IsMounted || await tresor.WasMounted ? await tresor.GetMountPath() : null;
-            if (string.IsNullOrEmpty(path))
-                RunOnGui(() => ConnectTresorWithNewTresorDialog(tvm, IsMountedPath, false), DispatcherPriority.ApplicationIdle);
-            else
-                await ConnectTresorAsync(tvm.Id, path, true);
+            await ConnectTresorAsync(tvm.Id, path, true);
         }
 
         /// <summary>The tresor's folder is gone: the user syncs the tresor with another folder, turns its sync off, or leaves it. False unless it syncs again.</summary>
