@@ -397,7 +397,13 @@ namespace WinGuiV4.GuiModel
                 path = dialog.SelectedPath;
             }
             var state = isMountedPath(path);
-            if (state != FolderTresorStates.Correct)
+            if (state == FolderTresorStates.NetworkPath)
+            {
+                if (!await MessageBoxShows.ShowSomeQuestionDialogAsync(Resources.Tresor_SyncOn_NetworkWarning, Resources.Tresor_SyncOn_NetworkWarningButton,
+                    Resources.Tresor_SyncOn_NetworkWarningCancelButton, MessageBoxIconTypes.Warning, "", false))
+                    return;
+            }
+            else if (state != FolderTresorStates.Correct)
             {
                 MessageBoxShows.ShowUnknownErrorDialog(state == FolderTresorStates.ExistingTresor || state == FolderTresorStates.ParentIsTresor || state == FolderTresorStates.ChildIsTresor
                     ? Resources.Tresor_Mount_ChildPath : Resources.Tresor_Mount_Failed, Resources.MessageBox_OK, MessageBoxIconTypes.Error, false);
