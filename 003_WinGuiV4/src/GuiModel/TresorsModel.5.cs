@@ -244,6 +244,13 @@ namespace WinGuiV4.GuiModel
 
                 vm.CloudBrowserCommand.Execute(vm);
             }
+            else if (TresorsVM.SelectedTresor is FileSearchResultViewModel)
+            {
+                var result = TresorsVM.SelectedTresor as FileSearchResultViewModel;
+                string relPath;
+                CurrentUser.GetTresorIDFromLocalPath(result.FullPath, out relPath);
+                TresorsVM.OpenRelpathCommand.Execute(Tuple.Create(result.TresorId, relPath));
+            }
         }
 
         #pragma warning disable 4014 // Intended not waiting part of the IAsyncCommand stuff

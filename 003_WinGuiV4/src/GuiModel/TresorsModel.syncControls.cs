@@ -344,11 +344,30 @@ namespace WinGuiV4.GuiModel
             }
             else if (string.IsNullOrEmpty(TresorsVM.TresorNameFilter))
             {
+                foreach (var old in TresorsVM.TresorList.OfType<FileSearchResultViewModel>().ToList())
+                    TresorsVM.TresorList.Remove(old);
+                NarrowByName(TresorsVM.TresorList, st, false);
                 return;
             }
 
+            NarrowByName(TresorsVM.TresorList, st, invertSelection);
             FileSearcher fs = FileSearcher.oldFileSearcher = new FileSearcher(this, CurrentUser);
             fs.LazySearchFragment(st, invertSelection);
+        }
+
+        /// <summary>
+        /// Shows only the entries whose name holds the search text (inverted: does not), a tresor's match marked in its Highlights;
+        /// an empty text shows them all. The file search's results stay.
+        /// </summary>
+        internal static void NarrowByName(IEnumerable<CommonTresorViewModel> entries, string fragment, bool invertSelection)
+        {
+            foreach (var entry in entries.Where(x => !(x is FileSearchResultViewModel)))
+            {
+                int at = string.IsNullOrEmpty(fragment) ? -1 : (entry.Name ?? "").IndexOf(fragment, StringComparison.CurrentCultureIgnoreCase);
+                entry.FilteredOut = !string.IsNullOrEmpty(fragment) && (at >= 0) == invertSelection;
+                if (entry is TresorViewModel)
+                    ((TresorViewModel)entry).Highlights = at >= 0 && !invertSelection ? new List<string> { entry.Name.Substring(at, fragment.Length) } : new List<string>();
+            }
         }
         
         private void ijm()

@@ -169,6 +169,20 @@ namespace WinGuiV4.ViewModel
             }
         }
 
+        private bool filteredOut;
+        /// <summary>The search text of the list leaves the entry out (TresorsModel.NarrowByName).</summary>
+        public bool FilteredOut
+        {
+            get { return filteredOut; }
+            set
+            {
+                if (Equals(filteredOut, value))
+                    return;
+                filteredOut = value;
+                NotifyPropertyChanged("FilteredOut");
+            }
+        }
+
         /// <summary>The kind of the entry, which places it in the list (TresorsViewModel.ReSort).</summary>
         public virtual TresorVmType TresorVmType
         {
