@@ -1,3 +1,4 @@
+using System;
 using System.Windows;
 using System.Windows.Controls;
 using WinGuiV4.GuiModel;
@@ -21,6 +22,24 @@ namespace WinGuiV4.Windows
         private void MainWindow_Loaded(object sender, RoutedEventArgs e)
         {
             attach();
+            var window = Window.GetWindow(this);
+            if (window != null)
+                window.Activated += window_Activated;
+        }
+
+        private void MainWindow_Unloaded(object sender, RoutedEventArgs e)
+        {
+            var window = Window.GetWindow(this);
+            if (window != null)
+                window.Activated -= window_Activated;
+        }
+
+        /// <summary>The window comes to the front: the selected tresor's path is checked again (TresorsModel.WindowActivated).</summary>
+        private async void window_Activated(object sender, EventArgs e)
+        {
+            var tresorsModel = (Application.Current.Resources["mainModel"] as MainModel)?.TresorsModel;
+            if (tresorsModel != null)
+                await tresorsModel.WindowActivated();
         }
 
         /// <summary>Shows the main model's window state and lets the list be scrolled to a tresor.</summary>
