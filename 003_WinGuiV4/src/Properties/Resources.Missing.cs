@@ -11,6 +11,11 @@ namespace WinGuiV4.Properties {
                 return ResourceManager.GetString("Logging_LogMessage_CreatedCloudFolder", resourceCulture);
             }
         }
+        public static string MainWindow_TresorButton_RemoveSelectiveSync {
+            get {
+                return ResourceManager.GetString("MainWindow_TresorButton_RemoveSelectiveSync", resourceCulture);
+            }
+        }
         public static string MasteringZenlavo_CreateTresor_NavigateToTresorsTabDescription {
             get {
                 return ResourceManager.GetString("MasteringZenlavo_CreateTresor_NavigateToTresorsTabDescription", resourceCulture);
