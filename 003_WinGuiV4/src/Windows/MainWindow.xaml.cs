@@ -13,6 +13,9 @@ namespace WinGuiV4.Windows
         /// <summary>The width of the tresor list column.</summary>
         public static double szentWidth = 300;
 
+        /// <summary>The window whose activation the page listens to (Window.GetWindow is null once the page is unloaded).</summary>
+        private Window hostWindow;
+
         public MainWindow()
         {
             InitializeComponent();
@@ -22,16 +25,16 @@ namespace WinGuiV4.Windows
         private void MainWindow_Loaded(object sender, RoutedEventArgs e)
         {
             attach();
-            var window = Window.GetWindow(this);
-            if (window != null)
-                window.Activated += window_Activated;
+            hostWindow = Window.GetWindow(this);
+            if (hostWindow != null)
+                hostWindow.Activated += window_Activated;
         }
 
         private void MainWindow_Unloaded(object sender, RoutedEventArgs e)
         {
-            var window = Window.GetWindow(this);
-            if (window != null)
-                window.Activated -= window_Activated;
+            if (hostWindow != null)
+                hostWindow.Activated -= window_Activated;
+            hostWindow = null;
         }
 
         /// <summary>The window comes to the front: the selected tresor's path is checked again (TresorsModel.WindowActivated).</summary>
