@@ -397,7 +397,13 @@ namespace WinGuiV4.GuiModel
                 path = dialog.SelectedPath;
             }
             var state = isMountedPath(path);
-            if (state != FolderTresorStates.Correct)
+            if (state == FolderTresorStates.NetworkPath)
+            {
+                if (!await MessageBoxShows.ShowSomeQuestionDialogAsync(Resources.Tresor_SyncOn_NetworkWarning, Resources.Tresor_SyncOn_NetworkWarningButton,
+                    Resources.Tresor_SyncOn_NetworkWarningCancelButton, MessageBoxIconTypes.Warning, "", false))
+                    return;
+            }
+            else if (state != FolderTresorStates.Correct)
             {
                 MessageBoxShows.ShowUnknownErrorDialog(state == FolderTresorStates.ExistingTresor || state == FolderTresorStates.ParentIsTresor || state == FolderTresorStates.ChildIsTresor
                     ? Resources.Tresor_Mount_ChildPath : Resources.Tresor_Mount_Failed, Resources.MessageBox_OK, MessageBoxIconTypes.Error, false);
@@ -414,15 +420,10 @@ namespace WinGuiV4.GuiModel
             }
         }
 
-        /// <summary>Turns the sync of a tresor back on at its folder (after the selective sync set-up).</summary>
-        private async void turnSyncOnAsync(TresorViewModel tvm)
+        /// <summary>Turns the sync of a tresor on at the folder chosen in the selective sync set-up.</summary>
+        private async void turnSyncOnAsync(TresorViewModel tvm, string path)
         {
-            var tresor = CurrentUser.TresorHolder.TresorDict[tvm.Id];
-            var path = await tresor.IsMounted || await tresor.WasMounted ? await tresor.GetMountPath() : null;
-            if (string.IsNullOrEmpty(path))
-                RunOnGui(() => ConnectTresorWithNewTresorDialog(tvm, IsMountedPath, false), DispatcherPriority.ApplicationIdle);
-            else
-                await ConnectTresorAsync(tvm.Id, path, true);
+            await ConnectTresorAsync(tvm.Id, path, true);
         }
 
         /// <summary>The tresor's folder is gone: the user syncs the tresor with another folder, turns its sync off, or leaves it. False unless it syncs again.</summary>
@@ -455,7 +456,7 @@ namespace WinGuiV4.GuiModel
                 path = Path.Combine(path, folderRel);
             if (string.IsNullOrEmpty(path))
             {
-                MessageBoxShows.ShowUnknownErrorDialog(Resources.Tresor_Mount_Failed, Resources.MessageBox_OK, MessageBoxIconTypes.Error, false);
+                MessageBoxShows.ShowUnknownErrorDialog(Resources.DrmRemover_FailedToStart, Resources.MessageBox_OK, MessageBoxIconTypes.Error, false);
                 return;
             }
             try
@@ -466,7 +467,7 @@ namespace WinGuiV4.GuiModel
             catch (Exception e)
             {
                 CurrentUser.Global.Log(true, "Failed to start the DRM remover.", e, WinguiErrorCodes.LocalError, LogSeverity.Error);
-                MessageBoxShows.ShowUnknownErrorDialog(Resources.Tresor_Mount_Failed, Resources.MessageBox_OK, MessageBoxIconTypes.Error, false);
+                MessageBoxShows.ShowUnknownErrorDialog(Resources.RemoveDrm_NotInstalled, Resources.MessageBox_OK, MessageBoxIconTypes.Error, false);
             }
         }
 
@@ -485,6 +486,7 @@ namespace WinGuiV4.GuiModel
             if (tvm == null || !removingTresors.TryAdd(tvm.Id, true))
                 return;
             tvm.InSpecialState = true;
+            tvm.StateString = delete ? Resources.Tresor_State_Removing : Resources.Tresor_State_Leaving;
             var id = tvm.Id;
             var name = tvm.Name;
             AsyncExtension.CallALongRunningProcess(() =>
@@ -504,10 +506,11 @@ namespace WinGuiV4.GuiModel
                 RunOnGui(() =>
                 {
                     tvm.InSpecialState = false;
+                    tvm.StateString = "";
                     if (ret != null && ret.IsError)
                     {
                         CurrentUser.Global.Log(true, (delete ? "Failed to delete tresor: " : "Failed to leave tresor: ") + ret.ErrorString, WinguiErrorCodes.TresorError, LogSeverity.Error, ret);
-                        MessageBoxShows.ShowUnknownErrorDialog(Resources.Tresor_SyncOffFailed, Resources.MessageBox_OK, MessageBoxIconTypes.Error, true);
+                        MessageBoxShows.ShowUnknownErrorDialog(delete ? Resources.Tresor_RemoveFailed : Resources.Tresor_LeaveFailed, Resources.MessageBox_OK, MessageBoxIconTypes.Error, true);
                         return;
                     }
                     UpdateTresors();
@@ -519,9 +522,9 @@ namespace WinGuiV4.GuiModel
             });
         }
 
-        private void declinePendingInvitation(InvitationTresorViewModel ivm)
+        private async void declinePendingInvitation(InvitationTresorViewModel ivm)
         {
-            if (ivm == null)
+            if (ivm == null || !await MessageBoxShows.ShowSomeQuestionDialogAsync(Resources.Invitation_DeclineConfirm, Resources.Invitation_DeclineConfirmButton, Resources.Invitation_DeclineConfirmCancel))
                 return;
             ivm.IsBusy = true;
             var id = ivm.Id;
@@ -533,7 +536,7 @@ namespace WinGuiV4.GuiModel
                     if (ret != null && ret.IsError)
                     {
                         CurrentUser.Global.Log(true, "Failed to decline the invitation: " + ret.ErrorString, WinguiErrorCodes.AcceptTresorInvitationError, LogSeverity.Error, ret);
-                        MessageBoxShows.ShowUnknownErrorDialog(Resources.Invitation_AcceptFailed, Resources.MessageBox_OK, MessageBoxIconTypes.Error, true, "");
+                        MessageBoxShows.ShowUnknownErrorDialog(Resources.Invitation_DeclineFailed, Resources.MessageBox_OK, MessageBoxIconTypes.Error, true, "");
                         return;
                     }
                     CurrentUser.UpdatePendingCount();

@@ -1,3 +1,4 @@
+using System;
 using System.Windows;
 using System.Windows.Controls;
 using WinGuiV4.GuiModel;
@@ -12,6 +13,9 @@ namespace WinGuiV4.Windows
         /// <summary>The width of the tresor list column.</summary>
         public static double szentWidth = 300;
 
+        /// <summary>The window whose activation the page listens to (Window.GetWindow is null once the page is unloaded).</summary>
+        private Window hostWindow;
+
         public MainWindow()
         {
             InitializeComponent();
@@ -21,6 +25,24 @@ namespace WinGuiV4.Windows
         private void MainWindow_Loaded(object sender, RoutedEventArgs e)
         {
             attach();
+            hostWindow = Window.GetWindow(this);
+            if (hostWindow != null)
+                hostWindow.Activated += window_Activated;
+        }
+
+        private void MainWindow_Unloaded(object sender, RoutedEventArgs e)
+        {
+            if (hostWindow != null)
+                hostWindow.Activated -= window_Activated;
+            hostWindow = null;
+        }
+
+        /// <summary>The window comes to the front: the selected tresor's path is checked again (TresorsModel.WindowActivated).</summary>
+        private async void window_Activated(object sender, EventArgs e)
+        {
+            var tresorsModel = (Application.Current.Resources["mainModel"] as MainModel)?.TresorsModel;
+            if (tresorsModel != null)
+                await tresorsModel.WindowActivated();
         }
 
         /// <summary>Shows the main model's window state and lets the list be scrolled to a tresor.</summary>
