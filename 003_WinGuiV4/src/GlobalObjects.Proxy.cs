@@ -1,8 +1,10 @@
 using System;
 using System.Security;
+using System.Threading.Tasks;
 using DotNetApiInterface;
 using DotNetApiInterface.Enums;
 using WinGuiV4.Utilities;
+using WinGuiV4.ViewModel;
 using Settings = WinGuiV4.Properties.Settings;
 
 namespace WinGuiV4
@@ -34,6 +36,25 @@ namespace WinGuiV4
                 ContextEnvironment.SaveProxyCredentialsData(userName, password);
 
             applyProxy(CreateProxySettings(ZenlavoApiFactory, proxy, useAuthentication, userName, password));
+        }
+
+        /// <summary>
+        /// At start: the saved proxy goes to the core with its saved credentials; in Autodetect mode the system's proxy is
+        /// looked for again (in the background) and the saved credentials go with it where it asks for a password.
+        /// </summary>
+        private void applySavedProxy()
+        {
+            ProxySettingsData saved = ProxyDetector.GetProxyFromSavedSettings(false);
+            if (saved.SettingType == ProxySettingTypes.Autodetect)
+                Task.Run(() => applyProxy(withSavedCredentials(ProxyDetector.CheckProxyAccessibility())));
+            else
+                Workspace.SetProxySettings(withSavedCredentials(saved));
+        }
+
+        private ProxySettings withSavedCredentials(ProxyData proxy)
+        {
+            SecureStoreData credentials = proxy != null && proxy.IsCustomPasswordProtected ? ContextEnvironment.GetProxyCredentialsData() : null;
+            return CreateProxySettings(ZenlavoApiFactory, proxy, credentials != null, credentials?.UserEmail, credentials?.Password);
         }
 
         /// <summary>Forgets the saved proxy and its credentials and lets the core connect without a proxy.</summary>

@@ -58,6 +58,7 @@ namespace WinGuiV4
             var version = Assembly.GetExecutingAssembly().GetName().Version;
             var config = ZenlavoApiFactory.CreateDefaultWorkspaceConfig(ClientVariant, ZenlavoApiFactory.CreateBaseVersionNumber(version));
             Workspace = ZenlavoApiFactory.CreateWorkspace(config, ZenlavoApiFactory.CreateDefaultWorkspaceSettings());
+            applySavedProxy();
             Validator = Workspace.GetValidator();
             NetworkSentinel = Workspace.GetNetworkSentinel();
             using (var versionSentinel = Workspace.GetVersionSentinel())
