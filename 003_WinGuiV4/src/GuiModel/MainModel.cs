@@ -95,6 +95,7 @@ namespace WinGuiV4.GuiModel
 
             loadTresors();
             RaiseSyncStateChanged();
+            cloudInfoFetched = fetchCloudInfo();
         }
 
         public override void Leave()
@@ -146,6 +147,26 @@ namespace WinGuiV4.GuiModel
             return Task.Run(() => SyncModel != null && (SyncModel.IsSyncing() || MainWindowVM.CurrentlySyncingFileCount > 0));
         }
 
+        /// <summary>The cloud info fetched at sign-in (Prepare); the NPS survey and the game wait for it.</summary>
+        private Task cloudInfoFetched;
+
+        /// <summary>After sign-in: the cloud info (plan, domain policy, NPS survey, game); the policy restrictions follow it, and a change of sync's goes to the tresor list.</summary>
+        private Task fetchCloudInfo()
+        {
+            return Task.Run(() =>
+            {
+                var info = CurrentUser.ExecuteGetCloudInfo(CloudInfoRefreshMode.ForceRefresh, "login");
+                if (info == null)
+                    return;
+                bool couldSync = CurrentUser.PolicyRestrictions[PolicyRestrictionType.Sync];
+                CurrentUser.UpdatePolicyRestrictions(info);
+                if (CurrentUser.PolicyRestrictions[PolicyRestrictionType.Sync] == couldSync)
+                    return;
+                TresorsModel.CurrentUser_SyncPolicyChangedTo(!couldSync);
+                RunOnGui(RaiseSyncStateChanged);
+            });
+        }
+
         /// <summary>Refreshes the cloud info (subscription, limits, domain state); directReturn waits for it on this thread.</summary>
         public CloudInfo GetCloudInfo(bool forceRefresh, string onCloudCommand, bool directReturn)
         {
@@ -188,7 +209,7 @@ namespace WinGuiV4.GuiModel
                 Global.GlobalSpecificData.CoachmarksTutorialShown = true;
             if (!offerTheTour)
                 return;
-            RunOnGui(() =>
+            cloudInfoFetched.ContinueWith(t => RunOnGui(() =>
             {
                 var game = new MasteringZenlavoGameViewModel(() => Global.CloudInfo);
                 var coach = new GamificationHandler(Application.Current.MainWindow as WindowHost, this);
@@ -201,16 +222,16 @@ namespace WinGuiV4.GuiModel
                 game.ShowUserAssignCommand = new DelegateCommand(_ => coach.ShowAdminCenter(true));
                 game.HideTooltipCommand = new DelegateCommand(_ => coach.CloseAll());
                 new MasteringZenlavoGameWindow { Owner = Application.Current.MainWindow, DataContext = game }.Show();
-            });
+            }));
         }
 
-        /// <summary>The NPS survey after sign-in, when the cloud offers it and the core says to ask now.</summary>
+        /// <summary>The NPS survey after sign-in, once the cloud info is fetched, when the cloud offers it and the core says to ask now.</summary>
         public void MaybeShowGeneralPopup(bool suppressConfigFileChange)
         {
-            if (Global.CloudInfo == null || Global.CloudInfo.NpsStatus != NpsStatus.Available)
-                return;
-            Task.Run(() =>
+            cloudInfoFetched.ContinueWith(t =>
             {
+                if (Global.CloudInfo == null || Global.CloudInfo.NpsStatus != NpsStatus.Available)
+                    return;
                 bool showSurvey;
                 var err = CurrentUser.ExecuteRequestNpsSurvey(CurrentUser.GlobalCanRunProvider, out showSurvey);
                 if (err.IsError || !showSurvey)

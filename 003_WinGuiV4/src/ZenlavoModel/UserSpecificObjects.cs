@@ -45,6 +45,26 @@ namespace WinGuiV4.ZenlavoModel
                 PolicyRestrictions[type] = true;
         }
 
+        /// <summary>Takes what the domain's policy allows from the cloud info; each restriction that changed is raised with SharePolicyChangedTo.</summary>
+        internal void UpdatePolicyRestrictions(CloudInfo info)
+        {
+            var allowed = new Dictionary<PolicyRestrictionType, bool>
+            {
+                { PolicyRestrictionType.Sync, info.IsAllowedToSyncTresors },
+                { PolicyRestrictionType.SharePublic, info.TresorSharingMode == TresorSharingMode.FreeShare },
+                { PolicyRestrictionType.ShareDomain, info.TresorSharingMode != TresorSharingMode.NoShare },
+                { PolicyRestrictionType.Autologin, info.IsAllowedToUseRememberMe },
+                { PolicyRestrictionType.LinkCreation, info.IsAllowedToCreateLiveLinks },
+            };
+            foreach (var restriction in allowed)
+            {
+                if (PolicyRestrictions[restriction.Key] == restriction.Value)
+                    continue;
+                PolicyRestrictions[restriction.Key] = restriction.Value;
+                SharePolicyChangedTo?.Invoke(restriction.Key, restriction.Value);
+            }
+        }
+
         /// <summary>Starts the user's timed tasks in the global scheduler.</summary>
         public void InitTasks()
         {
