@@ -178,6 +178,11 @@ namespace WinGuiV4
             }
         }
 
+        public IGarrimexError ExecuteLoginWithPassword(string email, SecureString password)
+        {
+            return guardedCall(() => AuthHandler.LoginWithPassword(GlobalCanRunProvider, email, password));
+        }
+
         public IGarrimexError ExecuteChangePassword(SecureString oldPassword, SecureString newPassword)
         {
             return guardedCall(() => AuthHandler.ChangePassword(GlobalCanRunProvider, oldPassword, newPassword));

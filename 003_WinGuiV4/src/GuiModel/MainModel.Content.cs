@@ -53,7 +53,7 @@ namespace WinGuiV4.GuiModel
             RecentsModel.LoadAllItems();
 
             ContactsVM = new UsersViewModel();
-            SettingsVM = new IntegratedSettingsViewModel(Global);
+            SettingsVM = new IntegratedSettingsViewModel(this);
         }
 
         /// <summary>A recent file's location or versions: its tresor's cloud browser at the file.</summary>

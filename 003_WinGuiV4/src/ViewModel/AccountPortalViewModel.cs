@@ -49,7 +49,7 @@ namespace WinGuiV4.ViewModel
             AsyncExtension.CallALongRunningProcess(() =>
             {
                 string url = null;
-                IGarrimexError error = this.global.AuthHandler.LoginWithPassword(this.global.GlobalCanRunProvider, this.userEmail, password);
+                IGarrimexError error = this.global.ExecuteLoginWithPassword(this.userEmail, password);
                 if (error == null || !error.IsError)
                     error = this.global.ExecuteGetAccountPortalUrl(out url, subpage);
                 return Tuple.Create(error, url);

@@ -22,11 +22,13 @@ namespace WinGuiV4.ViewModel
     public class IntegratedSettingsViewModel : ViewModelBase
     {
         private readonly GlobalObjects global;
+        private readonly MainModel main;
         private readonly string selfAutoStartCmd = "\"" + Assembly.GetExecutingAssembly().Location + "\" /tray";
 
-        public IntegratedSettingsViewModel(GlobalObjects global)
+        public IntegratedSettingsViewModel(MainModel main)
         {
-            this.global = global;
+            this.main = main;
+            this.global = main.Global;
 
             this.Languages = new[] { SelectableLanguage.English, SelectableLanguage.German, SelectableLanguage.Hungarian, SelectableLanguage.Spanish, SelectableLanguage.French }
                 .Select(l => new ZenlavoLanguage { Language = l, LanguageName = l.ToString(), CountrySpecificLanguageName = l.ToString() }).ToArray();
@@ -47,7 +49,7 @@ namespace WinGuiV4.ViewModel
                 host.ShowModalDialog(dialog);
             });
             AccountPortalCommand = new DelegateCommand(param =>
-                new AccountPortalViewModel(this.global, this.global.GlobalSpecificData.LastLoggedInEmail).OpenAccountPortal(AccountPortalSubpage.Main));
+                new AccountPortalViewModel(this.global, this.main.CurrentUser.UserHandler.GetEmail()).OpenAccountPortal(AccountPortalSubpage.Main));
         }
 
         public ICommand ChangePasswordCommand { get; private set; }
