@@ -24,11 +24,12 @@ namespace WinGuiV4.ViewModel
             Items = new ObservableCollection<GameItemViewModel>();
             RefreshCommand = new DelegateCommand(_ => Refresh());
             ZenlavoWebCommand = new DelegateCommand(_ => Utilities.CommonUtils.NavigateToWebsite("https://web.vendor.example"));
+            ZenlavoMobileCommand = new DelegateCommand(_ => Utilities.CommonUtils.NavigateToWebsite("https://vendor.example/download/mobile"));
 
             // The coach marks that show where a step is done (GamificationHandler) set these; until then the window's
             // hover and clicks on a step do nothing.
             var none = new DelegateCommand(_ => { });
-            HideTooltipCommand = ZenlavoMobileCommand = ShowNewTresorCommand = UploadFileCommand = ShowTresorShareCommand = none;
+            HideTooltipCommand = ShowNewTresorCommand = UploadFileCommand = ShowTresorShareCommand = none;
             ShowFileLinkSendCommand = ShowVisitMyAccountCommand = ShowAdminCenterCommand = ShowUserAssignCommand = none;
             Refresh();
         }
