@@ -282,14 +282,21 @@ namespace WinGuiV4.GuiModel
 
         #region sign out, stop
 
-        /// <summary>Signs the user out: stops the session, signs out in the core and shows the sign-in page.</summary>
+        /// <summary>Signs the user out: stops the session under the sign-out dialog, signs out in the core and shows the sign-in page.</summary>
         internal async void Logout(LogoutReason reason, LogoutMode mode)
         {
             Global.Log(false, "Signing out, reason: " + reason, WinguiErrorCodes.LogoutError, LogSeverity.Info);
+            var signOut = new SignOutWindow();
+            var signOutShown = (Application.Current.MainWindow as IDialogHostWindow)?.ShowModalDialogAsync(signOut);
             await ModelInitializer.DeinitializeAllModelsAsync();
             var ret = await Task.Run(() => Global.ExecuteLogout(mode));
+            if (signOutShown != null && !signOutShown.IsCompleted)
+                signOut.Close(true);
             if (ret != null && ret.IsError)
+            {
                 Global.Log(true, "Sign out failed in the core.", WinguiErrorCodes.LogoutError, LogSeverity.Error, ret);
+                MessageBoxShows.ShowUnknownErrorDialog(Properties.Resources.MainModel_LogoutFailed, Properties.Resources.MessageBox_OK, MessageBoxIconTypes.Error, true, ret.ErrorString);
+            }
             var page = new LoginWindow();
             ModelInitializer.InitializeLoginModel(Global);
             WindowsSwitcher.Switch(page);

@@ -50,10 +50,12 @@ namespace WinGuiV4.ViewModel
             });
             AccountPortalCommand = new DelegateCommand(param =>
                 new AccountPortalViewModel(this.global, this.main.CurrentUser.UserHandler.GetEmail()).OpenAccountPortal(AccountPortalSubpage.Main));
+            LogoutCommand = new DelegateCommand(param => this.main.Logout(LogoutReason.Normal, LogoutMode.Default));
         }
 
         public ICommand ChangePasswordCommand { get; private set; }
         public ICommand AccountPortalCommand { get; private set; }
+        public ICommand LogoutCommand { get; private set; }
 
         #region Start with Windows
 
