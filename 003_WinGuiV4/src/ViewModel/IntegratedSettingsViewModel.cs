@@ -7,9 +7,12 @@ using System.Windows.Input;
 using DotNetApiInterface.Enums;
 using Microsoft.Win32;
 using WinGuiV4.GuiModel;
+using WinGuiV4.Properties;
 using WinGuiV4.Utilities;
+using WinGuiV4.WebDAV;
 using WinGuiV4.Windows;
 using WinGuiV4.Windows.SettingsWindow;
+using WinGuiV4.ZenlavoModel;
 using Settings = WinGuiV4.Properties.Settings;
 
 namespace WinGuiV4.ViewModel
@@ -23,6 +26,7 @@ namespace WinGuiV4.ViewModel
     {
         private readonly GlobalObjects global;
         private readonly MainModel main;
+        private const string WebClientService = "WebClient";
         private readonly string selfAutoStartCmd = "\"" + Assembly.GetExecutingAssembly().Location + "\" /tray";
 
         public IntegratedSettingsViewModel(MainModel main)
@@ -306,14 +310,13 @@ namespace WinGuiV4.ViewModel
             }
 
             this.loadProxyFromSavedSettings();
-            this.RefreshIssues();
         }
 
         #endregion
 
         #region Zenlavo drive
 
-        /// <summary>The local drive (WebDAV) that opens cloud files directly; read by the drive at its start.</summary>
+        /// <summary>The local drive (WebDAV) that opens cloud files directly; switching it starts or stops the drive at once.</summary>
         public bool EnableZenlavoDrive
         {
             get { return Settings.Default.EnableZenlavoDrive; }
@@ -330,7 +333,12 @@ namespace WinGuiV4.ViewModel
                 {
                     this.global.Log(true, "Failed to save the drive setting.", ex, WinguiErrorCodes.SettingsError, LogSeverity.Error);
                 }
+                if (value)
+                    WebDavUiHandler.Instance.StartWebDav();
+                else
+                    WebDavUiHandler.Instance.StopWebDav(true);
                 NotifyPropertyChanged("EnableZenlavoDrive");
+                this.RefreshIssues();
             }
         }
 
@@ -338,20 +346,20 @@ namespace WinGuiV4.ViewModel
 
         #region Issues
 
-        NetworkError _networkIssue;
-        /// <summary>The network problem the core's network sentinel reports (NoError without one).</summary>
-        public NetworkError NetworkIssue
+        string _driveIssue;
+        /// <summary>What keeps the switched-on drive from working (a WebDav_Issues_* text); null without an issue.</summary>
+        public string DriveIssue
         {
-            get { return this._networkIssue; }
+            get { return this._driveIssue; }
             private set
             {
-                this._networkIssue = value;
-                NotifyPropertyChanged("NetworkIssue");
+                this._driveIssue = value;
+                NotifyPropertyChanged("DriveIssue");
                 NotifyPropertyChanged("IssuesDetected");
             }
         }
 
-        public bool IssuesDetected { get { return this.NetworkIssue != NetworkError.NoError; } }
+        public bool IssuesDetected { get { return this.DriveIssue != null; } }
 
         bool _issueDetailsShown;
         public bool IssueDetailsShown
@@ -368,11 +376,15 @@ namespace WinGuiV4.ViewModel
         {
             try
             {
-                this.NetworkIssue = this.global.NetworkSentinel.StateRecordAction(sr => sr.Data != null ? sr.Data.NetworkError : NetworkError.NoError);
+                this.DriveIssue = !this.EnableZenlavoDrive ? null
+                    : !ServiceHelper.Exists(WebClientService) ? Resources.WebDav_Issues_WebClientNotInstalled
+                    : !ServiceHelper.IsRunning(WebClientService) ? Resources.WebDav_Issues_WebClientNotRunning
+                    : !WebDavAdminUtils.IsDriveInHostFile() ? Resources.WebDav_Issues_HostResolutionProblem
+                    : null;
             }
             catch (Exception ex)
             {
-                this.global.Log(false, "Failed to read the network state.", ex, WinguiErrorCodes.SettingsError, LogSeverity.Warning);
+                this.global.Log(false, "Failed to check the drive's issues.", ex, WinguiErrorCodes.SettingsError, LogSeverity.Warning);
             }
         }
 
@@ -382,10 +394,12 @@ namespace WinGuiV4.ViewModel
             this.IssueDetailsShown = !this.IssueDetailsShown;
         }
 
-        /// <summary>A proxy problem is resolved in the proxy dialog, any other by looking for the system's proxy again.</summary>
+        /// <summary>The administrator run sets up the drive (hosts line, WebClient), then the drive is mapped again.</summary>
         public async void IssuesDetectedResolveNowClick()
         {
-            await UpdateSelectedProxyMode(this.NetworkIssue == NetworkError.ProxyError ? ProxySettingTypes.Manual : ProxySettingTypes.Autodetect);
+            if (!await Task.Run(() => WebDavUiHandler.Instance.ResolveDriveIssues()))
+                MessageBoxShows.ShowUnknownErrorDialog(Resources.WebDav_ResolveIssueFailedHeader, Resources.MessageBox_OK, MessageBoxIconTypes.Error, false, Resources.WebDav_ResolveIssueFailedDescription);
+            this.RefreshIssues();
         }
 
         #endregion

@@ -116,7 +116,7 @@ namespace WinGuiV4.ZenlavoModel
 
         private static bool RemountZenlavoDrive()
         {
-            return MountNetworkDrive(DriveLetter, WebDavUiHandler.ServerNetworkPath, true);
+            return DriveLetter != null ? MountNetworkDrive(DriveLetter, WebDavUiHandler.ServerNetworkPath, true) : MountTheZenlavoDrive();
         }
 
         private static bool UnmountNetworkDrive(string name, bool errorIfNotExists = false)

@@ -89,6 +89,14 @@ namespace WinGuiV4.ZenlavoModel
             });
         }
 
+        /// <summary>The drive's issues: the administrator run writes the hosts line and starts WebClient, the drive is mapped again, and the server's start (with the host's check) follows; false when it failed.</summary>
+        public bool ResolveDriveIssues()
+        {
+            bool resolved = WebDavMountHelper.RunAdminToolsAndRemount();
+            StartWebDav();
+            return resolved;
+        }
+
         /// <summary>Stops the server; with unmountDrive it first removes Zenlavo Drive's letter.</summary>
         public void StopWebDav(bool unmountDrive)
         {
