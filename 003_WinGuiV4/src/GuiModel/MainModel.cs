@@ -71,7 +71,7 @@ namespace WinGuiV4.GuiModel
             MainWindowVM.OverallSyncInfo.Dispatcher = dispatcher;
         }
 
-        /// <summary>At each sign-in: the session of CurrentUser (sync, tresor list, link manager, DRM).</summary>
+        /// <summary>At each sign-in: the session of CurrentUser (sync, tresor list, link manager, DRM), the cloud info, and the update of Outlook's add-in where it is out of date.</summary>
         public override void Prepare()
         {
             base.Prepare();
@@ -96,6 +96,7 @@ namespace WinGuiV4.GuiModel
             loadTresors();
             RaiseSyncStateChanged();
             cloudInfoFetched = fetchCloudInfo();
+            Task.Run(() => Outlook.OutlookHelpers.CheckAndUpdatePlugin(false));
         }
 
         public override void Leave()

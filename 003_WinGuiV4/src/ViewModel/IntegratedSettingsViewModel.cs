@@ -7,6 +7,7 @@ using System.Windows.Input;
 using DotNetApiInterface.Enums;
 using Microsoft.Win32;
 using WinGuiV4.GuiModel;
+using WinGuiV4.Outlook;
 using WinGuiV4.Properties;
 using WinGuiV4.Utilities;
 using WinGuiV4.WebDAV;
@@ -55,6 +56,9 @@ namespace WinGuiV4.ViewModel
             AccountPortalCommand = new DelegateCommand(param =>
                 new AccountPortalViewModel(this.global, this.main.CurrentUser.UserHandler.GetEmail()).OpenAccountPortal(AccountPortalSubpage.Main));
             LogoutCommand = new DelegateCommand(param => this.main.Logout(LogoutReason.Normal, LogoutMode.Default));
+            this.refreshOutlookPlugin();
+            InstallOutlookPluginCommand = new DelegateCommand(async param => await changeOutlookPlugin(() => OutlookHelpers.CheckAndUpdatePlugin(true)));
+            RemoveOutlookPluginCommand = new DelegateCommand(async param => await changeOutlookPlugin(() => OutlookHelpers.UninstallOutlook(false)));
         }
 
         public ICommand ChangePasswordCommand { get; private set; }
@@ -340,6 +344,39 @@ namespace WinGuiV4.ViewModel
                 NotifyPropertyChanged("EnableZenlavoDrive");
                 this.RefreshIssues();
             }
+        }
+
+        #endregion
+
+        #region Outlook
+
+        public ICommand InstallOutlookPluginCommand { get; private set; }
+        public ICommand RemoveOutlookPluginCommand { get; private set; }
+
+        bool _outlookPluginInstalled;
+        /// <summary>Outlook's Zenlavo add-in is installed: it can be updated or removed, else installed.</summary>
+        public bool OutlookPluginInstalled
+        {
+            get { return this._outlookPluginInstalled; }
+            private set
+            {
+                this._outlookPluginInstalled = value;
+                NotifyPropertyChanged("OutlookPluginInstalled");
+                NotifyPropertyChanged("OutlookInstallText");
+            }
+        }
+
+        public string OutlookInstallText { get { return this.OutlookPluginInstalled ? Resources.Outlook_UpdatePlugin : Resources.Outlook_InstallPlugin; } }
+
+        private void refreshOutlookPlugin()
+        {
+            this.OutlookPluginInstalled = OutlookHelpers.IsOutlookPluginInstalled() != OutlookInstallationResult.NotInstalled;
+        }
+
+        private async Task changeOutlookPlugin(Action change)
+        {
+            await Task.Run(change);
+            this.refreshOutlookPlugin();
         }
 
         #endregion
