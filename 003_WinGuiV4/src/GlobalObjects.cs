@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
@@ -51,7 +52,8 @@ namespace WinGuiV4
 
             bool first;
             GlobalSpecificData = GlobalData.Create(ContextEnvironment.DefaultZenlavoDirectory + GlobalDataFileName, out first);
-            SelectedZenlavoLanguage = languageOf(CultureInfo.CurrentUICulture);
+            SelectedZenlavoLanguage = LanguageOf(string.IsNullOrEmpty(GlobalSpecificData.LanguageCode) ? CultureInfo.CurrentUICulture.TwoLetterISOLanguageName : GlobalSpecificData.LanguageCode);
+            Properties.Resources.Culture = CultureInfo.GetCultureInfo(LanguageCodeOf(SelectedZenlavoLanguage));
             ComputerStatusChecker = new ComputerStatusChecker();
             Scheduler = new Utilities.Timed.TaskScheduler();
 
@@ -69,9 +71,10 @@ namespace WinGuiV4
             AuthHandler = authHandlerId != null ? Workspace.GetAuthHandler(authHandlerId) : Workspace.CreateAuthHandler(out authHandlerId);
         }
 
-        private static SelectableLanguage languageOf(CultureInfo culture)
+        /// <summary>The language of a two-letter code; English for a language the program has no texts of.</summary>
+        internal static SelectableLanguage LanguageOf(string code)
         {
-            switch (culture.TwoLetterISOLanguageName)
+            switch (code)
             {
                 case "de": return SelectableLanguage.German;
                 case "hu": return SelectableLanguage.Hungarian;
@@ -162,11 +165,11 @@ namespace WinGuiV4
 
         public IGarrimexError ExecuteRegister(string email, SecureString password, string firstName, string lastName, SelectableLanguage language)
         {
-            return guardedCall(() => AuthHandler.Register(GlobalCanRunProvider, email, password, firstName, lastName, languageCodeOf(language)));
+            return guardedCall(() => AuthHandler.Register(GlobalCanRunProvider, email, password, firstName, lastName, LanguageCodeOf(language)));
         }
 
-        /// <summary>The two-letter code of a language (the inverse of languageOf); English where none is chosen.</summary>
-        private static string languageCodeOf(SelectableLanguage language)
+        /// <summary>The two-letter code of a language (the inverse of LanguageOf); English where none is chosen.</summary>
+        internal static string LanguageCodeOf(SelectableLanguage language)
         {
             switch (language)
             {
@@ -208,6 +211,19 @@ namespace WinGuiV4
             string result = null;
             var err = guardedCall(() => AuthHandler.GetAccountPortalUrl(GlobalCanRunProvider, subpage, out result));
             url = result;
+            return err;
+        }
+
+        /// <summary>The languages the core offers: two-letter code and name.</summary>
+        public IGarrimexError ExecuteGetAvailableLanguages(out IDictionary<string, string> languages)
+        {
+            IDictionary<string, string> result = null;
+            var err = guardedCall(() =>
+            {
+                using (var progress = ZenlavoApiFactory.CreateProgressProvider())
+                    return Workspace.GetAvailableLanguages(progress, false, out result);
+            });
+            languages = result;
             return err;
         }
 

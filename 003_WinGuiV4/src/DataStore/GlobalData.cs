@@ -40,6 +40,7 @@ namespace WinGuiV4.DataStore
     private bool _coachmarksTutorialShown;
     private bool _notOnlyMyLinksShown;
     private string _regSavedInfos;
+    private string _languageCode;
     private string _filePath;
 
     public bool ShowNotifications
@@ -394,6 +395,18 @@ namespace WinGuiV4.DataStore
         NotifyPropertyChanged("RegSavedInfos");
       }
     }
+    /// <summary>The two-letter code of the language chosen in the settings; empty for the system's.</summary>
+    public string LanguageCode
+    {
+      get { return _languageCode; }
+      set
+      {
+        if (string.Equals(_languageCode, value, StringComparison.Ordinal))
+          return;
+        _languageCode = value;
+        NotifyPropertyChanged("LanguageCode");
+      }
+    }
 
     public GlobalData()
     {
@@ -428,6 +441,7 @@ namespace WinGuiV4.DataStore
       CoachmarksTutorialShown = false;
       NotOnlyMyLinksShown = false;
       RegSavedInfos = "";
+      LanguageCode = "";
     }
 
     private void SaveData()

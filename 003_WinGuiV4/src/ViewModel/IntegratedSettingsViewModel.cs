@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Reflection;
@@ -35,9 +36,8 @@ namespace WinGuiV4.ViewModel
             this.main = main;
             this.global = main.Global;
 
-            this.Languages = new[] { SelectableLanguage.English, SelectableLanguage.German, SelectableLanguage.Hungarian, SelectableLanguage.Spanish, SelectableLanguage.French }
-                .Select(l => new ZenlavoLanguage { Language = l, LanguageName = l.ToString(), CountrySpecificLanguageName = l.ToString() }).ToArray();
-            this._selectedLanguage = this.Languages.FirstOrDefault(l => l.Language == global.SelectedZenlavoLanguage) ?? this.Languages[0];
+            this.Languages = readLanguages();
+            this._selectedLanguage = this.Languages.FirstOrDefault(l => l.Language == this.global.SelectedZenlavoLanguage);
 
             this._downloadLimit = (int)Settings.Default.MaxDownloadSpeed;
             this._uploadLimit = (int)Settings.Default.MaxUploadSpeed;
@@ -112,7 +112,23 @@ namespace WinGuiV4.ViewModel
         /// <summary>Set by the view: selects <see cref="SelectedLanguage"/> in its list.</summary>
         public Action DrotSetLanguage { get; set; }
 
+        /// <summary>The languages the core offers of those the program has texts of.</summary>
+        private ZenlavoLanguage[] readLanguages()
+        {
+            IDictionary<string, string> offered;
+            var err = this.global.ExecuteGetAvailableLanguages(out offered);
+            if (err.IsError)
+                this.global.Log(false, "Failed to list the languages.", WinguiErrorCodes.SettingsError, LogSeverity.Warning, err);
+            return (offered ?? new Dictionary<string, string>())
+                .Where(l => GlobalObjects.LanguageCodeOf(GlobalObjects.LanguageOf(l.Key)) == l.Key)
+                .Select(l => new ZenlavoLanguage { Language = GlobalObjects.LanguageOf(l.Key), NiceLanguageCode = l.Key, LanguageName = l.Value, CountrySpecificLanguageName = l.Value }).ToArray();
+        }
+
         ZenlavoLanguage _selectedLanguage;
+        /// <summary>
+        /// The language of the program's texts: kept in the machine settings and told to the account; the texts change at the next start,
+        /// which the user is offered now.
+        /// </summary>
         public ZenlavoLanguage SelectedLanguage
         {
             get { return this._selectedLanguage; }
@@ -120,10 +136,20 @@ namespace WinGuiV4.ViewModel
             {
                 if (value == null || this._selectedLanguage == value) return;
                 this._selectedLanguage = value;
-                this.global.SelectedZenlavoLanguage = value.Language;
                 NotifyPropertyChanged("SelectedLanguage");
                 this.DrotSetLanguage.SafeInvoke();
+                this.global.GlobalSpecificData.LanguageCode = value.NiceLanguageCode;
+                languageChanged(value.NiceLanguageCode, value.Language != this.global.SelectedZenlavoLanguage);
             }
+        }
+
+        private async void languageChanged(string languageCode, bool needsRestart)
+        {
+            var err = await Task.Run(() => this.main.CurrentUser.ExecuteSetAccountLanguage(languageCode));
+            if (err.IsError)
+                this.global.Log(false, "Failed to set the account's language.", WinguiErrorCodes.SettingsError, LogSeverity.Warning, err);
+            if (needsRestart && await MessageBoxShows.ShowSomeQuestionDialogAsync(Resources.Language_ChangeDetected, Resources.Language_ChangeDetectedApply, Resources.MessageBox_Later, MessageBoxIconTypes.None))
+                ModelInitializer.KillAndHardRestartClientNow();
         }
 
         #endregion

@@ -99,6 +99,11 @@ namespace WinGuiV4.ZenlavoModel
             return guardedCall(() => UserHandler.GenerateMissingEntities(GlobalCanRunProvider));
         }
 
+        public IGarrimexError ExecuteSetAccountLanguage(string languageCode)
+        {
+            return guardedCall(() => UserHandler.SetAccountLanguage(GlobalCanRunProvider, languageCode));
+        }
+
         public IGarrimexError ExecuteRefreshContacts(IProgressProvider progress = null)
         {
             return guardedCall(() => UserHandler.RefreshContacts(progress ?? GlobalCanRunProvider));
