@@ -21,8 +21,8 @@ namespace WinGuiV4.ViewModel
 {
     /// <summary>
     /// The settings page of the main window (IntegratedSettingsWindow, shown while MainWindowVM.SettingsSelected):
-    /// start with Windows, language, bandwidth limits, proxy, the Zenlavo drive, the password and the account portal.
-    /// Each change is saved and applied at once.
+    /// start with Windows, language, bandwidth limits, proxy, the Zenlavo drive and its issues, Outlook's add-in, the password,
+    /// the account portal and the sign-out. Each change is saved and applied at once (the language at the next start).
     /// </summary>
     public class IntegratedSettingsViewModel : ViewModelBase
     {
