@@ -68,7 +68,7 @@ namespace WinGuiV4.GuiModel
             CurrentUser.UpdatePendingCount();
 
             ContactsVM = new UsersViewModel();
-            SettingsVM = new IntegratedSettingsViewModel(Global);
+            SettingsVM = new IntegratedSettingsViewModel(this);
         }
 
         /// <summary>The pending toggle shows the number of pending items.</summary>

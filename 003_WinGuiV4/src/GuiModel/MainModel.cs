@@ -71,7 +71,7 @@ namespace WinGuiV4.GuiModel
             MainWindowVM.OverallSyncInfo.Dispatcher = dispatcher;
         }
 
-        /// <summary>At each sign-in: the session of CurrentUser (sync, tresor list, link manager, DRM).</summary>
+        /// <summary>At each sign-in: the session of CurrentUser (sync, tresor list, link manager, DRM), the cloud info, and the update of Outlook's add-in where it is out of date.</summary>
         public override void Prepare()
         {
             base.Prepare();
@@ -95,6 +95,8 @@ namespace WinGuiV4.GuiModel
 
             loadTresors();
             RaiseSyncStateChanged();
+            cloudInfoFetched = fetchCloudInfo();
+            Task.Run(() => Outlook.OutlookHelpers.CheckAndUpdatePlugin(false));
         }
 
         public override void Leave()
@@ -146,6 +148,26 @@ namespace WinGuiV4.GuiModel
             return Task.Run(() => SyncModel != null && (SyncModel.IsSyncing() || MainWindowVM.CurrentlySyncingFileCount > 0));
         }
 
+        /// <summary>The cloud info fetched at sign-in (Prepare); the NPS survey and the game wait for it.</summary>
+        private Task cloudInfoFetched;
+
+        /// <summary>After sign-in: the cloud info (plan, domain policy, NPS survey, game); the policy restrictions follow it, and a change of sync's goes to the tresor list.</summary>
+        private Task fetchCloudInfo()
+        {
+            return Task.Run(() =>
+            {
+                var info = CurrentUser.ExecuteGetCloudInfo(CloudInfoRefreshMode.ForceRefresh, "login");
+                if (info == null)
+                    return;
+                bool couldSync = CurrentUser.PolicyRestrictions[PolicyRestrictionType.Sync];
+                CurrentUser.UpdatePolicyRestrictions(info);
+                if (CurrentUser.PolicyRestrictions[PolicyRestrictionType.Sync] == couldSync)
+                    return;
+                TresorsModel.CurrentUser_SyncPolicyChangedTo(!couldSync);
+                RunOnGui(RaiseSyncStateChanged);
+            });
+        }
+
         /// <summary>Refreshes the cloud info (subscription, limits, domain state); directReturn waits for it on this thread.</summary>
         public CloudInfo GetCloudInfo(bool forceRefresh, string onCloudCommand, bool directReturn)
         {
@@ -188,7 +210,7 @@ namespace WinGuiV4.GuiModel
                 Global.GlobalSpecificData.CoachmarksTutorialShown = true;
             if (!offerTheTour)
                 return;
-            RunOnGui(() =>
+            cloudInfoFetched.ContinueWith(t => RunOnGui(() =>
             {
                 var game = new MasteringZenlavoGameViewModel(() => Global.CloudInfo);
                 var coach = new GamificationHandler(Application.Current.MainWindow as WindowHost, this);
@@ -201,16 +223,16 @@ namespace WinGuiV4.GuiModel
                 game.ShowUserAssignCommand = new DelegateCommand(_ => coach.ShowAdminCenter(true));
                 game.HideTooltipCommand = new DelegateCommand(_ => coach.CloseAll());
                 new MasteringZenlavoGameWindow { Owner = Application.Current.MainWindow, DataContext = game }.Show();
-            });
+            }));
         }
 
-        /// <summary>The NPS survey after sign-in, when the cloud offers it and the core says to ask now.</summary>
+        /// <summary>The NPS survey after sign-in, once the cloud info is fetched, when the cloud offers it and the core says to ask now.</summary>
         public void MaybeShowGeneralPopup(bool suppressConfigFileChange)
         {
-            if (Global.CloudInfo == null || Global.CloudInfo.NpsStatus != NpsStatus.Available)
-                return;
-            Task.Run(() =>
+            cloudInfoFetched.ContinueWith(t =>
             {
+                if (Global.CloudInfo == null || Global.CloudInfo.NpsStatus != NpsStatus.Available)
+                    return;
                 bool showSurvey;
                 var err = CurrentUser.ExecuteRequestNpsSurvey(CurrentUser.GlobalCanRunProvider, out showSurvey);
                 if (err.IsError || !showSurvey)
@@ -261,14 +283,21 @@ namespace WinGuiV4.GuiModel
 
         #region sign out, stop
 
-        /// <summary>Signs the user out: stops the session, signs out in the core and shows the sign-in page.</summary>
+        /// <summary>Signs the user out: stops the session under the sign-out dialog, signs out in the core and shows the sign-in page.</summary>
         internal async void Logout(LogoutReason reason, LogoutMode mode)
         {
             Global.Log(false, "Signing out, reason: " + reason, WinguiErrorCodes.LogoutError, LogSeverity.Info);
+            var signOut = new SignOutWindow();
+            var signOutShown = (Application.Current.MainWindow as IDialogHostWindow)?.ShowModalDialogAsync(signOut);
             await ModelInitializer.DeinitializeAllModelsAsync();
             var ret = await Task.Run(() => Global.ExecuteLogout(mode));
+            if (signOutShown != null && !signOutShown.IsCompleted)
+                signOut.Close(true);
             if (ret != null && ret.IsError)
+            {
                 Global.Log(true, "Sign out failed in the core.", WinguiErrorCodes.LogoutError, LogSeverity.Error, ret);
+                MessageBoxShows.ShowUnknownErrorDialog(Properties.Resources.MainModel_LogoutFailed, Properties.Resources.MessageBox_OK, MessageBoxIconTypes.Error, true, ret.ErrorString);
+            }
             var page = new LoginWindow();
             ModelInitializer.InitializeLoginModel(Global);
             WindowsSwitcher.Switch(page);

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Reflection;
@@ -7,30 +8,36 @@ using System.Windows.Input;
 using DotNetApiInterface.Enums;
 using Microsoft.Win32;
 using WinGuiV4.GuiModel;
+using WinGuiV4.Outlook;
+using WinGuiV4.Properties;
 using WinGuiV4.Utilities;
+using WinGuiV4.WebDAV;
 using WinGuiV4.Windows;
 using WinGuiV4.Windows.SettingsWindow;
+using WinGuiV4.ZenlavoModel;
 using Settings = WinGuiV4.Properties.Settings;
 
 namespace WinGuiV4.ViewModel
 {
     /// <summary>
     /// The settings page of the main window (IntegratedSettingsWindow, shown while MainWindowVM.SettingsSelected):
-    /// start with Windows, language, bandwidth limits, proxy, the Zenlavo drive, the password and the account portal.
-    /// Each change is saved and applied at once.
+    /// start with Windows, language, bandwidth limits, proxy, the Zenlavo drive and its issues, Outlook's add-in, the password,
+    /// the account portal and the sign-out. Each change is saved and applied at once (the language at the next start).
     /// </summary>
     public class IntegratedSettingsViewModel : ViewModelBase
     {
         private readonly GlobalObjects global;
+        private readonly MainModel main;
+        private const string WebClientService = "WebClient";
         private readonly string selfAutoStartCmd = "\"" + Assembly.GetExecutingAssembly().Location + "\" /tray";
 
-        public IntegratedSettingsViewModel(GlobalObjects global)
+        public IntegratedSettingsViewModel(MainModel main)
         {
-            this.global = global;
+            this.main = main;
+            this.global = main.Global;
 
-            this.Languages = new[] { SelectableLanguage.English, SelectableLanguage.German, SelectableLanguage.Hungarian, SelectableLanguage.Spanish, SelectableLanguage.French }
-                .Select(l => new ZenlavoLanguage { Language = l, LanguageName = l.ToString(), CountrySpecificLanguageName = l.ToString() }).ToArray();
-            this._selectedLanguage = this.Languages.FirstOrDefault(l => l.Language == global.SelectedZenlavoLanguage) ?? this.Languages[0];
+            this.Languages = readLanguages();
+            this._selectedLanguage = this.Languages.FirstOrDefault(l => l.Language == this.global.SelectedZenlavoLanguage);
 
             this._downloadLimit = (int)Settings.Default.MaxDownloadSpeed;
             this._uploadLimit = (int)Settings.Default.MaxUploadSpeed;
@@ -47,11 +54,16 @@ namespace WinGuiV4.ViewModel
                 host.ShowModalDialog(dialog);
             });
             AccountPortalCommand = new DelegateCommand(param =>
-                new AccountPortalViewModel(this.global, this.global.GlobalSpecificData.LastLoggedInEmail).OpenAccountPortal(AccountPortalSubpage.Main));
+                new AccountPortalViewModel(this.global, this.main.CurrentUser.UserHandler.GetEmail()).OpenAccountPortal(AccountPortalSubpage.Main));
+            LogoutCommand = new DelegateCommand(param => this.main.Logout(LogoutReason.Normal, LogoutMode.Default));
+            this.refreshOutlookPlugin();
+            InstallOutlookPluginCommand = new DelegateCommand(async param => await changeOutlookPlugin(() => OutlookHelpers.CheckAndUpdatePlugin(true)));
+            RemoveOutlookPluginCommand = new DelegateCommand(async param => await changeOutlookPlugin(() => OutlookHelpers.UninstallOutlook(false)));
         }
 
         public ICommand ChangePasswordCommand { get; private set; }
         public ICommand AccountPortalCommand { get; private set; }
+        public ICommand LogoutCommand { get; private set; }
 
         #region Start with Windows
 
@@ -100,7 +112,23 @@ namespace WinGuiV4.ViewModel
         /// <summary>Set by the view: selects <see cref="SelectedLanguage"/> in its list.</summary>
         public Action DrotSetLanguage { get; set; }
 
+        /// <summary>The languages the core offers of those the program has texts of.</summary>
+        private ZenlavoLanguage[] readLanguages()
+        {
+            IDictionary<string, string> offered;
+            var err = this.global.ExecuteGetAvailableLanguages(out offered);
+            if (err.IsError)
+                this.global.Log(false, "Failed to list the languages.", WinguiErrorCodes.SettingsError, LogSeverity.Warning, err);
+            return (offered ?? new Dictionary<string, string>())
+                .Where(l => GlobalObjects.LanguageCodeOf(GlobalObjects.LanguageOf(l.Key)) == l.Key)
+                .Select(l => new ZenlavoLanguage { Language = GlobalObjects.LanguageOf(l.Key), NiceLanguageCode = l.Key, LanguageName = l.Value, CountrySpecificLanguageName = l.Value }).ToArray();
+        }
+
         ZenlavoLanguage _selectedLanguage;
+        /// <summary>
+        /// The language of the program's texts: kept in the machine settings and told to the account; the texts change at the next start,
+        /// which the user is offered now.
+        /// </summary>
         public ZenlavoLanguage SelectedLanguage
         {
             get { return this._selectedLanguage; }
@@ -108,10 +136,20 @@ namespace WinGuiV4.ViewModel
             {
                 if (value == null || this._selectedLanguage == value) return;
                 this._selectedLanguage = value;
-                this.global.SelectedZenlavoLanguage = value.Language;
                 NotifyPropertyChanged("SelectedLanguage");
                 this.DrotSetLanguage.SafeInvoke();
+                this.global.GlobalSpecificData.LanguageCode = value.NiceLanguageCode;
+                languageChanged(value.NiceLanguageCode, value.Language != this.global.SelectedZenlavoLanguage);
             }
+        }
+
+        private async void languageChanged(string languageCode, bool needsRestart)
+        {
+            var err = await Task.Run(() => this.main.CurrentUser.ExecuteSetAccountLanguage(languageCode));
+            if (err.IsError)
+                this.global.Log(false, "Failed to set the account's language.", WinguiErrorCodes.SettingsError, LogSeverity.Warning, err);
+            if (needsRestart && await MessageBoxShows.ShowSomeQuestionDialogAsync(Resources.Language_ChangeDetected, Resources.Language_ChangeDetectedApply, Resources.MessageBox_Later, MessageBoxIconTypes.None))
+                ModelInitializer.KillAndHardRestartClientNow();
         }
 
         #endregion
@@ -302,14 +340,13 @@ namespace WinGuiV4.ViewModel
             }
 
             this.loadProxyFromSavedSettings();
-            this.RefreshIssues();
         }
 
         #endregion
 
         #region Zenlavo drive
 
-        /// <summary>The local drive (WebDAV) that opens cloud files directly; read by the drive at its start.</summary>
+        /// <summary>The local drive (WebDAV) that opens cloud files directly; switching it starts or stops the drive at once.</summary>
         public bool EnableZenlavoDrive
         {
             get { return Settings.Default.EnableZenlavoDrive; }
@@ -326,28 +363,66 @@ namespace WinGuiV4.ViewModel
                 {
                     this.global.Log(true, "Failed to save the drive setting.", ex, WinguiErrorCodes.SettingsError, LogSeverity.Error);
                 }
+                if (value)
+                    WebDavUiHandler.Instance.StartWebDav();
+                else
+                    WebDavUiHandler.Instance.StopWebDav(true);
                 NotifyPropertyChanged("EnableZenlavoDrive");
+                this.RefreshIssues();
             }
+        }
+
+        #endregion
+
+        #region Outlook
+
+        public ICommand InstallOutlookPluginCommand { get; private set; }
+        public ICommand RemoveOutlookPluginCommand { get; private set; }
+
+        bool _outlookPluginInstalled;
+        /// <summary>Outlook's Zenlavo add-in is installed: it can be updated or removed, else installed.</summary>
+        public bool OutlookPluginInstalled
+        {
+            get { return this._outlookPluginInstalled; }
+            private set
+            {
+                this._outlookPluginInstalled = value;
+                NotifyPropertyChanged("OutlookPluginInstalled");
+                NotifyPropertyChanged("OutlookInstallText");
+            }
+        }
+
+        public string OutlookInstallText { get { return this.OutlookPluginInstalled ? Resources.Outlook_UpdatePlugin : Resources.Outlook_InstallPlugin; } }
+
+        private void refreshOutlookPlugin()
+        {
+            this.OutlookPluginInstalled = OutlookHelpers.IsOutlookPluginInstalled() != OutlookInstallationResult.NotInstalled;
+        }
+
+        private async Task changeOutlookPlugin(Action change)
+        {
+            await Task.Run(change);
+            this.refreshOutlookPlugin();
         }
 
         #endregion
 
         #region Issues
 
-        NetworkError _networkIssue;
-        /// <summary>The network problem the core's network sentinel reports (NoError without one).</summary>
-        public NetworkError NetworkIssue
+        string _driveIssue;
+        /// <summary>What keeps the switched-on drive from working (a WebDav_Issues_* text); null without an issue.</summary>
+        public string DriveIssue
         {
-            get { return this._networkIssue; }
+            get { return this._driveIssue; }
             private set
             {
-                this._networkIssue = value;
-                NotifyPropertyChanged("NetworkIssue");
+                this._driveIssue = value;
+                NotifyPropertyChanged("DriveIssue");
                 NotifyPropertyChanged("IssuesDetected");
             }
         }
 
-        public bool IssuesDetected { get { return this.NetworkIssue != NetworkError.NoError; } }
+        public bool IssuesDetected { get { return this.DriveIssue != null; } }
 
         bool _issueDetailsShown;
         public bool IssueDetailsShown
@@ -364,11 +439,15 @@ namespace WinGuiV4.ViewModel
         {
             try
             {
-                this.NetworkIssue = this.global.NetworkSentinel.StateRecordAction(sr => sr.Data != null ? sr.Data.NetworkError : NetworkError.NoError);
+                this.DriveIssue = !this.EnableZenlavoDrive ? null
+                    : !ServiceHelper.Exists(WebClientService) ? Resources.WebDav_Issues_WebClientNotInstalled
+                    : !ServiceHelper.IsRunning(WebClientService) ? Resources.WebDav_Issues_WebClientNotRunning
+                    : !WebDavAdminUtils.IsDriveInHostFile() ? Resources.WebDav_Issues_HostResolutionProblem
+                    : null;
             }
             catch (Exception ex)
             {
-                this.global.Log(false, "Failed to read the network state.", ex, WinguiErrorCodes.SettingsError, LogSeverity.Warning);
+                this.global.Log(false, "Failed to check the drive's issues.", ex, WinguiErrorCodes.SettingsError, LogSeverity.Warning);
             }
         }
 
@@ -378,10 +457,12 @@ namespace WinGuiV4.ViewModel
             this.IssueDetailsShown = !this.IssueDetailsShown;
         }
 
-        /// <summary>A proxy problem is resolved in the proxy dialog, any other by looking for the system's proxy again.</summary>
+        /// <summary>The administrator run sets up the drive (hosts line, WebClient), then the drive is mapped again.</summary>
         public async void IssuesDetectedResolveNowClick()
         {
-            await UpdateSelectedProxyMode(this.NetworkIssue == NetworkError.ProxyError ? ProxySettingTypes.Manual : ProxySettingTypes.Autodetect);
+            if (!await Task.Run(() => WebDavUiHandler.Instance.ResolveDriveIssues()))
+                MessageBoxShows.ShowUnknownErrorDialog(Resources.WebDav_ResolveIssueFailedHeader, Resources.MessageBox_OK, MessageBoxIconTypes.Error, false, Resources.WebDav_ResolveIssueFailedDescription);
+            this.RefreshIssues();
         }
 
         #endregion
