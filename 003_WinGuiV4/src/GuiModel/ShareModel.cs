@@ -78,6 +78,8 @@ namespace WinGuiV4.GuiModel
 
 			ShareVM = new ShareViewModel(tresor, tresorName, userEmail, isAdmin, isRms, !CurrentUser.PolicyRestrictions[PolicyRestrictionType.SharePublic]
 				, !CurrentUser.PolicyRestrictions[PolicyRestrictionType.LinkCreation], isLinkDirectory, isLinkTresor, tresorNameIfTresorLink, editingLinkId, editingLinkData);
+			CurrentUser.SharePolicyChangedTo += CurrentUser_SharePolicyChangedTo;
+			CurrentUser.LinkPolicyChangedTo += CurrentUser_LinkPolicyChangedTo;
 
 			ForceRefreshUserList();
 
@@ -1861,6 +1863,8 @@ namespace WinGuiV4.GuiModel
 		}
 		public override void BeforeStopEverything()
 		{
+			CurrentUser.SharePolicyChangedTo -= CurrentUser_SharePolicyChangedTo;
+			CurrentUser.LinkPolicyChangedTo -= CurrentUser_LinkPolicyChangedTo;
 			if(fullUserconnections != null)
 			{
 				foreach(var conn in fullUserconnections)

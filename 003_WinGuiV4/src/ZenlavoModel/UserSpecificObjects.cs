@@ -33,6 +33,9 @@ namespace WinGuiV4.ZenlavoModel
         /// <summary>A restriction of the domain policy changed to allowed (true) or forbidden.</summary>
         internal event Action<PolicyRestrictionType, bool> SharePolicyChangedTo;
 
+        /// <summary>The domain policy's link creation changed to allowed (true) or forbidden.</summary>
+        internal event Action<bool> LinkPolicyChangedTo;
+
         public UserSpecificObjects(GlobalObjects global)
             : base(false)
         {
@@ -62,6 +65,8 @@ namespace WinGuiV4.ZenlavoModel
                     continue;
                 PolicyRestrictions[restriction.Key] = restriction.Value;
                 SharePolicyChangedTo?.Invoke(restriction.Key, restriction.Value);
+                if (restriction.Key == PolicyRestrictionType.LinkCreation)
+                    LinkPolicyChangedTo?.Invoke(restriction.Value);
             }
         }
 
