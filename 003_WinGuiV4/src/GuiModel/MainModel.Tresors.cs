@@ -33,6 +33,7 @@ namespace WinGuiV4.GuiModel
         {
             RmsModel = new RmsModel(CurrentUser, MainWindowVM.Dispatcher);
             EncryptedLinkManager = new EncryptedLinkManager(CurrentUser, MainWindowVM.Dispatcher);
+            UpDownloadStore = new UploaderDownloaderHub();
             FileOpener = new FileOpener(CurrentUser, SyncModel, UpDownloadStore);
             TresorsModel = new TresorsModel(this, CurrentUser, MainWindowVM.TresorsVM);
             SyncModel.TresorControllerChanged += TresorsModel.UpdateViewModelInfo;
