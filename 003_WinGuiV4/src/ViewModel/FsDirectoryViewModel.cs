@@ -176,6 +176,7 @@ namespace WinGuiV4.ViewModel
             Description = Resources.CloudBrowser_FolderDescription;
             IsRmsTresor = host.IsRmsTresor;
 
+            OpenCommand = new DelegateCommand(sender => Host.OpenFolderCommand.Execute(this));
             DownloadFolderCommand = new DelegateCommand(sender => Host.DownloadFolderCommand.Execute(this));
             DeleteFolderCommand = new DelegateCommand(sender => Host.DeleteFolderCommand.Execute(this));
             RemoveDrmProtectionFromFolderCommand =
