@@ -2,6 +2,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
 using System.Windows.Input;
+using WinGuiV4.ViewModel;
 
 namespace WinGuiV4.Controls
 {
@@ -58,6 +59,8 @@ namespace WinGuiV4.Controls
             this.textBox.Focus();
             Keyboard.Focus(this.textBox);
             this.textBox.SelectAll();
+            if (this.DataContext is FsEntryViewModel entry)
+                entry.IsEditingName = true;
         }
 
         private void leaveEditMode(bool keep)
@@ -66,6 +69,8 @@ namespace WinGuiV4.Controls
                 return;
             this.textBox.Visibility = Visibility.Collapsed;
             this.textBlock.Visibility = Visibility.Visible;
+            if (this.DataContext is FsEntryViewModel entry)
+                entry.IsEditingName = false;
             if (keep && this.textBox.Text != this.Text)
                 this.Text = this.textBox.Text;
         }
