@@ -948,7 +948,7 @@ namespace WinGuiV4.Windows
         bool unselectAllIfMouseClickIsInEmptyPartOfListView(MouseButtonEventArgs e)
         {
             var hr = VisualTreeHelper.HitTest(this, e.GetPosition(this));
-            bool isInEmptyPartOfListView = hr.VisualHit is ScrollViewer;
+            bool isInEmptyPartOfListView = ItemsControl.ContainerFromElement(FileListBox, hr.VisualHit) == null;
             if (FileListBox.SelectedIndex >= 0 & isInEmptyPartOfListView)
             {
                 FileListBox.UnselectAll();
