@@ -456,8 +456,8 @@ namespace WinGuiV4.Windows
                         }
                         break;
                     }
-                case Key.C when ctrlPressed:
-                    me.PrepareCopyFilesCommand.Execute(me.SelectedItems != null && me.SelectedItems.Count > 0 ? me.SelectedItems : new List<FsEntryViewModel>() { me.MySelectedItem });
+                case Key.C when ctrlPressed && me.SelectedItems.Count > 0:
+                    me.PrepareCopyFilesCommand.Execute(me.SelectedItems);
                     StringCollection sc = new StringCollection();
                     var pths = new string[me.SelectedItems.Count];
                     for (int i = 0; i < me.SelectedItems.Count; ++i)
@@ -471,8 +471,8 @@ namespace WinGuiV4.Windows
                     sc.AddRange(pths);
                     Clipboard.SetFileDropList(sc);
                     break;
-                case Key.X when ctrlPressed:
-                    me.PrepareMoveFilesCommand.Execute(me.SelectedItems.Count > 0 ? me.SelectedItems : new List<FsEntryViewModel>() { me.MySelectedItem });
+                case Key.X when ctrlPressed && me.SelectedItems.Count > 0:
+                    me.PrepareMoveFilesCommand.Execute(me.SelectedItems);
                     break;
                 case Key.V:
                     if ((Keyboard.Modifiers & ModifierKeys.Control) != 0)
