@@ -165,12 +165,21 @@ namespace WinGuiV4.GuiModel
 
         private void moveItems(FsEntryViewModel[] items)
         {
-            CurrentUser.MoveCopyStore.PrepareCandidate(TresorId, CloudBrowserVM.ActualPath, items.Select(x => x.RelPath).ToArray(), MoveCopyOperation.Move);
+            moveCopyItems(items, MoveCopyOperation.Move);
         }
 
         private void copyItems(FsEntryViewModel[] items)
         {
-            CurrentUser.MoveCopyStore.PrepareCandidate(TresorId, CloudBrowserVM.ActualPath, items.Select(x => x.RelPath).ToArray(), MoveCopyOperation.Copy);
+            moveCopyItems(items, MoveCopyOperation.Copy);
+        }
+
+        /// <summary>
+        /// The target picker moves or copies the items into the folder chosen; the folder shown is read again after it
+        /// </summary>
+        private async void moveCopyItems(FsEntryViewModel[] items, MoveCopyOperation operation)
+        {
+            await MoveCopySelectModel.ShowAsync(CurrentUser, tresor, CloudBrowserVM.TresorName, items.Select(x => x.RelPath).ToArray(), operation);
+            refreshCurrentDirectory(true);
         }
 
         private void removeDrmFromFile(FsFileViewModel file)

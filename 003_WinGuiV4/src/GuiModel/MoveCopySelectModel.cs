@@ -146,6 +146,24 @@ namespace WinGuiV4.GuiModel
 
         }
 
+        /// <summary>
+        /// Shows the picker in the host's modal dialog (with a target folder it starts the work at once) and destroys the model when it closes
+        /// </summary>
+        public static async Task ShowAsync(UserSpecificObjects currentUser, TresorModel tresor, string tresorName, string[] fileRelPaths, MoveCopyOperation oper, string targetFolder = null)
+        {
+            var model = new MoveCopySelectModel(currentUser, tresor, tresorName, fileRelPaths, oper, targetFolder);
+            var hostWindow = App.Current.MainWindow as IDialogHostWindow;
+            var window = new WinGuiV4.Windows.MoveCopySelectWindow { DataContext = model.MoveCopySelectVM, HostWindow = hostWindow };
+            model.MoveCopySelectVM.Dispatcher = new WpfEventDispatcher(window.Dispatcher);
+            var closed = hostWindow.ShowModalDialogAsync(window);
+            if (targetFolder == null)
+                await Task.Run(model.LoadTheRootTree);
+            else
+                model.CheckForWork();
+            await closed;
+            await model.DestroyAsync();
+        }
+
         #endregion
         #region private methods
 

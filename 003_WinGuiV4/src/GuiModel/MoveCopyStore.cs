@@ -1,9 +1,7 @@
 using System;
-using System.IO;
 using System.Threading.Tasks;
 using DotNetApiInterface;
 using DotNetApiInterface.Enums;
-using SmartFormat;
 using WinGuiV4.Properties;
 using WinGuiV4.Utilities;
 using WinGuiV4.ViewModel;
@@ -96,29 +94,7 @@ namespace WinGuiV4.GuiModel
                 return;
             }
 
-            var operations = new CloudBrowserOperations(tresor, currentUser);
-            try
-            {
-                foreach (var sourceRel in sourceFiles)
-                {
-                    string fileName = Path.GetFileName(sourceRel.Replace('/', '\\'));
-                    string sourceFolder = Path.GetDirectoryName(sourceRel.Replace('/', '\\')) ?? "";
-                    IGarrimexError error = await Task.Run(() => operation == MoveCopyOperation.Copy
-                        ? operations.CopyFile(sourceFolder, targetFolder, fileName, true)
-                        : operations.MoveFile(sourceFolder, targetFolder, fileName, true));
-                    if (error.IsError)
-                    {
-                        currentUser.Global.Log(true, "Failed to " + operation + " " + sourceRel + " to " + targetFolder + ": " + error.ErrorString, WinguiErrorCodes.FileMoveCopyError, LogSeverity.Error, error);
-                        MessageBoxShows.ShowUnknownErrorDialog(Smart.Format(Resources.MoveCopy_FailedToMoveCopy, fileName, error.ErrorString), Resources.MessageBox_OK, MessageBoxIconTypes.Error);
-                        return;
-                    }
-                }
-                ToastManager.Instance.ShowToastNotification(Resources.MoveCopy_ItemsComplete, MessageBoxIconTypes.Success);
-            }
-            finally
-            {
-                await operations.DestroyAsync();
-            }
+            await MoveCopySelectModel.ShowAsync(currentUser, tresor, await tresor.DisplayNameD, sourceFiles, operation, targetFolder ?? "");
         }
 
         public void Dispose()
