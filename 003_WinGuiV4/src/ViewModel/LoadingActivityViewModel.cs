@@ -62,7 +62,7 @@ namespace WinGuiV4.ViewModel
         }
     }
 
-    class LoadingVersionActivityWallViewModel : ActivityOccurenceViewModel
+    public class LoadingVersionActivityWallViewModel : ActivityOccurenceViewModel
     {
         bool loading;
 

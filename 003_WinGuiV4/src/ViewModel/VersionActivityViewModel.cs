@@ -16,6 +16,6 @@ namespace WinGuiV4.ViewModel
 
         public string FileName { get; private set; }
         public ObservableCollection<ActivityOccurenceViewModel> Versions { get; private set; }
-        internal LoadingVersionActivityWallViewModel LoadingItem { get; private set; }
+        public LoadingVersionActivityWallViewModel LoadingItem { get; private set; }
     }
 }
