@@ -81,7 +81,7 @@ namespace CoreManagedWrapper
 			std.fp nativeRelPath;
 			Module1.ToCppString(&path, localPath);
 			Module1.TresorHandler_GetTresorIDFromLocalPath(&r, handle, &path, &id, &nativeRelPath);
-			tresorId = Module1.kdm(&r) ? null : new WRuntimeId(&id);
+			tresorId = new WRuntimeId(&id);
 			relPath = Module1.ToManagedString(&nativeRelPath);
 			Module1.hcd(&path, true, 0u);
 			Module1.hcd(&nativeRelPath, true, 0u);

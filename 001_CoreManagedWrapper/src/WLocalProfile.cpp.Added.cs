@@ -53,7 +53,7 @@ namespace CoreManagedWrapper
 			relPath = Module1.ToManagedString(&nativeRelPath);
 			Module1.hcd(&path, true, 0u);
 			Module1.hcd(&nativeRelPath, true, 0u);
-			return Module1.kzo(&id) ? null : new WRuntimeId(&id);
+			return new WRuntimeId(&id);
 		}
 
 		global::DotNetApiInterface.IConstSharedOwner<global::DotNetApiInterface.IStateRecord<global::DotNetApiInterface.Enums.LocalStateStable, global::DotNetApiInterface.Enums.LocalStateUnstable, global::DotNetApiInterface.ALocalProfileData>> global::DotNetApiInterface.IConstLocalProfile.GetTresorLocalState(global::DotNetApiInterface.IRuntimeId tresorID)
