@@ -8,6 +8,7 @@ internal partial class Module1
 {
     internal static unsafe void delete(void* A_0, size_t A_1)
     {
+        delete(A_0);
     }
     internal static unsafe void* AllocateAligned(uint _Count, uint _Sz, [MarshalAs(UnmanagedType.U1)] bool _Try_aligned_allocation)
     {
