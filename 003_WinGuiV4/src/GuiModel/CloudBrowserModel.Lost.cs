@@ -218,7 +218,7 @@ namespace WinGuiV4.GuiModel
         private async void createLiveLinkShareForFolder(string folderRelPath)
         {
             var sm = new ShareModel(CurrentUser, TresorId, EncryptedLinkManager, Path.GetFileName(folderRelPath), await tresor.IsRmsTresor,
-                CurrentUser.UserHandler.GetEmail(), false, false, CloudBrowserVM.TresorName, null, null);
+                CurrentUser.UserHandler.GetEmail(), true, false, CloudBrowserVM.TresorName, null, null);
             var sw = new ShareWindow
             {
                 HostWindow = App.Current.MainWindow as IDialogHostWindow,
