@@ -95,7 +95,7 @@ namespace WinGuiV4.ZenlavoModel {
 				showTresorList(FallbackSource.UploadFile);
 				return;
 			}
-			var uploadbtn = getElement(thegrid, "uploadButton") as HoverButton;
+			var uploadbtn = getElement(other.Content as CloudBrowser, "uploadButton") as HoverButton;
 			Point pt = getLocation(uploadbtn);
 			Brush virtualButtonBrush = createVisualBrushFromItem(uploadbtn);
 			Rectangle recButton = new Rectangle() { Fill = virtualButtonBrush, Width = uploadbtn.ActualWidth, Height = uploadbtn.ActualHeight };
