@@ -401,7 +401,7 @@ namespace WinGuiV4.GuiModel
                 if(errorGetDir.IsError || subDir == null)
                 {
                     App.Current.Global.Log(true, "Failed to get directory for movecopy model! " + errorGetDir.ErrorString, WinguiErrorCodes.SelectiveSyncError, LogSeverity.Error, errorGetDir);
-                    node.InitEmptyChildren();
+                    RunOnGuiBlock(node.InitEmptyChildren);
                     return true;
                 }
                 using(subDir)
@@ -438,7 +438,7 @@ namespace WinGuiV4.GuiModel
                     catch (Exception ex)
                     {
 
-                        node.InitEmptyChildren();
+                        RunOnGuiBlock(node.InitEmptyChildren);
                     }
 
                     if (subnames.Any())
@@ -514,15 +514,15 @@ namespace WinGuiV4.GuiModel
                             
                        
 
-                        node.InitEmptyChildren();
+                        RunOnGuiBlock(node.InitEmptyChildren);
 
                         newNodes.Sort();
 
-                        node.Children.AddRange(newNodes);
+                        RunOnGuiBlock(() => node.Children.AddRange(newNodes));
                     }
                     else
                     {
-                       node.InitEmptyChildren();//no children, no lookup next time
+                       RunOnGuiBlock(node.InitEmptyChildren);//no children, no lookup next time
                     }
                 }
             }
@@ -530,13 +530,13 @@ namespace WinGuiV4.GuiModel
             {
                  
                 CurrentUser.Global.Log(true, "Something went really wrong when loading selective sync tree item! " + te.ErrorString, WinguiErrorCodes.SelectiveSyncError, LogSeverity.Error, te);
-                node.InitEmptyChildren();
+                RunOnGuiBlock(node.InitEmptyChildren);
             }
             catch(Exception ex)
             {
                 CurrentUser.Global.Log(true, "Something went really wrong when loading selective sync tree item!", ex, WinguiErrorCodes.SelectiveSyncError, LogSeverity.Error);
 
-                node.InitEmptyChildren();//no children, no lookup next time
+                RunOnGuiBlock(node.InitEmptyChildren);//no children, no lookup next time
             }
             return true;//loaded
         }
