@@ -51,7 +51,7 @@ namespace WinGuiV4.GuiModel
     }
 
     /// <summary>
-    /// One move or copy of files of a tresor into a folder of the same tresor, through the tresor's cloud browser operations
+    /// One move or copy of files of a tresor into a folder of the same tresor: checked here, done by the target picker (MoveCopySelectModel)
     /// </summary>
     public class MoveCopyModel : IMoveCopyModel
     {
