@@ -146,6 +146,24 @@ namespace WinGuiV4.GuiModel
 
         }
 
+        /// <summary>
+        /// Shows the picker in the host's modal dialog (with a target folder it starts the work at once) and destroys the model when it closes
+        /// </summary>
+        public static async Task ShowAsync(UserSpecificObjects currentUser, TresorModel tresor, string tresorName, string[] fileRelPaths, MoveCopyOperation oper, string targetFolder = null)
+        {
+            var model = new MoveCopySelectModel(currentUser, tresor, tresorName, fileRelPaths, oper, targetFolder);
+            var hostWindow = App.Current.MainWindow as IDialogHostWindow;
+            var window = new WinGuiV4.Windows.MoveCopySelectWindow { DataContext = model.MoveCopySelectVM, HostWindow = hostWindow };
+            model.MoveCopySelectVM.Dispatcher = new WpfEventDispatcher(window.Dispatcher);
+            var closed = hostWindow.ShowModalDialogAsync(window);
+            if (targetFolder == null)
+                await Task.Run(model.LoadTheRootTree);
+            else
+                model.CheckForWork();
+            await closed;
+            await model.DestroyAsync();
+        }
+
         #endregion
         #region private methods
 
@@ -383,7 +401,7 @@ namespace WinGuiV4.GuiModel
                 if(errorGetDir.IsError || subDir == null)
                 {
                     App.Current.Global.Log(true, "Failed to get directory for movecopy model! " + errorGetDir.ErrorString, WinguiErrorCodes.SelectiveSyncError, LogSeverity.Error, errorGetDir);
-                    node.InitEmptyChildren();
+                    RunOnGuiBlock(node.InitEmptyChildren);
                     return true;
                 }
                 using(subDir)
@@ -420,7 +438,7 @@ namespace WinGuiV4.GuiModel
                     catch (Exception ex)
                     {
 
-                        node.InitEmptyChildren();
+                        RunOnGuiBlock(node.InitEmptyChildren);
                     }
 
                     if (subnames.Any())
@@ -496,15 +514,15 @@ namespace WinGuiV4.GuiModel
                             
                        
 
-                        node.InitEmptyChildren();
+                        RunOnGuiBlock(node.InitEmptyChildren);
 
                         newNodes.Sort();
 
-                        node.Children.AddRange(newNodes);
+                        RunOnGuiBlock(() => node.Children.AddRange(newNodes));
                     }
                     else
                     {
-                       node.InitEmptyChildren();//no children, no lookup next time
+                       RunOnGuiBlock(node.InitEmptyChildren);//no children, no lookup next time
                     }
                 }
             }
@@ -512,13 +530,13 @@ namespace WinGuiV4.GuiModel
             {
                  
                 CurrentUser.Global.Log(true, "Something went really wrong when loading selective sync tree item! " + te.ErrorString, WinguiErrorCodes.SelectiveSyncError, LogSeverity.Error, te);
-                node.InitEmptyChildren();
+                RunOnGuiBlock(node.InitEmptyChildren);
             }
             catch(Exception ex)
             {
                 CurrentUser.Global.Log(true, "Something went really wrong when loading selective sync tree item!", ex, WinguiErrorCodes.SelectiveSyncError, LogSeverity.Error);
 
-                node.InitEmptyChildren();//no children, no lookup next time
+                RunOnGuiBlock(node.InitEmptyChildren);//no children, no lookup next time
             }
             return true;//loaded
         }
