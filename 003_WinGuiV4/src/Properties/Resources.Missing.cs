@@ -261,9 +261,39 @@ namespace WinGuiV4.Properties {
                 return ResourceManager.GetString("SelectiveSync_TresorIsNotSelectiveSynced", resourceCulture);
             }
         }
+        public static string Settings_BandwidthHeader {
+            get {
+                return ResourceManager.GetString("Settings_BandwidthHeader", resourceCulture);
+            }
+        }
+        public static string Settings_GeneralHeader {
+            get {
+                return ResourceManager.GetString("Settings_GeneralHeader", resourceCulture);
+            }
+        }
+        public static string Settings_LanguageHeader {
+            get {
+                return ResourceManager.GetString("Settings_LanguageHeader", resourceCulture);
+            }
+        }
+        public static string Settings_LimitDownload {
+            get {
+                return ResourceManager.GetString("Settings_LimitDownload", resourceCulture);
+            }
+        }
+        public static string Settings_LimitUpload {
+            get {
+                return ResourceManager.GetString("Settings_LimitUpload", resourceCulture);
+            }
+        }
         public static string Settings_LogoutButton {
             get {
                 return ResourceManager.GetString("Settings_LogoutButton", resourceCulture);
+            }
+        }
+        public static string Settings_StartWithWindows {
+            get {
+                return ResourceManager.GetString("Settings_StartWithWindows", resourceCulture);
             }
         }
         public static string ShareModel_ReaderCannotShare {
