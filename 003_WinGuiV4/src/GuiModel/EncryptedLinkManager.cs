@@ -303,11 +303,13 @@ namespace WinGuiV4.GuiModel
 					};
 
 					sm.ShareVM.Dispatcher = new WpfEventDispatcher(sw.Dispatcher);
+					sm.ShareVM.CloseDialog = sw.CloseTheDialog;
 					sm.ShareVM.CurrentShareState = ShareState.CreateLiveLink;
+					var shown = (App.Current.MainWindow as IDialogHostWindow).ShowModalDialogAsync(sw);
 					await sm.PrepareLink();
 					try
 					{
-						await (App.Current.MainWindow as IDialogHostWindow).ShowModalDialogAsync(sw);
+						await shown;
 
 						return sm.isLinkCreationSucceeded ? sm.preparedLinkId : new DummyInvalidRuntimeId();
 					}

@@ -59,6 +59,7 @@ namespace WinGuiV4.GuiModel
         partial void stopTresors(TimeSpan timeout, ref bool stoppedInTime)
         {
             TresorsModel?.Clean();
+            UpDownloadStore?.DisposeAllUploaderDownloaders(this);
             if (TresorsModel != null)
                 stoppedInTime &= TresorsModel.DestroyAsync().Wait(timeout);
             if (EncryptedLinkManager != null)
