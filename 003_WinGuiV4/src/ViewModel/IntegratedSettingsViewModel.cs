@@ -50,7 +50,7 @@ namespace WinGuiV4.ViewModel
                 var host = App.Current.MainWindow as IDialogHostWindow;
                 if (host == null)
                     return;
-                var dialog = new ChangePasswordWindow { DataContext = new ChangePasswordViewModel(this.global, this.global.GlobalSpecificData.LastLoggedInEmail), HostWindow = host };
+                var dialog = new ChangePasswordWindow { DataContext = new ChangePasswordViewModel(this.global, this.main.CurrentUser.UserHandler.GetEmail()), HostWindow = host };
                 host.ShowModalDialog(dialog);
             });
             AccountPortalCommand = new DelegateCommand(param =>

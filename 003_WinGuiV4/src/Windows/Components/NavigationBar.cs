@@ -3,8 +3,8 @@ using System.Windows.Controls;
 namespace WinGuiV4.Windows.Components
 {
     /// <summary>
-    /// The main window's navigation bar (x:Name "navigationBar"): its Content is a Grid that holds the AllTresorsButton,
-    /// MyAccountButton and AdminCenterButton that the coach marks of the Mastering Zenlavo game point at.
+    /// The main window's navigation bar (x:Name "navigationBar"): its Content is a Grid that holds the AllTresorsButton
+    /// that the coach marks of the Mastering Zenlavo game point at (the bar has no MyAccountButton or AdminCenterButton).
     /// </summary>
     public class NavigationBar : ContentControl
     {
