@@ -1873,8 +1873,6 @@ namespace WinGuiV4.GuiModel
 		}
 		public override void BeforeStopEverything()
 		{
-			CurrentUser.SharePolicyChangedTo -= CurrentUser_SharePolicyChangedTo;
-			CurrentUser.LinkPolicyChangedTo -= CurrentUser_LinkPolicyChangedTo;
 			if(fullUserconnections != null)
 			{
 				foreach(var conn in fullUserconnections)
@@ -1900,6 +1898,8 @@ namespace WinGuiV4.GuiModel
 		}
 		public override void Dispose()
 		{
+			CurrentUser.SharePolicyChangedTo -= CurrentUser_SharePolicyChangedTo;
+			CurrentUser.LinkPolicyChangedTo -= CurrentUser_LinkPolicyChangedTo;
 			if(fullUserconnections != null)
 			{
 				foreach(var connection in fullUserconnections)
