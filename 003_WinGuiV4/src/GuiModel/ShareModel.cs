@@ -923,6 +923,11 @@ namespace WinGuiV4.GuiModel
 			});
 			ShareVM.InviteMembersVM.SendInvitation = new AsyncDelegateCommand(async (obj) =>
 			{
+				if (!ShareVM.InviteMembersVM.SelectedNewRole.IsEnabled)
+				{
+					await upgradeWnd(); // a role the plan doesn't allow
+					return;
+				}
 				var inviteDict = new Dictionary<string, Roles>();
 				foreach(var item in ShareVM.InviteMembersVM.NewUsers)
 				{
@@ -1149,6 +1154,11 @@ namespace WinGuiV4.GuiModel
 				{
 					if (user.InitialRole != user.SelectedNewRole.Role)
 					{
+						if (!user.SelectedNewRole.IsEnabled)
+						{
+							upgradeWnd(); // a role the plan doesn't allow
+							return;
+						}
 						executeChangePermission(user, user.Email, PermissionFromRole(user.SelectedNewRole.Role));
 					}
 				}
@@ -1863,8 +1873,6 @@ namespace WinGuiV4.GuiModel
 		}
 		public override void BeforeStopEverything()
 		{
-			CurrentUser.SharePolicyChangedTo -= CurrentUser_SharePolicyChangedTo;
-			CurrentUser.LinkPolicyChangedTo -= CurrentUser_LinkPolicyChangedTo;
 			if(fullUserconnections != null)
 			{
 				foreach(var conn in fullUserconnections)
@@ -1890,6 +1898,8 @@ namespace WinGuiV4.GuiModel
 		}
 		public override void Dispose()
 		{
+			CurrentUser.SharePolicyChangedTo -= CurrentUser_SharePolicyChangedTo;
+			CurrentUser.LinkPolicyChangedTo -= CurrentUser_LinkPolicyChangedTo;
 			if(fullUserconnections != null)
 			{
 				foreach(var connection in fullUserconnections)
