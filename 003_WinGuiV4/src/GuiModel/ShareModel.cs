@@ -923,11 +923,6 @@ namespace WinGuiV4.GuiModel
 			});
 			ShareVM.InviteMembersVM.SendInvitation = new AsyncDelegateCommand(async (obj) =>
 			{
-				if (!ShareVM.InviteMembersVM.SelectedNewRole.IsEnabled)
-				{
-					await upgradeWnd(); // a role the plan doesn't allow
-					return;
-				}
 				var inviteDict = new Dictionary<string, Roles>();
 				foreach(var item in ShareVM.InviteMembersVM.NewUsers)
 				{
@@ -1154,11 +1149,6 @@ namespace WinGuiV4.GuiModel
 				{
 					if (user.InitialRole != user.SelectedNewRole.Role)
 					{
-						if (!user.SelectedNewRole.IsEnabled)
-						{
-							upgradeWnd(); // a role the plan doesn't allow
-							return;
-						}
 						executeChangePermission(user, user.Email, PermissionFromRole(user.SelectedNewRole.Role));
 					}
 				}
