@@ -36,13 +36,14 @@ namespace WinGuiV4.GuiModel
                 old.DestroyAsync();
         }
 
-        /// <summary>Removes the content and destroys its model; blocking waits for that at most timeoutMs.</summary>
+        /// <summary>Removes the content and the panel of its selected item, and destroys its model; blocking waits for that at most timeoutMs.</summary>
         public void UnloadContent(bool blocking, int timeoutMs)
         {
             var old = currentModel;
             currentModel = null;
             CurrentTresorId = null;
             mainWindowVM.AdditionalContent = null;
+            mainWindowVM.SelectedContentOperations = null;
             if (old == null)
                 return;
             Task destroy = old.DestroyAsync();
