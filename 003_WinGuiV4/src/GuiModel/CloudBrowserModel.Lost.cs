@@ -179,7 +179,7 @@ namespace WinGuiV4.GuiModel
         private async void moveCopyItems(FsEntryViewModel[] items, MoveCopyOperation operation)
         {
             await MoveCopySelectModel.ShowAsync(CurrentUser, tresor, CloudBrowserVM.TresorName, items.Select(x => x.RelPath).ToArray(), operation);
-            refreshCurrentDirectory(true);
+            DoTaskAsync(() => refreshCurrentDirectory(true));
         }
 
         private void removeDrmFromFile(FsFileViewModel file)
