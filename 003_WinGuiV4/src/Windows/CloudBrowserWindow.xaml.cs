@@ -948,7 +948,10 @@ namespace WinGuiV4.Windows
         bool unselectAllIfMouseClickIsInEmptyPartOfListView(MouseButtonEventArgs e)
         {
             var hr = VisualTreeHelper.HitTest(this, e.GetPosition(this));
-            bool isInEmptyPartOfListView = ItemsControl.ContainerFromElement(FileListBox, hr.VisualHit) == null;
+            DependencyObject hit = hr.VisualHit;
+            while (hit != null && !(hit is ScrollBar))
+                hit = VisualTreeHelper.GetParent(hit);
+            bool isInEmptyPartOfListView = hit == null && ItemsControl.ContainerFromElement(FileListBox, hr.VisualHit) == null;
             if (FileListBox.SelectedIndex >= 0 & isInEmptyPartOfListView)
             {
                 FileListBox.UnselectAll();
