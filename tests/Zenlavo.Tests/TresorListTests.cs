@@ -77,5 +77,29 @@ namespace Zenlavo.Tests
             Assert.Equal(2, totals.SyncingFileCount);
             Assert.False(totals.AnyTresorBeforeSync);
         }
+
+        [Fact]
+        public void TheSearchTextNarrowsTheEntriesByNameMarksTheMatchAndAnExclamationMarkInvertsIt()
+        {
+            var list = new TresorsViewModel(null);
+            var alpha = new TresorViewModel("Alpha", list, new RtId(1), false, true, true);
+            var beta = new TresorViewModel("beta", list, new RtId(2), false, true, true);
+            var invitation = new InvitationTresorViewModel("Palace", list, new RtId(3));
+            var result = new FileSearchResultViewModel("notes.txt", list, new RtId(2), "beta", "/beta/notes.txt");
+            foreach (var t in new CommonTresorViewModel[] { alpha, beta, invitation, result })
+                list.TresorList.Add(t);
+
+            TresorsModel.NarrowByName(list.TresorList, "AL", false);
+            Assert.Equal(new[] { "Alpha", "Palace", "notes.txt" }, list.TresorList.Where(t => !t.FilteredOut).Select(t => t.Name).ToArray());
+            Assert.Equal(new[] { "Al" }, alpha.Highlights);
+            Assert.Empty(beta.Highlights);
+
+            TresorsModel.NarrowByName(list.TresorList, "al", true);
+            Assert.Equal(new[] { "beta", "notes.txt" }, list.TresorList.Where(t => !t.FilteredOut).Select(t => t.Name).ToArray());
+            Assert.Empty(alpha.Highlights);
+
+            TresorsModel.NarrowByName(list.TresorList, "", false);
+            Assert.DoesNotContain(list.TresorList, t => t.FilteredOut);
+        }
     }
 }
