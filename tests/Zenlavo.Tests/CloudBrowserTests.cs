@@ -1,3 +1,7 @@
+using DotNetApiInterface;
+using CoreManagedWrapper;
+using System.Reflection;
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using FileType = DotNetApiInterface.Enums.FileType;
@@ -72,5 +76,17 @@ namespace Zenlavo.Tests
             Assert.False(ran);
         }
 #pragma warning restore CS0618
+
+        [Fact]
+        public void APathOutsideEveryTresorGivesTheInvalidTresorId()
+        {
+            MethodInfo lookup = typeof(WZenlavoApiFactory).Assembly.GetType("CoreManagedWrapper.LockedTresorHandler", true)
+                .GetMethod("GetTresorIDFromLocalPath", BindingFlags.Static | BindingFlags.Public);
+            var args = new object[] { IntPtr.Zero, @"C:\Users\someone\Desktop\notes.txt", null, null };
+
+            lookup.Invoke(null, args);
+
+            Assert.True(Assert.IsAssignableFrom<IRuntimeId>(args[2]).IsInvalid);
+        }
     }
 }

@@ -6,7 +6,7 @@ namespace Zenlavo.Tests
     /// <summary>
     /// The rules of the main page's content screens that load without WPF: how the contacts search narrows the contacts.
     /// </summary>
-    public class ContentIssueTests
+    public class ContactsTests
     {
         [Fact]
         public void ContactsSearchNarrowsTheContactsByNameOrEmail()
