@@ -128,6 +128,7 @@ namespace WinGuiV4.ViewModel
                 if (Equals(settingPermissionInTime, value))
                     return;
                 settingPermissionInTime = value;
+                IsRmsEnabledButSettingPermission = value; // the DRM tresor's permissions are being set: what the cloud browser is opened with
                 NotifyPropertyChanged("SettingPermissionInTime");
             }
         }
