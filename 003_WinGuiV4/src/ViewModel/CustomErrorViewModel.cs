@@ -8,9 +8,19 @@ namespace WinGuiV4.ViewModel
     /// </summary>
     public class CustomErrorViewModel : ViewModelBase
     {
-        public ICommand OkCommand { get; set; }
+        private ICommand okCommand;
+        public ICommand OkCommand
+        {
+            get { return this.okCommand; }
+            set { if (!ReferenceEquals(this.okCommand, value)) { this.okCommand = value; NotifyPropertyChanged("OkCommand"); } }
+        }
 
-        public ICommand CancelCommand { get; set; }
+        private ICommand cancelCommand;
+        public ICommand CancelCommand
+        {
+            get { return this.cancelCommand; }
+            set { if (!ReferenceEquals(this.cancelCommand, value)) { this.cancelCommand = value; NotifyPropertyChanged("CancelCommand"); } }
+        }
 
         private string header;
         public string Header

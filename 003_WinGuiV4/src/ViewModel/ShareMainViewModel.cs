@@ -14,21 +14,61 @@ namespace WinGuiV4.ViewModel
     {
         public ShareViewModel HostVM { get; set; }
 
-        public ICommand OpenUserInviteCommand { get; set; }
+        private ICommand openUserInviteCommand;
+        public ICommand OpenUserInviteCommand
+        {
+            get { return this.openUserInviteCommand; }
+            set { if (!ReferenceEquals(this.openUserInviteCommand, value)) { this.openUserInviteCommand = value; NotifyPropertyChanged("OpenUserInviteCommand"); } }
+        }
 
-        public ICommand OpenLinkInviteCommand { get; set; }
+        private ICommand openLinkInviteCommand;
+        public ICommand OpenLinkInviteCommand
+        {
+            get { return this.openLinkInviteCommand; }
+            set { if (!ReferenceEquals(this.openLinkInviteCommand, value)) { this.openLinkInviteCommand = value; NotifyPropertyChanged("OpenLinkInviteCommand"); } }
+        }
 
-        public ICommand ExitMembersCommand { get; set; }
+        private ICommand exitMembersCommand;
+        public ICommand ExitMembersCommand
+        {
+            get { return this.exitMembersCommand; }
+            set { if (!ReferenceEquals(this.exitMembersCommand, value)) { this.exitMembersCommand = value; NotifyPropertyChanged("ExitMembersCommand"); } }
+        }
 
-        public ICommand EditInvitationLinkCommand { get; set; }
+        private ICommand editInvitationLinkCommand;
+        public ICommand EditInvitationLinkCommand
+        {
+            get { return this.editInvitationLinkCommand; }
+            set { if (!ReferenceEquals(this.editInvitationLinkCommand, value)) { this.editInvitationLinkCommand = value; NotifyPropertyChanged("EditInvitationLinkCommand"); } }
+        }
 
-        public ICommand RevokeLinkCommand { get; set; }
+        private ICommand revokeLinkCommand;
+        public ICommand RevokeLinkCommand
+        {
+            get { return this.revokeLinkCommand; }
+            set { if (!ReferenceEquals(this.revokeLinkCommand, value)) { this.revokeLinkCommand = value; NotifyPropertyChanged("RevokeLinkCommand"); } }
+        }
 
-        public ICommand ChangeRoleCommand { get; set; }
+        private ICommand changeRoleCommand;
+        public ICommand ChangeRoleCommand
+        {
+            get { return this.changeRoleCommand; }
+            set { if (!ReferenceEquals(this.changeRoleCommand, value)) { this.changeRoleCommand = value; NotifyPropertyChanged("ChangeRoleCommand"); } }
+        }
 
-        public ICommand Kickout { get; set; }
+        private ICommand kickout;
+        public ICommand Kickout
+        {
+            get { return this.kickout; }
+            set { if (!ReferenceEquals(this.kickout, value)) { this.kickout = value; NotifyPropertyChanged("Kickout"); } }
+        }
 
-        public ICommand AckExpiredInvitationLinkCommand { get; set; }
+        private ICommand ackExpiredInvitationLinkCommand;
+        public ICommand AckExpiredInvitationLinkCommand
+        {
+            get { return this.ackExpiredInvitationLinkCommand; }
+            set { if (!ReferenceEquals(this.ackExpiredInvitationLinkCommand, value)) { this.ackExpiredInvitationLinkCommand = value; NotifyPropertyChanged("AckExpiredInvitationLinkCommand"); } }
+        }
 
         public ICommand RemoveInvitationFromList { get; set; }
 
