@@ -12,8 +12,8 @@ namespace DotNetApiInterface.Enums
         // Names the GUI uses
         MountPathReadyForMount = NoError,
         TPR_MountPath_CorrectPath = NoError,
-        TPR_MountPath_ChildIsTresor = MountPathIsChildOfExisting,
-        TPR_MountPath_ParentIsTresor = MountPathIsParentOfExisting,
+        TPR_MountPath_ChildIsTresor = MountPathIsParentOfExisting,
+        TPR_MountPath_ParentIsTresor = MountPathIsChildOfExisting,
         TPR_MountPath_ExistingTresor = MountPathIsSameAsExisting,
         TPR_MountPath_RestrictedPath = MountPathIsChildOfDrive,
         TPR_MountPath_DriveIsAlreadyMounted = MountPathIsSameAsDrive,
