@@ -32,7 +32,7 @@ namespace DotNetApiInterface.Enums
         // Names the GUI uses
         Added = FileCreate,
         Edited = FileUpdate,
-        Modified = FileUpdate,
+        Modified = 29,          // none of the core's actions (Edited is its FileUpdate)
         Deleted = FileDelete,
         OwnerCreated = PermissionCreate,
         InvitationSent = PermissionInvite,
