@@ -159,7 +159,7 @@ namespace WinGuiV4.GuiModel
             if (EncryptedLinkManager.IsFileInSyncedTresor(path, out tresorId, out relPath))
                 await EncryptedLinkManager.ShareFileInTresor(relPath, tresorId, true);
             else
-                await EncryptedLinkManager.ShareFileOutOfTresorWithWindow(path);
+                await Task.Run(() => EncryptedLinkManager.ShareFileOutOfTresorWithWindow(path));
         }
 
         #endregion
