@@ -348,7 +348,7 @@ namespace WinGuiV4.GuiModel
 				tsk.Wait();
 				return tsk.Result;
 			}
-			await shareRun();
+			ret = await shareRun();
 			return ret;
 		}
 
