@@ -138,7 +138,7 @@ namespace WinGuiV4.GuiModel
 				var item = arg as RecentItemViewModel;
 				if (item != null)
 				{
-					encryptedLinkManager.ShareFileInTresor(item.RelPath, item.TresorId, false);
+					encryptedLinkManager.ShareFileInTresor(item.RelPath, item.TresorId, true);
 				}
 			});
 
