@@ -1,3 +1,4 @@
+using System;
 using System.Security;
 using DotNetApiInterface;
 using DotNetApiInterface.Enums;
@@ -67,11 +68,7 @@ namespace Zenlavo.Tests
         [Fact]
         public void TheSavedProxyIsReadWithItsModeAndNoSavedProxyReadsAsNoneOrEmpty()
         {
-            var s = Settings.Default;
-            string host = s.ProxyHost, type = s.ProxyType, mode = s.ProxyMode;
-            int port = s.ProxyPort;
-            bool auth = s.ProxyAuthRequired;
-            try
+            keepingTheSavedProxy(s =>
             {
                 s.ProxyHost = "proxy.example.test"; s.ProxyPort = 1080; s.ProxyType = "Socks4a"; s.ProxyAuthRequired = true; s.ProxyMode = "Manual";
                 ProxySettingsData saved = new ProxyDetector().GetProxyFromSavedSettings();
@@ -86,6 +83,19 @@ namespace Zenlavo.Tests
                 ProxySettingsData empty = new ProxyDetector().GetProxyFromSavedSettings(false);
                 Assert.True(empty.IsEmpty);
                 Assert.Equal(ProxySettingTypes.Autodetect, empty.SettingType);
+            });
+        }
+
+        /// <summary>Runs a test on the saved proxy settings and puts them back after it.</summary>
+        private static void keepingTheSavedProxy(Action<Settings> test)
+        {
+            var s = Settings.Default;
+            string host = s.ProxyHost, type = s.ProxyType, mode = s.ProxyMode;
+            int port = s.ProxyPort;
+            bool auth = s.ProxyAuthRequired;
+            try
+            {
+                test(s);
             }
             finally
             {
@@ -128,29 +138,24 @@ namespace Zenlavo.Tests
         [Fact]
         public void TheSavedProxyAndItsCredentialsReachTheCoreAtTheNextStart()
         {
-            var s = Settings.Default;
-            string host = s.ProxyHost, type = s.ProxyType, mode = s.ProxyMode;
-            int port = s.ProxyPort;
-            bool auth = s.ProxyAuthRequired;
-            try
+            keepingTheSavedProxy(s =>
             {
-                var password = new SecureString();
-                password.AppendChar('p');
                 s.ProxyHost = "proxy.example.test"; s.ProxyPort = 3128; s.ProxyType = "Http"; s.ProxyAuthRequired = true; s.ProxyMode = "Manual";
-                ContextEnvironment.SaveProxyCredentialsData("proxyuser", password);
-
-                ProxySettings set = new GlobalObjects().Workspace.GetSettings().ProxySetting;
-                Assert.Equal(ProxyType.Http, set.ProxyType);
-                Assert.Equal("proxy.example.test", set.ProxyHost);
-                Assert.Equal(3128, set.ProxyPort);
-                Assert.True(set.UseAuth);
-                Assert.Equal("proxyuser", set.ProxyUser);
-            }
-            finally
-            {
-                s.ProxyHost = host; s.ProxyPort = port; s.ProxyType = type; s.ProxyAuthRequired = auth; s.ProxyMode = mode;
-                ContextEnvironment.RemoveProxyCredentialsData();
-            }
+                ContextEnvironment.SaveProxyCredentialsData("proxyuser", Secret("p"));
+                try
+                {
+                    ProxySettings set = new GlobalObjects().Workspace.GetSettings().ProxySetting;
+                    Assert.Equal(ProxyType.Http, set.ProxyType);
+                    Assert.Equal("proxy.example.test", set.ProxyHost);
+                    Assert.Equal(3128, set.ProxyPort);
+                    Assert.True(set.UseAuth);
+                    Assert.Equal("proxyuser", set.ProxyUser);
+                }
+                finally
+                {
+                    ContextEnvironment.RemoveProxyCredentialsData();
+                }
+            });
         }
     }
 }
