@@ -22,12 +22,7 @@ namespace WinGuiV4.ZenlavoModel
         /// <summary>The signed-in user of the main model; null while nobody is signed in.</summary>
         public UserSpecificObjects CurrentUser
         {
-            get
-            {
-                UserSpecificObjects user = null;
-                Application.Current?.Dispatcher.Invoke(() => user = (Application.Current.Resources["mainModel"] as MainModel)?.CurrentUser);
-                return user;
-            }
+            get { return (Application.Current?.Resources["mainModel"] as MainModel)?.CurrentUser; }
         }
 
         private TresorModel[] tresors()
