@@ -57,6 +57,9 @@ namespace CoreManagedWrapper
 			this.Alias = Module1.ReadCppString((std.fp*)((byte*)data + 48));
 			this.MyPermission = (PermissionType)(*((int*)((byte*)data + 72)));
 			this.TresorURI = Module1.ReadCppString((std.fp*)((byte*)data + 76));
+			this.DisplayName = string.IsNullOrEmpty(this.Alias) ? this.Name : this.Alias;
+			this.ContainerID = this.TresorURI;
+			this.Permission = (TresorPermissionType)this.MyPermission;
 		}
 	}
 
