@@ -125,6 +125,18 @@ namespace Zenlavo.Tests
 		}
 
 		[Fact]
+		public void TresorDataShowsItsAliasAndIsKnownByItsUri()
+		{
+			IntPtr data = NativeBlock(128);
+			WriteCppString(data + 24, "tresor-4711");
+			WriteCppString(data + 48, "Quarterly reports");
+			WriteCppString(data + 76, "zenlavo-tresor-4711");
+			var tresor = (ATresorData)Wrap("WTresorData", data);
+			Assert.Equal("Quarterly reports", tresor.DisplayName);
+			Assert.Equal("zenlavo-tresor-4711", tresor.ContainerID);
+		}
+
+		[Fact]
 		public void ApiStatisticsRiseAndFallAsWrappersAndLocksLiveAndGo()
 		{
 			GC.Collect();
