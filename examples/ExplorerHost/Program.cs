@@ -1,10 +1,12 @@
-// Does Explorer's part for 004_RenveTo: hands each context-menu extension in RenveTo.dll the path given,
-// asks it for its menu, prints the items and clicks the one named.
+// Does Explorer's part for 004_RenveTo: hands each context-menu extension in RenveTo.dll that is registered for
+// the path given (its COMServerAssociation) the path, asks it for its menu, prints the items and clicks the one named.
 // Usage: ExplorerHost.exe <path> [item]
 using System;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using SharpShell.Attributes;
 using SharpShell.SharpContextMenu;
 
 namespace ExplorerHost
@@ -19,7 +21,7 @@ namespace ExplorerHost
                 return 1;
             }
 
-            var extensions = Assembly.Load("RenveTo").GetTypes().Where(t => t.IsSubclassOf(typeof(SharpContextMenu)) && !t.IsAbstract);
+            var extensions = Assembly.Load("RenveTo").GetTypes().Where(t => t.IsSubclassOf(typeof(SharpContextMenu)) && !t.IsAbstract && registeredFor(t, args[0]));
             foreach (var type in extensions)
             {
                 var extension = (SharpContextMenu)Activator.CreateInstance(type);
@@ -42,6 +44,16 @@ namespace ExplorerHost
             }
 
             return 0;
+        }
+
+        // Explorer asks an extension only for the items it is registered for: all files (and folders), or a class such as
+        // lnkfile, the shortcuts
+        static bool registeredFor(Type type, string path)
+        {
+            bool isFolder = Directory.Exists(path), isLink = path.EndsWith(".lnk", StringComparison.OrdinalIgnoreCase);
+            return type.GetCustomAttributes(typeof(COMServerAssociationAttribute), false).Cast<COMServerAssociationAttribute>().Any(a =>
+                a.AssociationType == AssociationType.AllFilesAndFolders || (a.AssociationType == AssociationType.AllFiles && !isFolder)
+                || (a.AssociationType == AssociationType.Class && isLink && a.Associations.Contains("lnkfile")));
         }
     }
 }

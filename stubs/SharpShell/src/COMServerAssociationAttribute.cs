@@ -9,6 +9,12 @@ namespace SharpShell.Attributes
     {
         public COMServerAssociationAttribute(AssociationType associationType, params string[] associations)
         {
+            AssociationType = associationType;
+            Associations = associations;
         }
+
+        public AssociationType AssociationType { get; }
+
+        public string[] Associations { get; }
     }
 }
