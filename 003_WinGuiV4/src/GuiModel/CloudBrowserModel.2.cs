@@ -49,6 +49,7 @@ namespace WinGuiV4.GuiModel
             if (syncHandler != null) syncHandler.FileSystemWatcherEventFired += SyncHandler_FileSystemWatcherEventFired;
             isAlive = false;
             godMode = inGodMode;
+            onlyReader = permission == TresorPermissionType.Reader;
             versionModel = null;
 
             TresorId = tresorModel.Id;
