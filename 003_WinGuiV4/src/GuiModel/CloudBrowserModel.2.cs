@@ -223,9 +223,8 @@ namespace WinGuiV4.GuiModel
                 }
                 else
                 {
-                    var iteeam = actualBrowsingItem.Item.NameAndRelPath;
+                    var iteeam = vm.RelPath;
                     itemAndParents = iteeam.Split(new char[] { '/', '\\' }, StringSplitOptions.RemoveEmptyEntries).ToList();
-                    itemAndParents.Add(vm.Name);
                     itemName = vm.Name;
                 }
 
