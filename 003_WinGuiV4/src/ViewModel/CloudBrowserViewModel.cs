@@ -281,6 +281,7 @@ namespace WinGuiV4.ViewModel
             ActualFsEntries = new ObservableCollection<FsEntryViewModel>();
             AdhocErrorFiles = new ObservableCollection<FileInAdhocError>();
             ThumbnailWorker = new JobWorker("Cloud browser thumbnails");
+            ActualDirectory = new FsDirectoryViewModel(this, "", "");
 
             ViewMode = viewModeList ? ListViewMode.List : ListViewMode.Icons;
             IsListView = viewModeList;
