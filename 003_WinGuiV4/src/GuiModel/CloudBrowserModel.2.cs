@@ -49,6 +49,7 @@ namespace WinGuiV4.GuiModel
             if (syncHandler != null) syncHandler.FileSystemWatcherEventFired += SyncHandler_FileSystemWatcherEventFired;
             isAlive = false;
             godMode = inGodMode;
+            onlyReader = permission == TresorPermissionType.Reader;
             versionModel = null;
 
             TresorId = tresorModel.Id;
@@ -222,9 +223,8 @@ namespace WinGuiV4.GuiModel
                 }
                 else
                 {
-                    var iteeam = actualBrowsingItem.Item.NameAndRelPath;
+                    var iteeam = vm.RelPath;
                     itemAndParents = iteeam.Split(new char[] { '/', '\\' }, StringSplitOptions.RemoveEmptyEntries).ToList();
-                    itemAndParents.Add(vm.Name);
                     itemName = vm.Name;
                 }
 
