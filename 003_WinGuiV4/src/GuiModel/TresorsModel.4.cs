@@ -63,8 +63,8 @@ namespace WinGuiV4.GuiModel
             },
             (Tuple<ASyncStats, SortedSet<InvalidRelPath>> tresorSyncInfos) =>
             {
-                var tresorSyncInfo = tresorSyncInfos.Item1;
-                var invalidRelPaths = tresorSyncInfos.Item2;
+                var tresorSyncInfo = tresorSyncInfos?.Item1;
+                var invalidRelPaths = tresorSyncInfos?.Item2;
                 if (tresorSyncInfo == null || tresorController == null || tresorSyncInfoHolder == null)
                 {
                     return;
