@@ -111,6 +111,8 @@ namespace WinGuiV4.GuiModel
 
         public void Clean()
         {
+            TresorsVM.PropertyChanged -= tresorsVM_PropertyChanged;
+            TresorsVM.ScrolledToEnd -= TresorsVm_ScrolledToEnd;
             foreach (KeyValuePair<string, List<IConnection>> pair in drmCreatedTresorEvents)
                 if (pair.Value != null)
                     foreach (IConnection e in pair.Value)

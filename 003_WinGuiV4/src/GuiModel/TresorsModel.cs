@@ -54,7 +54,7 @@ namespace WinGuiV4.GuiModel
             mainEventConnections = new List<IConnection>();
 
 
-            TresorsVM.OnDangerousPropertyChanged(x => TresorsVM.SelectedTresor, Tst_SelectedTresorChanged);
+            TresorsVM.PropertyChanged += tresorsVM_PropertyChanged;
 
             // TRESOR
 
@@ -96,11 +96,19 @@ namespace WinGuiV4.GuiModel
             TresorsVM.CopyTresorPathLinkCommand = new DelegateCommand(CommandCopyTresorPathLink);
 
             // Search
-            TresorsVM.OnDangerousPropertyChanged(x => x.TresorNameFilter, IldSearchTextChanged);
             TresorsVM.FileSearchCommand = new DelegateCommand(CommandHandleSearch);
 
             //Scrolled to end - load more
             tresorsVm.ScrolledToEnd += TresorsVm_ScrolledToEnd;
+        }
+
+        /// <summary>The list's selection and search text. The list outlives the session: Clean lets it go, so only the next session's model follows it.</summary>
+        private void tresorsVM_PropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
+        {
+            if (e.PropertyName == "SelectedTresor")
+                Tst_SelectedTresorChanged();
+            else if (e.PropertyName == "TresorNameFilter")
+                IldSearchTextChanged();
         }
 
         private async Task CopyTresorPathLink(IRuntimeId id)
