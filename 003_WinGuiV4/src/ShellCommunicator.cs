@@ -209,6 +209,7 @@ namespace WinGuiV4
 
                         model.RunOnGui(() =>
                         {
+                            activateWindow();
                             model.MainWindowVM.DropFile.Execute(path);
                         }, DispatcherPriority.ApplicationIdle);
 
