@@ -270,6 +270,7 @@ namespace WinGuiV4
                                                        switch (uri.Host.ToLower())
                                                        {
                                                            case "openinvitation":
+                                                           case "tresor":
 
                                                                var tresorUri = uri.PathAndQuery.FrontFixPath();
                                                                if (!(Application.Current.Resources["mainModel"] is MainModel))
@@ -283,7 +284,11 @@ namespace WinGuiV4
                                                                model.RunOnGui(() =>
                                                                {
                                                                    activateWindow();
-                                                                   model.ShowMoreInvitationInfoForTresorUri(tresorUri);
+                                                                   string relPath;
+                                                                   if (uri.Host.ToLower() == "tresor")
+                                                                       model.TresorsModel.OpenZenlavoPathWithContainerId(CommonUtils.ReadTresorPathLinkPreRelease(uri.AbsolutePath, out relPath), relPath);
+                                                                   else
+                                                                       model.ShowMoreInvitationInfoForTresorUri(tresorUri);
                                                                }, DispatcherPriority.ApplicationIdle);
                                                                
                                                                break;

@@ -77,6 +77,16 @@ namespace Zenlavo.Tests
         }
 
         [Fact]
+        public void ACopiedTresorLinkIsReadBackAsItsUniqueIdAndPlace()
+        {
+            string relPath;
+            var link = new Uri(CommonUtils.CreateTresorPathLinkPreRelease("id/4711?", "Work", new[] { "Plans 2", "a#b.txt" }));
+            Assert.Equal("tresor", link.Host);
+            Assert.Equal("id/4711?", CommonUtils.ReadTresorPathLinkPreRelease(link.AbsolutePath, out relPath));
+            Assert.Equal("Plans 2/a#b.txt", relPath);
+        }
+
+        [Fact]
         public void GuiErrorsCarryTheirCoreCodeAndUnreadableErrorStringsCountAsUnknown()
         {
             var tooBig = WinZenlavoError.CreateComplexError(GarrimexErrorCode.LiveLinkFileTooBig);

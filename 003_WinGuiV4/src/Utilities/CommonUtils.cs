@@ -318,6 +318,14 @@ namespace WinGuiV4.Utilities
             return link;
         }
 
+        /// <summary>The unique id in the path of a link that CreateTresorPathLinkPreRelease wrote ("/&lt;unique id&gt;/&lt;names&gt;"); relPath: the names joined by "/" ("" for the tresor itself).</summary>
+        public static string ReadTresorPathLinkPreRelease(string linkPath, out string relPath)
+        {
+            var parts = linkPath.Split(new[] { '/' }, StringSplitOptions.RemoveEmptyEntries).Select(Uri.UnescapeDataString).ToArray();
+            relPath = string.Join("/", parts.Skip(1));
+            return parts.FirstOrDefault();
+        }
+
         #endregion
 
         #region Clipboard, dialogs, images
