@@ -209,6 +209,7 @@ namespace WinGuiV4
 
                         model.RunOnGui(() =>
                         {
+                            activateWindow();
                             model.MainWindowVM.DropFile.Execute(path);
                         }, DispatcherPriority.ApplicationIdle);
 
@@ -269,6 +270,7 @@ namespace WinGuiV4
                                                        switch (uri.Host.ToLower())
                                                        {
                                                            case "openinvitation":
+                                                           case "tresor":
 
                                                                var tresorUri = uri.PathAndQuery.FrontFixPath();
                                                                if (!(Application.Current.Resources["mainModel"] is MainModel))
@@ -282,7 +284,11 @@ namespace WinGuiV4
                                                                model.RunOnGui(() =>
                                                                {
                                                                    activateWindow();
-                                                                   model.ShowMoreInvitationInfoForTresorUri(tresorUri);
+                                                                   string relPath;
+                                                                   if (uri.Host.ToLower() == "tresor")
+                                                                       model.TresorsModel.OpenZenlavoPathWithContainerId(CommonUtils.ReadTresorPathLinkPreRelease(uri.AbsolutePath, out relPath), relPath);
+                                                                   else
+                                                                       model.ShowMoreInvitationInfoForTresorUri(tresorUri);
                                                                }, DispatcherPriority.ApplicationIdle);
                                                                
                                                                break;
