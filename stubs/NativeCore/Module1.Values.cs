@@ -1,7 +1,8 @@
 // Stand-in for the native value helpers of the absent core that the C++/CLI compiler emitted into the global
 // Module1: operator new/delete, memmove, std::string, vectors, time values, secrets, results and paths.
-// They do the real work on the stand-in's memory (see NativeCore.Native). Tree-shaped containers (std::set,
-// std::map) are never filled by the stand-in core, so their readers hand back empty collections.
+// They do the real work on the stand-in's memory (see NativeCore.Native). Of the tree-shaped containers (std::set,
+// std::map) the stand-in core fills only the string map (the workspace's languages), which jky reads; the others'
+// readers hand back empty collections.
 using System;
 using System.Collections.Generic;
 using System.Security;
@@ -64,7 +65,7 @@ internal partial class Module1
 	// std::set / std::map readers
 	internal static unsafe SortedSet<DotNetApiInterface.Enums.ActivityAction> ifu(std.arc* a) => new SortedSet<DotNetApiInterface.Enums.ActivityAction>();
 	internal static unsafe SortedSet<string> jpq(std.vr* a) => new SortedSet<string>();
-	internal static unsafe IDictionary<string, string> jky(std.fr* a) => new Dictionary<string, string>();
+	internal static unsafe IDictionary<string, string> jky(std.fr* a) => Native.ReadMap(a);
 	internal static unsafe IDictionary<string, DotNetApiInterface.DataCenter> jpo(std.cat* a) => new Dictionary<string, DotNetApiInterface.DataCenter>();
 	internal static unsafe Dictionary<string, DotNetApiInterface.IConstSharedOwner<DotNetApiInterface.IStateRecord<DotNetApiInterface.Enums.FileState, DotNetApiInterface.AFileData>>> MarshalFileSet(std.FileSetNative* a) => new Dictionary<string, DotNetApiInterface.IConstSharedOwner<DotNetApiInterface.IStateRecord<DotNetApiInterface.Enums.FileState, DotNetApiInterface.AFileData>>>();
 	internal static unsafe Dictionary<string, DotNetApiInterface.IConstSharedOwner<DotNetApiInterface.IStateRecord<DotNetApiInterface.Enums.DirectoryState, DotNetApiInterface.ADirectoryData>>> MarshalDirectorySet(std.DirectorySetNative* a) => new Dictionary<string, DotNetApiInterface.IConstSharedOwner<DotNetApiInterface.IStateRecord<DotNetApiInterface.Enums.DirectoryState, DotNetApiInterface.ADirectoryData>>>();

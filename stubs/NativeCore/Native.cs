@@ -1,10 +1,11 @@
 // Stand-in for the C runtime memory and the MSVC value types (operator new/delete, memmove, std::string,
-// std::vector, time values, secrets) that the absent native core uses under 001.
+// std::vector, std::map of strings, time values, secrets) that the absent native core uses under 001.
 // The decompiled 001 keeps its 32-bit MSVC offsets; this machine is 64-bit, so every block is padded so that a
 // pointer fits where an x86 one was recorded. std::string: 16-byte inline buffer (or heap pointer), size at +16,
 // capacity at +20. A secret (Garrimex.Util.fv, 12 bytes) holds the number of its text in Native's table.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Runtime.InteropServices;
 using System.Security;
 using System.Text;
@@ -138,6 +139,46 @@ namespace NativeCore
 			var result = new T[(last - first) / elementSize];
 			for (int i = 0; i < result.Length; i++)
 				result[i] = read((IntPtr)(first + i * elementSize));
+			return result;
+		}
+
+		// std::map<std::string, std::string> (_Tree): its head node at +0 (the x86 size at +4 lies under the 64-bit pointer;
+		// the reader walks the nodes). A node: _Left, _Parent, _Right (pointer-sized), _Color, _Isnil, then key and value
+		// strings at +32 and +56. The head is the nil node: its _Parent is the root, _Left the first node, _Right the last.
+		public static void WriteMap(void* map, IEnumerable<KeyValuePair<string, string>> items)
+		{
+			byte** head = (byte**)New(80), last = head;
+			head[0] = head[1] = head[2] = (byte*)head;
+			((byte*)head)[25] = 1;
+			foreach (var item in items.OrderBy(i => i.Key, StringComparer.Ordinal)) {
+				// in order, each node the right child of the one before
+				byte** node = (byte**)New(80);
+				node[0] = node[2] = (byte*)head;
+				node[1] = (byte*)last;
+				if (last == head) head[0] = head[1] = (byte*)node; else last[2] = (byte*)node;
+				head[2] = (byte*)node;
+				WriteString((std.fp*)(node + 4), item.Key);
+				WriteString((std.fp*)(node + 7), item.Value);
+				last = node;
+			}
+			*(byte***)map = head;
+		}
+
+		public static IDictionary<string, string> ReadMap(void* map)
+		{
+			var result = new Dictionary<string, string>();
+			byte** head = map == null ? null : *(byte***)map;
+			for (byte** node = head == null ? null : (byte**)head[0]; node != null && node != head; ) {
+				result[ReadString((std.fp*)(node + 4))] = ReadString((std.fp*)(node + 7));
+				// the next in order: the first of the right subtree, else the nearest ancestor reached from its left
+				if ((byte**)node[2] != head)
+					for (node = (byte**)node[2]; (byte**)node[0] != head; node = (byte**)node[0]) { }
+				else {
+					while ((byte**)node[1] != head && node == (byte**)((byte**)node[1])[2])
+						node = (byte**)node[1];
+					node = (byte**)node[1];
+				}
+			}
 			return result;
 		}
 

@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Security;
 using DotNetApiInterface;
 using DotNetApiInterface.Enums;
@@ -12,8 +14,8 @@ namespace Zenlavo.Tests
 {
     /// <summary>
     /// The settings (003, issue 13) where they run without WPF: how the proxy fields reach the core, the saved proxy,
-    /// the proxy fields' rules and the password change dialog's modes. (SettingsViewModel holds a field of its WPF window:
-    /// it does not load without WPF.)
+    /// the proxy fields' rules, the password change dialog's modes and the languages offered. (SettingsViewModel holds
+    /// a field of its WPF window: it does not load without WPF.)
     /// </summary>
     public class SettingsTests
     {
@@ -133,6 +135,20 @@ namespace Zenlavo.Tests
             vm.ChangePasswordCommand.Execute(new[] { Secret("old"), Secret("new") });
             Assert.True(closedAsChanged);
             Assert.False(vm.ChangingPassword);
+        }
+
+        [Fact]
+        public void TheCoreOffersTheFiveLanguagesOfTheProgramByCodeAndName()
+        {
+            // GlobalObjects.ExecuteGetAvailableLanguages' call (its guard needs WPF); the settings page keeps the codes it has texts of
+            IZenlavoApiFactory factory = new CoreManagedWrapper.WZenlavoApiFactory();
+            IDictionary<string, string> languages;
+            using (var workspace = factory.CreateWorkspace(factory.CreateDefaultWorkspaceConfig("Windows", factory.CreateBaseVersionNumber(4, 0, 1)), factory.CreateDefaultWorkspaceSettings()))
+            using (var progress = factory.CreateProgressProvider())
+                Assert.False(workspace.GetAvailableLanguages(progress, false, out languages).IsError);
+            Assert.Equal(new[] { SelectableLanguage.German, SelectableLanguage.English, SelectableLanguage.Spanish, SelectableLanguage.French, SelectableLanguage.Hungarian },
+                languages.Keys.Where(code => GlobalObjects.LanguageCodeOf(GlobalObjects.LanguageOf(code)) == code).Select(GlobalObjects.LanguageOf).ToArray());
+            Assert.Equal("Magyar", languages["hu"]);
         }
 
         [Fact]

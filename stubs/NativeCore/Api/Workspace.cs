@@ -1,7 +1,7 @@
 // Stand-in for the absent core engine's workspace (Garrimex::API::Workspace), its default config and settings,
 // and the marshalling of managed strings and secrets into the engine's types. What the workspace does on this
-// machine (objects, ids, settings, random blocks, temp directory) it does; whatever needs the cloud answers through
-// Offline as a core whose cloud can't be reached.
+// machine (objects, ids, settings, random blocks, temp directory, the languages it holds) it does; whatever needs the
+// cloud (a refreshed language list too) answers through Offline as a core whose cloud can't be reached.
 using System;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
@@ -109,7 +109,18 @@ internal partial class Module1
 
 	internal static unsafe void Workspace_DestroyAuthHandler(Garrimex.Util.NativeWorkspace* a, Garrimex.Util.RunTimeID* id) => Offline.Call();
 
-	internal static unsafe Garrimex.Util.ResultBase* Workspace_GetAvailableLanguages(Garrimex.Util.ResultBase* result, Garrimex.Util.NativeWorkspace* a, Garrimex.Util.ProgressProvider* pp, bool refresh, std.fr* languages) => Offline.Error(result);
+	// the languages the engine holds, code and name
+	private static readonly System.Collections.Generic.Dictionary<string, string> workspaceLanguages = new System.Collections.Generic.Dictionary<string, string> {
+		{ "en", "English" }, { "de", "Deutsch" }, { "hu", "Magyar" }, { "es", "Español" }, { "fr", "Français" } };
+
+	internal static unsafe Garrimex.Util.ResultBase* Workspace_GetAvailableLanguages(Garrimex.Util.ResultBase* result, Garrimex.Util.NativeWorkspace* a, Garrimex.Util.ProgressProvider* pp, bool refresh, std.fr* languages)
+	{
+		if (refresh)
+			return Offline.Error(result);
+		Native.WriteMap(languages, workspaceLanguages);
+		return ApiObjects.NoError(result);
+	}
+
 	internal static unsafe Garrimex.Util.ResultBase* Workspace_DownloadFile(Garrimex.Util.ResultBase* result, Garrimex.Util.NativeWorkspace* a, Garrimex.Util.ProgressProvider* pp, std.fp* url, std.fp* fileName, std.fp* downloadedFilePath) => Offline.Error(result);
 
 	internal static unsafe void Workspace_CriticalShutdown(Garrimex.Util.NativeWorkspace* a) => Offline.Call();
