@@ -31,8 +31,8 @@ namespace WinGuiV4.Utilities
 
         public const string PasswordHintDefaultText = " Use at least 8 characters.";
 
-        // Installed Outlook add-in: older than Minimum is unsupported, older than Latest gets updated.
+        // Installed Outlook add-in: older than Minimum is unsupported, older than Latest (the newest of OutlookHelpers' versions) gets updated.
         public static readonly Version MinimumOutlookVersion = new Version(1, 0);
-        public static readonly Version LatestOutlookVersion = new Version(1, 0);
+        public static readonly Version LatestOutlookVersion = new Version(1, 0, 27, 27);
     }
 }
