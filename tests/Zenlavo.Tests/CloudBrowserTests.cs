@@ -4,16 +4,20 @@ using System.Reflection;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Runtime.Remoting.Messaging;
+using System.Runtime.Remoting.Proxies;
+using System.Runtime.Serialization;
 using FileType = DotNetApiInterface.Enums.FileType;
 using WinGuiV4.GuiModel;
 using WinGuiV4.Utilities.Timed;
+using WinGuiV4.ZenlavoModel;
 using Xunit;
 
 namespace Zenlavo.Tests
 {
     /// <summary>
     /// The cloud browser's rules that load without WPF: the order of a directory's children, the identity of the
-    /// browsed items (the tree of the cloud browser finds an item again by it) and the aggregation of scroll events.
+    /// browsed items (the tree of the cloud browser finds an item again by it), the aggregation of scroll events and what a copy asks of the core.
     /// </summary>
     public class CloudBrowserTests
     {
@@ -76,6 +80,35 @@ namespace Zenlavo.Tests
             Assert.False(ran);
         }
 #pragma warning restore CS0618
+
+        // The core's cloud browser: records the arguments of each call.
+        private class RecordingBrowser : RealProxy
+        {
+            public readonly List<object[]> Calls = new List<object[]>();
+            public RecordingBrowser() : base(typeof(ICloudBrowser)) { }
+            public override IMessage Invoke(IMessage msg)
+            {
+                var call = (IMethodCallMessage)msg;
+                Calls.Add(call.Args);
+                return new ReturnMessage(null, null, 0, call.LogicalCallContext, call);
+            }
+        }
+
+        [Fact]
+        public void AFilesFirstCopyOrMoveKeepsTheNameAndOverwritesNothingSoAClashComesBackToAsk()
+        {
+            var user = (UserSpecificObjects)FormatterServices.GetUninitializedObject(typeof(UserSpecificObjects));
+            typeof(WinGuiV4.TaskGuard).GetConstructor(Type.EmptyTypes).Invoke(user, null); // its stoppable provider, without a signed-in user
+            var operations = new CloudBrowserOperations(null, user);
+            var browser = new RecordingBrowser();
+            typeof(CloudBrowserOperations).GetField("cloudBrowser", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(operations, browser.GetTransparentProxy());
+
+            operations.CopyFile("docs", "backup", "a.txt", false);
+            operations.MoveFile("docs", "backup", "a.txt", false);
+
+            Assert.All(browser.Calls, args => Assert.Equal(new object[] { System.IO.Path.Combine("docs", "a.txt"), "backup", "a.txt", false }, args.Skip(1)));
+            Assert.Equal(2, browser.Calls.Count);
+        }
 
         [Fact]
         public void APathOutsideEveryTresorGivesTheInvalidTresorId()

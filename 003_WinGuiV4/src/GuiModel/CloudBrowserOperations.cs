@@ -245,16 +245,39 @@ namespace WinGuiV4.GuiModel
             return run(null, pp => CloudBrowser.DeleteFilesAndDirectories(pp, relPathsAndIsDir));
         }
 
-        /// <param name="keepBoth">true: a file of the same name in the target folder is kept and the copy gets another name; else it is overwritten</param>
-        public IGarrimexError CopyFile(string sourceFolderRelPath, string targetFolderRelPath, string fileName, bool keepBoth)
+        /// <param name="keepBoth">true: a file of the same name in the target folder is kept and the copy gets another name beside it;
+        /// else a file of the name there gives error 348, or is overwritten when <paramref name="overwrite"/></param>
+        public IGarrimexError CopyFile(string sourceFolderRelPath, string targetFolderRelPath, string fileName, bool keepBoth, bool overwrite = false)
         {
-            return run(null, pp => CloudBrowser.CopyFile(pp, Path.Combine(sourceFolderRelPath ?? "", fileName), targetFolderRelPath, fileName, !keepBoth));
+            return run(null, pp => CloudBrowser.CopyFile(pp, Path.Combine(sourceFolderRelPath ?? "", fileName), targetFolderRelPath,
+                keepBoth ? freeName(targetFolderRelPath, fileName) : fileName, overwrite && !keepBoth));
         }
 
-        /// <param name="keepBoth">true: a file of the same name in the target folder is kept and the moved one gets another name; else it is overwritten</param>
-        public IGarrimexError MoveFile(string sourceFolderRelPath, string targetFolderRelPath, string fileName, bool keepBoth)
+        /// <param name="keepBoth">true: a file of the same name in the target folder is kept and the moved one gets another name beside it;
+        /// else a file of the name there gives error 348, or is overwritten when <paramref name="overwrite"/></param>
+        public IGarrimexError MoveFile(string sourceFolderRelPath, string targetFolderRelPath, string fileName, bool keepBoth, bool overwrite = false)
         {
-            return run(null, pp => CloudBrowser.MoveFile(pp, Path.Combine(sourceFolderRelPath ?? "", fileName), targetFolderRelPath, fileName, !keepBoth));
+            return run(null, pp => CloudBrowser.MoveFile(pp, Path.Combine(sourceFolderRelPath ?? "", fileName), targetFolderRelPath,
+                keepBoth ? freeName(targetFolderRelPath, fileName) : fileName, overwrite && !keepBoth));
+        }
+
+        /// <summary>
+        /// The name itself if no item of the folder has it, else the first free of "name (2).ext", "name (3).ext"...
+        /// </summary>
+        private string freeName(string folderRelPath, string fileName)
+        {
+            IDirectoryTransactions dir;
+            var err = GetFreshDirectory(folderRelPath ?? "", out dir);
+            using (dir)
+            {
+                if (err.IsError || dir == null)
+                    return fileName;
+                var taken = new HashSet<string>(dir.ReadLockAction(d => d.GetChildrenNames()).Select(x => x.Item1), StringComparer.OrdinalIgnoreCase);
+                string name = fileName;
+                for (int n = 2; taken.Contains(name); n++)
+                    name = Path.GetFileNameWithoutExtension(fileName) + " (" + n + ")" + Path.GetExtension(fileName);
+                return name;
+            }
         }
 
         /// <summary>

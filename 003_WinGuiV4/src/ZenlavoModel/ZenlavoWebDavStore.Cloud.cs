@@ -180,8 +180,8 @@ namespace WinGuiV4.ZenlavoModel
             if (name != Path.GetFileName(source.RelPath))
                 throw new NotSupportedException("A file copied or moved in the cloud keeps its name; only a move within its folder renames it");
             throwIfError(isMove
-                ? source.Operations.MoveFile(sourceFolder, targetFolder, name, !overwrite)
-                : source.Operations.CopyFile(sourceFolder, targetFolder, name, !overwrite), destination.Self, false);
+                ? source.Operations.MoveFile(sourceFolder, targetFolder, name, !overwrite, overwrite)
+                : source.Operations.CopyFile(sourceFolder, targetFolder, name, !overwrite, overwrite), destination.Self, false);
         }
 
         private void destroyCloudOperations()
