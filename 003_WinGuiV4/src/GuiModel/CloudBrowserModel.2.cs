@@ -415,6 +415,7 @@ namespace WinGuiV4.GuiModel
                 {
                     await CurrentUser.MoveCopyStore.GetCandidate().StartOperation(TresorId, CloudBrowserVM.ActualPath);
                     CurrentUser.MoveCopyStore.DisposeCandidate();
+                    DoTaskAsync(() => refreshCurrentDirectory(true));
                 }
             });
 
@@ -465,7 +466,8 @@ namespace WinGuiV4.GuiModel
 
                     CurrentUser.MoveCopyStore.PrepareCandidate(TresorId, actualBrowsingItem.Item.NameAndRelPath, theItems.ToArray(), MoveCopyOperation.Move);
 
-                    CurrentUser.MoveCopyStore.GetCandidate().StartOperation(TresorId, dv.Item1.RelPath);
+                    await CurrentUser.MoveCopyStore.GetCandidate().StartOperation(TresorId, dv.Item1.RelPath);
+                    DoTaskAsync(() => refreshCurrentDirectory(true));
                 }
 
             });

@@ -372,6 +372,7 @@ namespace WinGuiV4.GuiModel
 
                 if (checkFolderName(newName))
                 {
+                    addPlaceholderToList(Path.Combine(actualBrowsingItem.Item.NameAndRelPath, newName), FileType.Directory);
                     UploaderDownloader.CreateDirectory(newName, actualBrowsingItem.Item.NameAndRelPath);
                 }
             };
