@@ -772,7 +772,7 @@ namespace WinGuiV4.Windows
         private void renameMenuItem_Click(object sender, RoutedEventArgs e)
         {
             var cMenu = (e.OriginalSource as MenuItem).Parent as ContextMenu;
-            var ce = cMenu.PlacementTarget as ContentControl;
+            var ce = cMenu.PlacementTarget as FrameworkElement;
             if (ce == null)
             {
                 return;
@@ -788,10 +788,10 @@ namespace WinGuiV4.Windows
                 return;
             }
 
-            if ((rename_N as EditableTextBlock).Visibility == Visibility.Visible)
+            if ((rename_N as EditableTextBlock).IsVisible)
                 (rename_N as EditableTextBlock).ActivateEditMode();
 
-            if ((rename_R as EditableTextBlock).Visibility == Visibility.Visible)
+            if ((rename_R as EditableTextBlock).IsVisible)
                 (rename_R as EditableTextBlock).ActivateEditMode();
         }
 
@@ -1217,7 +1217,7 @@ namespace WinGuiV4.Windows
                     var cc2 = VisualTreeHelper.GetChild(cp, 0);
                     if (cc2 != null)
                     {
-                        cc.PlacementTarget = cc2 as ContentControl;
+                        cc.PlacementTarget = cc2 as UIElement;
                     }
                 }
             }
