@@ -274,6 +274,8 @@ namespace WinGuiV4.GuiModel
 						{
 							turnSyncOnAsync(tvm, sm.SelectiveSyncVM.FolderPath);
 							CurrentUser.TresorHolder.TresorDict[tvm.Id].SelectiveSyncConfig = ((IDictionary<string, KeyValuePair<bool, bool>>)(ssc as IDictionary));
+							if (HostModel.SyncModel.TresorControllers.ContainsKey(tvm.Id))
+								HostModel.SyncModel.TresorControllers[tvm.Id].SelectiveSyncConfiguration = ssc;
 						});
 				}
 			}

@@ -80,9 +80,12 @@ namespace WinGuiV4.GuiModel
 
             try
             {
-                HostModel.SyncModel.TresorControllers[tvm.Id].SelectiveSyncConfiguration = null;
-                HostModel.SyncModel.TresorControllers[tvm.Id].MustPushAll = true;
-                HostModel.SyncModel.TresorControllers[tvm.Id].SyncNow();
+                if (HostModel.SyncModel.TresorControllers.ContainsKey(tvm.Id))
+                {
+                    HostModel.SyncModel.TresorControllers[tvm.Id].SelectiveSyncConfiguration = null;
+                    HostModel.SyncModel.TresorControllers[tvm.Id].MustPushAll = true;
+                    HostModel.SyncModel.TresorControllers[tvm.Id].SyncNow();
+                }
 
                 tvm.IsSelectivelySynced = false;
             }
