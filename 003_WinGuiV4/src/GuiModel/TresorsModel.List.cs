@@ -412,7 +412,7 @@ namespace WinGuiV4.GuiModel
             tvm.TurningSyncOnOff = true;
             try
             {
-                await ConnectTresorAsync(tvm.Id, path, true);
+                await (ConnectTresorAsync(tvm.Id, path, true) ?? Task.FromResult<IGarrimexError>(null));
             }
             finally
             {
@@ -423,7 +423,7 @@ namespace WinGuiV4.GuiModel
         /// <summary>Turns the sync of a tresor on at the folder chosen in the selective sync set-up.</summary>
         private async void turnSyncOnAsync(TresorViewModel tvm, string path)
         {
-            await ConnectTresorAsync(tvm.Id, path, true);
+            await (ConnectTresorAsync(tvm.Id, path, true) ?? Task.FromResult<IGarrimexError>(null));
         }
 
         /// <summary>The tresor's folder is gone: the user syncs the tresor with another folder, turns its sync off, or leaves it. False unless it syncs again.</summary>
