@@ -51,7 +51,7 @@ namespace WinGuiV4.GuiModel
                 RecentsModel.DestroyAsync();
             }
             RecentsModel = new RecentsModel(CurrentUser, ContentSwitcher, EncryptedLinkManager, openRelPathFromRecents, FileOpener,
-                () => MainWindowVM.AllTresorsSelected = true, validTresors, () => CurrentUser.TresorHolder.TresorDict.Count == 0);
+                () => MainWindowVM.AllTresorsSelected = true, validTresors, () => tresorsLoading == null || !tresorsLoading.IsCompleted);
             RecentsModel.RecentsVM = new RecentsViewModel { Dispatcher = MainWindowVM.Dispatcher };
             RecentsModel.LoadAllItems();
 

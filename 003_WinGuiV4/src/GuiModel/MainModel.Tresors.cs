@@ -36,13 +36,18 @@ namespace WinGuiV4.GuiModel
             UpDownloadStore = new UploaderDownloaderHub();
             FileOpener = new FileOpener(CurrentUser, SyncModel, UpDownloadStore);
             TresorsModel = new TresorsModel(this, CurrentUser, MainWindowVM.TresorsVM);
+            tresorsLoading = null;
             SyncModel.TresorControllerChanged += TresorsModel.UpdateViewModelInfo;
             startContent();
         }
 
+        /// <summary>The reading of the tresor list that the recents wait for (null until the session's first one starts).</summary>
+        private Task tresorsLoading;
+
         partial void loadTresors()
         {
-            TresorsModel.UpdateTresors();
+            tresorsLoading = TresorsModel.UpdateTresors();
+            tresorsLoading.ContinueWith(t => RecentsModel?.Refresh());
         }
 
         partial void beforeStopTresors()

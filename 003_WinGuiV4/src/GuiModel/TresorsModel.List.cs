@@ -42,7 +42,7 @@ namespace WinGuiV4.GuiModel
         /// <summary>
         /// Reads the user's tresors from the core and brings the list up to date: new entries, changed entries, gone entries.
         /// </summary>
-        internal async void UpdateTresors()
+        internal async Task UpdateTresors()
         {
             Dictionary<IRuntimeId, Tuple<TresorState, ATresorData>> states;
             try
