@@ -141,6 +141,7 @@ namespace WinGuiV4.GuiModel
                             if (tresorController.SyncPaused)
                             {
                                 guiSyncableTresor.IconType = TresorIconTypes.Default;
+                                guiSyncableTresor.TresorSyncStatus = SyncStatus.Paused;
                                 return;
                             }
 
