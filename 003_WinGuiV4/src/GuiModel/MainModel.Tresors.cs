@@ -38,7 +38,14 @@ namespace WinGuiV4.GuiModel
             TresorsModel = new TresorsModel(this, CurrentUser, MainWindowVM.TresorsVM);
             tresorsLoading = null;
             SyncModel.TresorControllerChanged += TresorsModel.UpdateViewModelInfo;
+            RmsModel.DrmInitStateChanged += drmInitStateChanged;
             startContent();
+        }
+
+        /// <summary>DRM got ready (or broke): the list's DRM tresors follow, on the GUI thread.</summary>
+        private void drmInitStateChanged(bool inited)
+        {
+            RunOnGui(() => TresorsModel?.UpdateTresorButtonsAsync(inited));
         }
 
         /// <summary>The reading of the tresor list that the recents wait for (null until the session's first one starts).</summary>
@@ -63,6 +70,8 @@ namespace WinGuiV4.GuiModel
 
         partial void stopTresors(TimeSpan timeout, ref bool stoppedInTime)
         {
+            if (RmsModel != null)
+                RmsModel.DrmInitStateChanged -= drmInitStateChanged;
             TresorsModel?.Clean();
             UpDownloadStore?.DisposeAllUploaderDownloaders(this);
             if (TresorsModel != null)
