@@ -225,7 +225,7 @@ namespace WinGuiV4.ZenlavoModel {
 			if (navBar == null) {
 				return;
 			}
-			Button smth = getElement(navBar.Content as Grid, "MyAccountButton") as Button;
+			System.Windows.Controls.Primitives.ButtonBase smth = getElement(navBar.Content as Grid, "MyAccountButton") as System.Windows.Controls.Primitives.ButtonBase;
 			Point pt = getLocation(smth);
 			Brush virtualButtonBrush = createVisualBrushFromItem(smth);
 			Rectangle recButton = new Rectangle() {
