@@ -66,7 +66,7 @@ namespace WinGuiV4.ZenlavoModel
                     var controller = mountedTresor.GetControllerSlow();
                     if (controller == null)
                         return;
-                    var selective = mountedTresor.GetSelectiveSyncConfig().Result;
+                    var selective = mountedTresor.GetSelectiveSyncConfig()?.Result;
                     var handler = new SyncTresorHandler(tresorId, controller, mountPath, CurrentUser.GlobalCanRunProvider)
                         { MustPushAll = true, SelectiveSyncConfiguration = selective != null && selective.Count > 0 ? selective : null };
                     handler.SyncStatsChanged += id => TresorControllerChanged?.Invoke(id);
