@@ -286,7 +286,7 @@ namespace WinGuiV4
                                                                    activateWindow();
                                                                    string relPath;
                                                                    if (uri.Host.ToLower() == "tresor")
-                                                                       model.TresorsModel.OpenZenlavoPathWithContainerId(CommonUtils.ReadTresorPathLinkPreRelease(uri.AbsolutePath, out relPath), relPath);
+                                                                       model.OpenTresorLink(CommonUtils.ReadTresorPathLinkPreRelease(uri.AbsolutePath, out relPath), relPath);
                                                                    else
                                                                        model.ShowMoreInvitationInfoForTresorUri(tresorUri);
                                                                }, DispatcherPriority.ApplicationIdle);

@@ -57,6 +57,14 @@ namespace WinGuiV4.GuiModel
             tresorsLoading.ContinueWith(t => RecentsModel?.Refresh());
         }
 
+        /// <summary>A copied tresor link (zenlavo://tresor/...): its place opens once the tresor list is read (at start it is still being read).</summary>
+        internal async void OpenTresorLink(string containerId, string relPath)
+        {
+            if (tresorsLoading != null)
+                await tresorsLoading;
+            await TresorsModel.OpenZenlavoPathWithContainerId(containerId, relPath);
+        }
+
         partial void beforeStopTresors()
         {
             TresorsModel?.BeforeStopEverything();
