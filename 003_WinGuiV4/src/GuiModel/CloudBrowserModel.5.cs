@@ -117,6 +117,8 @@ namespace WinGuiV4.GuiModel
                     if (directoryRes.IsError || directoryTransactions == null)
                     {
                         CurrentUser.Global.Log(true, $"Get directory failed! Returned: {directoryRes}", WinguiErrorCodes.CloudBrowserError, LogSeverity.Error, directoryRes);
+                        if (firstRootLoad)
+                            setMajorLoadingFailed(true);
                         return directoryTransactions == null
                             ? new Tuple<IGarrimexError, IDirectoryTransactions, HashSet<TreeItem<CloudModelItemData>>>(
                                 WinZenlavoError.CreateUnknownError(""), null,
