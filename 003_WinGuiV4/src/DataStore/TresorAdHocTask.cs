@@ -55,14 +55,24 @@ namespace WinGuiV4.DataStore
 			{
 				var hashCode = (TresorUri != null ? TresorUri.GetHashCode() : 0);
 				hashCode = (hashCode * 397) ^ (int) Operation;
-				hashCode = (hashCode * 397) ^ (FileRelPaths != null ? FileRelPaths.GetHashCode() : 0);
-				hashCode = (hashCode * 397) ^ (DirRelPaths != null ? DirRelPaths.GetHashCode() : 0);
+				hashCode = (hashCode * 397) ^ ListHash(FileRelPaths);
+				hashCode = (hashCode * 397) ^ ListHash(DirRelPaths);
 				hashCode = (hashCode * 397) ^ (TargetFolder != null ? TargetFolder.GetHashCode() : 0);
-				hashCode = (hashCode * 397) ^ (FileFullPaths != null ? FileFullPaths.GetHashCode() : 0);
-				hashCode = (hashCode * 397) ^ (DirFullPaths != null ? DirFullPaths.GetHashCode() : 0);
+				hashCode = (hashCode * 397) ^ ListHash(FileFullPaths);
+				hashCode = (hashCode * 397) ^ ListHash(DirFullPaths);
 				hashCode = (hashCode * 397) ^ (Root != null ? Root.GetHashCode() : 0);
 				return hashCode;
 			}
+		}
+
+		private static int ListHash(List<string> list)
+		{
+			if (list == null)
+				return 0;
+			var hash = 0;
+			foreach (var s in new HashSet<string>(list))
+				hash ^= s != null ? s.GetHashCode() : 0;
+			return hash;
 		}
 
 		public bool ContainsSomethingToDo()
