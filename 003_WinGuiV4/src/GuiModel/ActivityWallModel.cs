@@ -676,8 +676,8 @@ namespace WinGuiV4.GuiModel
         }
         public override void BeforeStopEverything()
         {
-            this.stateConnection.Disconnect();
-            this.stateConnectionDel.Disconnect();
+            this.stateConnection?.Disconnect();
+            this.stateConnectionDel?.Disconnect();
             ResetAnyTransaction.Set();
             ActivityWallVM.ClearEverything();
         }
