@@ -467,6 +467,7 @@ namespace WinGuiV4.GuiModel
                     CurrentUser.MoveCopyStore.PrepareCandidate(TresorId, actualBrowsingItem.Item.NameAndRelPath, theItems.ToArray(), MoveCopyOperation.Move);
 
                     await CurrentUser.MoveCopyStore.GetCandidate().StartOperation(TresorId, dv.Item1.RelPath);
+                    CurrentUser.MoveCopyStore.DisposeCandidate();
                     DoTaskAsync(() => refreshCurrentDirectory(true));
                 }
 
