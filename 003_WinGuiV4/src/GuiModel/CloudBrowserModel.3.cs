@@ -47,6 +47,10 @@ namespace WinGuiV4.GuiModel {
 
                 if (this.actualBrowsingItem == null || this.actualBrowsingItem.Children == null)
                 {
+                    this.RunOnGui(() =>
+                    {
+                        this.loadingDir = "-1";
+                    });
                     return;
                 }
 
@@ -219,6 +223,7 @@ namespace WinGuiV4.GuiModel {
                                         this.loadThumnailForFile(child.Item.NameAndRelPath, null, size, lastModify);
                                     }
                                     this.loadThumnailForFile(child.Item.NameAndRelPath, src, size, lastModify);
+                                    continue;
                                 } else if (errThumbnail.ErrorString.ToGarrimexErrorCode() == GarrimexErrorCode.FileIsEmpty)
                                 {
                                     src = null;
@@ -226,6 +231,7 @@ namespace WinGuiV4.GuiModel {
                                 {
                                     file.IsNotExists = false;
                                     this.loadThumnailForFile(child.Item.NameAndRelPath, src, size, lastModify);
+                                    continue;
                                 } else if (errThumbnail.IsError)
                                 {
                                     src = null;
@@ -442,6 +448,7 @@ namespace WinGuiV4.GuiModel {
                 } else if (!errThumbnail.IsError)
                 {
                     this.loadThumnailForFile(nameAndRelPath, src, size, lastModify);
+                    return;
                 } 
                 this.loadThumnailForFile(nameAndRelPath, src, size, lastModify);
                 return;
