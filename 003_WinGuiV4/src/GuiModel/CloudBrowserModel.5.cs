@@ -78,6 +78,11 @@ namespace WinGuiV4.GuiModel
             // if we opened to dir which is cached, then we are finished, no call required.
             if (!shouldRefreshAfter && foundInCache)
             {
+                if (firstRootLoad)
+                {
+                    setMajorLoading(false);
+                    setMajorLoadingFailed(false);
+                }
                 return null;
             }
 
@@ -335,7 +340,7 @@ namespace WinGuiV4.GuiModel
             //Navigate to root
             if (String.IsNullOrEmpty(dirRelPath))
             {
-                var loadTask = LoadDirContentToVm("", false, true);
+                Task loadTask = LoadDirContentToVm("", false, true) ?? (Task)Task.FromResult(0);
 
                 this.DoTaskAsync(loadTask.Wait, () =>
                 {
@@ -373,14 +378,15 @@ namespace WinGuiV4.GuiModel
                     var relativePathList = getParentsRelPathList(dirRelPath);
 
                     var childs = new HashSet<TreeItem<CloudModelItemData>>();
+                    TreeItem<CloudModelItemData> browsingItem = rootTreeItem;
                     for (var i = 0; i < relativePathList.Length; i++)
                     {
                         var actRelPath = relativePathList[i];
 
                         if (i != 0)
                         {
-                            actualBrowsingItem = actualBrowsingItem.Children.FirstOrDefault(x => x.Item.NameAndRelPath.RelPathEquals(actRelPath));
-                            if (actualBrowsingItem == null)
+                            browsingItem = browsingItem.Children.FirstOrDefault(x => x.Item.NameAndRelPath.RelPathEquals(actRelPath));
+                            if (browsingItem == null)
                                 break;
                         }
 
@@ -390,23 +396,25 @@ namespace WinGuiV4.GuiModel
                         if (de.IsError || trans == null)
                         {
                             CurrentUser.Global.Log(true, $"Get directory failed! Returned: {de}", WinguiErrorCodes.CloudBrowserError, LogSeverity.Error, de);
+                            browsingItem = null;
                             break;
                         }
 
                         var cc = trans.ReadLockAction(rl => rl.GetChildrenNames());
-                        if (actualBrowsingItem == null)
+                        if (browsingItem == null)
                             break;
 
-                        childs = convertCoreDirListToMyDirList(cc, actualBrowsingItem);
-                        actualBrowsingItem.Children = childs;
+                        childs = convertCoreDirListToMyDirList(cc, browsingItem);
+                        browsingItem.Children = childs;
 
-                        if (actualBrowsingItem.Item is CloudModelDirectoryData)
-                            (actualBrowsingItem.Item as CloudModelDirectoryData).Directory = trans;
+                        if (browsingItem.Item is CloudModelDirectoryData)
+                            (browsingItem.Item as CloudModelDirectoryData).Directory = trans;
 
                     }
 
-                    if (actualBrowsingItem != null)
+                    if (browsingItem != null)
                     {
+                        actualBrowsingItem = browsingItem;
                         reportFinish();
 
                         updateUiWithClearAndAddItems(actualBrowsingItem, childs);
