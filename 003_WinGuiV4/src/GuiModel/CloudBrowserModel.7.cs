@@ -206,6 +206,10 @@ namespace WinGuiV4.GuiModel
                             {
                                 result = dum.IsTrue();
                                 conflictResolveResult = cfVm.ChosenConflictResult;
+                                if (!result)
+                                {
+                                    return;
+                                }
                             }
                         }
                         else
