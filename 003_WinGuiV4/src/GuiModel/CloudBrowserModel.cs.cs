@@ -560,15 +560,17 @@ namespace WinGuiV4.GuiModel
 
         public void HackPushRefreshRate()
         {
-            new Task(()=>
+            Task.Run(()=>
             {
                 Interlocked.Exchange(ref isRefreshing, 1);
                 var i = 0;
-                while (actualBrowsingItem.Children.Count == 0)
+                while ((actualBrowsingItem.Children?.Count ?? 0) == 0)
                 {
                     i++;
                     Thread.Sleep(refreshItemCountLimit);
+                    Interlocked.Exchange(ref isRefreshing, 0);
                     Refresh();
+                    Interlocked.Exchange(ref isRefreshing, 1);
                     if (i > 40)
                         break;
                 }
