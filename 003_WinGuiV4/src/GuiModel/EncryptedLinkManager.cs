@@ -835,12 +835,11 @@ namespace WinGuiV4.GuiModel
 			{
 				shellRequestUploads[request.FileName].Stop();
 			}
-			if (!shellRequestRelPaths.ContainsKey(request.FileName))
+			string relPath = null;
+			if (shellRequestRelPaths.TryGetValue(request.FileName, out relPath))
 			{
-				return;
+				shellRequestRelPaths.Remove(request.FileName);
 			}
-			var relPath = shellRequestRelPaths[request.FileName];
-			shellRequestRelPaths.Remove(request.FileName);
 			try
 			{
 				IRuntimeId tresorId;
@@ -860,6 +859,10 @@ namespace WinGuiV4.GuiModel
 				else
 				{
 					bool elTresHadToCreate;
+					if (relPath == null)
+					{
+						return;
+					}
 					var err = CurrentUser.TresorHandler.CreateOrGetSpecialTresor(GlobalCanRunProvider, SpecialTresorType.EncryptedLinks, out tresorId, out elTresHadToCreate);
 					if (err.IsError)
 					{
@@ -1005,7 +1008,7 @@ namespace WinGuiV4.GuiModel
 
 		private async Task<IRuntimeId> shareWithHiddenTresor(String fullPath)
 		{
-			if ((ulong)new FileInfo(fullPath).Length > CurrentUser.Global.CloudInfo.MaximumLiveLinkFileSize)
+			if (File.Exists(fullPath) && (ulong)new FileInfo(fullPath).Length > CurrentUser.Global.CloudInfo.MaximumLiveLinkFileSize)
 			{
 				await MessageBoxShows.ShowUnknownErrorDialogAsync(global::WinGuiV4.Properties.Resources.EncryptedLinkErrorMessage_BigFile,
 				                                global::WinGuiV4.Properties.Resources.MessageBox_OK, MessageBoxIconTypes.Error, false,
