@@ -77,7 +77,7 @@ namespace WinGuiV4.GuiModel
                 IEnumerable<string> files;
                 try
                 {
-                    files = Directory.EnumerateFiles(tresor.Path, "*", SearchOption.AllDirectories);
+                    files = enumerateFiles(tresor.Path);
                 }
                 catch (Exception)
                 {
@@ -92,6 +92,31 @@ namespace WinGuiV4.GuiModel
                     if (matches != invertSelection)
                         yield return new FileSearchResultViewModel(name, tresorsModel.TresorsVM, tresor.Id, tresor.Name, file) { Dispatcher = tresorsModel.TresorsVM.Dispatcher };
                 }
+            }
+        }
+
+        private static IEnumerable<string> enumerateFiles(string root)
+        {
+            var pending = new Stack<string>();
+            pending.Push(root);
+            while (pending.Count > 0)
+            {
+                var current = pending.Pop();
+                string[] currentFiles;
+                string[] subDirectories;
+                try
+                {
+                    currentFiles = Directory.GetFiles(current);
+                    subDirectories = Directory.GetDirectories(current);
+                }
+                catch (Exception)
+                {
+                    continue;
+                }
+                foreach (var file in currentFiles)
+                    yield return file;
+                foreach (var subDirectory in subDirectories)
+                    pending.Push(subDirectory);
             }
         }
 
