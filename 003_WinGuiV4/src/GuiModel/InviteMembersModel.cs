@@ -127,6 +127,7 @@ namespace WinGuiV4.GuiModel
                                 catch (Exception ex)
                                 {
                                     CurrentUser.Global.Log(true, "Failed to invite user into tresor!", ex, WinguiErrorCodes.InvitationError, LogSeverity.Error);
+                                    ier = WinZenlavoError.CreateUnknownError("Failed to invite.");
                                 }
                                 if (ier.IsError)
                                 {
