@@ -17,7 +17,8 @@ namespace WinGuiV4.GuiModel
         {
             RecordId = recordId;
             UserData = data;
-            MemberVM.IsChanging = true;
+            if (MemberVM != null)
+                MemberVM.IsChanging = true;
         }
     }
 }
