@@ -486,6 +486,7 @@ namespace WinGuiV4.GuiModel
                                             //load error? can't stop that though... so not gonna stop it - impacting the application response time every time... this kind of errors are VERY common because of unswaps.
                                             CurrentUser.Global.Log(true, "Failed to get dir when loading child dir! " + errorDir.ErrorString, WinguiErrorCodes.SelectiveSyncError, LogSeverity.Warning, errorDir);
                                         }
+                                        using (childUnswap)
                                         if (childUnswap != null)
                                         {
                                             if (!childUnswap.ReadLockAction((rl) =>
