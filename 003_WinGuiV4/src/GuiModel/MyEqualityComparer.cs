@@ -22,7 +22,7 @@ namespace WinGuiV4.GuiModel
 
         public int GetHashCode(DirectoryChildData obj)
         {
-            return obj.DirectoryChildrenData.GetHashCode() + obj.OnlyName.GetHashCode() + obj.NameAndRelPath.GetHashCode();
+            return obj.DirectoryChildrenData.FileType.GetHashCode();
         }
     }
 }
