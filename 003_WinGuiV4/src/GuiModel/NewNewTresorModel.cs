@@ -60,6 +60,8 @@ namespace WinGuiV4.GuiModel
                         MessageBoxShows.ShowUnknownErrorDialog(
                             WinGuiV4.Properties.Resources.NewTresor_EmptyTresorName,
                             WinGuiV4.Properties.Resources.MessageBox_OK, MessageBoxIconTypes.Error, false, "");
+                        NewNewTresorVM.CreatingTresor = false;
+                        NewNewTresorVM.CreatingAndSharingTresor = false;
                         return;
                     }
                     await createTresorAsync(NewNewTresorVM.TresorName, NewNewTresorVM.IsDrmTurnedOnForThisTresor,
