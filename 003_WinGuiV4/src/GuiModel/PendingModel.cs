@@ -136,7 +136,14 @@ namespace WinGuiV4.GuiModel
             {
                 RunOnGuiBlock(async () =>
                 {
-                    await countEverything();
+                    try
+                    {
+                        await countEverything();
+                    }
+                    catch (Exception ex)
+                    {
+                        CurrentUser?.Global.Log(true, "Failed to refresh pending items!", ex, WinguiErrorCodes.PendingError, DotNetApiInterface.Enums.LogSeverity.Error);
+                    }
                 });
             }
             else
