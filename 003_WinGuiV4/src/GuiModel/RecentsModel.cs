@@ -575,7 +575,7 @@ namespace WinGuiV4.GuiModel
 					}
 
 					var sss = recentsWall.StateRecordAction(sr => sr.Data.LoadState);
-					if (sss != RecentsWallLoadState.LatestsOnly)
+					if (sss == RecentsWallLoadState.LatestsOnly)
 						release = true;
 
 					RecentsVM.IsFirstLoading = false;
