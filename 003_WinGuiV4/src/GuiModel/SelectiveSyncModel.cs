@@ -82,6 +82,8 @@ namespace WinGuiV4.GuiModel
 
         private static void addToConfig(SelectiveSyncItemViewModel item, SelectiveSyncConfig config)
         {
+            if (item.RelPath == null)
+                return;
             config[item.RelPath] = new KeyValuePair<bool, bool>(item.IsChecked != false, item.IsChecked == true);
             if (!item.IsLoaded)
                 return;
