@@ -275,6 +275,11 @@ namespace WinGuiV4.GuiModel
 							{
 								ret = err;
 							}
+							catch (Exception ex)
+							{
+								ret = WinZenlavoError.CreateUnknownError("Failed to create live link.");
+								CurrentUser.Global.Log(true, "Failed to create share! Managed exception.", ex, WinguiErrorCodes.FileShareError, LogSeverity.Error);
+							}
 							if (ret.IsError)
 							{
 								CurrentUser.Global.Log(true, "Failed to create share! " + ret.ErrorString, WinguiErrorCodes.FileShareError, LogSeverity.Error);
@@ -817,7 +822,8 @@ namespace WinGuiV4.GuiModel
 					 if(tec2.IsError)
                      {
 						 bool decision = false;
-						 RunOnGuiBlock(async () => 
+						 Task asked = null;
+						 RunOnGuiBlock(() => asked = ((Func<Task>)(async () => 
 						 {
 							 if (tec2.ErrorString.ToGarrimexErrorCode() == GarrimexErrorCode.CloudIsInTransition)
 							 {
@@ -834,7 +840,8 @@ namespace WinGuiV4.GuiModel
                              {
 								 decision = await MessageBoxShows.ShowSomeQuestionDialogAsync(Resources.ELC_GetFileFailedRetry, Resources.MessageBox_TryAgain, Resources.MessageBox_Cancel, MessageBoxIconTypes.Error);
 							 }
-						 });
+						 }))());
+						 await (asked ?? Task.FromResult(0));
 						 if(decision)
                          {
 							 restartWork();
