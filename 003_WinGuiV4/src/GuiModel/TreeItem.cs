@@ -37,7 +37,7 @@ namespace WinGuiV4.GuiModel
         }
 
         public bool IsRoot { get { return Parent == null; } }
-        public bool IsChildrenLoaded { get { return children == null; } }
+        public bool IsChildrenLoaded { get { return children != null; } }
 
         public override int GetHashCode()
         {
