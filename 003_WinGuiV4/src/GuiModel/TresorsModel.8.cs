@@ -207,9 +207,10 @@ namespace WinGuiV4.GuiModel
                 }
             }
 
-            if (isUpdate && !ret.IsTrue())
+            if (!ret.IsTrue())
             {
-                HostModel.Logout(LogoutReason.Normal, LogoutMode.DeleteLocalData);
+                if (isUpdate)
+                    HostModel.Logout(LogoutReason.Normal, LogoutMode.DeleteLocalData);
                 return;
             }
 
