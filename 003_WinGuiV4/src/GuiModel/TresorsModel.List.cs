@@ -344,7 +344,7 @@ namespace WinGuiV4.GuiModel
             }
             if (ret == null || !ret.IsError)
                 HostModel.SyncModel.RemoveController(tresorId);
-            return ret ?? WinZenlavoError.CreateUnknownError("Unmount returned nothing");
+            return ret ?? WinZenlavoError.CreateNoError();
         }
 
         /// <summary>How a folder stands to the tresors: a tresor's folder, inside one, holding one, or free.</summary>
