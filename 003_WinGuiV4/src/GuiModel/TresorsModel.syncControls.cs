@@ -57,6 +57,7 @@ namespace WinGuiV4.GuiModel
                         true, "");
                     CurrentUser.Global.Log(true, "Failed to reset selective sync. " + resetError.ErrorString,
                         WinguiErrorCodes.SelectiveSyncError, LogSeverity.RuntimeError, resetError);
+                    return;
                 }
                 else
                 {
@@ -69,6 +70,7 @@ namespace WinGuiV4.GuiModel
                     true, "");
                 CurrentUser.Global.Log(true, "Failed to reset selective sync. " + e.ErrorString,
                     WinguiErrorCodes.SelectiveSyncError, LogSeverity.RuntimeError, e);
+                return;
             }
             catch (Exception e)
             {
@@ -76,6 +78,7 @@ namespace WinGuiV4.GuiModel
                     true, "");
                 CurrentUser.Global.Log(true, "Failed to reset selective sync.", e,
                     WinguiErrorCodes.SelectiveSyncError, LogSeverity.RuntimeError);
+                return;
             }
 
             try
