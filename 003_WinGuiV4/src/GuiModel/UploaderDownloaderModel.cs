@@ -315,6 +315,8 @@ namespace WinGuiV4.GuiModel
                     if (CommonUtils.IsHostDir(fileOrFolder, fullPathToUpload_local, true))
                     {
                         CurrentUser.Global.Log(true, "Cannot copy subdir to one of its own parent dirs!", WinguiErrorCodes.CloudBrowserError, LogSeverity.ERROR);
+                        ftcs.Add(fileOrFolder);
+                        continue;
                     }
                     try
                     {
