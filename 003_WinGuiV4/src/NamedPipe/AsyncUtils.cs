@@ -66,7 +66,9 @@ namespace WinGuiV4.NamedPipe
                     result.Set();
                 }
                 catch
-                { }
+                {
+                    result.Set();
+                }
             });
 
             return result;
@@ -363,6 +365,7 @@ namespace WinGuiV4.NamedPipe
         public void ThreadAction()
         {
             var waitEvents = new Dictionary<WaitHandle, Tuple<Action, Action>>();
+            var stopActions = new List<Action>();
 
             int maxClientCount = 25;
             for (int i = 0; i < maxClientCount; i++)
@@ -462,6 +465,7 @@ namespace WinGuiV4.NamedPipe
                 };
 
                 restartClient();
+                stopActions.Add(() => client?.Dispose());
             }
 
             while (true)
@@ -473,6 +477,10 @@ namespace WinGuiV4.NamedPipe
                 //Shutting down
                 if (waitItem == stopEvent)
                 {
+                    foreach (var stopAction in stopActions)
+                    {
+                        stopAction();
+                    }
                     break;
                 }
 
