@@ -270,7 +270,7 @@ namespace WinGuiV4.Outlook
             var processStartInfo = new ProcessStartInfo
             {
                 FileName = "msiexec.exe",
-                UseShellExecute = false,
+                UseShellExecute = true,
                 CreateNoWindow = true,
                 Arguments = @"/X " + guid + " /quiet",
                 Verb = "runas",
@@ -294,7 +294,7 @@ namespace WinGuiV4.Outlook
                 var processStartInfo = new ProcessStartInfo
                 {
                     FileName = "msiexec.exe",
-                    UseShellExecute = false,
+                    UseShellExecute = true,
                     CreateNoWindow = true,
                     Arguments = @"/q /X" + versionAndGuid.First(x => x.Key.Contains(i.ToString())).Value,
                     Verb = "runas",

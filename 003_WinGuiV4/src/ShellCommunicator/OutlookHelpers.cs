@@ -146,7 +146,7 @@ namespace WinGuiV4.ShellCommunicator
             ProcessStartInfo startInfo = new ProcessStartInfo
             {
                 FileName = "msiexec.exe" ,
-                UseShellExecute = false,
+                UseShellExecute = true,
                 CreateNoWindow = true,
                 Arguments = "/X " + guid + " /quiet",
                 Verb = "runas"
@@ -176,7 +176,7 @@ namespace WinGuiV4.ShellCommunicator
                 ProcessStartInfo startInfo = new ProcessStartInfo
                 {
                     FileName = "msiexec.exe",
-                    UseShellExecute = false,
+                    UseShellExecute = true,
                     CreateNoWindow = true,
                     Arguments = "/q /X" + versionAndGuid.First(x => x.Key.Contains(i.ToString())).Value,
                     Verb = "runas"
