@@ -39,7 +39,7 @@ namespace WinGuiV4.Utilities
 
             if (syncFilterHide)
             {
-                OpenNonSyncedFile(relPath, tresor);
+                openNonSyncedFile(relPath, tresor);
             }
             else
             {
