@@ -917,7 +917,7 @@ namespace WinGuiV4.ViewModel
 			{
 				try
 				{
-					using (RegistryKey rk = Registry.CurrentUser.OpenSubKey(RunRegKey, false))
+					using (RegistryKey rk = Registry.CurrentUser.OpenSubKey(RunRegKey, true))
 					{
 						#region Update 11129
 						if (rk != null)
