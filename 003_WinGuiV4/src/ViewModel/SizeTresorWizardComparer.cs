@@ -9,7 +9,7 @@ namespace WinGuiV4.ViewModel
         {
             if (x.SizeInBytes == null)
             {
-                return -1;
+                return y.SizeInBytes == null ? 0 : -1;
             }
             if (y.SizeInBytes == null)
             {
