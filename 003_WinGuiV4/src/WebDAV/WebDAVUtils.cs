@@ -82,10 +82,10 @@ namespace WinGuiV4.WebDAV
 
             // 2) files up to 4 GB: https://stackoverflow.com/questions/15005950/cannot-read-files-over-100-mb-with-system-web-httpwebrequest-implementation-and,
             // https://social.technet.microsoft.com/Forums/en-US/f438dab7-fd2c-40ab-ae9d-c5856e18cb9d
-            restart |= setRegValueIfNeeded(@"HKEY_LOCAL_MACHINE\SYSTEM\CurrentControlSet\Services\WebClient\Parameters", "FileSizeLimitInBytes", 1000_000_000, (old, newV) => (uint)(int)old < (uint)(int)newV);
+            restart |= setRegValueIfNeeded(@"HKEY_LOCAL_MACHINE\SYSTEM\CurrentControlSet\Services\WebClient\Parameters", "FileSizeLimitInBytes", 1000_000_000, (old, newV) => old == null || (uint)(int)old < (uint)(int)newV);
 
             // 3) for large files, http://sourceforge.net/p/davlibrary/wiki/WebDAVTrafficLimits/#server-side-traffic-limits
-            restart |= setRegValueIfNeeded(@"HKEY_LOCAL_MACHINE\SYSTEM\CurrentControlSet\Services\MRxDAV\Parameters", "FsCtlRequestTimeoutInSec", 7200, (old, newV) => (uint)(int)old < (uint)(int)newV);
+            restart |= setRegValueIfNeeded(@"HKEY_LOCAL_MACHINE\SYSTEM\CurrentControlSet\Services\MRxDAV\Parameters", "FsCtlRequestTimeoutInSec", 7200, (old, newV) => old == null || (uint)(int)old < (uint)(int)newV);
 
             // 4) change Windows Explorer thumbnail generation setting
             var thumbSet = args.GetValueOrDefault("thumbs", null);
