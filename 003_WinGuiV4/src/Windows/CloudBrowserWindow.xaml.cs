@@ -242,7 +242,7 @@ namespace WinGuiV4.Windows
                 {
                     var pos = e.GetPosition(FileListBox);
                     var htr = VisualTreeHelper.HitTest(FileListBox, pos);
-                    var elem = htr.VisualHit as FrameworkElement;
+                    var elem = htr?.VisualHit as FrameworkElement;
                     var hover = elem?.DataContext as FsDirectoryViewModel;
                     if (hover == null)
                     {
@@ -258,7 +258,7 @@ namespace WinGuiV4.Windows
             {
                 var pos = e.GetPosition(FileListBox);
                 var htr = VisualTreeHelper.HitTest(FileListBox, pos);
-                var elem = htr.VisualHit as FrameworkElement;
+                var elem = htr?.VisualHit as FrameworkElement;
                 var hover = elem?.DataContext as FsDirectoryViewModel;
                 if (hover == null)
                 {
