@@ -77,7 +77,7 @@ namespace WinGuiV4.Windows
           }
 
           e.Handled = true;
-          CloseTheDialog(ModalDialogResult.Yes);
+          Button_Click_1(sender, e);
         }
       }
     }
