@@ -21,12 +21,12 @@ namespace WinGuiV4.Windows
         public NewSettingsWindow()
             : base()
         {
+            InitializeComponent();
+
             if (DataContext is SettingsViewModel)
             {
                 (DataContext as SettingsViewModel).Dispatcher = new WpfEventDispatcher(Dispatcher);
             }
-
-            InitializeComponent();
 
             Loaded += NewSettingsWindow_Loaded;
         }
@@ -92,7 +92,7 @@ namespace WinGuiV4.Windows
             APasswordValidationResult passwordValidationResult;
             var validatePassword = Validator.ValidatePassword(ContextEnvironment.GetPasswordFromPasswordBox(newPass), out passwordValidationResult);
 
-            if (validatePassword == PasswordValidationResult.Invalid)
+            if (validatePassword == PasswordValidationResult.Invalid || validatePassword == PasswordValidationResult.InvalidCharacter)
             {
                 MessageBoxShows.ShowUnknownErrorMessageBox("The new password you entered is invalid!", "OK");
                 return;
