@@ -9,7 +9,7 @@ namespace WinGuiV4.ZenlavoModel
     {
         public Task CheckAndInitRms(bool userAsks, Action beforeInitingRms = null, bool forced = false)
         {
-            return new Task(() => { });
+            return Task.FromResult(0);
         }
 
         public event Action<bool> DrmInitStateChanged;
