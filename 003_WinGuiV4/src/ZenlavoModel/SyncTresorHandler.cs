@@ -87,6 +87,9 @@ namespace WinGuiV4.ZenlavoModel
             var rel = e.FullPath.Length > LocalPath.Length ? e.FullPath.Substring(LocalPath.Length).TrimStart('\\', '/') : "";
             try
             {
+                var renamed = e as RenamedEventArgs;
+                if (renamed != null)
+                    TresorController.AddPushHint(renamed.OldFullPath.Length > LocalPath.Length ? renamed.OldFullPath.Substring(LocalPath.Length).TrimStart('\\', '/') : "");
                 TresorController.AddPushHint(rel);
             }
             catch (Exception)
