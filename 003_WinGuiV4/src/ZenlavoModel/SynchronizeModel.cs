@@ -19,6 +19,7 @@ namespace WinGuiV4.ZenlavoModel
 
         private readonly Timer timer;
         private readonly object syncLock = new object();
+        private readonly object runLock = new object();
         private bool stopped;
 
         public SynchronizeModel(UserSpecificObjects currentUser)
@@ -47,6 +48,7 @@ namespace WinGuiV4.ZenlavoModel
         {
             return Task.Run(() =>
             {
+                lock (runLock)
                 lock (syncLock)
                 {
                     if (stopped)
@@ -79,6 +81,7 @@ namespace WinGuiV4.ZenlavoModel
 
         public void RemoveController(IRuntimeId tresorId)
         {
+            lock (runLock)
             lock (syncLock)
             {
                 var key = keyOf(tresorId);
@@ -114,22 +117,25 @@ namespace WinGuiV4.ZenlavoModel
         private void syncOne(IRuntimeId tresorId)
         {
             SyncTresorHandler handler;
-            lock (syncLock)
+            lock (runLock)
             {
-                var key = keyOf(tresorId);
-                if (stopped || key == null)
-                    return;
-                handler = TresorControllers[key];
-            }
-            try
-            {
-                var error = handler.SyncNow();
-                if (error != null && error.IsError)
-                    CurrentUser.Global.Log(true, "Sync of a tresor failed: " + error.ErrorString, WinguiErrorCodes.SyncError, LogSeverity.Warning, error);
-            }
-            catch (Exception e)
-            {
-                CurrentUser.Global.Log(true, "Sync of a tresor threw.", e, WinguiErrorCodes.SyncError, LogSeverity.Warning);
+                lock (syncLock)
+                {
+                    var key = keyOf(tresorId);
+                    if (stopped || key == null)
+                        return;
+                    handler = TresorControllers[key];
+                }
+                try
+                {
+                    var error = handler.SyncNow();
+                    if (error != null && error.IsError)
+                        CurrentUser.Global.Log(true, "Sync of a tresor failed: " + error.ErrorString, WinguiErrorCodes.SyncError, LogSeverity.Warning, error);
+                }
+                catch (Exception e)
+                {
+                    CurrentUser.Global.Log(true, "Sync of a tresor threw.", e, WinguiErrorCodes.SyncError, LogSeverity.Warning);
+                }
             }
             TresorControllerChanged?.Invoke(tresorId);
         }
@@ -144,8 +150,13 @@ namespace WinGuiV4.ZenlavoModel
         /// <summary>Stops syncing and ends all controllers; waits at most the timeout for a running sync.</summary>
         public void StopCleanDisposeSync(TimeSpan timeout)
         {
-            if (!Monitor.TryEnter(syncLock, timeout))
+            if (!Monitor.TryEnter(runLock, timeout))
                 return;
+            if (!Monitor.TryEnter(syncLock, timeout))
+            {
+                Monitor.Exit(runLock);
+                return;
+            }
             try
             {
                 stopped = true;
@@ -156,6 +167,7 @@ namespace WinGuiV4.ZenlavoModel
             finally
             {
                 Monitor.Exit(syncLock);
+                Monitor.Exit(runLock);
             }
         }
     }
