@@ -94,7 +94,8 @@ namespace WinGuiV4.ZenlavoModel
                 var result = WebDavUtils.AddNetworkConnection(localName, location);
 
                 var success = (result == Win32ErrorCodes.ERROR_SUCCESS
-                    || result == Win32ErrorCodes.ERROR_ALREADY_ASSIGNED);
+                    || (result == Win32ErrorCodes.ERROR_ALREADY_ASSIGNED
+                        && GetMountedTDrives().Any(x => x.Key == localName && x.Value == location)));
 
                 if (!success)
                 {
