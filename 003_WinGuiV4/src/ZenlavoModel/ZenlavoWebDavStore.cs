@@ -60,7 +60,8 @@ namespace WinGuiV4.ZenlavoModel
                 throw new FileNotFoundException("Tresor " + parts[0] + " is not synced to this computer");
             var root = Path.GetFullPath(tresor.GetMountPathSlow());
             var path = Path.GetFullPath(Path.Combine(new[] { root }.Concat(parts.Skip(1)).ToArray()));
-            if (!path.StartsWith(root, StringComparison.OrdinalIgnoreCase))
+            var prefix = root.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
+            if (!(path + Path.DirectorySeparatorChar).StartsWith(prefix, StringComparison.OrdinalIgnoreCase))
                 throw new UnauthorizedAccessException("Path outside the tresor: " + virtualPath);
             return path;
         }
