@@ -196,8 +196,8 @@ namespace WinGuiV4.Utilities
             string dotExtPart;
             try
             {
-                namePart = CommonUtils.HasExtension(relPath) ? shortName.Substring(0, shortName.IndexOf('.')) : shortName;
-                dotExtPart = CommonUtils.HasExtension(relPath) ? shortName.Substring(shortName.IndexOf('.')) : "";
+                namePart = CommonUtils.HasExtension(relPath) ? shortName.Substring(0, shortName.LastIndexOf('.')) : shortName;
+                dotExtPart = CommonUtils.HasExtension(relPath) ? shortName.Substring(shortName.LastIndexOf('.')) : "";
             }
             catch (Exception ex)
             {
