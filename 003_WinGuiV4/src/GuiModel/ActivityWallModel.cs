@@ -21,7 +21,7 @@ namespace WinGuiV4.GuiModel
         internal ActivityWallViewModel ActivityWallVM { get; set; }
         public UserSpecificObjects CurrentUser { get; private set; }
         public IEncryptedLinkManager EncryptedLinkManager { get; set; }
-        private IConstSetWithEvent<AActivityGroup> szentStateSet;
+        private IConstSetWithEvent<AActivityGroup> activityGroupSet;
         private IConnection stateConnection;
         private IConnection stateConnectionDel;
         private IActivityWallTransactions activityWall;
@@ -89,12 +89,12 @@ namespace WinGuiV4.GuiModel
                 try
                 {
                     activityWall = Tresor.CreateActivityWall();
-                    szentStateSet = await activityWall.ReadLockActionAsync(delegate(IConstActivityWall rl)
+                    activityGroupSet = await activityWall.ReadLockActionAsync(delegate(IConstActivityWall rl)
                     {
                         return rl.GetActivityGroups();
                     });
-                    stateConnection = szentStateSet.OnElementInserted(newElementInserted);
-                    stateConnectionDel = szentStateSet.BeforeElementDeleted(elementDeleted);
+                    stateConnection = activityGroupSet.OnElementInserted(newElementInserted);
+                    stateConnectionDel = activityGroupSet.BeforeElementDeleted(elementDeleted);
                 }
                 catch (IGarrimexError error)
                 {
@@ -667,7 +667,7 @@ namespace WinGuiV4.GuiModel
             this.CurrentUser = null;
             this.Tresor = null;
             activityWall = null;
-            szentStateSet = null;
+            activityGroupSet = null;
         }
         public void RunOnGui(Action guiTask)
         {

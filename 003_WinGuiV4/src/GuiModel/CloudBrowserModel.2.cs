@@ -44,7 +44,7 @@ namespace WinGuiV4.GuiModel
             bool hasRmsProblem = false, bool rmsPermNotSet = false)
             : base(true)
         {
-            magiCache = new Dictionary<string, CachedFileInfo>();
+            thumbnailCache = new Dictionary<string, CachedFileInfo>();
             syncHandler = handlerIfNeeded;
             if (syncHandler != null) syncHandler.FileSystemWatcherEventFired += SyncHandler_FileSystemWatcherEventFired;
             isAlive = false;
@@ -363,10 +363,10 @@ namespace WinGuiV4.GuiModel
             {
                 if (actualBrowsingItem.Parent == null) return;
                 if (!(sender is string)) return;
-                string openthiż = sender as string;
-                LoadDirContentToVm(openthiż == "" ?
+                string relPath = sender as string;
+                LoadDirContentToVm(relPath == "" ?
                         null
-                        : openthiż);
+                        : relPath);
             });
 
             CloudBrowserVM.RefreshCommand = new DelegateCommand(sender =>

@@ -158,10 +158,10 @@ namespace WinGuiV4.GuiModel {
                                 {
                                     if (!(child.Item is CloudModelFileData) || !(child.Item as CloudModelFileData).IsDateAndSizeInvalidated)
                                     {
-                                        if (this.magiCache.ContainsKey(child.Item.NameAndRelPath))
+                                        if (this.thumbnailCache.ContainsKey(child.Item.NameAndRelPath))
                                         {
                                             file.IsNotExists = false;
-                                            this.loadThumbnailForFileFromCache(child.Item.NameAndRelPath, this.magiCache[child.Item.NameAndRelPath]);
+                                            this.loadThumbnailForFileFromCache(child.Item.NameAndRelPath, this.thumbnailCache[child.Item.NameAndRelPath]);
                                             continue;
                                         }
                                     }
@@ -181,12 +181,12 @@ namespace WinGuiV4.GuiModel {
                                     {
                                         continue;
                                     }
-                                    if (this.magiCache.ContainsKey(child.Item.NameAndRelPath))
+                                    if (this.thumbnailCache.ContainsKey(child.Item.NameAndRelPath))
                                     {
                                         if (!(child.Item is CloudModelFileData) || !(child.Item as CloudModelFileData).IsDateAndSizeInvalidated)
                                         {
                                             file.IsNotExists = false;
-                                            this.loadThumbnailForFileFromCache(child.Item.NameAndRelPath, this.magiCache[child.Item.NameAndRelPath]);
+                                            this.loadThumbnailForFileFromCache(child.Item.NameAndRelPath, this.thumbnailCache[child.Item.NameAndRelPath]);
                                             continue;
                                         }
                                     }
@@ -261,10 +261,10 @@ namespace WinGuiV4.GuiModel {
                                     if (!(child.Item is CloudModelFileData) || !(child.Item as CloudModelFileData).IsDateAndSizeInvalidated)
                                     {
 
-                                        if (this.magiCache.ContainsKey(child.Item.NameAndRelPath))
+                                        if (this.thumbnailCache.ContainsKey(child.Item.NameAndRelPath))
                                         {
                                             this.loadThumbnailForFileFromCache(child.Item.NameAndRelPath,
-                                                                          this.magiCache[child.Item.NameAndRelPath]);
+                                                                          this.thumbnailCache[child.Item.NameAndRelPath]);
                                             continue;
                                         }
                                     }
@@ -382,9 +382,9 @@ namespace WinGuiV4.GuiModel {
                 return;
 
             }
-            if (!refreshNeeded2 && this.magiCache.ContainsKey(nameAndRelPath))
+            if (!refreshNeeded2 && this.thumbnailCache.ContainsKey(nameAndRelPath))
             {
-                this.loadThumbnailForFileFromCache(nameAndRelPath, this.magiCache[nameAndRelPath]);
+                this.loadThumbnailForFileFromCache(nameAndRelPath, this.thumbnailCache[nameAndRelPath]);
                 return;
             }
             AThumbnailMetadata src;
@@ -408,9 +408,9 @@ namespace WinGuiV4.GuiModel {
                     {
                         return;
                     }
-                    if (!refreshNeeded2 && this.magiCache.ContainsKey(nameAndRelPath))
+                    if (!refreshNeeded2 && this.thumbnailCache.ContainsKey(nameAndRelPath))
                     {
-                        this.loadThumbnailForFileFromCache(nameAndRelPath, this.magiCache[nameAndRelPath]);
+                        this.loadThumbnailForFileFromCache(nameAndRelPath, this.thumbnailCache[nameAndRelPath]);
                         return;
                     }
                     var errThumbnailNew = fileTrans.GetThumbnail(out src);
@@ -488,18 +488,18 @@ namespace WinGuiV4.GuiModel {
                 file.HasLoadedFileInfo = true;
                 file.IsNotExists = false;
 
-                if (!this.magiCache.ContainsKey(nameAndRel))
+                if (!this.thumbnailCache.ContainsKey(nameAndRel))
                 {
-                    this.magiCache.Add(nameAndRel, new CachedFileInfo
+                    this.thumbnailCache.Add(nameAndRel, new CachedFileInfo
                                                        {
                                                            BitmapImageSoure = file.HasLoadedValidThumbnail ? file.BigFileImage : null, LastModificationDate = lastModify,
                                                            SizeInBytes = size
                                                        });
                 } else
                 {
-                    this.magiCache[nameAndRel].BitmapImageSoure = file.HasLoadedValidThumbnail ? file.BigFileImage : null;
-                    this.magiCache[nameAndRel].LastModificationDate = lastModify;
-                    this.magiCache[nameAndRel].SizeInBytes = size;
+                    this.thumbnailCache[nameAndRel].BitmapImageSoure = file.HasLoadedValidThumbnail ? file.BigFileImage : null;
+                    this.thumbnailCache[nameAndRel].LastModificationDate = lastModify;
+                    this.thumbnailCache[nameAndRel].SizeInBytes = size;
 
                 }
             });

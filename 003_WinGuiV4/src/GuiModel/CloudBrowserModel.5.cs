@@ -586,13 +586,13 @@ namespace WinGuiV4.GuiModel
                     break;
             }
 
-            foreach (var item in magiCache)
+            foreach (var item in thumbnailCache)
             {
                 item.Value.BitmapImageSoure = null;
             }
             cbOperations?.DestroyAsync();
 
-            magiCache.Clear();
+            thumbnailCache.Clear();
 
             globalCanRunProvider.SafeDispose(); globalCanRunProvider = null;
 

@@ -196,15 +196,15 @@ namespace WinGuiV4.GuiModel
                                 });
                             }
 
-                            var dum = await (App.Current.MainWindow as IDialogHostWindow)?.ShowModalDialogQuestionAsync(confFilesDialog);
+                            var dialogResult = await (App.Current.MainWindow as IDialogHostWindow)?.ShowModalDialogQuestionAsync(confFilesDialog);
 
-                            if (dum == ModalDialogResult.Exit)
+                            if (dialogResult == ModalDialogResult.Exit)
                             {
                                 return;
                             }
                             else
                             {
-                                result = dum.IsTrue();
+                                result = dialogResult.IsTrue();
                                 conflictResolveResult = cfVm.ChosenConflictResult;
                                 if (!result)
                                 {

@@ -35,7 +35,7 @@ namespace WinGuiV4.GuiModel
         protected TreeItem<CloudModelItemData> rootTreeItem = new TreeItem<CloudModelItemData>((CloudModelItemData)null);
         protected TreeItem<CloudModelItemData> actualBrowsingItem;
 
-        private readonly Dictionary<string, CachedFileInfo> magiCache = new Dictionary<string, CachedFileInfo>();
+        private readonly Dictionary<string, CachedFileInfo> thumbnailCache = new Dictionary<string, CachedFileInfo>();
         private volatile bool isAlive = true;
         private const int refreshItemCountLimit = 750;
 

@@ -520,7 +520,7 @@ namespace WinGuiV4.GuiModel
 						relPath = null;
 						using(CurrentUser.UserHandler.DisableGamification())
 						{
-						CloudBrowserOperations cbop = new CloudBrowserOperations(tresor, CurrentUser);
+						CloudBrowserOperations cloudOperations = new CloudBrowserOperations(tresor, CurrentUser);
 						try
 						{
 							IProgressProvider progressProvider = GlobalCanRunProvider.CreateChild();
@@ -528,17 +528,17 @@ namespace WinGuiV4.GuiModel
 							{
 								shellRequestUploads.Add(request.FileName, progressProvider);
 							}
-							var kp = cbop.UploadFileToRandomFolder(request.FileName, out relPath, 5, 500, null, progressProvider);
-							if (kp.IsError && kp.ErrorString.ToGarrimexErrorCode() != GarrimexErrorCode.OperationCancelled)
+							var uploadErr = cloudOperations.UploadFileToRandomFolder(request.FileName, out relPath, 5, 500, null, progressProvider);
+							if (uploadErr.IsError && uploadErr.ErrorString.ToGarrimexErrorCode() != GarrimexErrorCode.OperationCancelled)
 							{
-									var ret = new EncryptedErrorMessageViewModel(EncryptedErrorType.UploadFailed, kp.ErrorString.ToGarrimexErrorCode());
+									var ret = new EncryptedErrorMessageViewModel(EncryptedErrorType.UploadFailed, uploadErr.ErrorString.ToGarrimexErrorCode());
 
 								errData.ErrorTitle = ret.ErrorHeader;
 								errData.ErrorMessage = ret.ErrorText;
 								errData.Success = false;
 								return errData;
 							}
-							if (kp.ErrorString.ToGarrimexErrorCode() == GarrimexErrorCode.OperationCancelled)
+							if (uploadErr.ErrorString.ToGarrimexErrorCode() == GarrimexErrorCode.OperationCancelled)
 							{
 								return null;
 							}
@@ -557,7 +557,7 @@ namespace WinGuiV4.GuiModel
 						}
 						finally
 						{
-							cbop?.DestroyAsync();
+							cloudOperations?.DestroyAsync();
 						}
 						}
 						if (!shellRequestRelPaths.ContainsKey(request.FileName))

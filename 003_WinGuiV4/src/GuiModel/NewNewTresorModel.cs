@@ -346,23 +346,23 @@ namespace WinGuiV4.GuiModel
 
             CurrentUser.TresorHandler.CanMountPath(path, out result, out dummy2, out dummy1);
             var converted = ConvertCanMountPath(result);
-            var caron = SyncModel.TresorControllers.Where(x => !x.Value.SyncPaused).ToArray();
-            if (caron.Any(t => CommonUtils.RelPathEquals(path, t.Value.LocalPath) || CommonUtils.IsHostDir(t.Value.LocalPath, path) || CommonUtils.IsHostDir(path, t.Value.LocalPath)))
+            var activeControllers = SyncModel.TresorControllers.Where(x => !x.Value.SyncPaused).ToArray();
+            if (activeControllers.Any(t => CommonUtils.RelPathEquals(path, t.Value.LocalPath) || CommonUtils.IsHostDir(t.Value.LocalPath, path) || CommonUtils.IsHostDir(path, t.Value.LocalPath)))
             {
                 if (converted == FolderTresorStates.Correct)
                 {
                     return FolderTresorStates.Correct;
                 }
 
-                if (caron.Any(t => CommonUtils.RelPathEquals(path, t.Value.LocalPath)))
+                if (activeControllers.Any(t => CommonUtils.RelPathEquals(path, t.Value.LocalPath)))
                 {
                     return FolderTresorStates.ExistingTresor;
                 }
-                if (caron.Any(t => CommonUtils.IsHostDir(t.Value.LocalPath, path)))
+                if (activeControllers.Any(t => CommonUtils.IsHostDir(t.Value.LocalPath, path)))
                 {
                     return FolderTresorStates.ParentIsTresor;
                 }
-                if (caron.Any(t => CommonUtils.IsHostDir(path, t.Value.LocalPath)))
+                if (activeControllers.Any(t => CommonUtils.IsHostDir(path, t.Value.LocalPath)))
                 {
                     return FolderTresorStates.ChildIsTresor;
                 }

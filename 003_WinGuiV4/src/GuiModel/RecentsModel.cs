@@ -574,8 +574,8 @@ namespace WinGuiV4.GuiModel
 						release = true;
 					}
 
-					var sss = recentsWall.StateRecordAction(sr => sr.Data.LoadState);
-					if (sss == RecentsWallLoadState.LatestsOnly)
+					var loadState = recentsWall.StateRecordAction(sr => sr.Data.LoadState);
+					if (loadState == RecentsWallLoadState.LatestsOnly)
 						release = true;
 
 					RecentsVM.IsFirstLoading = false;

@@ -240,7 +240,7 @@ namespace WinGuiV4.GuiModel
 							var tempNewTresor = tresor;
 
 							IFileTransactions file = null;
-							var gf = WinZenlavoError.CreateUnknownError("asassaswqw");
+							var gf = WinZenlavoError.CreateUnknownError("Not initialized.");
 							tempNewTresor.UseCloudBrowserOperations(co =>
 							{
 								gf = co.GetFile(ShareVM.CreateLiveLinksVM.RelPath, out file);
@@ -764,8 +764,8 @@ namespace WinGuiV4.GuiModel
 					 }
 					 if (encryptedLinkManager.IsExistingShare(innerFile, tresor, out IRuntimeId shareId))
 					 {
-						 AEncryptedLinkData aelnk = await encryptedLinkManager.GetShareDataForSharedFileId(tresorId, shareId);
-						 if (!aelnk.IsExpired())
+						 AEncryptedLinkData existingLinkData = await encryptedLinkManager.GetShareDataForSharedFileId(tresorId, shareId);
+						 if (!existingLinkData.IsExpired())
 						 {
 							 RunOnGuiBlock(async () =>
 							 {
@@ -796,42 +796,42 @@ namespace WinGuiV4.GuiModel
 						 }
 					 }
 
-					 var reer = tresor.CanCreateEncryptedLink(innerFile, out bool hasExplicitPermission, out IRuntimeId permittingConstraintId);
-					 if (reer.IsError)
+					 var canCreateErr = tresor.CanCreateEncryptedLink(innerFile, out bool hasExplicitPermission, out IRuntimeId permittingConstraintId);
+					 if (canCreateErr.IsError)
 					 {
-						 CurrentUser.Global.Log(true, "Failed to query canadhocuploadandshare!", WinguiErrorCodes.FileShareError, LogSeverity.Error, reer);
+						 CurrentUser.Global.Log(true, "Failed to query canadhocuploadandshare!", WinguiErrorCodes.FileShareError, LogSeverity.Error, canCreateErr);
 					 }
-					 if (ShareVM.CreateLiveLinksVM.IsKnownPreError(reer.ErrorString.ToGarrimexErrorCode()))
+					 if (ShareVM.CreateLiveLinksVM.IsKnownPreError(canCreateErr.ErrorString.ToGarrimexErrorCode()))
 					 {
-						 showError(EncryptedErrorType.EarlyCheckError, reer.ErrorString.ToGarrimexErrorCode());
+						 showError(EncryptedErrorType.EarlyCheckError, canCreateErr.ErrorString.ToGarrimexErrorCode());
 						 ShareVM.CloseDialog();
 						 return;
 					 }
 
-					 IGarrimexError tec2;
+					 IGarrimexError getFileErr;
 					 cloudOperations = null;
 					 try
 					 {
 						 cloudOperations = new CloudBrowserOperations(tresor, CurrentUser);
-						 tec2 = cloudOperations.GetFile(relPath, out innerFile);
+						 getFileErr = cloudOperations.GetFile(relPath, out innerFile);
 					 }
 					 finally
 					 {
 						 cloudOperations?.DestroyAsync();
 					 }
-					 if(tec2.IsError)
+					 if(getFileErr.IsError)
                      {
 						 bool decision = false;
 						 Task asked = null;
 						 RunOnGuiBlock(() => asked = ((Func<Task>)(async () => 
 						 {
-							 if (tec2.ErrorString.ToGarrimexErrorCode() == GarrimexErrorCode.CloudIsInTransition)
+							 if (getFileErr.ErrorString.ToGarrimexErrorCode() == GarrimexErrorCode.CloudIsInTransition)
 							 {
 								 decision = await MessageBoxShows.ShowSomeQuestionDialogAsync(Resources.ELC_SyncUploadInProgress, Resources.MessageBox_TryAgain, Resources.MessageBox_Cancel, MessageBoxIconTypes.Warning);
 							 }
-							 else if(tec2.ErrorString.ToGarrimexErrorCode() == GarrimexErrorCode.LiveObjectInTransitionState
-								 || tec2.ErrorString.ToGarrimexErrorCode() == GarrimexErrorCode.DeletedItem 
-								 || tec2.ErrorString.ToGarrimexErrorCode() == GarrimexErrorCode.FileOpenedByApplication)
+							 else if(getFileErr.ErrorString.ToGarrimexErrorCode() == GarrimexErrorCode.LiveObjectInTransitionState
+								 || getFileErr.ErrorString.ToGarrimexErrorCode() == GarrimexErrorCode.DeletedItem 
+								 || getFileErr.ErrorString.ToGarrimexErrorCode() == GarrimexErrorCode.FileOpenedByApplication)
                              {
 								 decision = false;
 								 await MessageBoxShows.ShowUnknownErrorDialogAsync(Resources.ELC_GetFileFailedDeleted, Resources.MessageBox_OK, MessageBoxIconTypes.Error);

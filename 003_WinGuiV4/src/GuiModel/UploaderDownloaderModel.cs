@@ -291,7 +291,7 @@ namespace WinGuiV4.GuiModel
 
         public void CopyFilesAndFolders(string[] fileAndFolderFullPathsAndNames, string fullPathToUpload_local, out string[] failedToCopy)
         {
-            List<string> ftcs = new List<string>();
+            List<string> failedPaths = new List<string>();
             foreach (string fileOrFolder in fileAndFolderFullPathsAndNames)
             {
                 if (File.Exists(fileOrFolder))
@@ -307,7 +307,7 @@ namespace WinGuiV4.GuiModel
                     catch (Exception ex)
                     {
                         CurrentUser.Global.Log(true, "Local file copy failed!", ex, WinguiErrorCodes.CloudBrowserError, LogSeverity.ERROR);
-                        ftcs.Add(fileOrFolder);
+                        failedPaths.Add(fileOrFolder);
                     }
                 }
                 else if (Directory.Exists(fileOrFolder))
@@ -315,7 +315,7 @@ namespace WinGuiV4.GuiModel
                     if (CommonUtils.IsHostDir(fileOrFolder, fullPathToUpload_local, true))
                     {
                         CurrentUser.Global.Log(true, "Cannot copy subdir to one of its own parent dirs!", WinguiErrorCodes.CloudBrowserError, LogSeverity.ERROR);
-                        ftcs.Add(fileOrFolder);
+                        failedPaths.Add(fileOrFolder);
                         continue;
                     }
                     try
@@ -326,19 +326,19 @@ namespace WinGuiV4.GuiModel
                             ex =>
                             {
                                 CurrentUser.Global.Log(true, "Copy file or create directory failed!", ex, WinguiErrorCodes.CloudBrowserError, LogSeverity.ERROR);
-                                ftcs.Add(fileOrFolder);
+                                failedPaths.Add(fileOrFolder);
                             }, false);
                         ToastManager.Instance.ShowToastNotification(Smart.Format(Resources.Toast_FolderUploadedLocal, folderName), MessageBoxIconTypes.Success);
                     }
                     catch (Exception ex)
                     {
                         CurrentUser.Global.Log(true, "Copy directory hierarchy!", ex, WinguiErrorCodes.CloudBrowserError, LogSeverity.ERROR);
-                        ftcs.Add(fileOrFolder);
+                        failedPaths.Add(fileOrFolder);
                     }
 
                 }
             }
-            failedToCopy = ftcs.ToArray();
+            failedToCopy = failedPaths.ToArray();
         }
         public void CreateDirectoryLocally(string fullPath)
         {

@@ -70,10 +70,10 @@ namespace WinGuiV4.Windows
       {
         if (e.Key == Key.Return)
         {
-          var rex = newFolderBox.GetBindingExpression(TextBox.TextProperty);
-          if (rex != null)
+          var bindingExpression = newFolderBox.GetBindingExpression(TextBox.TextProperty);
+          if (bindingExpression != null)
           {
-            rex.UpdateSource();
+            bindingExpression.UpdateSource();
           }
 
           e.Handled = true;
