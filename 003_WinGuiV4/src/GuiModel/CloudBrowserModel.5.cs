@@ -282,10 +282,10 @@ namespace WinGuiV4.GuiModel
                 if (!actualBrowsingItem.Item.NameAndRelPath.RelPathEquals(originalBrowsed.Item.NameAndRelPath))
                     return;
 
-                var acitm = CloudBrowserVM.ActualFsEntries.FirstOrDefault(x => x.Name.Equals(itemToChange.Item.Name));
-                if (acitm != null)
+                var actualEntry = CloudBrowserVM.ActualFsEntries.FirstOrDefault(x => x.Name.Equals(itemToChange.Item.Name));
+                if (actualEntry != null)
                 {
-                    acitm.IsPlaceholder = itemToChange.Item.IsPlaceholder;
+                    actualEntry.IsPlaceholder = itemToChange.Item.IsPlaceholder;
                     updateThumbnails(false);
                 }
 

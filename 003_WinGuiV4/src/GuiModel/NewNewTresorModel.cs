@@ -241,13 +241,13 @@ namespace WinGuiV4.GuiModel
                     bool closed = false;
                     RunOnGuiBlock(async () =>
                     {
-                        var tReErCode = ExtensionMethods.ToGarrimexErrorCode(tecc.ErrorString);
-                        if (GarrimexErrorCode.E_METRICS_LIMIT == tReErCode)
+                        var errCode = ExtensionMethods.ToGarrimexErrorCode(tecc.ErrorString);
+                        if (GarrimexErrorCode.E_METRICS_LIMIT == errCode)
                         {
                             closed = true;
                             NewNewTresorVM.CloseDialog(false);
                             await checkMaximumTresors(false);
-                        } else if (GarrimexErrorCode.E_TRESOR_GROUP_POLICY_PREVENTED == tReErCode)
+                        } else if (GarrimexErrorCode.E_TRESOR_GROUP_POLICY_PREVENTED == errCode)
                         {
                             closed = true;
                             NewNewTresorVM.CloseDialog(false);
@@ -256,7 +256,7 @@ namespace WinGuiV4.GuiModel
                                 false, Properties.Resources.Tresor_Create_PolicyConflictDesc);
                             CurrentUser.Global.Log(true, "New tresor creation hit: policy conflict " + tecc.ErrorString,
                                 WinguiErrorCodes.CreateTresorError, LogSeverity.Error, tecc);
-                        } else if (GarrimexErrorCode.E_SERVER_STORAGE_LIMIT_EXCEEDED == tReErCode)
+                        } else if (GarrimexErrorCode.E_SERVER_STORAGE_LIMIT_EXCEEDED == errCode)
                         {
                             if (CommonUtils.GetSubscriptionFromString(CurrentUser.Global.CloudInfo.SubscriptionInfo) != SubscriptionType.Business)
                             {

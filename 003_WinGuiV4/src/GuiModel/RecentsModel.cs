@@ -89,12 +89,12 @@ namespace WinGuiV4.GuiModel
 
 		#endregion
 
-		internal RecentsModel(UserSpecificObjects currentUser, AdditionalContentSwitcher switcher, IEncryptedLinkManager elManager, Func<IRuntimeId, string, bool, bool, FileType, Task> openRelPath, FileOpener fileOpener, Action goToMain, Func<List<TresorViewModel>> getValidTrezorok, Func<bool> checkTresorsLoading) : base(true)
+		internal RecentsModel(UserSpecificObjects currentUser, AdditionalContentSwitcher switcher, IEncryptedLinkManager elManager, Func<IRuntimeId, string, bool, bool, FileType, Task> openRelPath, FileOpener fileOpener, Action goToMain, Func<List<TresorViewModel>> getValidTresors, Func<bool> checkTresorsLoading) : base(true)
 		{
 			IsComponentVisible = false;
 			goToMainWindow = goToMain;
 
-			getValidTresors = getValidTrezorok;
+			this.getValidTresors = getValidTresors;
 			CheckTresorsLoading = checkTresorsLoading;
 
 			CurrentUser = currentUser;
@@ -380,14 +380,14 @@ namespace WinGuiV4.GuiModel
 					return;
 				}
 
-				List<TresorViewModel> trezorViewModels = getValidTresors();
+				List<TresorViewModel> tresorViewModels = getValidTresors();
 
-				if (trezorViewModels != null)
+				if (tresorViewModels != null)
 				{
-					trezorViewModels.Sort(new StrictNameComparer());
+					tresorViewModels.Sort(new StrictNameComparer());
 					RecentsVM.TresorList.Clear();
 					List<SelectableTresorViewModel> treLis = new List<SelectableTresorViewModel>();
-					foreach (var tr in trezorViewModels)
+					foreach (var tr in tresorViewModels)
 					{
 						var excl = await CurrentUser.TresorHolder.TresorDict[tr.Id].IsExcludedFromRecentsWall;
 						var sel = new SelectableTresorViewModel(!excl) { TresorVM = tr };

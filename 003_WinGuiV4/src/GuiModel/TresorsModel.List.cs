@@ -280,7 +280,7 @@ namespace WinGuiV4.GuiModel
         /// <summary>Balloon click of the RMS-not-ready notice: brings the window up and starts the RMS set-up.</summary>
         private void DisplayRmsError()
         {
-            ijm();
+            showWindowAndInitRms();
         }
 
         /// <summary>A new tresor of the new-tresor dialog is DRM protected: its permissions are set once its members are ready.</summary>

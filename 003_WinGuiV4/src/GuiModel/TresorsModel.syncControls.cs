@@ -376,13 +376,13 @@ namespace WinGuiV4.GuiModel
             }
         }
         
-        private void ijm()
+        private void showWindowAndInitRms()
         {
             App.Current.MainWindow.ShowWindow();
             App.Current.MainWindow.Activate();
             HostModel.RmsModel.CheckAndInitRms(userAsks: true, forced: true);
         }
-        private void ijn()
+        private void forceResumeSync()
         {
             HostModel.ComputerStatusChecker_SuspendStateChanged(isResumed: true);
             CurrentUser.Global.Log(true, "Sync had to be force-started because system was not resumed from sleep properly.",
@@ -392,7 +392,7 @@ namespace WinGuiV4.GuiModel
         /// <summary>
         /// Refreshes only the current user's domain state
         /// </summary>
-        private void ijw()
+        private void refreshMyDomainStatus()
         {
             try
             {
@@ -412,7 +412,7 @@ namespace WinGuiV4.GuiModel
             }
         }
 
-        private void ijx()
+        private void waitWhileDomainJoinRequested()
         {
             int ac = 0;
             do
@@ -424,7 +424,7 @@ namespace WinGuiV4.GuiModel
             } while (App.Current.Global.CloudInfo.DomainStatus == DomainStatus.AcceptedJoinRequested);
         }
 
-        private async Task<IDictionary<IRuntimeId, IConstSharedOwner<IStateRecord<ContactState, AUserInfo>>>> ijy()
+        private async Task<IDictionary<IRuntimeId, IConstSharedOwner<IStateRecord<ContactState, AUserInfo>>>> refreshAndGetContacts()
         {
             IGarrimexError ermess = null;
             try

@@ -619,7 +619,7 @@ namespace WinGuiV4.Utilities
             }
         }
 
-        ManualResetEventSlim signalSorompo = new ManualResetEventSlim(false);
+        ManualResetEventSlim eventSignal = new ManualResetEventSlim(false);
         const int aggregationTime = 3000;
         ConcurrentDictionary<int, EventData> events;
         ConcurrentQueue<Tuple<int, Action>> eventWaitQueue;
@@ -654,7 +654,7 @@ namespace WinGuiV4.Utilities
 
         public void Wake()
         {
-            signalSorompo.Set();
+            eventSignal.Set();
         }
 
         public void RegisterEventAction(int id, Action eventAction)
@@ -701,8 +701,8 @@ namespace WinGuiV4.Utilities
                     }
                 }
 
-                signalSorompo.Wait(minToWait);
-                signalSorompo.Reset();
+                eventSignal.Wait(minToWait);
+                eventSignal.Reset();
             }
         }
     }

@@ -108,7 +108,7 @@ namespace WinGuiV4.ViewModel
         }
 
         /// <summary>The view's other mode in which the button only ends the dialog; nothing present enters it.</summary>
-        public bool BullshtMode { get; set; }
+        public bool CloseOnlyMode { get; set; }
 
         public string PasswordChangeButtonText
         {
@@ -127,7 +127,7 @@ namespace WinGuiV4.ViewModel
 
             ChangePasswordCommand = new DelegateCommand(param =>
             {
-                if (this.FinishedMode || this.BullshtMode)
+                if (this.FinishedMode || this.CloseOnlyMode)
                 {
                     this.CloseDialog.SafeInvoke(this.FinishedMode);
                     return;

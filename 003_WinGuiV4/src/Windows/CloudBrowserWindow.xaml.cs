@@ -914,8 +914,8 @@ namespace WinGuiV4.Windows
 
         static object GetDataFromListBox(ListBox source, Point point, out UIElement listItem)
         {
-            var hitet = source.InputHitTest(point);
-            UIElement element = hitet as UIElement;
+            var hitElement = source.InputHitTest(point);
+            UIElement element = hitElement as UIElement;
             if (element != null)
             {
                 object data = DependencyProperty.UnsetValue;

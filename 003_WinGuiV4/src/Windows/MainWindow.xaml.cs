@@ -11,7 +11,7 @@ namespace WinGuiV4.Windows
     public partial class MainWindow : UserControl
     {
         /// <summary>The width of the tresor list column.</summary>
-        public static double szentWidth = 300;
+        public static double TresorListWidth = 300;
 
         /// <summary>The window whose activation the page listens to (Window.GetWindow is null once the page is unloaded).</summary>
         private Window hostWindow;

@@ -192,7 +192,7 @@ namespace WinGuiV4.Windows
                 return;
             }
 
-			const double fixaciosKoefficiens = 3;
+			const double extraOffset = 3;
 			double tbWidth = tb.ActualWidth;
 			double descLength = vm.Description.Length;
 			if (descLength > 46)
@@ -204,12 +204,12 @@ namespace WinGuiV4.Windows
 			if (tbWidth < popupWidth)
 			{
 				//describes jump to the right side
-				ToolTipService.SetHorizontalOffset(tb, tbWidth + ((popupWidth - tbWidth) / 2) + fixaciosKoefficiens);
+				ToolTipService.SetHorizontalOffset(tb, tbWidth + ((popupWidth - tbWidth) / 2) + extraOffset);
 			}
 			else
 			{
 				//describes jump to the left side
-				ToolTipService.SetHorizontalOffset(tb, popupWidth + ((tbWidth - popupWidth) / 2) + fixaciosKoefficiens);
+				ToolTipService.SetHorizontalOffset(tb, popupWidth + ((tbWidth - popupWidth) / 2) + extraOffset);
 			}
 		}
 

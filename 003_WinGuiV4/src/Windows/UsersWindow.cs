@@ -38,9 +38,9 @@ namespace WinGuiV4.Windows
 				App.Current.MainWindow.PreviewMouseDown += wnd_PreviewMouseDown;
 			}
 			UserSessionLogger.Instance.LogMetricAlways(ExtendedMetricsType.ExtendedMetrics_ContactsTabItem, false);
-			searchFieldGrid.Width = MainWindow.szentWidth;
-			searchFieldGrid.MinWidth = MainWindow.szentWidth;
-			searchFieldGrid.MaxWidth = MainWindow.szentWidth;
+			searchFieldGrid.Width = MainWindow.TresorListWidth;
+			searchFieldGrid.MinWidth = MainWindow.TresorListWidth;
+			searchFieldGrid.MaxWidth = MainWindow.TresorListWidth;
 			((INotifyCollectionChanged)UsersListBox.Items).CollectionChanged += UsersWindow_CollectionChanged;
 			base.Focus();
 			Keyboard.Focus(this);

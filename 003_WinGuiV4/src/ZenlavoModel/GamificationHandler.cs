@@ -145,12 +145,12 @@ namespace WinGuiV4.ZenlavoModel {
 				return;
 			}
 			FsEntryViewModel fileVM = ((fundB?.Children[0] as ContentControl)?.Content as FrameworkElement)?.DataContext as FsEntryViewModel;
-			Point absPont = getLocation(fundB);
+			Point absPoint = getLocation(fundB);
 			Brush virtualButtonBrush = createVisualBrushFromItem(fundB);
 			Rectangle recButton = new Rectangle() {
 				Fill = virtualButtonBrush, Width = fundB.ActualWidth,
 				HorizontalAlignment = HorizontalAlignment.Right, VerticalAlignment = VerticalAlignment.Stretch,
-				Margin = new Thickness(0, absPont.Y, 0, 0)
+				Margin = new Thickness(0, absPoint.Y, 0, 0)
 			};
 			Panel.SetZIndex(recButton, int.MaxValue - 15);
 			bool isClickable;
@@ -171,7 +171,7 @@ namespace WinGuiV4.ZenlavoModel {
 			if (fileVM is FsDirectoryViewModel) {
 				offsetY = 219;
 			}
-			openSimple2.Margin = new Thickness(0, absPont.Y + offsetY, 10, 0);
+			openSimple2.Margin = new Thickness(0, absPoint.Y + offsetY, 10, 0);
 			showContent(openSimple2, recButton, true);
 
 		}
@@ -188,12 +188,12 @@ namespace WinGuiV4.ZenlavoModel {
             }
 
             Grid fundB = getElement("selectedContentOperationsGrid") as Grid;
-			Point absPont = getLocation(fundB);
+			Point absPoint = getLocation(fundB);
 			Brush virtualButtonBrush = createVisualBrushFromItem(fundB);
 			Rectangle recButton = new Rectangle() {
 				Fill = virtualButtonBrush, Width = fundB.ActualWidth,
 				HorizontalAlignment = System.Windows.HorizontalAlignment.Right, VerticalAlignment = System.Windows.VerticalAlignment.Stretch,
-				Margin = new Thickness(0, absPont.Y, 0, 0)
+				Margin = new Thickness(0, absPoint.Y, 0, 0)
 			};
 			Panel.SetZIndex(recButton, int.MaxValue - 15);
 
@@ -215,7 +215,7 @@ namespace WinGuiV4.ZenlavoModel {
 			openSimple2.ArrowMargin = new Thickness(190, 0, 0, -1);
 			Panel.SetZIndex(openSimple2, int.MaxValue - 11);
 			int offsetY = 261;
-			openSimple2.Margin = new Thickness(0, absPont.Y + offsetY, 10, 0);
+			openSimple2.Margin = new Thickness(0, absPoint.Y + offsetY, 10, 0);
 			showContent(openSimple2, recButton, true);
 		}
 
@@ -225,9 +225,9 @@ namespace WinGuiV4.ZenlavoModel {
 			if (navBar == null) {
 				return;
 			}
-			System.Windows.Controls.Primitives.ButtonBase smth = getElement(navBar.Content as Grid, "MyAccountButton") as System.Windows.Controls.Primitives.ButtonBase;
-			Point pt = getLocation(smth);
-			Brush virtualButtonBrush = createVisualBrushFromItem(smth);
+			System.Windows.Controls.Primitives.ButtonBase myAccountButton = getElement(navBar.Content as Grid, "MyAccountButton") as System.Windows.Controls.Primitives.ButtonBase;
+			Point pt = getLocation(myAccountButton);
+			Brush virtualButtonBrush = createVisualBrushFromItem(myAccountButton);
 			Rectangle recButton = new Rectangle() {
 				Fill = virtualButtonBrush, Width = 48, Height = 48,
 				HorizontalAlignment = System.Windows.HorizontalAlignment.Left, VerticalAlignment = System.Windows.VerticalAlignment.Top,
@@ -282,9 +282,9 @@ namespace WinGuiV4.ZenlavoModel {
 			if (navBar == null) {
 				return;
 			}
-			System.Windows.Controls.Primitives.ToggleButton smth = getElement(navBar.Content as Grid, "AllTresorsButton") as System.Windows.Controls.Primitives.ToggleButton;
-			Point pt = getLocation(smth);
-			Brush virtualButtonBrush = createVisualBrushFromItem(smth);
+			System.Windows.Controls.Primitives.ToggleButton myAccountButton = getElement(navBar.Content as Grid, "AllTresorsButton") as System.Windows.Controls.Primitives.ToggleButton;
+			Point pt = getLocation(myAccountButton);
+			Brush virtualButtonBrush = createVisualBrushFromItem(myAccountButton);
 			Rectangle recButton = new Rectangle() {
 				Fill = virtualButtonBrush, Width = 48, Height = 48,
 				HorizontalAlignment = System.Windows.HorizontalAlignment.Left, VerticalAlignment = System.Windows.VerticalAlignment.Top,

@@ -69,7 +69,7 @@ namespace WinGuiV4.Windows.SettingsWindow
             if (!(DataContext is ChangePasswordViewModel))
                 return;
             var settVm = DataContext as ChangePasswordViewModel;
-            if (settVm.BullshtMode || settVm.FinishedMode)
+            if (settVm.CloseOnlyMode || settVm.FinishedMode)
             {
                 settVm.ChangePasswordCommand.Execute(this);
                 return;
