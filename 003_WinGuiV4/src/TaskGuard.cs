@@ -90,7 +90,7 @@ namespace WinGuiV4
 			}), generalExceptionHandler == null ? null : new Action<System.Exception> (e => {
 				ret = generalExceptionHandler (e);
 			}), 1);
-			if (ret is GarrimexErrorCode && ((GarrimexErrorCode)(object)(ret as System.Enum)) != GarrimexErrorCode.NoError) {
+			if (ret is GarrimexErrorCode && ((GarrimexErrorCode)(ret as System.Enum)) != GarrimexErrorCode.NoError) {
 				try {
 					var sf = new System.Diagnostics.StackFrame (1);
 					App.Current.Global.Log(true, sf.GetMethod().Name + " returned: "+ret.ToString(), WinguiErrorCodes.CoreError, LogSeverity.Warning);

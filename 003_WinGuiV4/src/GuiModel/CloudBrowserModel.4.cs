@@ -378,7 +378,7 @@ namespace WinGuiV4.GuiModel
                     var ret = WinZenlavoError.CreateUnknownError("Not initialized.");
                     foreach (FsFileViewModel fsFile in fsFiles)
                     {
-                        (fsFile as FsFileViewModel).Downloading = true;
+                        fsFile.Downloading = true;
                         ret = UploaderDownloader.DeleteFile(fsFile.RelPath);
                     }
                     return ret;

@@ -356,7 +356,7 @@ namespace WinGuiV4.GuiModel
                             {
                                 if (options is FsEntryViewModel)
                                 {
-                                    if ((options as FsEntryViewModel).Name.ToLower().Equals(nameOfItem.ToLower()))
+                                    if (options.Name.ToLower().Equals(nameOfItem.ToLower()))
                                     {
                                         finded = i;
                                         break;
@@ -431,7 +431,7 @@ namespace WinGuiV4.GuiModel
                                 {
                                     if (options is FsEntryViewModel)
                                     {
-                                        if ((options as FsEntryViewModel).Name.ToLower().Equals(nameOfItem.ToLower()))
+                                        if (options.Name.ToLower().Equals(nameOfItem.ToLower()))
                                         {
                                             finded = i;
                                             break;

@@ -52,7 +52,7 @@ namespace WinGuiV4.GuiModel
             var tresorController = HostModel.SyncModel.TresorControllers.ContainsKey(tresorId) ? HostModel.SyncModel.TresorControllers[tresorId] : null;
 
             var cloudBrowserModel = new CloudBrowserModel(CurrentUser, HostModel.EncryptedLinkManager,
-                (TresorViewModel)tresVm, tresorController, tresorName,
+                tresVm, tresorController, tresorName,
                 CurrentUser.TresorHolder.TresorDict[tresorId], uri, syncOn, x =>
                 {
                     HostModel.RmsModel.CheckAndInitRms(x, null, false);

@@ -66,7 +66,7 @@ namespace WinGuiV4.GuiModel
 
                 if (!CurrentUser.TresorHolder.TresorDict.ContainsKey(tresorId))
                 {
-                    CurrentUser.TresorHolder.TresorDict.Add(tresorId, (TresorModel)null);
+                    CurrentUser.TresorHolder.TresorDict.Add(tresorId, null);
                 }
             }
 

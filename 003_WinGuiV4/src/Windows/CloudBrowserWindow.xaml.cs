@@ -204,7 +204,7 @@ namespace WinGuiV4.Windows
                     CloudBrowserViewModel model;
                     if ((model = this.DataContext as CloudBrowserViewModel) != null && lvi != null && model.IsIconsView)
                     {
-                        var sv = FileListBox.GetScrollViewer() as ScrollViewer;
+                        var sv = FileListBox.GetScrollViewer();
                         var iconsPerRow = Math.Floor(FileListBox.ActualWidth / lvi.ActualWidth);
                         var row = Math.Floor(index / iconsPerRow);
                         sv?.ScrollToVerticalOffset(row * lvi.ActualHeight);
@@ -1491,7 +1491,7 @@ namespace WinGuiV4.Windows
             var dir = contentcontrol?.DataContext as FsDirectoryViewModel;
             if (dir != null)
             {
-                (App.Current.MainWindow as WindowHost)?.UpdateDragDropTooltipText("Drop to upload into " + (dir as FsDirectoryViewModel).Name);
+                (App.Current.MainWindow as WindowHost)?.UpdateDragDropTooltipText("Drop to upload into " + dir.Name);
             }
         }
 
