@@ -154,8 +154,7 @@ namespace WinGuiV4.GuiModel
                     var old = DateTime.Now - CurrentUser.Global.CloudInfo.MaximumHistoryInterval + TimeSpan.FromDays(1);
                     try
                     {
-                        var res = Guard(() => activityWall.ExportIntervalHistory(GlobalCanRunProvider, ActivityWallExportFormat.Csv, old, DateTime.Now, saveToTarget));
-                        return res;
+                        return Guard(() => activityWall.ExportIntervalHistory(GlobalCanRunProvider, ActivityWallExportFormat.Csv, old, DateTime.Now, saveToTarget));
                     }
                     catch (IGarrimexError err)
                     {

@@ -223,8 +223,7 @@ namespace WinGuiV4.GuiModel
                 }
                 else
                 {
-                    var iteeam = vm.RelPath;
-                    itemAndParents = iteeam.Split(new char[] { '/', '\\' }, StringSplitOptions.RemoveEmptyEntries).ToList();
+                    itemAndParents = vm.RelPath.Split(new char[] { '/', '\\' }, StringSplitOptions.RemoveEmptyEntries).ToList();
                     itemName = vm.Name;
                 }
 
