@@ -7,8 +7,8 @@ using System.Windows.Media.Imaging;
 namespace WinGuiV4.Controls
 {
     /// <summary>
-    /// The tutorials' picture slider: Start shows the first of Images, DrotValt(true/false) steps to the
-    /// next/previous picture and DrotGoToPage jumps to one.
+    /// The tutorials' picture slider: Start shows the first of Images, Step(true/false) steps to the
+    /// next/previous picture and GoToPage jumps to one.
     /// </summary>
     public class ImageSlider : UserControl
     {
@@ -25,15 +25,15 @@ namespace WinGuiV4.Controls
 
         public void Start()
         {
-            this.DrotGoToPage(0);
+            this.GoToPage(0);
         }
 
-        public void DrotValt(bool forward)
+        public void Step(bool forward)
         {
-            this.DrotGoToPage(forward ? this.page + 1 : this.page - 1);
+            this.GoToPage(forward ? this.page + 1 : this.page - 1);
         }
 
-        public void DrotGoToPage(int pageNum)
+        public void GoToPage(int pageNum)
         {
             if (this.Images == null || pageNum < 0 || pageNum >= this.Images.Count)
                 return;

@@ -27,14 +27,14 @@ namespace WinGuiV4.Windows
       {
         if (e.Key == System.Windows.Input.Key.Left)
         {
-            slider.DrotValt(false);
+            slider.Step(false);
           var vm = DataContext as WinGuiV4.ViewModel.DrmTutorialViewModel;
           if (vm != null)
            vm.PrevCommand.Execute(null);
         }
         else if (e.Key == System.Windows.Input.Key.Right)
         {
-          slider.DrotValt(true);
+          slider.Step(true);
           var vm = DataContext as WinGuiV4.ViewModel.DrmTutorialViewModel;
           if (vm != null)
             vm.NextCommand.Execute(null);
@@ -78,7 +78,7 @@ namespace WinGuiV4.Windows
 
     private void Button_Click_1(object sender, System.Windows.RoutedEventArgs e)
     {
-        slider.DrotValt(true);
+        slider.Step(true);
     }
 
     private void first_Click(object sender, System.Windows.RoutedEventArgs e)
@@ -98,7 +98,7 @@ namespace WinGuiV4.Windows
 
     private void goToPage(int pageNum)
     {
-      slider.DrotGoToPage(pageNum);
+      slider.GoToPage(pageNum);
         if(DataContext is WinGuiV4.ViewModel.DrmTutorialViewModel)
         {
             (DataContext as WinGuiV4.ViewModel.DrmTutorialViewModel).OnPage = pageNum;

@@ -62,7 +62,7 @@ namespace WinGuiV4.Windows
 
         private void goToPage(int pageNum)
         {
-            slider.DrotGoToPage(pageNum);
+            slider.GoToPage(pageNum);
             if (this.DataContext is MayNonFreeTutorialViewModel)
             {
                 (this.DataContext as MayNonFreeTutorialViewModel).OnPage = pageNum;
@@ -80,7 +80,7 @@ namespace WinGuiV4.Windows
 
             if (e.Key == Key.Left)
             {
-                slider.DrotValt(false);
+                slider.Step(false);
                 MayNonFreeTutorialViewModel vm = this.DataContext as MayNonFreeTutorialViewModel;
                 if (vm != null)
                 {
@@ -89,7 +89,7 @@ namespace WinGuiV4.Windows
             }
             else if (e.Key == Key.Right)
             {
-                slider.DrotValt(true);
+                slider.Step(true);
                 MayNonFreeTutorialViewModel vm = this.DataContext as MayNonFreeTutorialViewModel;
                 if (vm != null)
                 {
@@ -116,7 +116,7 @@ namespace WinGuiV4.Windows
 
         private void Button_Click_1(object sender, RoutedEventArgs e)
         {
-            slider.DrotValt(true);
+            slider.Step(true);
         }
 
 

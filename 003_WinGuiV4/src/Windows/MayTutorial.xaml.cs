@@ -79,7 +79,7 @@ namespace WinGuiV4.Windows
 
         private void goToPage(int pageNum)
         {
-            slider.DrotGoToPage(pageNum);
+            slider.GoToPage(pageNum);
             if (this.DataContext is MayTutorialViewModel)
             {
                 (this.DataContext as MayTutorialViewModel).OnPage = pageNum;
@@ -107,7 +107,7 @@ namespace WinGuiV4.Windows
 
             if (e.Key == Key.Left)
             {
-                slider.DrotValt(false);
+                slider.Step(false);
                 MayTutorialViewModel vm = this.DataContext as MayTutorialViewModel;
                 if (vm != null)
                 {
@@ -116,7 +116,7 @@ namespace WinGuiV4.Windows
             }
             else if (e.Key == Key.Right)
             {
-                slider.DrotValt(true);
+                slider.Step(true);
                 MayTutorialViewModel vm = this.DataContext as MayTutorialViewModel;
                 if (vm != null)
                 {
@@ -141,7 +141,7 @@ namespace WinGuiV4.Windows
 
         private void Button_Click_1(object sender, RoutedEventArgs e)
         {
-            slider.DrotValt(true);
+            slider.Step(true);
         }
     }
 }

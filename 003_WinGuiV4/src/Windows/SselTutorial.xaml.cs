@@ -42,7 +42,7 @@ namespace WinGuiV4.Windows
 
             if (e.Key == Key.Left)
             {
-                slider.DrotValt(false);
+                slider.Step(false);
                 SselTutorialViewModel vm = this.DataContext as SselTutorialViewModel;
                 if (vm != null)
                 {
@@ -51,7 +51,7 @@ namespace WinGuiV4.Windows
             }
             else if (e.Key == Key.Right)
             {
-                slider.DrotValt(true);
+                slider.Step(true);
                 SselTutorialViewModel vm = this.DataContext as SselTutorialViewModel;
                 if (vm != null)
                 {
@@ -135,7 +135,7 @@ namespace WinGuiV4.Windows
 
         private void goToPage(int pageNum)
         {
-            slider.DrotGoToPage(pageNum);
+            slider.GoToPage(pageNum);
             if (this.DataContext is SselTutorialViewModel)
             {
                 (this.DataContext as SselTutorialViewModel).OnPage = pageNum;
@@ -144,7 +144,7 @@ namespace WinGuiV4.Windows
 
         private void Button_Click(object sender, RoutedEventArgs e)
         {
-            slider.DrotValt(true);
+            slider.Step(true);
         }
 
         private void startUsingZenlavoBtn_Click(object sender, RoutedEventArgs e)

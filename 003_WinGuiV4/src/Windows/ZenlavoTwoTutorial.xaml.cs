@@ -38,7 +38,7 @@ namespace WinGuiV4.Windows
             }
             else if (e.Key == Key.Left)
             {
-                slider.DrotValt(false);
+                slider.Step(false);
                 var tTVM = this.DataContext as ZenlavoTwoTutorialViewModel;
 
                 if (tTVM != null)
@@ -46,7 +46,7 @@ namespace WinGuiV4.Windows
             }
             else if (e.Key == Key.Right)
             {
-                slider.DrotValt(true);
+                slider.Step(true);
                 var tTVM = this.DataContext as ZenlavoTwoTutorialViewModel;
 
                 if (tTVM != null)
@@ -89,7 +89,7 @@ namespace WinGuiV4.Windows
 
         private void Button_Click_1(object sender, RoutedEventArgs e)
         {
-            slider.DrotValt(true);
+            slider.Step(true);
         }
 
         private void first_Click(object sender, RoutedEventArgs e)
@@ -109,7 +109,7 @@ namespace WinGuiV4.Windows
 
         private void goToPage(int pageNum)
         {
-            slider.DrotGoToPage(pageNum);
+            slider.GoToPage(pageNum);
             if (this.DataContext is ZenlavoTwoTutorialViewModel)
                 (this.DataContext as ZenlavoTwoTutorialViewModel).OnPage = pageNum;
         }
