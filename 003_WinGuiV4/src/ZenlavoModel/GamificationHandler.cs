@@ -282,9 +282,9 @@ namespace WinGuiV4.ZenlavoModel {
 			if (navBar == null) {
 				return;
 			}
-			System.Windows.Controls.Primitives.ToggleButton myAccountButton = getElement(navBar.Content as Grid, "AllTresorsButton") as System.Windows.Controls.Primitives.ToggleButton;
-			Point pt = getLocation(myAccountButton);
-			Brush virtualButtonBrush = createVisualBrushFromItem(myAccountButton);
+			System.Windows.Controls.Primitives.ToggleButton allTresorsButton = getElement(navBar.Content as Grid, "AllTresorsButton") as System.Windows.Controls.Primitives.ToggleButton;
+			Point pt = getLocation(allTresorsButton);
+			Brush virtualButtonBrush = createVisualBrushFromItem(allTresorsButton);
 			Rectangle recButton = new Rectangle() {
 				Fill = virtualButtonBrush, Width = 48, Height = 48,
 				HorizontalAlignment = System.Windows.HorizontalAlignment.Left, VerticalAlignment = System.Windows.VerticalAlignment.Top,
