@@ -12,7 +12,7 @@ namespace CoreManagedWrapper
 			this.nativeObject = null;
 			if (p != null)
 			{
-				Garrimex.Util.Module1.delete((void*)p, ((uint)(((long)(40)))&0xffffffff));
+				Garrimex.Util.Module1.delete(p, 40u);
 			}
 			Converters.DecrementUnmanagedCount(this.objNum);
 		}
@@ -50,7 +50,7 @@ namespace CoreManagedWrapper
 			this.nativeObject = null;
 			if (p != null)
 			{
-				Garrimex.Util.Module1.delete((void*)p, ((uint)(((long)(40)))&0xffffffff));
+				Garrimex.Util.Module1.delete(p, 40u);
 			}
 			Converters.DecrementUnmanagedCount(this.objNum);
 		}
@@ -88,7 +88,7 @@ namespace CoreManagedWrapper
 			this.nativeObject = null;
 			if (p != null)
 			{
-				Garrimex.Util.Module1.delete((void*)p, ((uint)(((long)(40)))&0xffffffff));
+				Garrimex.Util.Module1.delete(p, 40u);
 			}
 			Converters.DecrementUnmanagedCount(this.objNum);
 		}
@@ -126,7 +126,7 @@ namespace CoreManagedWrapper
 			this.nativeObject = null;
 			if (p != null)
 			{
-				Garrimex.Util.Module1.delete((void*)p, ((uint)(((long)(40)))&0xffffffff));
+				Garrimex.Util.Module1.delete(p, 40u);
 			}
 			Converters.DecrementUnmanagedCount(this.objNum);
 		}
@@ -164,7 +164,7 @@ namespace CoreManagedWrapper
 			this.nativeObject = null;
 			if (p != null)
 			{
-				Garrimex.Util.Module1.delete((void*)p, ((uint)(((long)(40)))&0xffffffff));
+				Garrimex.Util.Module1.delete(p, 40u);
 			}
 			Converters.DecrementUnmanagedCount(this.objNum);
 		}
@@ -312,7 +312,7 @@ namespace CoreManagedWrapper
 			this.nativeObject = null;
 			if (p != null)
 			{
-				Garrimex.Util.Module1.delete((void*)p, ((uint)(((long)(8)))&0xffffffff));
+				Garrimex.Util.Module1.delete(p, 8u);
 			}
 			Converters.DecrementUnmanagedCount(this.objNum);
 		}

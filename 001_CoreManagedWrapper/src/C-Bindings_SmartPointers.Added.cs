@@ -15,7 +15,7 @@ namespace CoreManagedWrapper
 			this.nativeObject = null;
 			if (p != null)
 			{
-				Module1.delete((void*)p, 16u);
+				Module1.delete(p, 16u);
 			}
 			Converters.DecrementUnmanagedCount(this.objNum);
 		}
@@ -32,7 +32,7 @@ namespace CoreManagedWrapper
 			this.nativeObject = null;
 			if (p != null)
 			{
-				Module1.delete((void*)p, 28u);
+				Module1.delete(p, 28u);
 			}
 			Converters.DecrementUnmanagedCount(this.objNum);
 		}

@@ -37,7 +37,7 @@ namespace CoreManagedWrapper
 
 		public unsafe virtual IAdditionalDataFragment GetObject()
 		{
-			return new WAdditionalDataFragment((Garrimex.Util.rk*)this.nativeObject);
+			return new WAdditionalDataFragment(this.nativeObject);
 		}
 	}
 }

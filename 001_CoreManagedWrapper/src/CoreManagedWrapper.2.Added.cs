@@ -59,7 +59,7 @@ namespace CoreManagedWrapper
 			this.nativeObject = null;
 			if (p != null)
 			{
-				Module1.delete((void*)p, 28u);
+				Module1.delete(p, 28u);
 			}
 			Converters.DecrementUnmanagedCount(this.objNum);
 		}
@@ -88,7 +88,7 @@ namespace CoreManagedWrapper
 			this.nativeObject = null;
 			if (p != null)
 			{
-				Module1.delete((void*)p, 40u);
+				Module1.delete(p, 40u);
 			}
 			Converters.DecrementUnmanagedCount(this.objNum);
 		}
@@ -212,7 +212,7 @@ namespace CoreManagedWrapper
 			this.nativeObject = null;
 			if (p != null)
 			{
-				Module1.delete((void*)p, 28u);
+				Module1.delete(p, 28u);
 			}
 			Converters.DecrementUnmanagedCount(this.objNum);
 		}

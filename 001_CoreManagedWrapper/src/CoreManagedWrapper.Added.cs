@@ -26,7 +26,7 @@ namespace CoreManagedWrapper
 			this.nativeObject = null;
 			if (p != null)
 			{
-				Module1.delete((void*)p, 8u);
+				Module1.delete(p, 8u);
 			}
 			Converters.DecrementUnmanagedCount(this.objNum);
 		}
@@ -57,7 +57,7 @@ namespace CoreManagedWrapper
 			this.nativeObject = null;
 			if (p != null)
 			{
-				Module1.delete((void*)p, 8u);
+				Module1.delete(p, 8u);
 			}
 			Converters.DecrementUnmanagedCount(this.objNum);
 		}
@@ -199,7 +199,7 @@ namespace CoreManagedWrapper
 			this.nativeObject = null;
 			if (p != null)
 			{
-				Module1.delete((void*)p, 8u);
+				Module1.delete(p, 8u);
 			}
 			Converters.DecrementUnmanagedCount(this.objNum);
 		}
@@ -230,7 +230,7 @@ namespace CoreManagedWrapper
 			this.nativeObject = null;
 			if (p != null)
 			{
-				Module1.delete((void*)p, 8u);
+				Module1.delete(p, 8u);
 			}
 			Converters.DecrementUnmanagedCount(this.objNum);
 		}
@@ -248,7 +248,7 @@ namespace CoreManagedWrapper
 			this.nativeObject = null;
 			if (p != null)
 			{
-				Module1.delete((void*)p, 40u);
+				Module1.delete(p, 40u);
 			}
 			Converters.DecrementUnmanagedCount(this.objNum);
 		}
@@ -284,7 +284,7 @@ namespace CoreManagedWrapper
 			this.nativeObject = null;
 			if (p != null)
 			{
-				Module1.delete((void*)p, 40u);
+				Module1.delete(p, 40u);
 			}
 			Converters.DecrementUnmanagedCount(this.objNum);
 		}
@@ -320,7 +320,7 @@ namespace CoreManagedWrapper
 			this.nativeObject = null;
 			if (p != null)
 			{
-				Module1.delete((void*)p, 0x1cu);
+				Module1.delete(p, 0x1cu);
 			}
 			Converters.DecrementUnmanagedCount(this.objNum);
 		}
@@ -357,7 +357,7 @@ namespace CoreManagedWrapper
 			this.nativeObject = null;
 			if (p != null)
 			{
-				Module1.delete((void*)p, 0x1cu);
+				Module1.delete(p, 0x1cu);
 			}
 			Converters.DecrementUnmanagedCount(this.objNum);
 		}

@@ -17,7 +17,7 @@ namespace CoreManagedWrapper
 			this.nativeObject = null;
 			if (p != null)
 			{
-				Module1.delete((void*)p, 28u);
+				Module1.delete(p, 28u);
 			}
 			Converters.DecrementUnmanagedCount(this.objNum);
 		}
@@ -46,7 +46,7 @@ namespace CoreManagedWrapper
 			this.nativeObject = null;
 			if (p != null)
 			{
-				Module1.delete((void*)p, 28u);
+				Module1.delete(p, 28u);
 			}
 			Converters.DecrementUnmanagedCount(this.objNum);
 		}
@@ -117,7 +117,7 @@ namespace CoreManagedWrapper
 			this.nativeObject = null;
 			if (p != null)
 			{
-				Module1.delete((void*)p, 28u);
+				Module1.delete(p, 28u);
 			}
 			Converters.DecrementUnmanagedCount(this.objNum);
 		}
@@ -152,7 +152,7 @@ namespace CoreManagedWrapper
 			this.nativeObject = null;
 			if (p != null)
 			{
-				Module1.delete((void*)p, 28u);
+				Module1.delete(p, 28u);
 			}
 			Converters.DecrementUnmanagedCount(this.objNum);
 		}
@@ -187,7 +187,7 @@ namespace CoreManagedWrapper
 			this.nativeObject = null;
 			if (p != null)
 			{
-				Module1.delete((void*)p, 28u);
+				Module1.delete(p, 28u);
 			}
 			Converters.DecrementUnmanagedCount(this.objNum);
 		}
@@ -222,7 +222,7 @@ namespace CoreManagedWrapper
 			this.nativeObject = null;
 			if (p != null)
 			{
-				Module1.delete((void*)p, 40u);
+				Module1.delete(p, 40u);
 			}
 			Converters.DecrementUnmanagedCount(this.objNum);
 		}
@@ -256,7 +256,7 @@ namespace CoreManagedWrapper
 			this.nativeObject = null;
 			if (p != null)
 			{
-				Module1.delete((void*)p, 40u);
+				Module1.delete(p, 40u);
 			}
 			Converters.DecrementUnmanagedCount(this.objNum);
 		}

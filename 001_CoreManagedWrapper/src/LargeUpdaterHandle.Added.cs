@@ -15,7 +15,7 @@ namespace CoreManagedWrapper
 			this.nativeObject = null;
 			if (p != null)
 			{
-				Module1.delete((void*)p, 40U);
+				Module1.delete(p, 40U);
 			}
 			Converters.DecrementUnmanagedCount(this.objNum);
 		}

@@ -18,7 +18,7 @@ namespace CoreManagedWrapper
 			this.nativeObject = null;
 			if (p != null)
 			{
-				NativeMethods.delete((void*)p, (uint)40);
+				NativeMethods.delete(p, 40u);
 			}
 			Converters.DecrementUnmanagedCount(this.objNum);
 		}

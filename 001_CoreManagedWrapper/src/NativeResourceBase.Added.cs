@@ -27,7 +27,7 @@ namespace CoreManagedWrapper
 			this.nativeObject = null;
 			if (p != null)
 			{
-				Module1.delete((void*)p, 28u);
+				Module1.delete(p, 28u);
 			}
 			Converters.DecrementUnmanagedCount(this.objNum);
 		}
