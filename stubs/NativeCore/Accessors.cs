@@ -138,18 +138,18 @@ internal partial class Module1
 	internal static unsafe Garrimex.Util.ResultBase* Validator_ValidateRelPath(Garrimex.Util.ResultBase* result, Garrimex.Util.NativeValidator* a, std.fp* relPath) => Validation(result, Array.TrueForAll(Native.ReadString(relPath).Split('/'), IsName), GarrimexErrorCode.PathInvalidRelPathError);
 	internal static unsafe Garrimex.Util.ResultBase* Validator_ValidateFSPath(Garrimex.Util.ResultBase* result, Garrimex.Util.NativeValidator* a, std.fp* fsPath) => Validation(result, Native.ReadString(fsPath).IndexOfAny(Path.GetInvalidPathChars()) < 0 && Path.IsPathRooted(Native.ReadString(fsPath)), GarrimexErrorCode.PathWeirdWindowsPathError);
 
-	internal static unsafe Garrimex.Util.ResultBase* Validator_ValidatePassword(Garrimex.Util.ResultBase* result, Garrimex.Util.NativeValidator* a, Garrimex.Util.fv* password, Garrimex.API.APasswordValidationResult* strength)
+	internal static unsafe Garrimex.Util.ResultBase* Validator_ValidatePassword(Garrimex.Util.ResultBase* result, Garrimex.Util.NativeValidator* a, Garrimex.Util.fv* password, Garrimex.API.APasswordValidationResult* validationResult)
 	{
 		string text = new System.Net.NetworkCredential(string.Empty, Native.ReadSecret(password)).Password;
 		int upper = text.Count(char.IsUpper), lower = text.Count(char.IsLower), digits = text.Count(char.IsDigit);
 		bool isLong = text.Length >= 12, hasOthers = text.Length > upper + lower + digits;
-		Native.Clear(strength, sizeof(Garrimex.API.APasswordValidationResult));
-		strength->criteria = new Garrimex.API.APasswordCriteria { _actual_character_count = text.Length, _minimum_character_count = 8, _actual_uppercase_character_count = upper, _actual_lowercase_character_count = lower,
+		Native.Clear(validationResult, sizeof(Garrimex.API.APasswordValidationResult));
+		validationResult->criteria = new Garrimex.API.APasswordCriteria { _actual_character_count = text.Length, _minimum_character_count = 8, _actual_uppercase_character_count = upper, _actual_lowercase_character_count = lower,
 			_actual_digit_count = digits, _minimum_uppercase_character_count = 1, _minimum_lowercase_character_count = 1, _minimum_digit_count = 1 };
 		if (text.Length < 8 || upper == 0 || lower == 0 || digits == 0)
-			strength->strength = (int)PasswordStrength.Weak;
+			validationResult->strength = (int)PasswordStrength.Weak;
 		else
-			strength->strength = (int)(isLong && hasOthers ? PasswordStrength.Great : isLong || hasOthers ? PasswordStrength.Good : PasswordStrength.Fair);
+			validationResult->strength = (int)(isLong && hasOthers ? PasswordStrength.Great : isLong || hasOthers ? PasswordStrength.Good : PasswordStrength.Fair);
 		return Validation(result, text.Length > 0, GarrimexErrorCode.ValidationPasswordInvalid);
 	}
 

@@ -31,21 +31,21 @@ internal partial class Module1
 		return ToNativeProgressProvider(icp as IProgressProvider);
 	}
 
-	internal unsafe static Garrimex.Util.ProxySettings* MarshalProxySettings(Garrimex.Util.ProxySettings* p, DotNetApiInterface.ProxySettings mconfig)
+	internal unsafe static Garrimex.Util.ProxySettings* MarshalProxySettings(Garrimex.Util.ProxySettings* p, DotNetApiInterface.ProxySettings proxySettings)
 	{
-		*(byte*)p = (byte)mconfig.ProxyType;
-		ToCppString((std.fp*)((byte*)p + 4), mconfig.ProxyHost);
-		*(ushort*)((byte*)p + 28) = mconfig.ProxyPort;
-		*((byte*)p + 30) = (byte)(mconfig.UseAuth ? 1 : 0);
-		ToCppString((std.fp*)((byte*)p + 32), mconfig.ProxyUser);
-		ToCppSecret((Garrimex.Util.fv*)((byte*)p + 56), mconfig.ProxyPass);
+		*(byte*)p = (byte)proxySettings.ProxyType;
+		ToCppString((std.fp*)((byte*)p + 4), proxySettings.ProxyHost);
+		*(ushort*)((byte*)p + 28) = proxySettings.ProxyPort;
+		*((byte*)p + 30) = (byte)(proxySettings.UseAuth ? 1 : 0);
+		ToCppString((std.fp*)((byte*)p + 32), proxySettings.ProxyUser);
+		ToCppSecret((Garrimex.Util.fv*)((byte*)p + 56), proxySettings.ProxyPass);
 		return p;
 	}
 
-	internal unsafe static Garrimex.API.WorkspaceSettings* MarshalWorkspaceSettings(Garrimex.API.WorkspaceSettings* p, DotNetApiInterface.WorkspaceSettings msettings)
+	internal unsafe static Garrimex.API.WorkspaceSettings* MarshalWorkspaceSettings(Garrimex.API.WorkspaceSettings* p, DotNetApiInterface.WorkspaceSettings settings)
 	{
-		MarshalProxySettings((Garrimex.Util.ProxySettings*)p, msettings.ProxySetting);
-		WriteLogSystemSettings((Garrimex.API.LogSystemSettings*)((byte*)p + 0x44), msettings.LogSettings);
+		MarshalProxySettings((Garrimex.Util.ProxySettings*)p, settings.ProxySetting);
+		WriteLogSystemSettings((Garrimex.API.LogSystemSettings*)((byte*)p + 0x44), settings.LogSettings);
 		return p;
 	}
 
