@@ -39,10 +39,10 @@ namespace CoreManagedWrapper
 		global::DotNetApiInterface.IGarrimexError global::DotNetApiInterface.IValidator.ValidateFSPath(string fsPath)
 		{
 			Garrimex.Util.ResultBase r;
-			std.fp nativeFspath;
-			Module1.ToCppString(&nativeFspath, fsPath);
-			Module1.Validator_ValidateFSPath(&r, this.nativeObject, &nativeFspath);
-			Module1.hcd(&nativeFspath, true, 0u);
+			std.fp nativeFsPath;
+			Module1.ToCppString(&nativeFsPath, fsPath);
+			Module1.Validator_ValidateFSPath(&r, this.nativeObject, &nativeFsPath);
+			Module1.hcd(&nativeFsPath, true, 0u);
 			return Module1.WrapResult(&r);
 		}
 
@@ -59,10 +59,10 @@ namespace CoreManagedWrapper
 		global::DotNetApiInterface.IGarrimexError global::DotNetApiInterface.IValidator.ValidateRelPath(string relPath)
 		{
 			Garrimex.Util.ResultBase r;
-			std.fp nativeRelpath;
-			Module1.ToCppString(&nativeRelpath, relPath);
-			Module1.Validator_ValidateRelPath(&r, this.nativeObject, &nativeRelpath);
-			Module1.hcd(&nativeRelpath, true, 0u);
+			std.fp nativeRelPath;
+			Module1.ToCppString(&nativeRelPath, relPath);
+			Module1.Validator_ValidateRelPath(&r, this.nativeObject, &nativeRelPath);
+			Module1.hcd(&nativeRelPath, true, 0u);
 			return Module1.WrapResult(&r);
 		}
 

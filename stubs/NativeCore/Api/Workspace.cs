@@ -35,7 +35,7 @@ namespace NativeCore
 			return handle;
 		}
 
-		public static byte* Of(void* handle) => *(byte**)handle;
+		public static byte* ObjectOf(void* handle) => *(byte**)handle;
 
 		public static Garrimex.Util.ResultBase* NoError(Garrimex.Util.ResultBase* result)
 		{
@@ -53,7 +53,7 @@ internal partial class Module1
 
 	internal static unsafe Garrimex.API.WorkspaceConfig* WorkspaceConfig_CreateDefault(Garrimex.API.WorkspaceConfig* config, std.fp* clientVariant, Garrimex.API.BaseVersionNumber* clientVersion)
 	{
-		byte* data = ApiObjects.Of(ApiObjects.Live(config));
+		byte* data = ApiObjects.ObjectOf(ApiObjects.Live(config));
 		Native.WriteString((std.fp*)data, Native.ReadString(clientVariant));
 		Native.Copy(data + 24, clientVersion, 12);
 		return config;
@@ -71,7 +71,7 @@ internal partial class Module1
 
 	internal static unsafe Garrimex.Util.NativeWorkspace* Workspace_Create(Garrimex.Util.NativeWorkspace* workspace, Garrimex.API.WorkspaceConfig* config, Garrimex.API.WorkspaceSettings* settings)
 	{
-		byte* data = ApiObjects.Of(ApiObjects.Live(workspace));
+		byte* data = ApiObjects.ObjectOf(ApiObjects.Live(workspace));
 		Native.Copy(data, config, sizeof(Garrimex.API.WorkspaceConfig));
 		Native.Copy(data + 8, settings, sizeof(Garrimex.API.WorkspaceSettings));
 		return workspace;
@@ -81,8 +81,8 @@ internal partial class Module1
 	internal static unsafe void Workspace_Destroy(Garrimex.Util.NativeWorkspace* a) => Native.Destroy(a, sizeof(Garrimex.Util.NativeWorkspace));
 	internal static unsafe bool Workspace_IsNull(Garrimex.Util.NativeWorkspace* a) => Native.IsNull(a);
 
-	internal static unsafe Garrimex.API.WorkspaceConfig* Workspace_GetConfig(Garrimex.Util.NativeWorkspace* a) => (Garrimex.API.WorkspaceConfig*)ApiObjects.Of(a);
-	internal static unsafe Garrimex.API.WorkspaceSettings* Workspace_GetSettings(Garrimex.Util.NativeWorkspace* a) => (Garrimex.API.WorkspaceSettings*)(ApiObjects.Of(a) + 8);
+	internal static unsafe Garrimex.API.WorkspaceConfig* Workspace_GetConfig(Garrimex.Util.NativeWorkspace* a) => (Garrimex.API.WorkspaceConfig*)ApiObjects.ObjectOf(a);
+	internal static unsafe Garrimex.API.WorkspaceSettings* Workspace_GetSettings(Garrimex.Util.NativeWorkspace* a) => (Garrimex.API.WorkspaceSettings*)(ApiObjects.ObjectOf(a) + 8);
 	internal static unsafe void Workspace_SetProxySettings(Garrimex.Util.NativeWorkspace* a, Garrimex.Util.ProxySettings* b) => Native.Copy(Workspace_GetSettings(a), b, sizeof(Garrimex.Util.ProxySettings));
 
 	internal static unsafe Garrimex.Util.ajm* Workspace_GetVersionSentinel(Garrimex.Util.ajm* result, Garrimex.Util.NativeWorkspace* a) => ApiObjects.Live(result);
@@ -96,7 +96,7 @@ internal partial class Module1
 	// auth handlers get the workspace's next id; one not handed out yet is none
 	internal static unsafe Garrimex.Util.bwt* Workspace_CreateAuthHandler(Garrimex.Util.bwt* result, Garrimex.Util.NativeWorkspace* a, Garrimex.Util.RunTimeID* id)
 	{
-		kzl(id, (ulong)++*(long*)(ApiObjects.Of(a) + 0x60));
+		kzl(id, (ulong)++*(long*)(ApiObjects.ObjectOf(a) + 0x60));
 		return ApiObjects.Live(result);
 	}
 
@@ -104,7 +104,7 @@ internal partial class Module1
 	{
 		Native.Clear(result, sizeof(Garrimex.Util.bwt));
 		ulong n = kzn(id);
-		return n != 0 && n <= (ulong)*(long*)(ApiObjects.Of(a) + 0x60) ? ApiObjects.Live(result) : result;
+		return n != 0 && n <= (ulong)*(long*)(ApiObjects.ObjectOf(a) + 0x60) ? ApiObjects.Live(result) : result;
 	}
 
 	internal static unsafe void Workspace_DestroyAuthHandler(Garrimex.Util.NativeWorkspace* a, Garrimex.Util.RunTimeID* id) => Offline.Call();
