@@ -226,7 +226,7 @@ namespace NativeCore
 
 		// the core's own error for whatever needs the cloud: GarrimexErrorCode.NetworkConnectionError; its text starts with the
 		// code's name, which the GUI reads back (ExtensionMethods.ToGarrimexErrorCode)
-		public const int ConnectionError = 61;
+		public const int ConnectionError = (int)DotNetApiInterface.Enums.GarrimexErrorCode.NetworkConnectionError;
 		public const string ConnectionErrorText = "NetworkConnectionError: the Zenlavo cloud can't be reached.";
 
 		public static Garrimex.Util.ResultBase* Error(Garrimex.Util.ResultBase* result)
