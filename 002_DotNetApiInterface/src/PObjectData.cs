@@ -156,13 +156,13 @@ namespace DotNetApiInterface {
     public static class ITransactionBridgeExtensionMethods {
         public static TValue ReadLockAction<ReadLockedT, WriteLockedT, TValue>(this ITransactionBridge<ReadLockedT, WriteLockedT> lockableObject, Func<ReadLockedT, TValue> valueGetter) {
             using(ISharedOwner<ReadLockedT, WriteLockedT> sr = lockableObject.GetOwnedData()) {
-                return ((IConstSharedOwner<ReadLockedT>)sr).ReadLockAction(valueGetter);
+                return sr.ReadLockAction(valueGetter);
             }
         }
 
         public static void ReadLockAction<ReadLockedT, WriteLockedT>(this ITransactionBridge<ReadLockedT, WriteLockedT> lockableObject, Action<ReadLockedT> valueGetter) {
             using(ISharedOwner<ReadLockedT, WriteLockedT> sr = lockableObject.GetOwnedData()) {
-                ((IConstSharedOwner<ReadLockedT>)sr).ReadLockAction(valueGetter);
+                sr.ReadLockAction(valueGetter);
             }
         }
 
