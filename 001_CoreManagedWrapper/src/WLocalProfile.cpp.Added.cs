@@ -1,7 +1,7 @@
 using DotNetApiInterface;
 using DotNetApiInterface.Enums;
 
-// Members that the classes of WLocalProfile.cpp.cs use and do not hold.
+// Members that the classes of WLocalProfile.cs use and do not hold.
 // (The first commit gives WLocalProfile no native object; its calls go to the core's local profile.)
 namespace CoreManagedWrapper
 {

@@ -1,7 +1,7 @@
 using DotNetApiInterface;
 using DotNetApiInterface.Enums;
 
-// Members that the classes of WMessageHandler.cpp.cs use and do not hold.
+// Members that the classes of WMessageHandler.cs use and do not hold.
 // (The first commit gives WMessageHandler no native object; its calls go to the core's message handler.)
 namespace CoreManagedWrapper
 {

@@ -1,7 +1,7 @@
 using DotNetApiInterface;
 using DotNetApiInterface.Enums;
 
-// Members that the classes of WRegistrationHandler.cpp.cs use and do not hold.
+// Members that the classes of WRegistrationHandler.cs use and do not hold.
 namespace CoreManagedWrapper
 {
 	unsafe partial class WRegistrationHandler

@@ -1,7 +1,7 @@
 using DotNetApiInterface;
 using DotNetApiInterface.Enums;
 
-// Members that the classes of WTresor.cpp.cs use and do not hold.
+// Members that the classes of WTresor.cs use and do not hold.
 namespace CoreManagedWrapper
 {
 	unsafe partial class WTresor
