@@ -6,7 +6,7 @@ using System.Runtime.ExceptionServices;
 using Garrimex.Util;
 using DotNetApiInterface;
 
-// Members that the classes of ManagedConstSharedOwner.cs.cs use and do not hold.
+// Members that the classes of NativeVersionObject.cs use and do not hold.
 namespace CoreManagedWrapper
 {
 	partial class NativeVersionObject
