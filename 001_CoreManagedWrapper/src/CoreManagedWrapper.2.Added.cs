@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
 
-// Members that the classes of CoreManagedWrapper.2.cs use and do not hold.
+// Members that the classes of DiskSentinelAuthAndUserHandlers.cs use and do not hold.
 namespace CoreManagedWrapper
 {
 	unsafe partial class NativeObjectBase5
