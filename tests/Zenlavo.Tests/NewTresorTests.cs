@@ -8,7 +8,7 @@ using Resources = WinGuiV4.Properties.Resources;
 namespace Zenlavo.Tests
 {
     /// <summary>
-    /// The rules of the tresor dialogs (003, issue 8) that run without WPF: the folder and name rules of the create-tresor
+    /// The rules of the tresor dialogs (003) that run without WPF: the folder and name rules of the create-tresor
     /// dialog, who may rename a shared tresor for all, and the selective sync tree and choices.
     /// </summary>
     public class NewTresorTests

@@ -10,7 +10,7 @@ using Xunit;
 namespace Zenlavo.Tests
 {
     /// <summary>
-    /// The popups (003, issue 14) where they run without WPF: the Mastering Zenlavo game's steps and the DRM remover's task
+    /// The popups (003) where they run without WPF: the Mastering Zenlavo game's steps and the DRM remover's task
     /// that the separate ZenlavoDrmRemover.exe reads. (The NPS survey's model needs a UserSpecificObjects, which needs
     /// a signed-in user; under the stand-in core, whose cloud can't be reached, nobody signs in. OutlookHelpers' checks log through App, a WPF type.)
     /// </summary>

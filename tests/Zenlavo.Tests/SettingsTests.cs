@@ -13,7 +13,7 @@ using Settings = WinGuiV4.Properties.Settings;
 namespace Zenlavo.Tests
 {
     /// <summary>
-    /// The settings (003, issue 13) where they run without WPF: how the proxy fields reach the core, the saved proxy,
+    /// The settings (003) where they run without WPF: how the proxy fields reach the core, the saved proxy,
     /// the proxy fields' rules, the password change dialog's modes and the languages offered. (SettingsViewModel holds
     /// a field of its WPF window: it does not load without WPF.)
     /// </summary>

@@ -11,7 +11,7 @@ using Resources = WinGuiV4.Properties.Resources;
 namespace Zenlavo.Tests
 {
     /// <summary>
-    /// The rules of the share dialog and of the encrypted links (003, issues 9 and 10) that run without WPF: the error page of a link,
+    /// The rules of the share dialog and of the encrypted links (003) that run without WPF: the error page of a link,
     /// the values of a changed link, the limits of a new link, and the order of a tresor's members.
     /// </summary>
     public class ShareTests

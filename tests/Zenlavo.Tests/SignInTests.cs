@@ -10,7 +10,7 @@ using Xunit;
 namespace Zenlavo.Tests
 {
     /// <summary>
-    /// The sign-in (003, issue 6) where it runs without WPF: the auth handler model (Global.AuthHandlerModel) that the sign-in,
+    /// The sign-in (003) where it runs without WPF: the auth handler model (Global.AuthHandlerModel) that the sign-in,
     /// registration, verification and two-factor pages sign in through.
     /// </summary>
     public class SignInTests
