@@ -4,101 +4,116 @@ namespace WinGuiV4.ZenlavoModel
     using DotNetApiInterface.Enums;
     using GuiModel;
     using System;
-    using System.Linq;
     using System.Threading;
-    using Utilities;
-    using WinGuiV4.Properties.Translations;
 
     /// <summary>
-    /// This is returned from the authhandler.
+    /// The sign-in of the login subsystem (Global.AuthHandlerModel): signs in with e-mail and password through the core's auth handler
+    /// and tells the pages what the core asks for next (two-factor, e-mail verification).
     /// </summary>
-    public enum AuthSessionResult
+    public class AuthHandlerModel : IAuthHandlerModel
     {
-        DeviceRegistrationRequired, // existing password
-        TwoFactorRequired, // existing password
-        CredentialsNotSupplied,
-        BadPassword,
-        GeneralError,
-        NoError,
-        VerificationRequired,
-        UnknownError,
-        DeviceRegistrationFailed
-    }
+        private static readonly TimeSpan verifyPollTime = TimeSpan.FromSeconds(5);
 
-    public enum PasswordValidationResult
-    {
-        Invalid, // whatever is the needed reason for this - a password that is not acceptable in any case
-        Weak, // this one returns to the normal password typing mode 
-        Fair, // -//-
-        Good, // -//-
-        Great, // -//-
-        InvalidCharacter // in later versions the regex should be sended from web, right now, it is only here in the client
-    }
-    public enum CheckVerifyResult
-    {
-        LoggedIn,
-        NotLoggedInButVerified,
-        Interrupted,
-        Error,
-        TwoFactorRequired
-    }
+        private readonly GlobalObjects global;
 
-    public enum Office2010Status
-    {
-        NoInitNeeded,
-        TimeInitNeeded,
-        FullInitNeeded
-    }
+        public AuthHandlerModel(GlobalObjects global)
+        {
+            this.global = global;
+        }
 
-    public enum ReasonToUseAuthHandler
-    {
-        FreshRegister,
-        LoginWithPasswordFailed, // no logged in (internal) login is not allowed to fail, so the password here is the user's login password instead of an invalid auth token
-        TwoFactorRequired,
-        Verification,
-        ChangePassword
-    }
+        public bool IsLoggedIn
+        {
+            get { return global.IsLoggedIn; }
+        }
 
-    //This function provides an AuthHandler like experience for the login subsystem without performing a login when filled with data
-    public interface IAuthHandlerModel
-    {
-        AuthSessionResult LoginWithCredentials(RegisterCredentials credentials, ReasonToUseAuthHandler reason, out IGarrimexError error);
-        CheckVerifyResult CheckVerify(CancellationToken tokenToCancel, RegisterCredentials credentials, Action afterSuccessfulVerify = null);
-        bool IsLoggedIn { get; }
-    }
+        public AuthSessionResult LoginWithCredentials(RegisterCredentials credentials, ReasonToUseAuthHandler reason, out IGarrimexError error)
+        {
+            error = null;
+            if (credentials == null || string.IsNullOrEmpty(credentials.UserEmail) || credentials.Password == null || credentials.Password.Length == 0)
+                return AuthSessionResult.CredentialsNotSupplied;
 
-    public enum DrmInitMode
-    {
-        Inited, // our responsibility
-        FullInitNeeded,
-        ReinitNeeded,
-        Office2010InitNeeded
-    }
+            try
+            {
+                error = global.AuthHandler.LoginWithPassword(global.GlobalCanRunProvider, credentials.UserEmail, credentials.Password);
+            }
+            catch (IGarrimexError e)
+            {
+                error = e;
+            }
+            catch (Exception e)
+            {
+                global.Log(true, "Login (" + reason + ") threw!", e, WinguiErrorCodes.LoginError, LogSeverity.Warning);
+                error = WinZenlavoError.CreateUnknownError(e.Message);
+                return AuthSessionResult.UnknownError;
+            }
 
-    internal enum PolicyRestrictionType
-    {
-        Sync, // some restrictions require sync now (eventually under a 'give them a time to sync and  wipe afterwards')!
-        SharePublic,
-        ShareDomain,
-        Autologin,
-        LinkCreation
-    }
+            if (error == null)
+                return AuthSessionResult.UnknownError;
 
-    public enum PolicyConflictType
-    {
-        None,
-        VerificationNeeded,
-        IpConflict,
-        LoginTimeout,
-        PlatformDisabled,
-        SessionTimeout,
-        TwoFactor,
-        UserDisabled,
-        RegionDisabled,
-        PasswordChanged,
-        DeviceExpired,
-        DeviceUnlinked,
-        DatabaseCorrupt,
-        DeviceUnlinkedWipe
+            return resultOf(error);
+        }
+
+        private AuthSessionResult resultOf(IGarrimexError error)
+        {
+            if (error.IsError)
+            {
+                switch (error.ErrorCode)
+                {
+                    case GarrimexErrorCode.LowLevelTwoFactorRequired:
+                        return AuthSessionResult.TwoFactorRequired;
+                    case GarrimexErrorCode.DeviceRegistrationRequired:
+                        return AuthSessionResult.DeviceRegistrationRequired;
+                    case GarrimexErrorCode.RegisterSentVerification:
+                        return AuthSessionResult.VerificationRequired;
+                    case GarrimexErrorCode.Login_invalid_login:
+                    case GarrimexErrorCode.ValidationPasswordInvalid:
+                        return AuthSessionResult.BadPassword;
+                    default:
+                        return AuthSessionResult.GeneralError;
+                }
+            }
+
+            var state = global.AuthHandler.StateRecordAction(sr => sr.GetState());
+            switch (state)
+            {
+                case AuthState.TwoFactorResponseRequired:
+                    return AuthSessionResult.TwoFactorRequired;
+                case AuthState.DeviceRegistrationRequired:
+                    return AuthSessionResult.DeviceRegistrationRequired;
+                default:
+                    return IsLoggedIn ? AuthSessionResult.NoError : AuthSessionResult.GeneralError;
+            }
+        }
+
+        /// <summary>
+        /// Tries to sign in until the e-mail address is verified (a sign-in that no longer asks for verification), the token is cancelled or an error comes.
+        /// </summary>
+        public CheckVerifyResult CheckVerify(CancellationToken tokenToCancel, RegisterCredentials credentials, Action afterSuccessfulVerify = null)
+        {
+            while (!tokenToCancel.IsCancellationRequested)
+            {
+                IGarrimexError error;
+                switch (LoginWithCredentials(credentials, ReasonToUseAuthHandler.Verification, out error))
+                {
+                    case AuthSessionResult.NoError:
+                        if (afterSuccessfulVerify != null)
+                            afterSuccessfulVerify();
+                        return CheckVerifyResult.LoggedIn;
+                    case AuthSessionResult.TwoFactorRequired:
+                        return CheckVerifyResult.TwoFactorRequired;
+                    case AuthSessionResult.BadPassword:
+                        return CheckVerifyResult.NotLoggedInButVerified;
+                    case AuthSessionResult.VerificationRequired:
+                        break;
+                    default:
+                        global.Log(true, "Checking the e-mail verification failed!", WinguiErrorCodes.LoginError, LogSeverity.Warning, error);
+                        return CheckVerifyResult.Error;
+                }
+
+                if (tokenToCancel.WaitHandle.WaitOne(verifyPollTime))
+                    break;
+            }
+            return CheckVerifyResult.Interrupted;
+        }
     }
 }
