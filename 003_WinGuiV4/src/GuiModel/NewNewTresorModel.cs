@@ -210,7 +210,7 @@ namespace WinGuiV4.GuiModel
                 proMessage();
                 return;
             }
-            IGarrimexError tecc = WinZenlavoError.CreateNoError();
+            IGarrimexError createErr = WinZenlavoError.CreateNoError();
             await AsyncExtension.CallALongRunningProcess(
                 () =>
                 {
@@ -221,7 +221,7 @@ namespace WinGuiV4.GuiModel
                             CurrentUser.ExecuteGetCloudInfo(CloudInfoRefreshMode.CloudInfo_Refresh_Force, "createtresornearlimit");
                         }
                         catch { }
-                        var result = CurrentUser.ExecuteCreateTresor(name, isRmsEnabled, out tecc);
+                        var result = CurrentUser.ExecuteCreateTresor(name, isRmsEnabled, out createErr);
                         try
                         {
                             CurrentUser.ExecuteGetCloudInfo(CloudInfoRefreshMode.CloudInfo_Refresh_Force, "createtresornearlimitafter");
@@ -231,7 +231,7 @@ namespace WinGuiV4.GuiModel
                     }
                     else
                     {
-                        return CurrentUser.ExecuteCreateTresor(name, isRmsEnabled, out tecc);
+                        return CurrentUser.ExecuteCreateTresor(name, isRmsEnabled, out createErr);
                     }
                 },
                 async newTresorsId =>
@@ -241,7 +241,7 @@ namespace WinGuiV4.GuiModel
                     bool closed = false;
                     RunOnGuiBlock(async () =>
                     {
-                        var errCode = ExtensionMethods.ToGarrimexErrorCode(tecc.ErrorString);
+                        var errCode = ExtensionMethods.ToGarrimexErrorCode(createErr.ErrorString);
                         if (GarrimexErrorCode.E_METRICS_LIMIT == errCode)
                         {
                             closed = true;
@@ -254,15 +254,15 @@ namespace WinGuiV4.GuiModel
                             await MessageBoxShows.ShowUnknownErrorDialogAsync(Properties.Resources.Tresor_Create_PolicyConflict,
                                 Properties.Resources.MessageBox_OK, MessageBoxIconTypes.Error,
                                 false, Properties.Resources.Tresor_Create_PolicyConflictDesc);
-                            CurrentUser.Global.Log(true, "New tresor creation hit: policy conflict " + tecc.ErrorString,
-                                WinguiErrorCodes.CreateTresorError, LogSeverity.Error, tecc);
+                            CurrentUser.Global.Log(true, "New tresor creation hit: policy conflict " + createErr.ErrorString,
+                                WinguiErrorCodes.CreateTresorError, LogSeverity.Error, createErr);
                         } else if (GarrimexErrorCode.E_SERVER_STORAGE_LIMIT_EXCEEDED == errCode)
                         {
                             if (CommonUtils.GetSubscriptionFromString(CurrentUser.Global.CloudInfo.SubscriptionInfo) != SubscriptionType.Business)
                             {
                                 closed = true;
                                 NewNewTresorVM.CloseDialog(false);
-                                CurrentUser.Global.Log(true, "Failed to create tresor, storage limit reached! " + tecc, WinguiErrorCodes.CreateTresorError, LogSeverity.Critical);
+                                CurrentUser.Global.Log(true, "Failed to create tresor, storage limit reached! " + createErr, WinguiErrorCodes.CreateTresorError, LogSeverity.Critical);
 
                                 var upgrade = await MessageBoxShows.ShowUpgradeToProDialog(WinGuiV4.Properties.Resources.Tresor_Create_StorageLimit,
                                     Properties.Resources.Tresor_Create_StorageLimit_Upgrade,
@@ -275,13 +275,13 @@ namespace WinGuiV4.GuiModel
                             } else {
                                 closed = true;
                                 NewNewTresorVM.CloseDialog(false);
-                                CurrentUser.Global.Log(true, "Failed to create tresor, storage limit reached (business)! " + tecc, WinguiErrorCodes.CreateTresorError, LogSeverity.Critical);
+                                CurrentUser.Global.Log(true, "Failed to create tresor, storage limit reached (business)! " + createErr, WinguiErrorCodes.CreateTresorError, LogSeverity.Critical);
                                 await MessageBoxShows.ShowUnknownErrorDialogAsync(Properties.Resources.Tresor_Create_StorageLimit,
                                     WinGuiV4.Properties.Resources.MessageBox_OK, MessageBoxIconTypes.Error, false, "");
                             }
                                 
                         }
-                        else if (null == newTresorsId || newTresorsId.IsInvalid || tecc.IsError)
+                        else if (null == newTresorsId || newTresorsId.IsInvalid || createErr.IsError)
                         {
                             closed = true;
                             NewNewTresorVM.CloseDialog(false);
@@ -291,8 +291,8 @@ namespace WinGuiV4.GuiModel
                             CurrentUser.Global.Log(true, "Failed to create tresor, new tresor id is null? " +
                                                          (null == newTresorsId).ToString() + " or invalid? (" +
                                                          (null != newTresorsId ? newTresorsId.IsInvalid.ToString() : "null")
-                                                         + ") and return value is " + tecc.ErrorString,
-                                WinguiErrorCodes.CreateTresorError, LogSeverity.Critical, tecc);
+                                                         + ") and return value is " + createErr.ErrorString,
+                                WinguiErrorCodes.CreateTresorError, LogSeverity.Critical, createErr);
                         }
                     });
                     if (null != newTresorsId)

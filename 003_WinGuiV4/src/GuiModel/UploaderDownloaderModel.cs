@@ -751,10 +751,10 @@ namespace WinGuiV4.GuiModel
             List<string> res = new List<string>();
             IDirectoryTransactions sourceContainer;
             bool ready;
-            var ersok = CloudOperations.GetDirectory(sourceRel, out sourceContainer, out ready);
-            if (ersok.IsError)
+            var getDirErr = CloudOperations.GetDirectory(sourceRel, out sourceContainer, out ready);
+            if (getDirErr.IsError)
             {
-                throw ersok;
+                throw getDirErr;
             }
             using (sourceContainer)
             {
@@ -790,10 +790,10 @@ namespace WinGuiV4.GuiModel
             List<string> res = new List<string>();
             IDirectoryTransactions sourceContainer;
             bool ready;
-            var ersok = CloudOperations.GetDirectory(dirRel, out sourceContainer, out ready);
-            if (ersok.IsError)
+            var getDirErr = CloudOperations.GetDirectory(dirRel, out sourceContainer, out ready);
+            if (getDirErr.IsError)
             {
-                throw ersok;
+                throw getDirErr;
             }
             using (sourceContainer)
             {
@@ -824,10 +824,10 @@ namespace WinGuiV4.GuiModel
             List<string> res = new List<string>();
             IDirectoryTransactions sourceContainer;
             bool ready;
-            var ersok = CloudOperations.GetDirectory(dirRel, out sourceContainer, out ready);
-            if (ersok.IsError)
+            var getDirErr = CloudOperations.GetDirectory(dirRel, out sourceContainer, out ready);
+            if (getDirErr.IsError)
             {
-                throw ersok;
+                throw getDirErr;
             }
             using (sourceContainer)
             {

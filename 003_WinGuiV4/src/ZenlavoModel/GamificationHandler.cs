@@ -134,27 +134,27 @@ namespace WinGuiV4.ZenlavoModel {
                 return;
             }
 
-			var fundB = getElement("selectedContentOperationsGrid") as Grid;
-			if (((fundB?.Children[0] as ContentControl)?.Content as FrameworkElement)?.DataContext is CommonTresorViewModel) {
+			var operationsGrid = getElement("selectedContentOperationsGrid") as Grid;
+			if (((operationsGrid?.Children[0] as ContentControl)?.Content as FrameworkElement)?.DataContext is CommonTresorViewModel) {
 				showCloudBrowser();
 				return;
 			}
 
-			if (!(((fundB?.Children[0] as ContentControl)?.Content as FrameworkElement)?.DataContext is FsEntryViewModel)) {
+			if (!(((operationsGrid?.Children[0] as ContentControl)?.Content as FrameworkElement)?.DataContext is FsEntryViewModel)) {
 
 				return;
 			}
-			FsEntryViewModel fileVM = ((fundB?.Children[0] as ContentControl)?.Content as FrameworkElement)?.DataContext as FsEntryViewModel;
-			Point absPoint = getLocation(fundB);
-			Brush virtualButtonBrush = createVisualBrushFromItem(fundB);
+			FsEntryViewModel fileVM = ((operationsGrid?.Children[0] as ContentControl)?.Content as FrameworkElement)?.DataContext as FsEntryViewModel;
+			Point absPoint = getLocation(operationsGrid);
+			Brush virtualButtonBrush = createVisualBrushFromItem(operationsGrid);
 			Rectangle recButton = new Rectangle() {
-				Fill = virtualButtonBrush, Width = fundB.ActualWidth,
+				Fill = virtualButtonBrush, Width = operationsGrid.ActualWidth,
 				HorizontalAlignment = HorizontalAlignment.Right, VerticalAlignment = VerticalAlignment.Stretch,
 				Margin = new Thickness(0, absPoint.Y, 0, 0)
 			};
 			Panel.SetZIndex(recButton, int.MaxValue - 15);
 			bool isClickable;
-            if (!IsElementClickable(CoachHostWindow, fundB, out isClickable)) {
+            if (!IsElementClickable(CoachHostWindow, operationsGrid, out isClickable)) {
 				if (!isClickable) { //Maybe error occured, so fall back to the tresors tab
 					await showTresorsTab(FallbackSource.ShareFile);
 					return;
@@ -187,22 +187,22 @@ namespace WinGuiV4.ZenlavoModel {
                 return;
             }
 
-            Grid fundB = getElement("selectedContentOperationsGrid") as Grid;
-			Point absPoint = getLocation(fundB);
-			Brush virtualButtonBrush = createVisualBrushFromItem(fundB);
+            Grid operationsGrid = getElement("selectedContentOperationsGrid") as Grid;
+			Point absPoint = getLocation(operationsGrid);
+			Brush virtualButtonBrush = createVisualBrushFromItem(operationsGrid);
 			Rectangle recButton = new Rectangle() {
-				Fill = virtualButtonBrush, Width = fundB.ActualWidth,
+				Fill = virtualButtonBrush, Width = operationsGrid.ActualWidth,
 				HorizontalAlignment = System.Windows.HorizontalAlignment.Right, VerticalAlignment = System.Windows.VerticalAlignment.Stretch,
 				Margin = new Thickness(0, absPoint.Y, 0, 0)
 			};
 			Panel.SetZIndex(recButton, int.MaxValue - 15);
 
-			if (!mainModel.TresorsModel.TresorsVM.IsTresorSelected() || (((fundB?.Children[0] as ContentControl)?.Content as FrameworkElement)?.DataContext is FsEntryViewModel)) {
+			if (!mainModel.TresorsModel.TresorsVM.IsTresorSelected() || (((operationsGrid?.Children[0] as ContentControl)?.Content as FrameworkElement)?.DataContext is FsEntryViewModel)) {
 				await showTresorList(FallbackSource.ShareTresor);
 				return;
 			}
 
-			if (!(((fundB?.Children[0] as ContentControl)?.Content as FrameworkElement)?.DataContext is CommonTresorViewModel)) {
+			if (!(((operationsGrid?.Children[0] as ContentControl)?.Content as FrameworkElement)?.DataContext is CommonTresorViewModel)) {
 				await showTresorsTab(FallbackSource.ShareTresor);
 				return;
 			}
@@ -387,8 +387,8 @@ namespace WinGuiV4.ZenlavoModel {
 
 		private async Task showCloudBrowser() {
 			closeAllSimpleContents();
-			var otherbr = getElement("otherbrowse") as ContentControl;
-            MainWindowViewModel mainWindowVM = otherbr?.DataContext as MainWindowViewModel;
+			var otherBrowse = getElement("otherbrowse") as ContentControl;
+            MainWindowViewModel mainWindowVM = otherBrowse?.DataContext as MainWindowViewModel;
 			if (mainWindowVM == null) {
 				return;
 			}
@@ -396,17 +396,17 @@ namespace WinGuiV4.ZenlavoModel {
 				await showTresorsTab(FallbackSource.ShareFile);
 				return;
 			}
-			Grid gothtr = null;
+			Grid cloudBrowserGrid = null;
 			try {
-				gothtr = getElement(otherbr.Content as CloudBrowser, "cloudBrowserRealContent") as Grid;
+				cloudBrowserGrid = getElement(otherBrowse.Content as CloudBrowser, "cloudBrowserRealContent") as Grid;
 			} catch {
-				gothtr = null;
+				cloudBrowserGrid = null;
 			}
-			if (gothtr == null) {
-				gothtr = getElement("emptyCloudBrowser") as Grid;
+			if (cloudBrowserGrid == null) {
+				cloudBrowserGrid = getElement("emptyCloudBrowser") as Grid;
 			}
-			Point pt = getLocation(gothtr);
-			Brush virtualButtonBrush = createVisualBrushFromItem(gothtr);
+			Point pt = getLocation(cloudBrowserGrid);
+			Brush virtualButtonBrush = createVisualBrushFromItem(cloudBrowserGrid);
 			int someOffset = 220;
 			Rectangle recButton = new Rectangle() {
 				Fill = virtualButtonBrush,

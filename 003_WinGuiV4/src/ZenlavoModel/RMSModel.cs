@@ -789,16 +789,16 @@ namespace WinGuiV4.ZenlavoModel
         {
             return this.Guard(() =>
             {
-                IGarrimexError tecc = null;
+                IGarrimexError downloadErr = null;
                 tresor.UseCloudBrowserOperations(
                     cloudOperations =>
                     {
-                        tecc = cloudOperations.DownloadFile(
+                        downloadErr = cloudOperations.DownloadFile(
                         fileRelPath,
                         pathToSaveTo,
                         null);
                     });
-                return tecc;
+                return downloadErr;
             });
         }
 
