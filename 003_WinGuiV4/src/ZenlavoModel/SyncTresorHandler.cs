@@ -84,18 +84,23 @@ namespace WinGuiV4.ZenlavoModel
 
         private void fsWatcher_Event(object sender, FileSystemEventArgs e)
         {
-            var rel = e.FullPath.Length > LocalPath.Length ? e.FullPath.Substring(LocalPath.Length).TrimStart('\\', '/') : "";
+            var rel = relativePath(e.FullPath);
             try
             {
                 var renamed = e as RenamedEventArgs;
                 if (renamed != null)
-                    TresorController.AddPushHint(renamed.OldFullPath.Length > LocalPath.Length ? renamed.OldFullPath.Substring(LocalPath.Length).TrimStart('\\', '/') : "");
+                    TresorController.AddPushHint(relativePath(renamed.OldFullPath));
                 TresorController.AddPushHint(rel);
             }
             catch (Exception)
             {
             }
             FileSystemWatcherEventFired?.Invoke(rel);
+        }
+
+        private string relativePath(string fullPath)
+        {
+            return fullPath.Length > LocalPath.Length ? fullPath.Substring(LocalPath.Length).TrimStart('\\', '/') : "";
         }
 
         /// <summary>Pushes the local changes (all when MustPushAll) and pulls the cloud's.</summary>
