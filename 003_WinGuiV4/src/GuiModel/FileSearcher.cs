@@ -74,16 +74,7 @@ namespace WinGuiV4.GuiModel
         {
             foreach (var tresor in tresors)
             {
-                IEnumerable<string> files;
-                try
-                {
-                    files = enumerateFiles(tresor.Path);
-                }
-                catch (Exception)
-                {
-                    continue;
-                }
-                foreach (var file in files)
+                foreach (var file in enumerateFiles(tresor.Path))
                 {
                     var name = Path.GetFileName(file);
                     if (string.Equals(name, "desktop.ini", StringComparison.OrdinalIgnoreCase))
