@@ -70,8 +70,8 @@ namespace WinGuiV4.DataStore
 			if (list == null)
 				return 0;
 			var hash = 0;
-			foreach (var s in new HashSet<string>(list))
-				hash ^= s != null ? s.GetHashCode() : 0;
+			foreach (var s in list)
+				hash = (hash * 397) ^ (s != null ? s.GetHashCode() : 0);
 			return hash;
 		}
 
