@@ -119,13 +119,13 @@ internal class WScopeGuard :
 
     public virtual unsafe void Disable ()
     {
-        Module1.ScopeGuard_Enable(GetNativePointer());
+        Module1.ScopeGuard_Disable(GetNativePointer());
     }
 
     [return: MarshalAsAttribute(UnmanagedType.U1)]
     public virtual unsafe bool IsEnabled ()
     {
-        return Module1.ScopeGuard_Enable(GetNativePointer());
+        return Module1.ScopeGuard_IsEnabled(GetNativePointer());
     }
 
 }

@@ -10,6 +10,8 @@ internal partial class Module1
 	internal static unsafe Garrimex.Util.LiveLinkOwnerNative* LiveLinkOwnerNative_Copy(Garrimex.Util.LiveLinkOwnerNative* a, Garrimex.Util.LiveLinkOwnerNative* b) => (Garrimex.Util.LiveLinkOwnerNative*)Native.Copy(a, b, sizeof(Garrimex.Util.LiveLinkOwnerNative));
 	internal static unsafe Garrimex.Util.ScopeGuard* ScopeGuard_Copy(Garrimex.Util.ScopeGuard* a, Garrimex.Util.ScopeGuard* b) => (Garrimex.Util.ScopeGuard*)Native.Copy(a, b, sizeof(Garrimex.Util.ScopeGuard));
 	internal static unsafe bool ScopeGuard_Enable(Garrimex.Util.ScopeGuard* a) => Offline.Result<bool>();
+	internal static unsafe void ScopeGuard_Disable(Garrimex.Util.ScopeGuard* a) => Offline.Call();
+	internal static unsafe bool ScopeGuard_IsEnabled(Garrimex.Util.ScopeGuard* a) => Offline.Result<bool>();
 	internal static unsafe Garrimex.Util.TransactionBridgeNative* TransactionBridgeNative_Copy(Garrimex.Util.TransactionBridgeNative* a, Garrimex.Util.TransactionBridgeNative* b) => (Garrimex.Util.TransactionBridgeNative*)Native.Copy(a, b, sizeof(Garrimex.Util.TransactionBridgeNative));
 	internal static unsafe DotNetApiInterface.Enums.AdhocState[] hds(void* a) => Native.ToArray<DotNetApiInterface.Enums.AdhocState>(a);
 	internal static unsafe void hke(std.lp* a, std.il* b, std.piecewise_construct_t* c, std.nl* d, std.fq* e) => Offline.Call();
