@@ -191,7 +191,7 @@ namespace WinGuiV4.ZenlavoModel {
 			Point absPoint = getLocation(operationsGrid);
 			Brush virtualButtonBrush = createVisualBrushFromItem(operationsGrid);
 			Rectangle recButton = new Rectangle() {
-				Fill = virtualButtonBrush, Width = operationsGrid.ActualWidth,
+				Fill = virtualButtonBrush, Width = operationsGrid?.ActualWidth ?? 0,
 				HorizontalAlignment = System.Windows.HorizontalAlignment.Right, VerticalAlignment = System.Windows.VerticalAlignment.Stretch,
 				Margin = new Thickness(0, absPoint.Y, 0, 0)
 			};
