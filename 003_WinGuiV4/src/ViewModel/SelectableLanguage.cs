@@ -106,7 +106,8 @@ namespace WinGuiV4.ViewModel
         [System.ComponentModel.Description("MainWindow_SeparatorShared")]
         NormalSharedWithYou,
         [System.ComponentModel.Description("TresorHeader_FileSearchResult")]
-        FileSearchResult
+        FileSearchResult,
+        Separator
     }
 
     public enum TriBool { True, False, Undefined }
