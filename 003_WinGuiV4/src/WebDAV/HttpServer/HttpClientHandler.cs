@@ -51,12 +51,14 @@ namespace WinGuiV4.WebDAV.HttpServer
                         logger.LogException("Request failed", e, this);
                         response = new HttpResponse(500, "Internal Server Error");
                     }
+                    request.Body.Dispose();
 
                     var connection = request.GetHeader(HttpConsts.Connection);
                     keepAlive = request.Version == "HTTP/1.1"
                         ? !string.Equals(connection, HttpConsts.Close, StringComparison.OrdinalIgnoreCase)
                         : string.Equals(connection, HttpConsts.KeepAlive, StringComparison.OrdinalIgnoreCase);
                     writeResponse(response, keepAlive);
+                    response.Body.Dispose();
                     logger.ClientLog(this, response.StatusCode + " " + response.ReasonPhrase);
                 }
             }
@@ -103,37 +105,42 @@ namespace WinGuiV4.WebDAV.HttpServer
             var contentLength = request.GetHeader(HttpConsts.ContentLength);
             if (string.Equals(request.GetHeader(HttpConsts.TransferEncoding), HttpConsts.Chunked, StringComparison.OrdinalIgnoreCase))
             {
-                using (var body = new MemoryStream())
+                request.Body = NewBody();
+                long chunkSize;
+                while ((chunkSize = long.Parse(readLine().Split(';')[0].Trim(), NumberStyles.HexNumber)) > 0)
                 {
-                    long chunkSize;
-                    while ((chunkSize = long.Parse(readLine().Split(';')[0].Trim(), NumberStyles.HexNumber)) > 0)
-                    {
-                        body.Write(readBytes(chunkSize), 0, (int)chunkSize);
-                        readLine();
-                    }
-                    while (!string.IsNullOrEmpty(readLine())) { } // trailer
-                    request.Body = body.ToArray();
+                    readBytes(request.Body, chunkSize);
+                    readLine();
                 }
+                while (!string.IsNullOrEmpty(readLine())) { } // trailer
+                request.Body.Position = 0;
             }
             else if (contentLength != null)
             {
-                request.Body = readBytes(long.Parse(contentLength, CultureInfo.InvariantCulture));
+                request.Body = NewBody();
+                readBytes(request.Body, long.Parse(contentLength, CultureInfo.InvariantCulture));
+                request.Body.Position = 0;
             }
             return request;
         }
 
-        private byte[] readBytes(long count)
+        /// <summary>A body goes to a temporary file, deleted when it is disposed: a file may be larger than memory.</summary>
+        internal static Stream NewBody()
         {
-            var buffer = new byte[count];
-            int read = 0;
-            while (read < count)
+            return new FileStream(Path.GetTempFileName(), FileMode.Create, FileAccess.ReadWrite, FileShare.None, 81920, FileOptions.DeleteOnClose);
+        }
+
+        private void readBytes(Stream body, long count)
+        {
+            var buffer = new byte[81920];
+            while (count > 0)
             {
-                var n = stream.Read(buffer, read, (int)(count - read));
+                var n = stream.Read(buffer, 0, (int)Math.Min(buffer.Length, count));
                 if (n <= 0)
                     throw new IOException("Connection closed in the body");
-                read += n;
+                body.Write(buffer, 0, n);
+                count -= n;
             }
-            return buffer;
         }
 
         /// <returns>the line without its CRLF; null at the end of the stream</returns>
@@ -164,7 +171,7 @@ namespace WinGuiV4.WebDAV.HttpServer
             var headBytes = Encoding.UTF8.GetBytes(head.ToString());
             stream.Write(headBytes, 0, headBytes.Length);
             if (!response.OmitBody)
-                stream.Write(response.Body, 0, response.Body.Length);
+                response.Body.CopyTo(stream);
             stream.Flush();
         }
 

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 
 namespace WinGuiV4.WebDAV.HttpServer
 {
@@ -14,7 +15,7 @@ namespace WinGuiV4.WebDAV.HttpServer
             Target = target;
             Version = version;
             Headers = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
-            Body = new byte[0];
+            Body = Stream.Null;
         }
 
         public string Method { get; private set; }
@@ -26,7 +27,7 @@ namespace WinGuiV4.WebDAV.HttpServer
 
         public Dictionary<string, string> Headers { get; private set; }
 
-        public byte[] Body { get; set; }
+        public Stream Body { get; set; }
 
         /// <summary>The path of the target, unescaped, without query.</summary>
         public string Path

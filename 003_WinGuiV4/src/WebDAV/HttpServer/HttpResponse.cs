@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Text;
 
 namespace WinGuiV4.WebDAV.HttpServer
@@ -14,7 +15,7 @@ namespace WinGuiV4.WebDAV.HttpServer
             StatusCode = statusCode;
             ReasonPhrase = reasonPhrase;
             Headers = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
-            Body = new byte[0];
+            Body = Stream.Null;
         }
 
         public int StatusCode { get; private set; }
@@ -23,14 +24,14 @@ namespace WinGuiV4.WebDAV.HttpServer
 
         public Dictionary<string, string> Headers { get; private set; }
 
-        public byte[] Body { get; set; }
+        public Stream Body { get; set; }
 
         /// <summary>No body is sent (HEAD), but Content-Length still tells the body's length.</summary>
         public bool OmitBody { get; set; }
 
         public static HttpResponse WithText(int statusCode, string reasonPhrase, string contentType, string text)
         {
-            var response = new HttpResponse(statusCode, reasonPhrase) { Body = Encoding.UTF8.GetBytes(text) };
+            var response = new HttpResponse(statusCode, reasonPhrase) { Body = new MemoryStream(Encoding.UTF8.GetBytes(text)) };
             response.Headers["Content-Type"] = contentType;
             return response;
         }

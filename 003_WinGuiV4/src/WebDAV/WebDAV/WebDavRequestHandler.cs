@@ -172,11 +172,9 @@ namespace WinGuiV4.WebDAV.WebDAV
             var response = new HttpResponse(200, "OK") { OmitBody = headOnly };
             if (!headOnly)
             {
-                using (var content = new MemoryStream())
-                {
-                    fileSystem.GetFileContent(path, metadata.ETag, content);
-                    response.Body = content.ToArray();
-                }
+                response.Body = HttpClientHandler.NewBody();
+                fileSystem.GetFileContent(path, metadata.ETag, response.Body);
+                response.Body.Position = 0;
             }
             else
             {
@@ -193,7 +191,7 @@ namespace WinGuiV4.WebDAV.WebDAV
         {
             var existed = exists(path);
             var etag = request.GetHeader("If-Match")?.Trim('"');
-            if (!fileSystem.SetFileContent(path, ref etag, stream => stream.Write(request.Body, 0, request.Body.Length)))
+            if (!fileSystem.SetFileContent(path, ref etag, stream => request.Body.CopyTo(stream)))
                 return new HttpResponse(412, "Precondition Failed");
             var response = existed ? new HttpResponse(204, "No Content") : new HttpResponse(201, "Created");
             if (etag != null)
@@ -205,7 +203,7 @@ namespace WinGuiV4.WebDAV.WebDAV
         {
             var props = request.Body.Length == 0
                 ? new XElement[0]
-                : XDocument.Parse(Encoding.UTF8.GetString(request.Body)).Descendants(Dav + "prop").Elements().ToArray();
+                : XDocument.Load(new StreamReader(request.Body, Encoding.UTF8)).Descendants(Dav + "prop").Elements().ToArray();
 
             DateTime? modified = null;
             FileAttributes? attributes = null;
