@@ -113,14 +113,13 @@ namespace WinGuiV4.WebDAV.HttpServer
                     readLine();
                 }
                 while (!string.IsNullOrEmpty(readLine())) { } // trailer
-                request.Body.Position = 0;
             }
             else if (contentLength != null)
             {
                 request.Body = NewBody();
                 readBytes(request.Body, long.Parse(contentLength, CultureInfo.InvariantCulture));
-                request.Body.Position = 0;
             }
+            request.Body.Position = 0;
             return request;
         }
 
